@@ -1,0 +1,40 @@
+using System;
+
+
+namespace Centaur.Data
+{
+	public enum QxRecordDataVersion
+	{
+		/// <summary>
+		/// Current is the live value, Load the value as read, and LastState the value after the
+		/// last write.
+		/// </summary>
+		Current,
+		Load,
+		LastState
+	}
+
+	public enum DataType
+	{
+		String,
+		Float,
+		Blob,
+		Text,
+		Short,
+		Int,
+		Long,
+		Date,
+		DateTime,
+		Time,
+		Bool,
+		Byte,
+		Decimal,
+		Guid,
+		Object,
+		/// <summary>
+		/// Null marks an object that has no typed value.
+		/// </summary>
+		Null
+	}
+
+}

@@ -1,0 +1,101 @@
+namespace EasyWeb.Client.Components.Edits
+{
+    partial class FormCtxLanguages
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        private void InitializeComponent()
+        {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormCtxLanguages));
+            this.panel1 = new System.Windows.Forms.Panel();
+            this.panel_Items = new System.Windows.Forms.Panel();
+            this.panelDefault = new System.Windows.Forms.Panel();
+            this.edit_Text = new DevExpress.XtraEditors.MemoEdit();
+            this.moduleIndex = new ModuleIndex();
+            this.panelDefaultTop = new System.Windows.Forms.Panel();
+            this.label1 = new System.Windows.Forms.Label();
+            this.btnCancel = new Zenrilin.Windows.Forms.DevExpress.SimpleButton();
+            this.btnOk = new Zenrilin.Windows.Forms.DevExpress.SimpleButton();
+            this.panel1.SuspendLayout();
+            this.panelDefault.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.edit_Text.Properties)).BeginInit();
+            this.panelDefaultTop.SuspendLayout();
+            this.SuspendLayout();
+
+            resources.ApplyResources(this.panel1, "panel1");
+            this.panel1.Controls.Add(this.panel_Items);
+            this.panel1.Controls.Add(this.panelDefault);
+            this.panel1.Name = "panel1";
+
+            resources.ApplyResources(this.panel_Items, "panel_Items");
+            this.panel_Items.Name = "panel_Items";
+
+            this.panelDefault.Controls.Add(this.edit_Text);
+            this.panelDefault.Controls.Add(this.panelDefaultTop);
+            resources.ApplyResources(this.panelDefault, "panelDefault");
+            this.panelDefault.Name = "panelDefault";
+
+            resources.ApplyResources(this.edit_Text, "edit_Text");
+            this.edit_Text.Name = "edit_Text";
+            this.edit_Text.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.Simple;
+            this.edit_Text.StyleController = this.moduleIndex.SharedResources.StyleControllerEdits;
+            this.edit_Text.EditValueChanged += new System.EventHandler(this.edit_Text_EditValueChanged);
+
+            this.panelDefaultTop.BackColor = System.Drawing.Color.FromArgb(90, 87, 67);
+            this.panelDefaultTop.Controls.Add(this.label1);
+            resources.ApplyResources(this.panelDefaultTop, "panelDefaultTop");
+            this.panelDefaultTop.Name = "panelDefaultTop";
+
+            resources.ApplyResources(this.label1, "label1");
+            this.label1.ForeColor = System.Drawing.Color.White;
+            this.label1.Name = "label1";
+
+            resources.ApplyResources(this.btnCancel, "btnCancel");
+            this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.btnCancel.ImageList = this.moduleIndex.SharedResources.SharedImages;
+            this.btnCancel.Name = "btnCancel";
+            this.btnCancel.StyleController = this.moduleIndex.SharedResources.StyleControllerButtons;
+            this.btnCancel.Tag = "cancel";
+
+            resources.ApplyResources(this.btnOk, "btnOk");
+            this.btnOk.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.btnOk.ImageIndex = 3;
+            this.btnOk.ImageList = this.moduleIndex.SharedResources.SharedImages;
+            this.btnOk.Name = "btnOk";
+            this.btnOk.StyleController = this.moduleIndex.SharedResources.StyleControllerButtons;
+            this.btnOk.Tag = "ok";
+
+            this.AcceptButton = this.btnOk;
+            resources.ApplyResources(this, "$this");
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
+            this.CancelButton = this.btnCancel;
+            this.Controls.Add(this.btnCancel);
+            this.Controls.Add(this.btnOk);
+            this.Controls.Add(this.panel1);
+            this.Name = "FormCtxLanguages";
+            this.RemeberPosition = true;
+            this.RemeberSize = true;
+            this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Hide;
+            this.OnStateRead += new Tortadex.Application.OnStateReadHandler(this.FormCtxLanguages_OnStateRead);
+            this.OnStateWrite += new Tortadex.Application.OnStateWriteHandler(this.FormCtxLanguages_OnStateWrite);
+            this.Load += new System.EventHandler(this.FormCtxLanguages_Load);
+            this.panel1.ResumeLayout(false);
+            this.panel1.PerformLayout();
+            this.panelDefault.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.edit_Text.Properties)).EndInit();
+            this.panelDefaultTop.ResumeLayout(false);
+            this.panelDefaultTop.PerformLayout();
+            this.ResumeLayout(false);
+        }
+
+        private System.Windows.Forms.Panel panel1;
+        private Zenrilin.Windows.Forms.DevExpress.SimpleButton btnCancel;
+        private Zenrilin.Windows.Forms.DevExpress.SimpleButton btnOk;
+        private ModuleIndex moduleIndex;
+        private System.Windows.Forms.Panel panel_Items;
+        private System.Windows.Forms.Panel panelDefault;
+        private DevExpress.XtraEditors.MemoEdit edit_Text;
+        private System.Windows.Forms.Panel panelDefaultTop;
+        private System.Windows.Forms.Label label1;
+    }
+}

@@ -1,0 +1,9 @@
+namespace EasyWeb.Client.Components.HtmlEditor.Dialogs
+{
+    public enum DialogHtmlCleanerResult
+    {
+        PasteCleaned,
+        PasteOriginal,
+        Cancel,
+    }
+}

@@ -1,0 +1,12 @@
+namespace EasyWeb.Client.Dialogs
+{
+    public enum DialogItemNameType
+    {
+        Object,
+        Record,
+        Role,
+        Guid,
+        Common,
+        Number,
+    }
+}

@@ -1,0 +1,8 @@
+namespace EasyWeb.Client.EwComponents
+{
+    public enum EwComponentInplaceStyle
+    {
+        Block
+        ,Inline
+    }
+}

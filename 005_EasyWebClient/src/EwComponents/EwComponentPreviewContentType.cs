@@ -1,0 +1,8 @@
+namespace EasyWeb.Client.EwComponents
+{
+    public enum EwComponentPreviewContentType
+    {
+        FullHtml
+        ,InfoText
+    }
+}

@@ -1,0 +1,10 @@
+namespace EasyWeb.Client.EwComponents
+{
+    public enum EwComponentPreviewInfo
+    {
+        Hidden
+        ,Overlay
+        ,OverlayFullWidth
+        ,Before
+    }
+}

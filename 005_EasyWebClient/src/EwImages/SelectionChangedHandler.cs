@@ -1,0 +1,5 @@
+namespace EasyWeb.Client.EwImages
+{
+    //--------------------------------------------------
+    public delegate void SelectionChangedHandler();
+}

@@ -1,0 +1,9 @@
+namespace EasyWeb.Client.EwObjects
+{
+    public enum EwObjectCustomUserActionRunType
+    {
+        ScriptSimple
+        ,ScriptWithReport
+        ,HtmlDialog
+    }
+}

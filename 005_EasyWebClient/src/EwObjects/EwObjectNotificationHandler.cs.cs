@@ -1,0 +1,5 @@
+namespace EasyWeb.Client.EwObjects
+{
+    //--------------------------------------------------
+    public delegate void EwObjectNotificationHandler(EwObjectNotificationArgs e);
+}

@@ -1,0 +1,9 @@
+namespace EasyWeb.Client.Forms.EwRouting
+{
+    public enum EwRoutingContextParamType
+    {
+        Values,
+        String,
+        Int,
+    }
+}

@@ -1,0 +1,7 @@
+namespace EasyWeb.Client.Forms.EwTexts
+{
+    internal interface ITextTypeEditor
+    {
+        string Content { get; set; }
+    }
+}

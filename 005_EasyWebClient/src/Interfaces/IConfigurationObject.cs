@@ -1,0 +1,7 @@
+namespace EasyWeb.Client.Interfaces
+{
+    public interface IConfigurationObject
+    {
+        bool IsValid { get; }
+    }
+}

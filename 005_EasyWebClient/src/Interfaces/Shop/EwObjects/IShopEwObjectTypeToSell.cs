@@ -1,0 +1,9 @@
+namespace EasyWeb.Client.Interfaces.Shop.EwObjects
+{
+    public interface IShopEwObjectTypeToSell
+    {
+        SellSource GetSourceInfo();
+
+        string[] ExecuteSelectProductsDialog();
+    }
+}

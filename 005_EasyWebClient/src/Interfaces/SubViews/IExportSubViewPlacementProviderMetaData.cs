@@ -1,0 +1,7 @@
+namespace EasyWeb.Client.Interfaces.SubViews
+{
+    public interface IExportSubViewPlacementProviderMetaData
+    {
+        string Identifier { get; }
+    }
+}

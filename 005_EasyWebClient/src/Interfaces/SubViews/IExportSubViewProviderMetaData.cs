@@ -1,0 +1,7 @@
+namespace EasyWeb.Client.Interfaces.SubViews
+{
+    public interface IExportSubViewProviderMetaData
+    {
+        string Identifier { get; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace EasyWeb.Client.Interfaces.SubViews
+{
+    public interface ISubViewControlPlacementBasicInfo
+    {
+        int PosIndex { get; }
+
+        string Caption { get; }
+    }
+}

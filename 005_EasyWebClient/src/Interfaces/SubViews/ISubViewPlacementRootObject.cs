@@ -1,0 +1,9 @@
+namespace EasyWeb.Client.Interfaces.SubViews
+{
+    public interface ISubViewPlacementRootObject
+    {
+        string EwObjectIdentifier { get; }
+
+        string Summary { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace EasyWeb.Client.Interfaces.UserObjectRelations
+{
+    public interface IExportUserObjectRelationProviderMetaData
+    {
+        string Identifier { get; }
+    }
+}

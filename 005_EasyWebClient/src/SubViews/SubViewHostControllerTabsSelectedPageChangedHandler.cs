@@ -1,0 +1,4 @@
+namespace EasyWeb.Client.SubViews
+{
+    public delegate void SubViewHostControllerTabsSelectedPageChangedHandler<TSubViewControl>(object sender, SubViewHostControllerTabsSelectedPageChangedEventArgs<TSubViewControl> e);
+}

@@ -1,0 +1,9 @@
+namespace EasyWeb.Client.Tools.ProgressInfo
+{
+    public enum ProgressInfoType
+    {
+        Upload
+        ,Download
+        ,NormalAction
+    }
+}

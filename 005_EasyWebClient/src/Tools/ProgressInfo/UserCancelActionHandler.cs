@@ -1,0 +1,5 @@
+namespace EasyWeb.Client.Tools.ProgressInfo
+{
+    //==================================================
+    public delegate void UserCancelActionHandler();
+}

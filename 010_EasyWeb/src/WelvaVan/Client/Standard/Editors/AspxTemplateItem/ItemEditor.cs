@@ -1,0 +1,36 @@
+using System;
+using Centaur.Interfaces;
+using DevExpress.XtraEditors;
+using Tortadex.SharedItems;
+
+namespace WelvaVan.Client.Standard.Editors.AspxTemplateItem
+{
+    /// <summary>
+    /// Editor for the template item type: supplies the preview control and opens the work-tab
+    /// editor on a chosen version.
+    /// </summary>
+    public class ItemEditor : ItemEditorBase
+    {
+        public ItemEditor(IProjectTreeNode aNode) : base(aNode)
+        {
+        }
+
+        public override ItemBrowserViewControl CreateItemBrowserControl()
+        {
+            return new ItemBrowserView_AspxTemplate();
+        }
+
+        /// <summary>
+        /// aLanguangeContextStart is passed through unchanged to the edit context.
+        /// </summary>
+        public override void ExecuteItemEditor(Guid aGuidVersion, string aLanguangeContextStart)
+        {
+            var versionInfo = EwProject.Instance.GetVersionInfo(aGuidVersion);
+
+            var editorContext = new VersionEditContext(this, typeof (EditorWorkTab.Editor_AspxTemplate), versionInfo,
+                EditorExecuteType.Standard, aLanguangeContextStart);
+
+            EwProject.Instance.ExecuteEditor(editorContext);
+        }
+    }
+}

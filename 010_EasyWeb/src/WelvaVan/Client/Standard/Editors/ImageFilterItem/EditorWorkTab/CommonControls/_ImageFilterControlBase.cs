@@ -1,0 +1,16 @@
+using System.Reflection;
+using WelvaVan.Imaging.Transform.Parameters;
+using Tortadex.SharedItems;
+
+namespace WelvaVan.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.CommonControls
+{
+    /// <summary>
+    /// Carries the reflected property that changed.
+    /// </summary>
+    internal delegate void PropertyChangedDelegate(PropertyInfo aPropertyInfo);
+
+    /// <summary>
+    /// Carries the control whose value changed.
+    /// </summary>
+    public delegate void ValueChangedDelegate(System.Windows.Forms.Control aControl);
+}

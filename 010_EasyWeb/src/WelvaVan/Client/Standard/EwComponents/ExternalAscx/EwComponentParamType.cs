@@ -1,0 +1,31 @@
+using System;
+using Centaur.Interfaces;
+using Centaur.Xml.Serialization;
+using DevExpress.XtraEditors;
+using Tortadex.Application;
+using Tortadex.SharedItems;
+using Tortadex.SharedItems.Params;
+using Zenrilin.Windows.Forms;
+using Zenrilin.Windows.Forms.Buttons;
+using Zenrilin.Windows.Forms.PropertyGrids;
+
+namespace WelvaVan.Client.Standard.EwComponents.ExternalAscx
+{
+    #region Common
+
+    /// <summary>
+    /// Numbering starts at 1, so a default value of 0 matches no member.
+    /// </summary>
+    public enum EwComponentParamType
+    {
+        String = 1,
+        Integer = 2,
+        Decimal = 3,
+        Double = 4,
+        Boolean = 5,
+        DateTime = 6,
+        Enum = 7,
+    }
+
+    #endregion
+}

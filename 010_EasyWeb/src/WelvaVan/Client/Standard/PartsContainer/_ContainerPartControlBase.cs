@@ -1,0 +1,10 @@
+using Centaur.Interfaces;
+using Tortadex.SharedItems.Params;
+
+namespace WelvaVan.Client.Standard.PartsContainer
+{
+	/// <summary>
+	/// Passes the part control that was removed.
+	/// </summary>
+	public delegate void PartRemovedDelegate(ContainerPartControlBase aContainerPartPartControl);
+}

@@ -1,0 +1,16 @@
+using WelvaVan.Interfaces.Properties;
+using Zenrilin.Localization;
+
+namespace WelvaVan.Interfaces
+{
+	/// <summary>
+	/// Turns the values of T into localized text from this assembly's resources.
+	/// </summary>
+	public class EwLocalizedEnumResourceConverter<T> : EnumResourceConverter
+	{
+		public EwLocalizedEnumResourceConverter()
+			: base(typeof(T), Resources.ResourceManager)
+		{
+		}
+	}
+}

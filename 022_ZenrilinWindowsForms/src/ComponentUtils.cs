@@ -1,0 +1,29 @@
+using System.ComponentModel;
+
+namespace Zenrilin.Windows.Forms
+{
+    public static class ComponentUtils
+    {
+        /// <summary>
+        /// Контрол відображено у режимі дизайнера Visual Studio
+        /// </summary>
+        public static bool ComponentInDesignMode(IComponent aComponent)
+        {
+            var r = false;
+            // A component with no site, such as one created in code, counts as runtime; a null
+            // component throws.
+            if (aComponent.Site != null && aComponent.Site.DesignMode) {
+                r = true;
+            }
+            return r;
+        }
+
+        /// <summary>
+        /// Контрол відображено не у режимі дизайнера Visual Studio
+        /// </summary>
+        public static bool ComponentInRuntimeMode(IComponent aComponent)
+        {
+            return !ComponentInDesignMode(aComponent);
+        }
+    }
+}

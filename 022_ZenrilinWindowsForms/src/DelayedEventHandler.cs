@@ -1,0 +1,7 @@
+namespace Zenrilin.Windows.Forms
+{
+	/// <summary>
+	///  Delegat pro udalost vyvolavanou ladicimi timery
+	/// </summary>
+    public delegate void DelayedEventHandler(object sender, DelayedEventEventArgs e);
+}
