@@ -2,7 +2,7 @@ using Centaur.Data;
 
 namespace Centaur.Client;
 
-public static class CentaurConnectionExtensions
+public static partial class CentaurConnectionExtensions
 {
 	public static ParamsCallResponse ExecuteParams(this ICentaurConnection aConnection, string aAction, Params aParams)
 	{

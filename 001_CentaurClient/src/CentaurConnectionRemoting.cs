@@ -122,7 +122,7 @@ public class CentaurConnectionRemoting : CentaurConnectionBase
 				{
 					BlockFilterZip blockFilterZip = new BlockFilterZip();
 					byte[] array = blockFilterZip.BlockEncode(aRequest);
-					ResponseData responseData = _RemObject.CentaurRequest(base.SessionId, aAction, array, aCompressed: true);
+					ResponseData responseData = _RemObject.CentaurRequest(base.SessionId, aAction, array, Compressed: true);
 					aResponseCode = responseData.RetCode;
 					aResponseMessage = responseData.Message;
 					if (responseData.Data != null && responseData.Data.Length > 0)
@@ -136,7 +136,7 @@ public class CentaurConnectionRemoting : CentaurConnectionBase
 				}
 				else
 				{
-					ResponseData responseData2 = _RemObject.CentaurRequest(base.SessionId, aAction, aRequest, aCompressed: false);
+					ResponseData responseData2 = _RemObject.CentaurRequest(base.SessionId, aAction, aRequest, Compressed: false);
 					aResponseCode = responseData2.RetCode;
 					aResponseMessage = responseData2.Message;
 					if (responseData2.Data != null)

@@ -19,5 +19,20 @@ namespace Centaur.Client
         /// Error throw exception.
         /// </summary>
         ThrowException,
+
+        /// <summary>
+        /// Names used by callers for ThrowException.
+        /// </summary>
+        Exceptions = ThrowException,
+        RaiseException = ThrowException,
+        RAISE_EXCEPTION = ThrowException,
+        ThrowAndShowErrorMessage = ThrowException,
+
+        /// <summary>
+        /// Names used by callers for None: the caller checks the response code itself.
+        /// </summary>
+        Continue = None,
+        Disabled = None,
+        ReturnError = None,
     }
 }

@@ -15,7 +15,7 @@ namespace Centaur.Client.Qx
     /// packet begins with an Int32 row count followed by that many rows, each holding one value per
     /// schema column.
     /// </summary>
-    public sealed class CentaurDataReader : MarshalByRefObject, IDataReader
+    public sealed class CentaurDataReader : MarshalByRefObject, IDataReader, IEnumerable
     {
         private readonly DataTable _TableSchema = new DataTable();
         DataTable _CentaurDataTableSchema;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Xml.Linq;
 using Centaur.Client.TransportProtocol;
 using Centaur.Data;
 using JetBrains.Annotations;
@@ -401,7 +402,7 @@ namespace Centaur.Client.Qx
         {
           listKeyFields.Add(name);
         }
-        DataType dataType = xelField.GetAttribute("type").StringToDataType();
+        DataType dataType = DataTypeUtils.StringToDataType(xelField.GetAttribute("type"));
         aRecordData.Add(new Param(name, dataType));
       }
       aKeyFieldNames = listKeyFields.ToArray();
@@ -476,7 +477,7 @@ namespace Centaur.Client.Qx
           Select(xel => new QxQueryInfoField()
         { 
           Name = xel.GetAttribute("name"), 
-          DataType = xel.GetAttribute("type").StringToDataType(),
+          DataType = DataTypeUtils.StringToDataType(xel.GetAttribute("type")),
           IsKey = xel.GetAttributeBoolean("key"),
           CanInsert = xel.GetAttributeBoolean("insert"),
           CanUpdate = xel.GetAttributeBoolean("update")

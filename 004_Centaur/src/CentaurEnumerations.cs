@@ -18,6 +18,7 @@ namespace Centaur
 
     public enum UID_UserType {
         User = 0,
-        Group = 1
+        Group = 1,
+        Active = User
     }
 }

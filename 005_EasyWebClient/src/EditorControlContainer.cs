@@ -36,7 +36,7 @@ namespace EasyWeb.Client
 
     private void EditorWorkTab_Container_Load(object sender, EventArgs e)
     {
-      if( !IcarusApplication.DesignMode )
+      if( !TortadexApplication.DesignMode )
       {
         barManager.Controller = SharedResources.Instance.BarAndDockingControllerMain;
       }

@@ -163,7 +163,7 @@ namespace EasyWeb.Client
 
         private void EditorWorkTab_Editors_Load(object sender, EventArgs e)
         {
-            if (!IcarusApplication.DesignMode)
+            if (!TortadexApplication.DesignMode)
             {
                 barManager.Controller = SharedResources.Instance.BarAndDockingControllerMain;
             }
@@ -242,7 +242,7 @@ namespace EasyWeb.Client
                     else
                     {
                         //  进入最后一个编辑器的 Close
-                        IcarusApplication.Workbench.TabClose(this);
+                        TortadexApplication.Workbench.TabClose(this);
                     }
                 }
             }

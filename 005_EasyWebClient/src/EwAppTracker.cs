@@ -56,7 +56,7 @@ namespace EasyWeb.Client
 
     private static PiwikTracker CreateTracker()
     {
-      string campaignName=Convert.ToString(IcarusApplication.GetApplicationInfoParam("EasyWeb.AppIdentifier"));
+      string campaignName=Convert.ToString(TortadexApplication.GetApplicationInfoParam("EasyWeb.AppIdentifier"));
       // Without an application identifier no tracker is created and _PiwikTracker stays null;
       // later sends then throw inside the swallowed try block and nothing is reported.
       if(string.IsNullOrEmpty(campaignName))

@@ -859,7 +859,7 @@ namespace EasyWeb.Client
                     {
                         NamedParams initParams = new NamedParams();
                         initParams["EditorContext"] = aEditorContext;
-                        IcarusApplication.ExecuteForm(typeof (EditorWorkTabEditors), initParams);
+                        TortadexApplication.ExecuteForm(typeof (EditorWorkTabEditors), initParams);
                     }
                     break;
 
@@ -867,7 +867,7 @@ namespace EasyWeb.Client
                     {
                         NamedParams initParams = new NamedParams();
                         initParams["EditorContext"] = aEditorContext;
-                        IcarusApplication.ExecuteForm(typeof(ModalEditor), initParams);
+                        TortadexApplication.ExecuteForm(typeof(ModalEditor), initParams);
                     }
                     break;
 

@@ -37,11 +37,11 @@ namespace EasyWeb.Client
         {
             InitializeComponent();
 
-            if (!IcarusApplication.DesignMode)
+            if (!TortadexApplication.DesignMode)
             {
                 // These subscriptions must be undone in Dispose. Otherwise the shared editor and
                 // notification source keep the control alive and keep calling into it.
-                IcarusApplication.DetailEditors[cDataClassName].ItemUpdated += uc_ContentVersions_ItemUpdated;
+                TortadexApplication.DetailEditors[cDataClassName].ItemUpdated += uc_ContentVersions_ItemUpdated;
                 ProjectNotifications.ProjectItemVersionSaved += ProjectNotifications_ProjectItemVersionSaved;
             }
         }
@@ -333,7 +333,7 @@ namespace EasyWeb.Client
             vParams["lang_contextual"] = this._IsLanguageContextual;
             vParams["lang_default"] = this._ContextLanguageSelected;
 
-            IcarusApplication.DetailEditors[cDataClassName].Execute(DetailEditorAction.Insert, vParams);
+            TortadexApplication.DetailEditors[cDataClassName].Execute(DetailEditorAction.Insert, vParams);
         }
 
         private void btnEdit_ItemClick(object sender, ItemClickEventArgs e)
@@ -344,7 +344,7 @@ namespace EasyWeb.Client
                 vParams["Id"] = (Guid)this.SelectedVersion;
                 vParams["lang_contextual"] = this._IsLanguageContextual;
 
-                IcarusApplication.DetailEditors[cDataClassName].Execute(DetailEditorAction.Edit, vParams);
+                TortadexApplication.DetailEditors[cDataClassName].Execute(DetailEditorAction.Edit, vParams);
             }
         }
 
@@ -363,7 +363,7 @@ namespace EasyWeb.Client
                 vParams["EwSysItemId"] = (Guid)this.GuidItem;
                 vParams["lang_contextual"] = this._IsLanguageContextual;
 
-                IcarusApplication.DetailEditors[cDataClassName].Execute(DetailEditorAction.Insert, vParams);
+                TortadexApplication.DetailEditors[cDataClassName].Execute(DetailEditorAction.Insert, vParams);
             }
         }
 
@@ -541,9 +541,9 @@ namespace EasyWeb.Client
 
             // Mirrors the constructor, including the design-mode check, so only what was
             // subscribed gets unsubscribed.
-            if (!IcarusApplication.DesignMode)
+            if (!TortadexApplication.DesignMode)
             {
-                IcarusApplication.DetailEditors[cDataClassName].ItemUpdated -= uc_ContentVersions_ItemUpdated;
+                TortadexApplication.DetailEditors[cDataClassName].ItemUpdated -= uc_ContentVersions_ItemUpdated;
                 ProjectNotifications.ProjectItemVersionSaved -= ProjectNotifications_ProjectItemVersionSaved;
             }
 

@@ -81,7 +81,7 @@ namespace EasyWeb.Client
             {
                 // Both picture dialogs share one stored start folder, so each reopens where the
                 // last pick was made. A folder that no longer exists is ignored.
-                var dir = IcarusApplication.ActiveProfile.State.ReadString(
+                var dir = TortadexApplication.ActiveProfile.State.ReadString(
                         "easyweb/open_dialog", "initial_directory", String.Empty);
                 if (dir != String.Empty && Directory.Exists(dir))
                     ofd.InitialDirectory = dir;
@@ -92,7 +92,7 @@ namespace EasyWeb.Client
                 if (ofd.ShowDialog(aParentWindow) == DialogResult.OK)
                 {
                     // Stores the folder of the chosen file for the next open.
-                    IcarusApplication.ActiveProfile.State.Write(
+                    TortadexApplication.ActiveProfile.State.Write(
                         "easyweb/open_dialog", "initial_directory", Path.GetDirectoryName(ofd.FileName));
                     aFileName = ofd.FileName;
                     retval = true;
@@ -113,7 +113,7 @@ namespace EasyWeb.Client
             aFiles = new string[0];
             using (var ofd = new OpenFileDialog())
             {
-                var dir = IcarusApplication.ActiveProfile.State.ReadString(
+                var dir = TortadexApplication.ActiveProfile.State.ReadString(
                         "easyweb/open_dialog", "initial_directory", String.Empty);
                 if (dir != String.Empty && Directory.Exists(dir))
                     ofd.InitialDirectory = dir;
@@ -124,7 +124,7 @@ namespace EasyWeb.Client
                 ofd.CheckFileExists = true;
                 if (ofd.ShowDialog(aParentWindow) == DialogResult.OK)
                 {
-                    IcarusApplication.ActiveProfile.State.Write(
+                    TortadexApplication.ActiveProfile.State.Write(
                         "easyweb/open_dialog", "initial_directory", Path.GetDirectoryName(ofd.FileName));
                     aFiles = ofd.FileNames;
                     retval = true;

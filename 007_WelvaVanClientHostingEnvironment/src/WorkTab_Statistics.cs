@@ -49,7 +49,7 @@ namespace WelvaVan.Client.HostingEnvironment
 		/// </summary>
 		private void WorkTab_Statistics_Load(object sender, EventArgs e)
 		{
-			if (!IcarusApplication.DesignMode)
+			if (!TortadexApplication.DesignMode)
 			{
 				LoadScreenItems();
 			}

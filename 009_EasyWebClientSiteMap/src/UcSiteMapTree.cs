@@ -48,11 +48,11 @@ namespace EasyWeb.Client.SiteMap
 
 		void OnDispose(bool disposing)
 		{
-			if (!IcarusApplication.DesignMode)
+			if (!TortadexApplication.DesignMode)
 			{
 				// Unsubscribes from the same editor registry that Load subscribed to, so a
 				// disposed control does not receive item updates.
-				IcarusApplication.DetailEditors[cDetailDataClassName].ItemUpdated -= new OnDataClassItemUpdatedHandler(uc_SiteMapTree_ItemUpdated);
+				TortadexApplication.DetailEditors[cDetailDataClassName].ItemUpdated -= new OnDataClassItemUpdatedHandler(uc_SiteMapTree_ItemUpdated);
 			}
 			if (_HotTrackedNodeBackgroundBrush != null)
 			{
@@ -1005,7 +1005,7 @@ namespace EasyWeb.Client.SiteMap
 
 			p["Lang"] = Lang;
 
-			IcarusApplication.DetailEditors[cDetailDataClassName].Execute(DetailEditorAction.InsertNew, p);
+			TortadexApplication.DetailEditors[cDetailDataClassName].Execute(DetailEditorAction.InsertNew, p);
 		}
 
 		public void DoEditDialog(Guid aGuidItem)
@@ -1013,7 +1013,7 @@ namespace EasyWeb.Client.SiteMap
 			NamedParams p = new NamedParams();
 			p["Id"] = aGuidItem;
 
-			IcarusApplication.DetailEditors[cDetailDataClassName].Execute(DetailEditorAction.Update, p);
+			TortadexApplication.DetailEditors[cDetailDataClassName].Execute(DetailEditorAction.Update, p);
 		}
 
 		private void InternalKeyAction(KeyEventArgs e)
@@ -1058,10 +1058,10 @@ namespace EasyWeb.Client.SiteMap
 
 		private void uc_SiteMapTree_Load(object sender, EventArgs e)
 		{
-			if (!IcarusApplication.DesignMode)
+			if (!TortadexApplication.DesignMode)
 			{
 				barManager.Controller = this.moduleIndex.SharedResources.BarAndDockingControllerMain;
-				IcarusApplication.DetailEditors[cDetailDataClassName].ItemUpdated += new OnDataClassItemUpdatedHandler(uc_SiteMapTree_ItemUpdated);
+				TortadexApplication.DetailEditors[cDetailDataClassName].ItemUpdated += new OnDataClassItemUpdatedHandler(uc_SiteMapTree_ItemUpdated);
 			}
 		}
 

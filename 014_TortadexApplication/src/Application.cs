@@ -7,11 +7,9 @@ using System.Collections.Generic;
 
 using Zenrilin;
 using Zenrilin.Localization;
-using Zenrilin.Globalization;
 using Zenrilin.Xml;
 using Zenrilin.Windows.Forms;
 using Zenrilin.IO;
-using Zenrilin.Reflection;
 using Zenrilin.Utils;
 
 using Tortadex.Application;
@@ -106,15 +104,15 @@ namespace Tortadex.Application
 
     public void Write(LogLevel aLevel, string aMessage) {
       if (_Logger != null) {
-        // typeof(IcarusApplication) is passed as the caller boundary type for log4net's location
+        // typeof(TortadexApplication) is passed as the caller boundary type for log4net's location
         // info.
-        _Logger.Log(typeof(IcarusApplication), GetLevel(aLevel), aMessage, null);
+        _Logger.Log(typeof(TortadexApplication), GetLevel(aLevel), aMessage, null);
       }
     }
 
     public void Write(LogLevel aLevel, string aMessage, Exception aException) {
       if (_Logger != null) {
-        _Logger.Log(typeof(IcarusApplication), GetLevel(aLevel), aMessage, aException);
+        _Logger.Log(typeof(TortadexApplication), GetLevel(aLevel), aMessage, aException);
       }
     }
   }
@@ -139,8 +137,8 @@ namespace Tortadex.Application
     /// </summary>
     internal static void ConfigureFromXElement(XElement aLoggerConfigElement) {
       if (_IsInitialized) { throw new Exception("Loger already initialized!"); }
-      string logPath = IcarusApplication.TranslatePath(aLoggerConfigElement.GetAttribute("log_path", false));
-      string confFile = IcarusApplication.TranslatePath(aLoggerConfigElement.GetAttribute("conf_file", false));
+      string logPath = TortadexApplication.TranslatePath(aLoggerConfigElement.GetAttribute("log_path", false));
+      string confFile = TortadexApplication.TranslatePath(aLoggerConfigElement.GetAttribute("conf_file", false));
 
       XmlElement confXmlElement = null;
 
@@ -195,7 +193,7 @@ namespace Tortadex.Application
           XmlElement paramNode = node as XmlElement;
           if (paramNode != null) {
             if (StringComparer.OrdinalIgnoreCase.Compare(paramNode.GetAttribute("name"), "file") == 0) {
-              string fileName = IcarusApplication.TranslatePath(paramNode.Attributes["value"].Value);
+              string fileName = TortadexApplication.TranslatePath(paramNode.Attributes["value"].Value);
               paramNode.Attributes["value"].Value = System.IO.Path.Combine(aLogPath.ForceEndSlash(), fileName);
             }
           }
@@ -207,7 +205,7 @@ namespace Tortadex.Application
         foreach (object node in fileNodeList) {
           XmlElement fileNode = node as XmlElement;
           if (fileNode != null) {
-            string fileName = IcarusApplication.TranslatePath(fileNode.Attributes["value"].Value);
+            string fileName = TortadexApplication.TranslatePath(fileNode.Attributes["value"].Value);
             fileNode.Attributes["value"].Value = System.IO.Path.Combine(aLogPath.ForceEndSlash(), fileName);
           }
         }
@@ -403,7 +401,7 @@ namespace Tortadex.Application
 
     public virtual bool ExecuteFocus(NamedParams namedParams) {
       bool result = ExecuteSetParams(namedParams, false);
-      IcarusApplication.FocusForm(this);
+      TortadexApplication.FocusForm(this);
       return result;
     }
     #endregion

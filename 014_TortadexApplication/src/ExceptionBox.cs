@@ -88,7 +88,7 @@ namespace Tortadex.Application {
 
 				// Multi-line values are wrapped in <<< and >>> markers, with the name repeated
 				// after the closing marker.
-				if ( aValue.ContainsAny(new[] { '\r', '\n' } ) ) {
+				if ( aValue.IndexOfAny(new[] { '\r', '\n' } ) != -1 ) {
 					sb.AppendLine( "<<<" );
 					sb.AppendLine( aValue );
 					sb.AppendLine( ">>> - " + aParamName );

@@ -35,11 +35,11 @@ namespace Tortadex.Application
 			}
 			catch (XmlException ex)
 			{
-                throw new IcarusConfigurationException(Resources.GlobalConfiguration_LoadFileXmlExceptionMessage, ex);
+                throw new TortadexConfigurationException(Resources.GlobalConfiguration_LoadFileXmlExceptionMessage, ex);
 			}
 			catch (Exception ex)
 			{
-                throw new IcarusConfigurationException(Resources.GlobalConfiguration_LoadFileUnexpectedExceptionMessage, ex);
+                throw new TortadexConfigurationException(Resources.GlobalConfiguration_LoadFileUnexpectedExceptionMessage, ex);
 			}
             // Flush runs right after opening, while the storage is still held. Open errors are
             // wrapped so callers see one configuration exception type.
@@ -68,7 +68,7 @@ namespace Tortadex.Application
 		{
 			get {
                 // Plain concatenation, so DataPath must end with a directory separator.
-                return IcarusApplication.DataPath + "configuration.xml"; 
+                return TortadexApplication.DataPath + "configuration.xml"; 
             }
 		}
 		

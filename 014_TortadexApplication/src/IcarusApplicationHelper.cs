@@ -3,12 +3,10 @@ using System.Windows.Forms;
 
 using Zenrilin;
 using Zenrilin.Localization;
-using Zenrilin.Globalization;
 using Zenrilin.Windows.Forms;
 using Zenrilin.Xml;
 using Zenrilin.Utils;
 using Zenrilin.IO;
-using Zenrilin.Reflection;
 
 using Tortadex.Application;
 using Tortadex.Application.StateStorage;
@@ -38,8 +36,8 @@ namespace Tortadex.Application
         }
         form.ShowInTaskbar = false;
         IWin32Window owner2 = null;
-        if (IcarusApplication.Workbench != null) {
-          owner2 = IcarusApplication.Workbench.MainWindow;
+        if (TortadexApplication.Workbench != null) {
+          owner2 = TortadexApplication.Workbench.MainWindow;
         }
         result = form.ShowDialog(owner2);
       }

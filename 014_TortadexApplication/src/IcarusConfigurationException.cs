@@ -6,23 +6,23 @@ namespace Tortadex.Application
     /// All three types derive directly from Exception, not from each other, so catching one never
     /// catches the others.
     /// </summary>
-    public class IcarusConfigurationException : Exception
+    public class TortadexConfigurationException : Exception
     {
         /// <summary>
         /// Without a message, Exception supplies its own default text.
         /// </summary>
-        public IcarusConfigurationException() { }
+        public TortadexConfigurationException() { }
 
-        public IcarusConfigurationException(string message) : base(message) { }
-        public IcarusConfigurationException(string message, Exception innerException) : base(message, innerException) { }
+        public TortadexConfigurationException(string message) : base(message) { }
+        public TortadexConfigurationException(string message, Exception innerException) : base(message, innerException) { }
     }
 
-    public class IcarusException : Exception
+    public class TortadexException : Exception
     {
-        public IcarusException() { }
+        public TortadexException() { }
 
-        public IcarusException(string message) : base(message) { }
-        public IcarusException(string message, Exception innerException) : base(message, innerException) { }
+        public TortadexException(string message) : base(message) { }
+        public TortadexException(string message, Exception innerException) : base(message, innerException) { }
     }
 
     public class IcarusUserMessageException : Exception

@@ -1,4 +1,3 @@
-using Icarus;
 using System;
 using Zenrilin.Utils;
 

@@ -1,4 +1,3 @@
-using Icarus;
 using System;
 
 namespace Tortadex.Application

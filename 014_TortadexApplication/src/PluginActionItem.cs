@@ -166,7 +166,7 @@ namespace Tortadex.Application
             {
                 case PluginActionCallType.StaticMethod:
                     if (_ExecuteMethod == null)
-                        throw new IcarusException("Can't execute PluginAction - " + this.ActionIdentifier + ". There is not a static PluginActionExecute method defined in class!");
+                        throw new TortadexException("Can't execute PluginAction - " + this.ActionIdentifier + ". There is not a static PluginActionExecute method defined in class!");
                     object[] parameters = new object[] { contextParams };
                     // Invoked with a null target, so a non-static PluginActionExecute found above
                     // fails here.
@@ -174,7 +174,7 @@ namespace Tortadex.Application
                 case PluginActionCallType.ActionClassInterface:
                     return this.ActionClassInstance.Execute(contextParams);
                 case PluginActionCallType.ExecuteFormClass:
-                    return IcarusApplication.ExecuteForm(_ActionClass, contextParams);
+                    return TortadexApplication.ExecuteForm(_ActionClass, contextParams);
                 default:
                     return false;
             }

@@ -53,7 +53,7 @@ namespace Tortadex.Application
             if (pluginActionItem != null && pluginActionItem.ActionGuid != Guid.Empty )
             {
                 if (this._ActionsListByActionGuid.ContainsKey(pluginActionItem.ActionGuid))
-                    throw new IcarusException(string.Format("Can't register IcarusAction with guid '{0}' because of identifier duplicity!", pluginActionItem.ActionGuid));
+                    throw new TortadexException(string.Format("Can't register IcarusAction with guid '{0}' because of identifier duplicity!", pluginActionItem.ActionGuid));
                 this._ActionsListByActionGuid.Add(pluginActionItem.ActionGuid, actionInfo);
             }
             // A class mapping is replaced by a later registration of the same type.

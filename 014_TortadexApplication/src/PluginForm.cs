@@ -10,7 +10,6 @@ using Tortadex.Application.StateStorage;
 using Zenrilin.Localization;
 using Zenrilin.Windows.Forms;
 using Zenrilin.Xml;
-using Zenrilin.Drawing;
 using Zenrilin.IO;
 
 using Zenrilin;
@@ -29,8 +28,8 @@ namespace Tortadex.Application
 
       // Icon setup and the state and active-list hooks happen only in runtime mode. Designer
       // instances skip them.
-      if (IcarusApplication.RuntimeMode) {
-        this.Icon = IcarusApplication.Workbench.DefaultIcon;
+      if (TortadexApplication.RuntimeMode) {
+        this.Icon = TortadexApplication.Workbench.DefaultIcon;
         this.Load += new EventHandler(PluginForm_Load);
         this.Closed += new EventHandler(PluginForm_Closed);
       }
@@ -38,7 +37,7 @@ namespace Tortadex.Application
 
     protected override void Dispose(bool disposing) {
       if ((Site == null) || (!Site.DesignMode)) {
-        IcarusApplication.ActiveForms.Remove(this);
+        TortadexApplication.ActiveForms.Remove(this);
       }
 
       base.Dispose(disposing);
@@ -52,13 +51,13 @@ namespace Tortadex.Application
     }
 
     public void ShowAsMdiChild() {
-      IcarusApplication.Workbench.MdiFocus();
+      TortadexApplication.Workbench.MdiFocus();
       // Layout is suspended while MdiParent is assigned and the form shown, then resumed before
       // the form is brought to front and focused.
-      IcarusApplication.Workbench.MdiContainer.SuspendLayout();
-      MdiParent = IcarusApplication.Workbench.MdiContainer;
+      TortadexApplication.Workbench.MdiContainer.SuspendLayout();
+      MdiParent = TortadexApplication.Workbench.MdiContainer;
       Show();
-      IcarusApplication.Workbench.MdiContainer.ResumeLayout();
+      TortadexApplication.Workbench.MdiContainer.ResumeLayout();
       BringToFront();
       base.Focus();
     }
@@ -73,7 +72,7 @@ namespace Tortadex.Application
 
     private void PluginForm_Closed(object sender, System.EventArgs e) {
       DoStateWrite();
-      if (!IcarusApplication.DesignMode) { IcarusApplication.ActiveForms.Remove(this); }
+      if (!TortadexApplication.DesignMode) { TortadexApplication.ActiveForms.Remove(this); }
     }
 
     private void PluginForm_Load(object sender, System.EventArgs e) {
@@ -83,11 +82,11 @@ namespace Tortadex.Application
       }
       DoStateRead();
 
-      if (!IcarusApplication.DesignMode) { IcarusApplication.ActiveForms.Add(this); }
+      if (!TortadexApplication.DesignMode) { TortadexApplication.ActiveForms.Add(this); }
     }
 
     public System.Drawing.Icon GetActionIcon() {
-      if (IcarusApplication.DesignMode) { return null; }
+      if (TortadexApplication.DesignMode) { return null; }
       System.Drawing.Icon result = null;
       foreach (System.Object customAttribute in this.GetType().GetCustomAttributes(typeof(PluginActionIconAttribute), true)) {
         PluginActionIconAttribute attribute = ((PluginActionIconAttribute)(customAttribute));
@@ -127,7 +126,7 @@ namespace Tortadex.Application
     }
 
     private void DoStateRead() {
-      if (IcarusApplication.DesignMode) { return; }
+      if (TortadexApplication.DesignMode) { return; }
       System.Drawing.Size size = this.Size;
       IStateReadWrite state = CreateStateReadWriteClass();
       if (RemeberSize) {
@@ -147,12 +146,12 @@ namespace Tortadex.Application
           pos.X = state.ReadInt("position", "rleft", this.Left);
           pos.Y = state.ReadInt("position", "rtop", this.Top);
 
-          System.Drawing.Rectangle workbenchRect = IcarusApplication.Workbench.MainFormBounds;
+          System.Drawing.Rectangle workbenchRect = TortadexApplication.Workbench.MainFormBounds;
           pos.X += workbenchRect.Location.X;
           pos.Y += workbenchRect.Location.Y;
         }
         // The saved position is applied only when the window would be visible there.
-        this.MoveWindowIfWillBeVisibleAtNewPosition(pos);
+        FormsUtils.MoveWindowIfWillBeVisibleAtNewPosition(this, pos);
       }
       if (this.OnStateRead != null) {
         StateReadWriteEventArgs e = new StateReadWriteEventArgs(this, state);
@@ -164,7 +163,7 @@ namespace Tortadex.Application
     }
 
     private void DoStateWrite() {
-      if (IcarusApplication.DesignMode) { return; }
+      if (TortadexApplication.DesignMode) { return; }
 
       IStateReadWrite state = CreateStateReadWriteClass();
       // Absolute coordinates are always saved. Relative ones are added only for non-MDI forms with
@@ -174,7 +173,7 @@ namespace Tortadex.Application
         string relative = "false";
         if (this.RelativeToParent) {
           if (this.MdiParent == null) {
-            System.Drawing.Rectangle workbenchRect = IcarusApplication.Workbench.MainFormBounds;
+            System.Drawing.Rectangle workbenchRect = TortadexApplication.Workbench.MainFormBounds;
             state.Write("position", "rleft", pos.X - workbenchRect.Location.X);
             state.Write("position", "rtop", pos.Y - workbenchRect.Location.Y);
             relative = "true";
@@ -212,7 +211,7 @@ namespace Tortadex.Application
 
     public virtual void Focus() {
       if (MdiParent != null) {
-        IcarusApplication.Workbench.MdiFocus();
+        TortadexApplication.Workbench.MdiFocus();
         BringToFront();
       }
       base.Focus();

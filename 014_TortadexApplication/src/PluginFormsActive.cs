@@ -21,7 +21,7 @@ namespace Tortadex.Application {
     /// The type must implement IPluginForm or this throws. Instances of derived types are included.
     /// </summary>
     public IPluginForm[] GetFormsOfType(Type aFormType) {
-      if (!typeof(IPluginForm).IsAssignableFrom(aFormType)) { throw new IcarusException("Type of requested form type has to implement IPluginForm!"); }
+      if (!typeof(IPluginForm).IsAssignableFrom(aFormType)) { throw new TortadexException("Type of requested form type has to implement IPluginForm!"); }
       return _FormsList.Where(fp => aFormType.IsInstanceOfType(fp)).ToArray();
     }
 

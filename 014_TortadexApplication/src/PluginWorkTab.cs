@@ -22,7 +22,7 @@ namespace Tortadex.Application {
 
     protected override void Dispose(bool disposing) {
       if ((Site == null) || (!Site.DesignMode)) {
-        IcarusApplication.ActiveForms.Remove(this);
+        TortadexApplication.ActiveForms.Remove(this);
       }
 
       base.Dispose(disposing);
@@ -36,10 +36,10 @@ namespace Tortadex.Application {
       }
     }
     public void ShowAsTab() {
-      IcarusApplication.Workbench.TabAdd(this);
+      TortadexApplication.Workbench.TabAdd(this);
       // The tab is added to the active list here rather than on load. Close and Dispose remove it
       // again.
-      IcarusApplication.ActiveForms.Add(this);
+      TortadexApplication.ActiveForms.Add(this);
     }
 
 
@@ -99,7 +99,7 @@ namespace Tortadex.Application {
       StateWrite();
 
       if ((Site == null) || (!Site.DesignMode)) {
-        IcarusApplication.ActiveForms.Remove(this);
+        TortadexApplication.ActiveForms.Remove(this);
       }
       base.Dispose();
     }
@@ -168,7 +168,7 @@ namespace Tortadex.Application {
     #region IWorkTab Members
 
     public void Focus() {
-      IcarusApplication.Workbench.TabFocus(this);
+      TortadexApplication.Workbench.TabFocus(this);
     }
 
     #endregion

@@ -27,7 +27,6 @@ namespace Tortadex.Application
     using Zenrilin.IO;
     using Zenrilin.Sys;
     using Zenrilin.Xml;
-    using Zenrilin.Xml.Linq;
 
     #endregion // using
 

@@ -3,7 +3,6 @@ using System.Linq;
 using System.ComponentModel;
 using Tortadex.Application.StateStorage;
 using Zenrilin.Windows.Forms;
-using Zenrilin.Reflection;
 
 namespace Tortadex.Application
 {

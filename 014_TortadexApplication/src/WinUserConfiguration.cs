@@ -37,11 +37,11 @@ namespace Tortadex.Application
 			}
 			catch (XmlException ex)
 			{
-				throw new IcarusConfigurationException(Resources.UserConfiguration_LoadFileXmlExceptionMessage, ex);
+				throw new TortadexConfigurationException(Resources.UserConfiguration_LoadFileXmlExceptionMessage, ex);
 			}
 			catch (Exception ex)
 			{
-				throw new IcarusConfigurationException(Resources.UserConfiguration_LoadFileUnexpectedExceptionMessage, ex);
+				throw new TortadexConfigurationException(Resources.UserConfiguration_LoadFileUnexpectedExceptionMessage, ex);
 			}
             this._StateStorage.Flush();
 		}
@@ -66,7 +66,7 @@ namespace Tortadex.Application
 		{
 			// A per-user file under local application data, separated by ApplicationIdentifier, so
 			// two applications never share settings.
-			get {return Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData) + Path.DirectorySeparatorChar + "icarus" + Path.DirectorySeparatorChar + IcarusApplication.ApplicationIdentifier + Path.DirectorySeparatorChar + "user_configuration.xml";}
+			get {return Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData) + Path.DirectorySeparatorChar + "icarus" + Path.DirectorySeparatorChar + TortadexApplication.ApplicationIdentifier + Path.DirectorySeparatorChar + "user_configuration.xml";}
 		}
 		
         private static readonly string _stateStorageRootElementName = "icarus_user_configuration";

@@ -1,4 +1,3 @@
-using Tortadex.Communication;
 
 namespace Tortadex.Application
 {

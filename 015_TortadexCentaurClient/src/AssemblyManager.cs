@@ -526,7 +526,7 @@ namespace Tortadex.CentaurClient {
           try {
             if (binPath.StartsWith("file:///"))
               Process.Start(new ProcessStartInfo(
-                              Path.GetDirectoryName(binPath.Substring("file:///".Length)) + @"\Icarus.SysUpdate.exe",
+                              Path.GetDirectoryName(new Uri(binPath).LocalPath) + @"\Tortadex.SysUpdate.exe",
                               oCmdLineParser == null || oCmdLineParser.Count == 0
                                 ? string.Empty
                                 : DictionaryToArgumentsString(oCmdLineParser.ToDictionary())));

@@ -160,6 +160,13 @@ namespace Tortadex.CentaurClient
             get { return centaurMod_icarus; }
         }
 
+        // Update and storage calls (AssemblyManager, DownloadHelper) go to the same "icarus" module.
+        [Browsable(false)]
+        public CentaurModuleProvider CentaurMod_tortadex
+        {
+            get { return centaurMod_icarus; }
+        }
+
         [Browsable(false)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public bool Connected
@@ -173,7 +180,7 @@ namespace Tortadex.CentaurClient
                 {
                     // The connection string is re-read from global configuration on every connect.
                     // An unset value is read as "".
-                    centaurConnectionProvider.ConnectionString = IcarusApplication.GlobalConfiguration.Storage.ReadString("/centaur_connection", "connection_string", "");
+                    centaurConnectionProvider.ConnectionString = TortadexApplication.GlobalConfiguration.Storage.ReadString("/centaur_connection", "connection_string", "");
                     centaurConnectionProvider.Connected = true;
                 }
                 else
@@ -185,9 +192,9 @@ namespace Tortadex.CentaurClient
 
         public void SetDefaultLoginInfo()
         {
-            centaurConnectionProvider.LoginName = IcarusApplication.GlobalConfiguration.Storage.ReadString("/centaur_connection", "loginname", "");
+            centaurConnectionProvider.LoginName = TortadexApplication.GlobalConfiguration.Storage.ReadString("/centaur_connection", "loginname", "");
             // The password is stored encrypted and read back with ReadStringCrypted.
-            centaurConnectionProvider.Password = IcarusApplication.GlobalConfiguration.Storage.ReadStringCrypted("/centaur_connection", "password", "");
+            centaurConnectionProvider.Password = TortadexApplication.GlobalConfiguration.Storage.ReadStringCrypted("/centaur_connection", "password", "");
         }
 
         [Browsable(false)]
@@ -608,8 +615,8 @@ namespace Tortadex.CentaurClient
             // This runs from the AfterConnect handler of every instance, including temporary ones
             // made by TestConnection, but always queries through the shared Instance.
             ParamsCallResponse basicInfo = Instance.CentaurMod_icarus.ExecuteParams("get_application_basic_info");
-            IcarusApplication.EmailSupport = (string)basicInfo.Params.GetNullable("EmailSupport");
-            IcarusApplication.EmailSupportSubject = (string)basicInfo.Params.GetNullable("EmailSupportSubject");
+            TortadexApplication.EmailSupport = (string)basicInfo.Params.GetNullable("EmailSupport");
+            TortadexApplication.EmailSupportSubject = (string)basicInfo.Params.GetNullable("EmailSupportSubject");
             // The "Params" entry may be absent or not a Params value. In that case null is passed
             // on to SetApplicationInfoParams.
             Centaur.Data.Params applicationInfoParams = basicInfo.Params.GetValueOrDefault("Params", null) as Centaur.Data.Params;
@@ -620,7 +627,7 @@ namespace Tortadex.CentaurClient
                 namedParams = applicationInfoParams.ToNamedParams();
             }
 
-            IcarusApplication.SetApplicationInfoParams(namedParams);
+            TortadexApplication.SetApplicationInfoParams(namedParams);
         }
     }
 }

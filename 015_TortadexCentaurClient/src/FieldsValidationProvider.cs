@@ -194,7 +194,7 @@ namespace Tortadex.CentaurClient
               // The field counts as bound even when it has no error or icons are off, which keeps
               // it out of the unbound text.
               objects.Add(fieldName);
-              if (_MixErrors.ValidationGetStatus(fieldName) != ValidationStatus.OK &&
+              if (_MixErrors.ValidationGetStatus(fieldName) != ValidationStatus.Ok &&
                 _ValidationIconsEnabled)
               {
                 SetErrorProviderMessage(binding.Control, _MixErrors.ValidationGetMessage(fieldName));
@@ -251,9 +251,9 @@ namespace Tortadex.CentaurClient
               switch (status)
               {
                 // OK leaves the status text empty.
-                case ValidationStatus.OK :
+                case ValidationStatus.Ok :
                   break;
-                case ValidationStatus.Warning :
+                case ValidationStatus.Warn :
                   statusText = (string)Lang_Warning;
                   break;
                 case ValidationStatus.Error :

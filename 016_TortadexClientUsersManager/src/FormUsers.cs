@@ -390,7 +390,7 @@ namespace Tortadex.Client.UsersManager
             NamedParams parms = new NamedParams();
             parms["UID"] = UID;
             parms["UserClass"] = _UserClass;
-            IcarusApplication.ExecuteForm(typeof(FormUserPermissions), parms);
+            TortadexApplication.ExecuteForm(typeof(FormUserPermissions), parms);
         }
 
         private void btnUserGroupsEdit_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -402,7 +402,7 @@ namespace Tortadex.Client.UsersManager
             NamedParams parms = new NamedParams();
             parms["UID"] = UID;
             parms["UserClass"] = _UserClass;
-            IcarusApplication.ExecuteForm(typeof(FormUserGroups), parms);
+            TortadexApplication.ExecuteForm(typeof(FormUserGroups), parms);
         }
 
         private void gridControl_MouseUp(object sender, MouseEventArgs e)

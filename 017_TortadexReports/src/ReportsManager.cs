@@ -241,13 +241,13 @@ namespace Tortadex.Reports
     {
       var args = new NamedParams();
       // A null PreviewInWorkTab means tabs are used whenever the workbench allows them.
-      if (PreviewInWorkTab == false || !IcarusApplication.Workbench.TabsEnabled)
+      if (PreviewInWorkTab == false || !TortadexApplication.Workbench.TabsEnabled)
       {
-        IcarusApplication.ExecuteForm(typeof(FormReportsView), args);
+        TortadexApplication.ExecuteForm(typeof(FormReportsView), args);
       }
       else
       {
-        IcarusApplication.ExecuteForm(typeof(WorkTabReportsView), args);
+        TortadexApplication.ExecuteForm(typeof(WorkTabReportsView), args);
       }
 
       // The form is expected to put its container control into args under "container".

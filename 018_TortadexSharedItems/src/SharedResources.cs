@@ -55,7 +55,7 @@ namespace Tortadex.SharedItems {
     /// streamed in from resources. Entries that are not Image objects are skipped.
     /// </summary>
     private void CodeInit() {
-      if (!IcarusApplication.DesignMode) {
+      if (!TortadexApplication.DesignMode) {
         foreach (var image in imageList.Images)
           if (image is Image) imageCollection.AddImage((Image)image);
       }

@@ -42,7 +42,7 @@ namespace Tortadex.SysMain
 
             // Server-side PluginActionItem entries are skipped here; they appear only through the
             // server list below.
-            foreach (var action in Tortadex.Application.IcarusApplication.Actions.OfType<IPluginAction>())
+            foreach (var action in Tortadex.Application.TortadexApplication.Actions.OfType<IPluginAction>())
             {
                 var action2 = action as PluginActionItem;
                 if (action2 != null)
@@ -73,7 +73,7 @@ namespace Tortadex.SysMain
                         continue; // обработаем только клиентские ссылки
 
                     var actionIdentifier = el.GetAttribute("action");
-                    var actionItem = IcarusApplication.Actions.FindAction(actionIdentifier);
+                    var actionItem = TortadexApplication.Actions.FindAction(actionIdentifier);
                     if (actionItem != null)
                     {
                         var scutInfo = new ActionShortcutLinkInfo();
@@ -125,7 +125,7 @@ namespace Tortadex.SysMain
                     var hasPerms = permResults != null && permResults[i];
                     // The permission status is stored on the application actions, and denied ones
                     // are also recorded for the filter below.
-                    Tortadex.Application.IcarusApplication.Actions.SetActionPermStatus(actionItem.ActionIdentifier, hasPerms);
+                    Tortadex.Application.TortadexApplication.Actions.SetActionPermStatus(actionItem.ActionIdentifier, hasPerms);
                     if (!hasPerms)
                         deniedActions.Add(actionItem);
                 }

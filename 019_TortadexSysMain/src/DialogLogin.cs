@@ -44,7 +44,7 @@ namespace Tortadex.SysMain
             this.buttonConnectionConfig.Enabled = this.CanConfigure;
             // The name is locked when a login name is remembered or a profile is already active,
             // so the user only supplies the password.
-            this.editLoginName.Enabled = (IcarusApplication.WinUserConfiguration.Storage.ReadString("/centaur_connection", "loginname", "") == string.Empty) &&
+            this.editLoginName.Enabled = (TortadexApplication.WinUserConfiguration.Storage.ReadString("/centaur_connection", "loginname", "") == string.Empty) &&
                                          (UserProfile.ActiveProfile == null);
             // Focus must be set before ShowDialog. A preset name sends the cursor straight to the
             // password.
@@ -69,7 +69,7 @@ namespace Tortadex.SysMain
 
         private void DialogLogin_Load(object sender, EventArgs e)
         {
-            this.editLoginName.Properties.Items.AddRange(IcarusApplication.Profiles.GetProfileNames());
+            this.editLoginName.Properties.Items.AddRange(TortadexApplication.Profiles.GetProfileNames());
             this.editLoginName.StyleController = SharedResources.Instance.StyleControllerEdits;
             this.editPassword.StyleController = SharedResources.Instance.StyleControllerEdits;
             this.buttonOk.StyleController = SharedResources.Instance.StyleControllerButtons;
@@ -112,8 +112,8 @@ namespace Tortadex.SysMain
             // password are loaded into this dialog.
             if (Global.ConfigureProfileUser())
             {
-                this.LoginName = IcarusApplication.WinUserConfiguration.Storage.ReadString("/centaur_connection", "loginname", "");
-                this.Password = IcarusApplication.WinUserConfiguration.Storage.ReadStringCrypted("/centaur_connection", "password", "");
+                this.LoginName = TortadexApplication.WinUserConfiguration.Storage.ReadString("/centaur_connection", "loginname", "");
+                this.Password = TortadexApplication.WinUserConfiguration.Storage.ReadStringCrypted("/centaur_connection", "password", "");
             }
         }
 

@@ -156,7 +156,7 @@ namespace Tortadex.SysMain
 		{
 			barManager.Controller = SharedResources.Instance.BarAndDockingControllerMain;
 			
-			Text = IcarusApplication.ApplicationName;
+			Text = TortadexApplication.ApplicationName;
 
 			//
 			// mdi_client
@@ -178,7 +178,7 @@ namespace Tortadex.SysMain
 
             InitializeDocking();
 
-			IcarusApplication.SetWorkbench(this);
+			TortadexApplication.SetWorkbench(this);
 
 			// Refreshed only after the workbench is registered.
 			_ActionsTree.RefreshItems();
@@ -491,7 +491,7 @@ namespace Tortadex.SysMain
 	        if (_MainWorkTabType != null)
 	        {
 	            btn_MainWorkTab.Visibility = BarItemVisibility.Always;
-	            IcarusApplication.ExecuteForm(_MainWorkTabType, new NamedParams());
+	            TortadexApplication.ExecuteForm(_MainWorkTabType, new NamedParams());
             }
 	        else
 	        {
@@ -847,7 +847,7 @@ namespace Tortadex.SysMain
 		{
 			if (e.Index >= 0 && e.Index < _Tabs.Count)
 			{
-				IcarusApplication.FocusForm(_Tabs[e.Index]);
+				TortadexApplication.FocusForm(_Tabs[e.Index]);
 			}
 		}
 
@@ -903,7 +903,7 @@ namespace Tortadex.SysMain
 
 	    private void barMdiList_ListItemClick(object sender, ListItemClickEventArgs e)
 		{
-			IcarusApplication.Workbench.MdiFocus();
+			TortadexApplication.Workbench.MdiFocus();
 		}
 
         private bool _MdiUsed = true;

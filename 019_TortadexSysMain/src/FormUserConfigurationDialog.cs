@@ -39,14 +39,14 @@ namespace Tortadex.SysMain
         {
             // The flag is stored as the text "true" or "false". Load treats anything except
             // "false", in any letter case, as checked.
-            IcarusApplication.WinUserConfiguration.Storage.Write("/centaur_connection", "connect_on_start", this.checkLogOnStart.Checked ? "true" : "false");
-            IcarusApplication.WinUserConfiguration.Storage.Write("/centaur_connection", "loginname", this.editLoginName.Text);
+            TortadexApplication.WinUserConfiguration.Storage.Write("/centaur_connection", "connect_on_start", this.checkLogOnStart.Checked ? "true" : "false");
+            TortadexApplication.WinUserConfiguration.Storage.Write("/centaur_connection", "loginname", this.editLoginName.Text);
             // Written encrypted, so it must be read back with ReadStringCrypted, as Load does.
-            IcarusApplication.WinUserConfiguration.Storage.WriteCrypted("/centaur_connection", "password", this.editPassword.Text);
+            TortadexApplication.WinUserConfiguration.Storage.WriteCrypted("/centaur_connection", "password", this.editPassword.Text);
             // The OK button has no DialogResult of its own, so setting it on the next line is what
             // closes the form. Flush runs before that, so the values are persisted before Execute
             // returns true.
-            IcarusApplication.WinUserConfiguration.Storage.Flush();
+            TortadexApplication.WinUserConfiguration.Storage.Flush();
             this.DialogResult = DialogResult.OK;
         }
 
@@ -57,11 +57,11 @@ namespace Tortadex.SysMain
             this.buttonOk.StyleController = SharedResources.Instance.StyleControllerButtons;
             this.buttonCacnel.StyleController = SharedResources.Instance.StyleControllerButtons;
             this.checkLogOnStart.StyleController = SharedResources.Instance.StyleControllerCheckBoxes;
-            this.editLoginName.Text = IcarusApplication.WinUserConfiguration.Storage.ReadString("/centaur_connection", "loginname", "");
-            this.editPassword.Text = IcarusApplication.WinUserConfiguration.Storage.ReadStringCrypted("/centaur_connection", "password", "");
+            this.editLoginName.Text = TortadexApplication.WinUserConfiguration.Storage.ReadString("/centaur_connection", "loginname", "");
+            this.editPassword.Text = TortadexApplication.WinUserConfiguration.Storage.ReadStringCrypted("/centaur_connection", "password", "");
             // A missing key defaults to "true", so auto-connect is on until it is explicitly saved
             // as off.
-            this.checkLogOnStart.Checked = IcarusApplication.WinUserConfiguration.Storage.ReadString("/centaur_connection", "connect_on_start", "true").ToLower() != "false";
+            this.checkLogOnStart.Checked = TortadexApplication.WinUserConfiguration.Storage.ReadString("/centaur_connection", "connect_on_start", "true").ToLower() != "false";
         }
 
         /// <summary>

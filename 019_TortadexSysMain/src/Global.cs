@@ -64,10 +64,10 @@ namespace Tortadex.SysMain
             }
 
             if (aCommandLineParser.Exists("data_path"))
-                IcarusApplication.DataPath = aCommandLineParser["data_path"];
+                TortadexApplication.DataPath = aCommandLineParser["data_path"];
 
             // Vyhledám konfigurační soubor aplikace
-            string aFileName = IcarusApplication.DataPath + "icarus_application.conf.xml";
+            string aFileName = TortadexApplication.DataPath + "icarus_application.conf.xml";
             // Order of precedence for the configuration file: a "conf" argument beats
             // application.conf.xml next to the assemblies, which beats icarus_application.conf.xml
             // in the data path. The "conf" value is always taken relative to DataPath.
@@ -75,7 +75,7 @@ namespace Tortadex.SysMain
             if (File.Exists(aConfAppFileName))
                 aFileName = aConfAppFileName;
             if (aCommandLineParser.Exists("conf"))
-                aFileName = IcarusApplication.DataPath + aCommandLineParser["conf"];
+                aFileName = TortadexApplication.DataPath + aCommandLineParser["conf"];
 
             // Načtu konfigurační soubor.
             XDocument aConfDocument;
@@ -106,11 +106,11 @@ namespace Tortadex.SysMain
                     // Zjištění toho kterou formu ukázat
                     try
                     {
-                        Splasher.SplashFormType = IcarusApplication.GetType(aConfSplashInfo.GetAttribute("splash_form"));
+                        Splasher.SplashFormType = TortadexApplication.GetType(aConfSplashInfo.GetAttribute("splash_form"));
                     }
                     catch { }
                     // Zjištění toho jaký image soubor načtu. A natáhnu si image
-                    string aSplashImageFile = IcarusApplication.TranslatePath(aConfSplashInfo.GetAttribute("image_file"));
+                    string aSplashImageFile = TortadexApplication.TranslatePath(aConfSplashInfo.GetAttribute("image_file"));
                     try
                     {
                         if (File.Exists(aSplashImageFile))
@@ -141,7 +141,7 @@ namespace Tortadex.SysMain
             Splasher.Status = "Application initializing ...";
             // Initialize must run before any access to GlobalConfiguration, WinUserConfiguration
             // or Profiles below.
-            IcarusApplication.Initialize(aConfDocument);
+            TortadexApplication.Initialize(aConfDocument);
 
             //Nastavím unhandled exception catch události
             AppDomain.CurrentDomain.UnhandledException += new UnhandledExceptionEventHandler(CurrentDomainUnhandledException);
@@ -157,12 +157,12 @@ namespace Tortadex.SysMain
             System.Windows.Application.Current.DispatcherUnhandledException += new System.Windows.Threading.DispatcherUnhandledExceptionEventHandler(CurrentWpfApplicationDispatcherUnhandledException);
 
             //Vyvoláme konfigurační dialogy pro připojení do centra (pokud je potřeba)
-            if (IcarusApplication.GlobalConfiguration.Storage.ReadString("/centaur_connection", "connection_string", string.Empty).Trim() == string.Empty)
+            if (TortadexApplication.GlobalConfiguration.Storage.ReadString("/centaur_connection", "connection_string", string.Empty).Trim() == string.Empty)
             {
                 // First run: with no connection string the server dialog is shown, and the user
                 // dialog follows only if a connection string was actually saved.
                 ConfigureServerConnection();
-                if (IcarusApplication.GlobalConfiguration.Storage.ReadString("/centaur_connection", "connection_string", string.Empty).Trim() != string.Empty)
+                if (TortadexApplication.GlobalConfiguration.Storage.ReadString("/centaur_connection", "connection_string", string.Empty).Trim() != string.Empty)
                 {
                     ConfigureProfileUser();
                 }
@@ -171,13 +171,13 @@ namespace Tortadex.SysMain
 
             #region Login
             // Načtu si přihlašovací jména a heslo
-            string aLoginName = IcarusApplication.WinUserConfiguration.Storage.ReadString("/centaur_connection", "loginname", "");
-            string aPassword = IcarusApplication.WinUserConfiguration.Storage.ReadStringCrypted("/centaur_connection", "password", "");
+            string aLoginName = TortadexApplication.WinUserConfiguration.Storage.ReadString("/centaur_connection", "loginname", "");
+            string aPassword = TortadexApplication.WinUserConfiguration.Storage.ReadStringCrypted("/centaur_connection", "password", "");
 
             bool aRefreshProfile = false;
             // The connection string is re-read because the dialogs above may have just written it.
             // If it is still empty, login is skipped entirely and the process exits.
-            if (IcarusApplication.GlobalConfiguration.Storage.ReadString("/centaur_connection", "connection_string", string.Empty).Trim() == string.Empty)
+            if (TortadexApplication.GlobalConfiguration.Storage.ReadString("/centaur_connection", "connection_string", string.Empty).Trim() == string.Empty)
             {
                 System.Windows.Forms.MessageBox.Show(Properties.Resources.ServerConnectionNotConfigured_Message);
             }
@@ -212,7 +212,7 @@ namespace Tortadex.SysMain
                         // No local profile exists: the credentials are first verified against the
                         // server (connect, then disconnect at once), and a local profile is
                         // created only when that connection succeeds.
-                        if (IcarusApplication.Profiles.GetProfileByLoginName(aLogInDialog.LoginName) == null)
+                        if (TortadexApplication.Profiles.GetProfileByLoginName(aLogInDialog.LoginName) == null)
                         {
                             try
                             {
@@ -222,9 +222,9 @@ namespace Tortadex.SysMain
                                 CentaurProvider.Instance.Connected = false;
                                 // Profil neznáme. Vytvoříme si profil local. Heslo a username použijeme
                                 // toho co zadal uživatel
-                                if (IcarusApplication.Profiles.GetProfileByLoginName(aLoginName) == null)
+                                if (TortadexApplication.Profiles.GetProfileByLoginName(aLoginName) == null)
                                 {
-                                    UserProfile aProfile = IcarusApplication.Profiles.CreateProfile(aLoginName);
+                                    UserProfile aProfile = TortadexApplication.Profiles.CreateProfile(aLoginName);
                                     aProfile.OpenProfile(false);
                                     aProfile.SetPassword(aPassword);
                                     aProfile.State.Flush();
@@ -249,7 +249,7 @@ namespace Tortadex.SysMain
                         else
                         {
                             // Zkusím si načíst profil uživatele.
-                            UserProfile aProfile = IcarusApplication.Profiles.GetProfileByLoginName(aLoginName);
+                            UserProfile aProfile = TortadexApplication.Profiles.GetProfileByLoginName(aLoginName);
                             if (aProfile != null)
                             {
                                 // Načtu informace o profilu uživatele
@@ -279,7 +279,7 @@ namespace Tortadex.SysMain
                                 if (aProfile.CheckPassword(aPassword))
                                 {
                                     // Heslo je správné. Můžeme se pokusit připojit k serveru
-                                    if (IcarusApplication.WinUserConfiguration.Storage.ReadString("/centaur_connection", "connect_on_start", string.Empty).ToLower() != "false")
+                                    if (TortadexApplication.WinUserConfiguration.Storage.ReadString("/centaur_connection", "connect_on_start", string.Empty).ToLower() != "false")
                                     {
                                         try
                                         {
@@ -347,10 +347,10 @@ namespace Tortadex.SysMain
                 // login name, because SetActiveProfile selects it by that name.
                 if (aRefreshProfile && CentaurProvider.Instance.LoginName != string.Empty)
                 {
-                    if (IcarusApplication.Profiles.GetProfileByLoginName(CentaurProvider.Instance.LoginName) == null)
+                    if (TortadexApplication.Profiles.GetProfileByLoginName(CentaurProvider.Instance.LoginName) == null)
                         throw new IcarusException(Properties.Resources.ImpossibleActivateUserProfileCorrectly_Message);
                     // Nastavím aktivní profil
-                    IcarusApplication.SetActiveProfile(CentaurProvider.Instance.LoginName);
+                    TortadexApplication.SetActiveProfile(CentaurProvider.Instance.LoginName);
 
                     #region Načtu konfiguraci AutoUpdate
                     //Zkontroluju cestu skrze parametr z command line - pokud existuje nastavím ji jako aktualní
@@ -371,7 +371,7 @@ namespace Tortadex.SysMain
                     #endregion
 
                     // # Rozhodnu jestli aplikace bude pracovat v online nebo offline režimu
-                    if (IcarusApplication.WinUserConfiguration.Storage.ReadString("/centaur_connection", "connect_on_start", string.Empty).ToLower() != "false")
+                    if (TortadexApplication.WinUserConfiguration.Storage.ReadString("/centaur_connection", "connect_on_start", string.Empty).ToLower() != "false")
                     {
                         // Default (na ANO - jen v případě, že je explicitně NE pak na false)
                         try { CentaurProvider.Instance.Connected = true; }
@@ -393,26 +393,26 @@ namespace Tortadex.SysMain
                     #region Autoupdate Plugins
                     // # Načtu moduly lokálně a případně (pokud je Loginname <> string.Empty) na serveru
                     Splasher.Status = "Load plugin modules ...";
-                    IcarusApplication.PluginLoad += new PluginLoadHandler(IcarusApplicationPluginLoad);
-                    //Informuju IcarusApplication že bude probíhat načtovánní pluginů a generování compozitního kontejneru.
-                    IcarusApplication.BeginCompositionCatalogueRecompose();
+                    TortadexApplication.PluginLoad += new PluginLoadHandler(IcarusApplicationPluginLoad);
+                    //Informuju TortadexApplication že bude probíhat načtovánní pluginů a generování compozitního kontejneru.
+                    TortadexApplication.BeginCompositionCatalogueRecompose();
                     // Plugins and modules are loaded between Begin and End so the composition
                     // catalogue is rebuilt once. The finally block ensures End runs even if
                     // loading throws.
                     try
                     {
-                        IcarusApplication.LoadPlugins(); //Zde je vyvolando CompositionCatalogueRecompose tohle volání se dokončí až v EndCompositionCatalogueRecompose
+                        TortadexApplication.LoadPlugins(); //Zde je vyvolando CompositionCatalogueRecompose tohle volání se dokončí až v EndCompositionCatalogueRecompose
                         AssemblyManager.Instance.LoadModulesOffline();
                         LoadOnlineModules(args);
                     }
                     finally
                     {
-                        IcarusApplication.EndCompositionCatalogueRecompose();
+                        TortadexApplication.EndCompositionCatalogueRecompose();
                     }
                     #endregion
                     // # Inicializuji a spustím plugin managera
                     Splasher.Status = "Run plugins ...";
-                    IcarusApplication.PluginsDoRun();
+                    TortadexApplication.PluginsDoRun();
                     // # Prezentuju aplikaci
                     Splasher.Status = "Run main form ...";
                     // The main form is created only after plugins are running, so that it can use
@@ -554,7 +554,7 @@ namespace Tortadex.SysMain
         #region Event handlery form aplikace - soubor Global
         private static void ApplicationApplicationExit(object sender, EventArgs e)
         {
-            IcarusApplication.UnloadPlugins();
+            TortadexApplication.UnloadPlugins();
             if (System.Windows.Application.Current != null)
                 System.Windows.Application.Current.Shutdown();
         }

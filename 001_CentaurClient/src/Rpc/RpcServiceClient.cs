@@ -35,6 +35,7 @@ namespace Centaur.Client.Rpc
    // other 2xx codes.
    var response = (HttpWebResponse) request.GetResponse();
    EnsureOkStatusCode(response);
+   response.Close();
   }
 
   /// <exception cref="WebException">Exception is thrown if an invalid response is received from HTTP server.</exception>
@@ -43,8 +44,7 @@ namespace Centaur.Client.Rpc
    var request = CreateHttpWebRequest(methodName);
    var response = (HttpWebResponse) request.GetResponse();
    EnsureOkStatusCode(response);
-   // The response stream is handed to the caller's reader and is not closed here.
-   return new TransportReader(response.GetResponseStream(), Encoding.UTF8);
+   return new TransportReader(ReadResponseBody(response), Encoding.UTF8);
   }
 
   /// <exception cref="WebException">Exception is thrown if an invalid response is received from HTTP server.</exception>
@@ -54,7 +54,25 @@ namespace Centaur.Client.Rpc
    WriteRequest(request, writeRequest);
    var response = (HttpWebResponse) request.GetResponse();
    EnsureOkStatusCode(response);
-   return new TransportReader(response.GetResponseStream(), Encoding.UTF8);
+   return new TransportReader(ReadResponseBody(response), Encoding.UTF8);
+  }
+
+  /// <summary>
+  /// The body is read whole and the response closed, so the connection goes back to the pool
+  /// (an open response holds one of the few connections allowed per server).
+  /// </summary>
+  private static Stream ReadResponseBody(HttpWebResponse response)
+  {
+   var body = new MemoryStream();
+   using (response)
+   {
+    using (Stream stream = response.GetResponseStream())
+    {
+     stream.CopyTo(body);
+    }
+   }
+   body.Position = 0;
+   return body;
   }
 
   private static void EnsureOkStatusCode(HttpWebResponse response)
@@ -80,7 +98,7 @@ namespace Centaur.Client.Rpc
    var request = CreateRequest(_BaseAddress + methodName);
    string token = SessionId;
    // With no session the header is omitted, as for login.
-   if (token != null)
+   if (!string.IsNullOrEmpty(token))
    {
     request.Headers.Add(HttpRequestHeader.Authorization, "Centaur " + token);
    }

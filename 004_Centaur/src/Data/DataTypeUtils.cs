@@ -3,7 +3,7 @@ using System.Data;
 
 namespace Centaur.Data
 {
-  public class DataTypeUtils
+  public static class DataTypeUtils
   {
     static public bool DataIsEqual(DataType aDataType, object aValue1, object aValue2)
     {
@@ -121,7 +121,7 @@ namespace Centaur.Data
     }
 
     #region Convertion of data types
-    static public DataType StringToDataType(string aDataType)
+    static public DataType StringToDataType(this string aDataType)
     {
       DataType lResult = DataType.String;
       switch (aDataType)

@@ -34,7 +34,13 @@ namespace Centaur.Data
 		/// <summary>
 		/// Null marks an object that has no typed value.
 		/// </summary>
-		Null
+		Null,
+		// Older names that callers still use
+		Boolean = Bool, DTBoolean = Bool, Logical = Bool, YesNo = Bool,
+		DTString = String, STRING = String, Varchar = String, Cuid = String,
+		DTGuid = Guid, UniqueIdentifier = Guid, data_type_guid = Guid,
+		Integer = Int, data_type_integer = Int, AutoInc = Int,
+		NamedParams = Object, IntArray = Object, ListOfRowIds = Object, ListOfGuid = Object
 	}
 
 }

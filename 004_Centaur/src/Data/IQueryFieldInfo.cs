@@ -12,5 +12,6 @@ namespace Centaur.Data
         [CanBeNull]
         string SqlFieldExpression { get; }
         QueryFieldAggregateOperator Operator { get; }
+        System.Func<object, object> Converter { get; }
     }
 }

@@ -6,20 +6,6 @@ using Zenrilin.Xml;
 
 namespace Centaur.Data
 {
-  public interface IQueryFieldInfo
-  {
-    string FieldName { get; }
-    /// <summary>
-    ///   SELECT "&lt;SqlFieldExpression&gt;" as "FieldName", ...
-    /// </summary>
-    string SqlFieldExpression { get; }
-
-    /// <summary>
-    /// Field value type converter
-    /// </summary>
-    Func<object, object> Converter { get; }
-  }
-
   /// <summary>
   /// Queried Fields recorded to XML
   /// </summary>

@@ -1,6 +1,5 @@
 using System;
 using Centaur.ApplicationInterface;
-using Centaur.Rpc;
 
 namespace Centaur.RemotingObjects {
 	/// <summary>

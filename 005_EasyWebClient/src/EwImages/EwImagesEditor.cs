@@ -138,7 +138,7 @@ namespace EasyWeb.Client.EwImages
 			// Without the big upload permission, the add button loses its drop-down, which hides
 			// the max-resolution entry; Ctrl+click still calls the same handler with the larger
 			// limit.
-			if (!IcarusApplication.DesignMode)
+			if (!TortadexApplication.DesignMode)
 				btn_AddImage.ButtonStyle = CentaurProvider.Instance.CheckPermTemplate("ew_system:big_image_upload")
 					? BarButtonStyle.DropDown
 					: BarButtonStyle.Default;

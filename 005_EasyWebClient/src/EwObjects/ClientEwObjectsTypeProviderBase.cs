@@ -85,7 +85,7 @@ namespace EasyWeb.Client.EwObjects
         /// <returns></returns>
         public static IShopEwObjectTypeToSell[] GetEwObjectTypesToSell(bool hasSomethingToSellOnly = false)
         {
-            var types = IcarusApplication.GetPluginsInterfaceImpl<IShopEwObjectTypeToSell>();
+            var types = TortadexApplication.GetPluginsInterfaceImpl<IShopEwObjectTypeToSell>();
             if (hasSomethingToSellOnly)
             {
                 types = types.Where(o => o.GetSourceInfo().HasSomethingToSell).ToArray();

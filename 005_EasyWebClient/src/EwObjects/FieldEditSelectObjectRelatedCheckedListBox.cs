@@ -549,7 +549,7 @@ namespace EasyWeb.Client.EwObjects
 
 		private void popupEdit_Properties_CloseUp(object sender, CloseUpEventArgs e)
 		{
-			if (IcarusApplication.DesignMode)
+			if (TortadexApplication.DesignMode)
 			{
 				return;
 			}

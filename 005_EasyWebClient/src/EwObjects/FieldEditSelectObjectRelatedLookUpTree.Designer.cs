@@ -1088,7 +1088,7 @@ namespace EasyWeb.Client.EwObjects
 
         private void TreeLookUpEdit_Properties_CloseUp(object sender, CloseUpEventArgs e)
         {
-            if (IcarusApplication.DesignMode)
+            if (TortadexApplication.DesignMode)
             {
                 return;
             }

@@ -109,7 +109,7 @@ namespace EasyWeb.Client.SubViews
     public virtual void InitView(string subViewParentEwObjId, Components.Edits.ILangContextController langContextController = null, IDetailEditorSubViewControl[] externalSubViewControls = null)
     {
       // Outside runtime mode nothing is created, so designer hosts stay empty.
-      if (!Tortadex.Application.IcarusApplication.RuntimeMode)
+      if (!Tortadex.Application.TortadexApplication.RuntimeMode)
         return;
 
       InitSubViewControls(externalSubViewControls);

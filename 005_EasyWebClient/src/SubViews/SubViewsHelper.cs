@@ -75,7 +75,7 @@ namespace EasyWeb.Client.SubViews
             );
 
         // If the dialog is cancelled sel stays empty and nothing changes.
-        if (IcarusApplication.ExecuteForm(typeof(DialogSelectTarget), par1))
+        if (TortadexApplication.ExecuteForm(typeof(DialogSelectTarget), par1))
         {
           var result = par1.GetValueOrDefault("result", null) as IDictionary<string, string>;
           if (result != null && result.Count > 0)

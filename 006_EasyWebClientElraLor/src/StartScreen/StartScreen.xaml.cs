@@ -110,7 +110,7 @@ namespace EasyWeb.Client.ElraLor.StartScreen
 
 		private void InitNewsFeedView()
 		{
-			string appIdentifier = System.Convert.ToString(IcarusApplication.GetApplicationInfoParam("EasyWeb.AppIdentifier"));
+			string appIdentifier = System.Convert.ToString(TortadexApplication.GetApplicationInfoParam("EasyWeb.AppIdentifier"));
 
 			string currentUrlDomain = null;
 			try
@@ -216,7 +216,7 @@ namespace EasyWeb.Client.ElraLor.StartScreen
 
 		private void UserConfigurationImageMouseUp(object sender, MouseButtonEventArgs e)
 		{
-			IcarusApplication.ExecuteAction("{3FD93861-FB05-4C32-8BE8-15C011603C17}");
+			TortadexApplication.ExecuteAction("{3FD93861-FB05-4C32-8BE8-15C011603C17}");
 		}
 	}
 }

@@ -34,7 +34,7 @@ namespace EasyWeb.Client.ElraLor.StartScreen
 		public WorkTabStartScreen()
 		{
 			InitializeComponent();
-			IcarusApplication.Workbench.SetMainFormTitle(Resources.ApplicatonMainFormTitle);
+			TortadexApplication.Workbench.SetMainFormTitle(Resources.ApplicatonMainFormTitle);
 			var graphics = this.CreateGraphics();
 			// Standard DPI means both axes are within 1 of 96.
 			var standardDpi = Math.Abs(graphics.DpiX - 96) < 1 && Math.Abs(graphics.DpiY - 96) < 1;
@@ -61,7 +61,7 @@ namespace EasyWeb.Client.ElraLor.StartScreen
 
 				if (!String.IsNullOrEmpty(this.startScreen.ProjectName))
 				{
-					IcarusApplication.Workbench.SetMainFormTitle(Resources.ApplicatonMainFormTitlePrefix + this.startScreen.ProjectName);
+					TortadexApplication.Workbench.SetMainFormTitle(Resources.ApplicatonMainFormTitlePrefix + this.startScreen.ProjectName);
 				}
 			}
 			catch
@@ -71,7 +71,7 @@ namespace EasyWeb.Client.ElraLor.StartScreen
 				this.startScreen.ProjectName = null;
 			}
 
-			if (!IcarusApplication.DesignMode)
+			if (!TortadexApplication.DesignMode)
 			{
 				this.startScreen.LoadData();
 			}

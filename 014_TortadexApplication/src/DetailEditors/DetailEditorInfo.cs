@@ -92,7 +92,7 @@ namespace Tortadex.Application.DetailEditors
 		/// <returns>True, if executed action was accepted</returns>
 		public bool Execute(DetailEditorAction aAction)
 		{
-			return Execute(aAction, null);
+			return Execute(aAction, null as DetailEditorFormExecuteType?);
 		}
 
 		/// <summary>

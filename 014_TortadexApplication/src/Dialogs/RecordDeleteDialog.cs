@@ -1,4 +1,3 @@
-using Tortadex.Application.Helpers;
 using Zenrilin.Windows.Forms;
 
 namespace Tortadex.Application.Dialogs;

@@ -1,8 +1,6 @@
 using System;
 
 using System.Drawing;
-using Zenrilin.UserInterface.WinForms.Docking;
-using Zenrilin.Drawing;
 
 namespace Tortadex.Application.Workbench
 {

@@ -138,7 +138,7 @@ namespace Tortadex.SharedItems.StartScreen
 
                         if (!String.IsNullOrEmpty(actionName))
                         {
-                            block.Action = IcarusApplication.Actions.FindAction(actionName);
+                            block.Action = TortadexApplication.Actions.FindAction(actionName);
 
                             // An unresolved action leaves the tile without an action or icon
                             // rather than failing.

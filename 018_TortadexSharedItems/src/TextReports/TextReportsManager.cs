@@ -94,13 +94,13 @@ namespace Tortadex.SharedItems.TextReports
             UcGlobalTextReportsContainer lReportsContainer;
             // Only an explicit false forces the separate form; null or true use a work tab when
             // the workbench has tabs enabled.
-            if (PreviewInWorkTab == false || !IcarusApplication.Workbench.TabsEnabled)
+            if (PreviewInWorkTab == false || !TortadexApplication.Workbench.TabsEnabled)
             {
-                IcarusApplication.ExecuteForm(typeof(FormTextReportsView), lNamedParams);
+                TortadexApplication.ExecuteForm(typeof(FormTextReportsView), lNamedParams);
             }
             else
             {
-                IcarusApplication.ExecuteForm(typeof(WorkTabTextReportsView), lNamedParams);
+                TortadexApplication.ExecuteForm(typeof(WorkTabTextReportsView), lNamedParams);
             }
             // The executed form is expected to put its container into the "container" entry of the
             // named parameters; a missing or different entry makes this cast fail or yield null.

@@ -21,9 +21,9 @@ namespace Tortadex.SysMain.ConfigHandlers
             {
                 // An empty attribute leaves the current dialog type unchanged.
                 if (xMainGlobal.GetAttribute("connection_configuration_dialog", false) != string.Empty)
-                    Global.ConnectionConfigurationDialogType = IcarusApplication.GetType(xMainGlobal.GetAttribute("connection_configuration_dialog", false));
+                    Global.ConnectionConfigurationDialogType = TortadexApplication.GetType(xMainGlobal.GetAttribute("connection_configuration_dialog", false));
                 if (xMainGlobal.GetAttribute("user_configuration_dialog", false) != string.Empty)
-                    Global.UserConfigurationDialogType = IcarusApplication.GetType(xMainGlobal.GetAttribute("user_configuration_dialog", false));
+                    Global.UserConfigurationDialogType = TortadexApplication.GetType(xMainGlobal.GetAttribute("user_configuration_dialog", false));
             }
 
             // Configuración del formulario principal MDI...
@@ -37,7 +37,7 @@ namespace Tortadex.SysMain.ConfigHandlers
                     if (xMainFormMdiBackground != null)
                     {
                         // Establecemos la imagen de fondo...
-                        string sImagePath = IcarusApplication.TranslatePath(xMainFormMdiBackground.GetAttribute("image_file", false));
+                        string sImagePath = TortadexApplication.TranslatePath(xMainFormMdiBackground.GetAttribute("image_file", false));
                         // A missing file leaves the current background image, and a file that
                         // cannot be loaded is ignored.
                         try { if (File.Exists(sImagePath)) FormMain.Instance.MdiBackgroundImage = System.Drawing.Image.FromFile(sImagePath); }
@@ -70,7 +70,7 @@ namespace Tortadex.SysMain.ConfigHandlers
                         if (sMainTabType != string.Empty)
                         {
                             // The resolved type is assigned even when the lookup returns null.
-                            Type oMainTabType = Tortadex.Application.IcarusApplication.GetType(sMainTabType);
+                            Type oMainTabType = Tortadex.Application.TortadexApplication.GetType(sMainTabType);
                             FormMain.Instance.MainWorkTabType = oMainTabType;
                         }
                     }

@@ -22,7 +22,7 @@ namespace Zenrilin.Data
         }
 
         [ContractAnnotation("aObject:null => true")]
-        public static bool IsNull(object aObject)
+        public static bool IsNull(this object aObject)
         {
             return ((aObject == null) || (aObject is DBNull));
         }
@@ -506,7 +506,7 @@ namespace Zenrilin.Data
         /// must match a public property ignoring case, else the exception is thrown on first
         /// enumeration. Rows are read lazily, so the reader must stay open while enumerating.
         /// </summary>
-        public static IEnumerable<object> DataReaderToObjects(IDataReader dataReader, Type resultType)
+        public static IEnumerable<object> DataReaderToObjects(this IDataReader dataReader, Type resultType)
         {
             var conversionMethod = typeof(DataUtils).GetMethod(nameof(DataReaderItemCastToObjectProperty),
                 BindingFlags.Static | BindingFlags.NonPublic);

@@ -9,7 +9,7 @@ namespace Zenrilin.IO {
 			return aPath.TrimEnd(new[] {'\\', '/'});
 		}
 
-		public static string ForceEndSlash(string aPath) {
+		public static string ForceEndSlash(this string aPath) {
 			String path = TrimEndSlash(aPath);
 			return path + Path.DirectorySeparatorChar;
 		}

@@ -44,7 +44,7 @@ namespace Zenrilin.Utils
         }
 
         [CanBeNull]
-        public static string GetResourceString(Type resourceType, string resourceName)
+        public static string GetResourceString(this Type resourceType, string resourceName)
         {
             return GetResourceManager(resourceType).GetString(resourceName);
         }

@@ -883,6 +883,14 @@ namespace Zenrilin.Xml
             aElement.SetAttributeValue(aName, null);
         }
 
+        /// <summary>
+        /// Form whose enum type comes from the value itself; null removes the attribute.
+        /// </summary>
+        public static void SetAttributeEnum(this XElement aElement, XName aName, Enum aValue)
+        {
+            aElement.SetAttributeValue(aName, aValue != null ? aValue.ToString() : null);
+        }
+
 		////////////////////
 		// Convertor each to empty
 		////////////////////

@@ -230,7 +230,7 @@ namespace Zenrilin.Xml
         /// Converts the specified Int32 value to a string.
         /// in case the value is null returns an empty string.
         /// </summary>
-        public static string ToStringInt32(object aValue)
+        public static string ToStringInt32(this object aValue)
         {
             // A missing value writes an empty string, which the Int32 parsers read back as 0 or as
             // null in the Nullable variant.
@@ -931,7 +931,7 @@ namespace Zenrilin.Xml
         /// Converts the specified Decimal value to a string.
         /// In case the value is null returns an empty string.
         /// </summary>
-        public static string ToStringDecimal(object aValue)
+        public static string ToStringDecimal(this object aValue)
         {
             // The output uses invariant formatting, so it reads back the same under any culture.
             var nullable = DataUtils.GetNullable<decimal>(aValue);
@@ -1201,7 +1201,7 @@ namespace Zenrilin.Xml
         /// Converts the specified Boolean value to a string.
         /// in case the value is null returns an empty string.
         /// </summary>
-        public static string ToStringBoolean(object aValue)
+        public static string ToStringBoolean(this object aValue)
         {
             // XmlConvert writes "true" or "false", both of which ParseBooleanNullable reads back.
             var nullable = DataUtils.GetNullable<bool>(aValue);

@@ -58,7 +58,7 @@ namespace Zenrilin.Xml
       /// Convert XDocument to it's byte array
       /// </summary>
       [NotNull]
-      public static byte[] XDocumentToByteArray([CanBeNull] XDocument aXDocument)
+      public static byte[] XDocumentToByteArray([CanBeNull] this XDocument aXDocument)
       {
          if (aXDocument == null)
             return new byte[0];
@@ -79,7 +79,7 @@ namespace Zenrilin.Xml
       /// Convert a byte array to XDocument
       /// </summary>
       [NotNull]
-      public static XDocument ByteArrayToXDocument([CanBeNull] byte[] aData)
+      public static XDocument ByteArrayToXDocument([CanBeNull] this byte[] aData)
       {
          // Null or empty input yields an empty document with no root instead of a parse error.
          if (aData == null || aData.Length == 0)

@@ -2,10 +2,6 @@ using System.Collections;
 
 namespace Zenrilin.Data.XDoc
 {
-  /// <summary>
-  /// Типы документов в потоке
-  /// </summary>
-  public enum XDocType { Xml, Binary }
 
   /// <summary>
   /// Абстрактный класс записи XDoc объектов

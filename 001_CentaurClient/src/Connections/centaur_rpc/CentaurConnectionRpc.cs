@@ -145,7 +145,9 @@ namespace Centaur.Client.Connections.centaur_rpc
         /// <returns></returns>
         public override ApplicationInterface.ResponseServerInfo GetServerInfo()
         {
-            var response = _CentaurService.GetServerInfo();
+            // Before login there is no proxy yet, so a temporary one is made from the connection string.
+            if (_CentaurService == null) InternalCheckConnectionString();
+            var response = (_CentaurService ?? new centaur_rpc.CentaurApplicationInterface(ConnectionProperties["url"], () => SessionId)).GetServerInfo();
 
             return new ApplicationInterface.ResponseServerInfo
             {

@@ -7,7 +7,7 @@ namespace Centaur.Client
     /// Shortcuts that call an action on the provider's module by building the qualified name
     /// "ModuleName:Action", e.g. module "Stock" and action "List" give "Stock:List".
     /// </summary>
-    public static class CentaurConnectionExtensions
+    public static partial class CentaurConnectionExtensions
     {
         public static ParamsCallResponse ExecuteParams(this QxModuleProvider aQxModuleProvider, string aAction,
             Params aParams)

@@ -73,13 +73,13 @@ namespace EasyWeb.Client.Components.Edits
             // In design mode the getters return fixed values and the setters do nothing, so the
             // designer never reads or writes the editors.
             get =>
-                IcarusApplication.DesignMode
+                TortadexApplication.DesignMode
                     ? string.Empty
                     : Convert.ToString(this.edit_Url.EditValue);
 
             set
             {
-                if (IcarusApplication.DesignMode)
+                if (TortadexApplication.DesignMode)
                 {
                     return;
                 }
@@ -95,13 +95,13 @@ namespace EasyWeb.Client.Components.Edits
             // The width editor accepts values down to 0, so the minimum is enforced here as well
             // as in the setter. For example, an edit holding 50 reads back as 120.
             get =>
-                IcarusApplication.DesignMode
+                TortadexApplication.DesignMode
                     ? IframeWidthDefault
                     : Math.Max(Convert.ToUInt32(this.edit_Width.EditValue), IframeWidthMin);
 
             set
             {
-                if (IcarusApplication.DesignMode)
+                if (TortadexApplication.DesignMode)
                 {
                     return;
                 }
@@ -114,13 +114,13 @@ namespace EasyWeb.Client.Components.Edits
         {
             // The height editor also accepts values down to 0. A stored 40 reads back as 90.
             get =>
-                IcarusApplication.DesignMode
+                TortadexApplication.DesignMode
                     ? IframeHeightDefault
                     : Math.Max(Convert.ToUInt32(this.edit_Height.EditValue), IframeHeightMin);
 
             set
             {
-                if (IcarusApplication.DesignMode)
+                if (TortadexApplication.DesignMode)
                 {
                     return;
                 }

@@ -210,7 +210,7 @@ namespace EasyWeb.Client.Components.Edits
     /// </summary>
     private void HandleOnSizeChanged()
       {
-      if (edit_TextEdit.Visible && Tortadex.Application.IcarusApplication.DesignMode)
+      if (edit_TextEdit.Visible && Tortadex.Application.TortadexApplication.DesignMode)
         Height = edit_TextEdit.Height;
       }
 

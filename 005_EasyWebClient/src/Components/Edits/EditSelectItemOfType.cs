@@ -70,7 +70,7 @@ namespace EasyWeb.Client.Components.Edits
 
         void UseData()
         {
-            if (!IcarusApplication.DesignMode)
+            if (!TortadexApplication.DesignMode)
             {
                 LoadData();
             }
@@ -115,7 +115,7 @@ namespace EasyWeb.Client.Components.Edits
 
         private void sel_Select_Load(object sender, EventArgs e)
         {
-            if (!IcarusApplication.DesignMode)
+            if (!TortadexApplication.DesignMode)
             {
                 // BeginDataUpdate is paired with EndDataUpdate in finally so the grid repaints
                 // once, after both the data load and the layout restore.
@@ -127,7 +127,7 @@ namespace EasyWeb.Client.Components.Edits
                     this.popupEdit.Popup += new EventHandler(this.popupEdit_Popup);
 
                     //----  nahodnout velikost okna a layout
-                    if (!IcarusApplication.DesignMode)
+                    if (!TortadexApplication.DesignMode)
                     {
                         // Popup size and column layout are stored per control instance; a missing
                         // width reads as 0 and is then replaced by a width computed from the grid

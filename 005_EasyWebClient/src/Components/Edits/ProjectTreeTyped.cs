@@ -237,7 +237,7 @@ namespace EasyWeb.Client.Components.Edits
 
     public void InitTree()
     {
-      if (!IcarusApplication.DesignMode)
+      if (!TortadexApplication.DesignMode)
       {
         SelectImageList = Project.Instance.ItemTypes.ImageList;
       }

@@ -349,7 +349,7 @@ namespace EasyWeb.Client.Components.FieldEditors
     protected virtual void LoadData(NamedParams aContextParams = null, bool aForceReload = false)
     {
       // Nothing loads in design mode. An empty DataSourceName loads an empty list.
-      if (IcarusApplication.DesignMode)
+      if (TortadexApplication.DesignMode)
       {
         return;
       }

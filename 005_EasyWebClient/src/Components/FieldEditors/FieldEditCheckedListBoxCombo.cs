@@ -297,7 +297,7 @@ namespace EasyWeb.Client.Components.FieldEditors
             bool aForceReload = false)
         {
             // No data is loaded at design time.
-            if (IcarusApplication.DesignMode)
+            if (TortadexApplication.DesignMode)
                 return;
 
             aContextParams = OnPrepareContextParams(aContextParams);

@@ -329,7 +329,7 @@ namespace EasyWeb.Client.Components.HtmlEditor
 					_TextEditor.Size = new System.Drawing.Size(408, 388);
 					_TextEditor.TabIndex = 0;
 					_TextEditor.ReadOnly = _ReadOnly;
-					if (!Tortadex.Application.IcarusApplication.DesignMode) // Without this in designer "div" in valigned "center"
+					if (!Tortadex.Application.TortadexApplication.DesignMode) // Without this in designer "div" in valigned "center"
 					{
 						_TextEditor.Content = Content;
 						_TextEditor.ModeSwitch += EditorModeSwitch;
@@ -356,7 +356,7 @@ namespace EasyWeb.Client.Components.HtmlEditor
 			{
 				InitTextEditor();
 
-				if (!Tortadex.Application.IcarusApplication.DesignMode) // Without this in designer "div" in valigned "center"
+				if (!Tortadex.Application.TortadexApplication.DesignMode) // Without this in designer "div" in valigned "center"
 				{
 					_TextEditor.Content = Content;
 				}
@@ -386,7 +386,7 @@ namespace EasyWeb.Client.Components.HtmlEditor
 				_HtmlEditor.EditorKind = _EditorKind;
 				_HtmlEditor.ReadOnly = _ReadOnly;
 				_HtmlEditor.ScriptErrorsSuppressed = ScriptErrorsSuppressed;
-				if (!Tortadex.Application.IcarusApplication.DesignMode) // Without this in designer "div" in valigned "center"
+				if (!Tortadex.Application.TortadexApplication.DesignMode) // Without this in designer "div" in valigned "center"
 				{
 					_HtmlEditor.Content = Content;
 					_HtmlEditor.ModeSwitch += EditorModeSwitch;
@@ -433,7 +433,7 @@ namespace EasyWeb.Client.Components.HtmlEditor
 			{
 				InitHtmlEditor();
 
-				if (!Tortadex.Application.IcarusApplication.DesignMode) // Without this in designer "div" in valigned "center"
+				if (!Tortadex.Application.TortadexApplication.DesignMode) // Without this in designer "div" in valigned "center"
 				{
 					_HtmlEditor.Content = Content;
 				}
@@ -490,7 +490,7 @@ namespace EasyWeb.Client.Components.HtmlEditor
 
 		public void EndInit()
 		{
-			if (!Tortadex.Application.IcarusApplication.DesignMode)
+			if (!Tortadex.Application.TortadexApplication.DesignMode)
 			{
 				// Without this in designer "div" in valigned "center"
 				InitFirstEditor();

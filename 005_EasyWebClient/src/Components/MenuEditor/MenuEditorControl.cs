@@ -334,7 +334,7 @@ public partial class MenuEditorControl : Zenrilin.Windows.Forms.RefsUserControl,
 
   private void MenuEditorControl_Load(object sender, EventArgs e) {
     // Skipped at design time so the shared bar controller is not requested there.
-    if(IcarusApplication.DesignMode) {
+    if(TortadexApplication.DesignMode) {
       return;
     }
     barManager.Controller = SharedResources.Instance.BarAndDockingControllerMain;

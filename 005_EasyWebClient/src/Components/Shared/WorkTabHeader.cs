@@ -16,7 +16,7 @@ namespace EasyWeb.Client.Components.Shared
     public WorkTabHeader()
     {
       InitializeComponent();
-      if (IcarusApplication.RuntimeMode)
+      if (TortadexApplication.RuntimeMode)
       {
         // The designer placeholder text is remembered so that Caption returns an empty string
         // until a real caption is assigned.
@@ -119,7 +119,7 @@ namespace EasyWeb.Client.Components.Shared
         // must stay as it is.
         edit_Lang.Properties.Buttons[1].Visible = _CanSelectDefaultLang;
 
-        if (IcarusApplication.RuntimeMode)
+        if (TortadexApplication.RuntimeMode)
         {
           String currLang = Client.User.Configuration.UserConfiguration.Instance.UserLanguage;
           if (value)
@@ -141,7 +141,7 @@ namespace EasyWeb.Client.Components.Shared
 
     private void LanguageSelectionEnabledChanged()
     {
-      if (IcarusApplication.RuntimeMode)
+      if (TortadexApplication.RuntimeMode)
       {
         panelLanguageSelection.Visible = IsLanguageSelectionEnabled;
         panelLanguageSelection.Enabled = IsLanguageSelectionEnabled;
@@ -165,7 +165,7 @@ namespace EasyWeb.Client.Components.Shared
       {
         // In design mode the project instance is not consulted, so the panel can be laid out
         // without a loaded project.
-        if (IcarusApplication.DesignMode)
+        if (TortadexApplication.DesignMode)
         { return LanguageSelectionEnabled; }
         else
         { return LanguageSelectionEnabled && EwProject.Instance.IsProjectMultilanguage; }
@@ -270,7 +270,7 @@ namespace EasyWeb.Client.Components.Shared
     #region Language context
     private void InitLanguageCombo()
     {
-      if (IcarusApplication.DesignMode)
+      if (TortadexApplication.DesignMode)
       {
         return;
       }
@@ -346,7 +346,7 @@ namespace EasyWeb.Client.Components.Shared
 
       // With info values visible, the caption gets the header width minus its left offset minus 5;
       // otherwise it ends 5 px before the value column.
-      if ((_InfoValuesCountVisible >= 1) || IcarusApplication.DesignMode)
+      if ((_InfoValuesCountVisible >= 1) || TortadexApplication.DesignMode)
       {
         labelCaption.Width = panelHeader.Width - labelCaption.Location.X - 5;
         infoText1Label.Visible = infoText1.Visible = true;
@@ -356,8 +356,8 @@ namespace EasyWeb.Client.Components.Shared
         infoText1Label.Visible = infoText1.Visible = false;
         labelCaption.Width = infoText1.Location.X - labelCaption.Location.X - 5;
       }
-      infoText2Label.Visible = (_InfoValuesCountVisible >= 2) || IcarusApplication.DesignMode;
-      infoText2.Visible = (_InfoValuesCountVisible >= 2) || IcarusApplication.DesignMode;
+      infoText2Label.Visible = (_InfoValuesCountVisible >= 2) || TortadexApplication.DesignMode;
+      infoText2.Visible = (_InfoValuesCountVisible >= 2) || TortadexApplication.DesignMode;
     }
     /// <summary>
     /// Counts how many info rows are shown (0 to 2); it is only ever set upward by the SetInfoText

@@ -27,9 +27,9 @@ namespace EasyWeb.Client.Components.SubViews
 
       // Providers, the detail editor and the language parameter are set up only at runtime; at
       // design time the dictionaries stay empty.
-      if (Tortadex.Application.IcarusApplication.RuntimeMode)
+      if (Tortadex.Application.TortadexApplication.RuntimeMode)
       {
-        _DetailEditorInfo = Tortadex.Application.IcarusApplication.DetailEditors.FindDetailEditorInfo(tableViewManager.DataClass);
+        _DetailEditorInfo = Tortadex.Application.TortadexApplication.DetailEditors.FindDetailEditorInfo(tableViewManager.DataClass);
         _DetailEditorInfo.ItemUpdated += new Tortadex.Application.DetailEditors.OnDataClassItemUpdatedHandler(DetailEditorInfoOnItemUpdated);
 
         InitProviderLists();

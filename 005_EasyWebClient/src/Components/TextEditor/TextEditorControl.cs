@@ -147,7 +147,7 @@ namespace EasyWeb.Client.Components.TextEditor
         {
             // In design mode the profile path, the shared bar controller and the DocumentChanged
             // subscription are skipped. As a result, ContentChanged never fires there.
-            if (!IcarusApplication.DesignMode)
+            if (!TortadexApplication.DesignMode)
             {
                 // The file name is appended directly to ProfilePath, so that path must already end
                 // with a separator.

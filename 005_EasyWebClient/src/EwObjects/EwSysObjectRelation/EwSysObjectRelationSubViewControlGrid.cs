@@ -111,7 +111,7 @@ namespace EasyWeb.Client.EwObjects.EwSysObjectRelation
                 // In design mode there is no query to reach; otherwise the new language reloads
                 // the list at once if it was already loaded. Before the first load only the
                 // parameter is stored.
-                if (!IcarusApplication.DesignMode)
+                if (!TortadexApplication.DesignMode)
                 {
                     tableViewManager.QxQuery.Params["Lang"] = Lang;
                     if (tableViewManager.IsLoaded)

@@ -319,7 +319,7 @@ namespace EasyWeb.Client.Forms.EwRouting
                 var namedParams = new NamedParams();
                 namedParams["ItemData"] = aItemData; // Pass data to editor form
 
-                if (IcarusApplication.ExecuteForm(typeof(DetailRoutingItemEditor), namedParams))
+                if (TortadexApplication.ExecuteForm(typeof(DetailRoutingItemEditor), namedParams))
                 {
                     SetIsModified();
                 }
@@ -514,7 +514,7 @@ namespace EasyWeb.Client.Forms.EwRouting
                         var namedParams = new NamedParams();
                         namedParams["ItemData"] = moduleData; // Pass data to editor form
 
-                        if (IcarusApplication.ExecuteForm(typeof(DialogAddContextGroup), namedParams))
+                        if (TortadexApplication.ExecuteForm(typeof(DialogAddContextGroup), namedParams))
                         {
                             // The dialog writes its outcome into the same NamedParams under
                             // "Result", which is read only when the form reports success.

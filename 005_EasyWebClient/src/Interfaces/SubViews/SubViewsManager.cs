@@ -81,7 +81,7 @@ namespace EasyWeb.Client.Interfaces.SubViews
             var cd = new ContractBasedImportDefinition(AttributedModelServices.GetContractName(typeof(ISubViewProvider)), AttributedModelServices.GetTypeIdentity(typeof(ISubViewProvider)),
                 null, ImportCardinality.ZeroOrMore, false, false, CreationPolicy.Shared);
 
-            var exports = IcarusApplication.CompositionContainer.GetExports(cd);
+            var exports = TortadexApplication.CompositionContainer.GetExports(cd);
             // The method is lazy, so every enumeration queries the container again.
             foreach (var export in exports)
             {
@@ -94,7 +94,7 @@ namespace EasyWeb.Client.Interfaces.SubViews
             var cd = new ContractBasedImportDefinition(AttributedModelServices.GetContractName(typeof(ISubViewProvider)), AttributedModelServices.GetTypeIdentity(typeof(ISubViewProvider)),
                 null, ImportCardinality.ZeroOrMore, false, false, CreationPolicy.Shared);
 
-            var exports = IcarusApplication.CompositionContainer.GetExports(cd);
+            var exports = TortadexApplication.CompositionContainer.GetExports(cd);
             foreach (var export in exports)
             {
                 var info = AttributedModelServices.GetMetadataView<IExportSubViewProviderMetaData>(export.Metadata);
@@ -113,7 +113,7 @@ namespace EasyWeb.Client.Interfaces.SubViews
             var cd = new ContractBasedImportDefinition(AttributedModelServices.GetContractName(typeof(ISubViewPlacementProvider)), AttributedModelServices.GetTypeIdentity(typeof(ISubViewPlacementProvider)),
                 null, ImportCardinality.ZeroOrMore, false, false, CreationPolicy.Shared);
 
-            var exports = IcarusApplication.CompositionContainer.GetExports(cd);
+            var exports = TortadexApplication.CompositionContainer.GetExports(cd);
             foreach (var export in exports)
             {
                 yield return (ISubViewPlacementProvider)export.Value;
@@ -125,7 +125,7 @@ namespace EasyWeb.Client.Interfaces.SubViews
             var cd = new ContractBasedImportDefinition(AttributedModelServices.GetContractName(typeof(ISubViewPlacementProvider)), AttributedModelServices.GetTypeIdentity(typeof(ISubViewPlacementProvider)),
                 null, ImportCardinality.ZeroOrMore, false, false, CreationPolicy.Shared);
 
-            var exports = IcarusApplication.CompositionContainer.GetExports(cd);
+            var exports = TortadexApplication.CompositionContainer.GetExports(cd);
             foreach (var export in exports)
             {
                 var info = AttributedModelServices.GetMetadataView<IExportSubViewPlacementProviderMetaData>(export.Metadata);

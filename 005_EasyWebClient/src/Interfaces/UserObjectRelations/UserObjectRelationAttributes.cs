@@ -52,7 +52,7 @@ namespace EasyWeb.Client.Interfaces.UserObjectRelations
 
             // Reading Value creates or returns the shared instance of each provider, so every
             // registered provider is materialized here.
-            return IcarusApplication.CompositionContainer.GetExports(importDefinition).Select(ex => (IUserObjectRelationProvider)ex.Value).ToArray();
+            return TortadexApplication.CompositionContainer.GetExports(importDefinition).Select(ex => (IUserObjectRelationProvider)ex.Value).ToArray();
         }
 
         /// <summary>
@@ -72,7 +72,7 @@ namespace EasyWeb.Client.Interfaces.UserObjectRelations
                 false,
                 CreationPolicy.Shared);
 
-            foreach (Export export in IcarusApplication.CompositionContainer.GetExports(importDefinition))
+            foreach (Export export in TortadexApplication.CompositionContainer.GetExports(importDefinition))
             {
                 // Only metadata is read in the loop, so providers that do not match are not
                 // instantiated.

@@ -1,8 +1,7 @@
 using System;
-using Zenrilin.Reflection;
-using WelvaVan.Interfaces.Properties;
+using EasyWeb.Interfaces.Properties;
 
-namespace WelvaVan.Interfaces
+namespace EasyWeb.Interfaces
 {
 	public class ConditionUtils
 	{

@@ -1,6 +1,6 @@
 using System.Drawing;
 
-namespace WelvaVan.Interfaces
+namespace EasyWeb.Interfaces
 {
 	public static class Constants
 	{

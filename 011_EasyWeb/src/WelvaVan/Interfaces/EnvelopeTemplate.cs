@@ -1,7 +1,7 @@
 using System;
-using WelvaVan.Interfaces.Properties;
+using EasyWeb.Interfaces.Properties;
 
-namespace WelvaVan.Interfaces
+namespace EasyWeb.Interfaces
 {
 	public class EnvelopeTemplate
 	{

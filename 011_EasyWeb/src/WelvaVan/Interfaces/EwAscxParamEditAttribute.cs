@@ -1,6 +1,6 @@
 using System;
 
-namespace WelvaVan.Interfaces
+namespace EasyWeb.Interfaces
 {
 	/// <summary>
 	/// Kept as a subclass so code that looks for EwPropertyEditorAttribute still finds it.

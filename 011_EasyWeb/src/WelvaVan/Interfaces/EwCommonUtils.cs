@@ -1,7 +1,7 @@
 using System.Text;
 using Zenrilin.Utils;
 
-namespace WelvaVan.Interfaces
+namespace EasyWeb.Interfaces
 {
 	public static class EwCommonUtils
 	{

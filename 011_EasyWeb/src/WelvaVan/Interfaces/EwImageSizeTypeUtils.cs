@@ -1,9 +1,9 @@
 using System;
 using System.Drawing;
-using WelvaVan.Interfaces.Properties;
+using EasyWeb.Interfaces.Properties;
 using Zenrilin.Xml;
 
-namespace WelvaVan.Interfaces
+namespace EasyWeb.Interfaces
 {
 	public static class EwImageSizeTypeUtils
 	{

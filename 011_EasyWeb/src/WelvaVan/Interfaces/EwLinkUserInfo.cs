@@ -1,6 +1,6 @@
 using System;
 
-namespace WelvaVan.Interfaces
+namespace EasyWeb.Interfaces
 {
 	/// <summary>
 	/// Serves to fill hyperlink URL

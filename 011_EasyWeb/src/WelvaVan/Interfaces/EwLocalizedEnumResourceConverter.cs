@@ -1,7 +1,7 @@
-using WelvaVan.Interfaces.Properties;
+using EasyWeb.Interfaces.Properties;
 using Zenrilin.Localization;
 
-namespace WelvaVan.Interfaces
+namespace EasyWeb.Interfaces
 {
 	/// <summary>
 	/// Turns the values of T into localized text from this assembly's resources.

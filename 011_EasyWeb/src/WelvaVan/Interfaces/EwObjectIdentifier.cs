@@ -1,11 +1,11 @@
 using System;
 using System.Globalization;
 using System.Runtime.Serialization;
-using WelvaVan.Interfaces.Properties;
+using EasyWeb.Interfaces.Properties;
 using Zenrilin.Data.Transport;
 using Zenrilin.Utils;
 
-namespace WelvaVan.Interfaces
+namespace EasyWeb.Interfaces
 {
 	/// <summary>
 	/// Text form is "prefix:id", for example "ewi:&lt;guid&gt;"; ":" and "|" are both read as the

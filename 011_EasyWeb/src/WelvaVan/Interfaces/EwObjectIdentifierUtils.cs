@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 
-namespace WelvaVan.Interfaces
+namespace EasyWeb.Interfaces
 {
 	public static class EwObjectIdentifierUtils
 	{

@@ -1,6 +1,6 @@
 using System;
 
-namespace WelvaVan.Interfaces
+namespace EasyWeb.Interfaces
 {
 	[AttributeUsage(AttributeTargets.Property)]
 	public class EwPropertyEditorAttribute : Attribute

@@ -1,6 +1,6 @@
 using System;
 
-namespace WelvaVan.Interfaces
+namespace EasyWeb.Interfaces
 {
 	/// <summary>
 	/// Several of these may sit on one property, each giving one named parameter for its editor.

@@ -1,7 +1,7 @@
 using System;
 using System.Globalization;
 
-namespace WelvaVan.Interfaces
+namespace EasyWeb.Interfaces
 {
 	public class EwUrlIdentifier
 	{

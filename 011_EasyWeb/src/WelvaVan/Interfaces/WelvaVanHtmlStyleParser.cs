@@ -5,10 +5,10 @@ using System.Text.RegularExpressions;
 using System.Xml.Linq;
 using Zenrilin.Xml;
 using System.Linq;
-using WelvaVan.Interfaces.Properties;
+using EasyWeb.Interfaces.Properties;
 
 
-namespace WelvaVan.Interfaces
+namespace EasyWeb.Interfaces
 {
 	public class WelvaVanHtmlStyleParser
 	{
@@ -220,7 +220,7 @@ namespace WelvaVan.Interfaces
 		{
 
 			var sb = new StringBuilder();
-			sb.AppendLine(Resources.WelvaVanHtmlStyleParser_GetStylesOnlyText_WelvaVanHtmlStyleFile);
+			sb.AppendLine(Resources.EasyWebHtmlStyleParser_GetStylesOnlyText_EasyWebHtmlStyleFile);
 			foreach (var item in EnumItems)
 			{
 				if (!item.DesignTime)
@@ -237,7 +237,7 @@ namespace WelvaVan.Interfaces
 		public string GetStylesOnlyTextDesign()
 		{
 			var sb = new StringBuilder();
-			sb.AppendLine(Resources.WelvaVanHtmlStyleParser_GetStylesOnlyText_WelvaVanHtmlStyleFile);
+			sb.AppendLine(Resources.EasyWebHtmlStyleParser_GetStylesOnlyText_EasyWebHtmlStyleFile);
 			foreach (var item in EnumItems)
 			{
 				if (!item.RunTime)

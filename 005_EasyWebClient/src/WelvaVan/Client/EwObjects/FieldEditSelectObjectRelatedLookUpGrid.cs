@@ -942,7 +942,7 @@ using Zenrilin.Windows.Forms.DevExpress;
     private void gridLookUpEdit_Properties_CloseUp(object sender, CloseUpEventArgs e)
     {
       // Nothing is persisted in design mode.
-      if (IcarusApplication.DesignMode) return;
+      if (TortadexApplication.DesignMode) return;
       var popupWindow = ((IPopupControl) sender).PopupWindow;
       if (popupWindow != null) WriteLayout(popupWindow);
     }

@@ -162,7 +162,7 @@ namespace EasyWeb.Client.News.Editors.NewsPageItem.EditorControl
     private void Editor_HtmlPage_Load(object sender, EventArgs e)
     {
       // Nastavují připojit události
-      if (!IcarusApplication.DesignMode)
+      if (!TortadexApplication.DesignMode)
       {
         // Handlers are connected only at run time, not in design mode. They are connected after
         // construction, so they exist before the user can edit anything.

@@ -188,7 +188,7 @@ namespace WelvaVan.Client.Components.Edits
 
         protected virtual void LoadData(NamedParams contextParams = null, bool aForceReload = false)
         {
-            if ((!IcarusApplication.DesignMode))
+            if ((!TortadexApplication.DesignMode))
             {
                 contextParams = PrepareContextParams(contextParams);
                 // The design-time check above keeps this data-source call from running inside the
@@ -232,7 +232,7 @@ namespace WelvaVan.Client.Components.Edits
 
         private void sel_Select_Load(object sender, EventArgs e)
         {
-            if (!IcarusApplication.DesignMode)
+            if (!TortadexApplication.DesignMode)
             {
                 popupEdit.CloseUp += popupEdit_CloseUp;
                 popupEdit.Popup += popupEdit_Popup;
@@ -247,7 +247,7 @@ namespace WelvaVan.Client.Components.Edits
                 // may run more than once per event.
                 popupEdit.CloseUp += popupEdit_CloseUp;
                 popupEdit.Popup += popupEdit_Popup;
-                if (!IcarusApplication.DesignMode)
+                if (!TortadexApplication.DesignMode)
                 {
                     // Je ulozena velikost z predesle editace?
                     StateSubTreeReadWrite state = new StateSubTreeReadWrite(this);

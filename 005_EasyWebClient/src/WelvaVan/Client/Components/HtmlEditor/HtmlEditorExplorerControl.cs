@@ -205,7 +205,7 @@ namespace WelvaVan.Client.Components.HtmlEditor
 		#region events
 		private void HtmlEditorExplorer_Load(object sender, System.EventArgs e)
 		{
-			if (!IcarusApplication.DesignMode)
+			if (!TortadexApplication.DesignMode)
 			{
 				barManager.Controller = Ig.SharedResources.Instance.BarAndDockingControllerMain;
 				
@@ -215,7 +215,7 @@ namespace WelvaVan.Client.Components.HtmlEditor
 
 		void HtmlEditorExplorerControl_OnStateRead(StateReadWriteEventArgs e)
 		{
-			if (!IcarusApplication.DesignMode)
+			if (!TortadexApplication.DesignMode)
 			{
 				// Both border settings default to false when no state has been stored yet.
 				_ShowBordersOnDivs = e.StateReadWrite.ReadBool("main", "ShowBordersOnDivs", false);
@@ -225,7 +225,7 @@ namespace WelvaVan.Client.Components.HtmlEditor
 
 		void HtmlEditorExplorerControl_OnStateWrite(StateReadWriteEventArgs e)
 		{
-			if (!IcarusApplication.DesignMode)
+			if (!TortadexApplication.DesignMode)
 			{
 				e.StateReadWrite.Write("main", "ShowBordersOnDivs", _ShowBordersOnDivs);
 				e.StateReadWrite.Write("main", "ShowBordersOnTables", _ShowBordersOnTables);

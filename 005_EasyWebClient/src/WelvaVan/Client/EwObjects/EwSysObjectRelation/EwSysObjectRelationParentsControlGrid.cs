@@ -43,7 +43,7 @@ namespace WelvaVan.Client.EwObjects.EwSysObjectRelation {
             }
             set {
                 this._Lang = value;
-                if(!IcarusApplication.DesignMode) {
+                if(!TortadexApplication.DesignMode) {
                     this.tableViewManager.QxQuery.Params["Lang"] = this.Lang;
                     if(this.tableViewManager.IsLoaded) {
                         this.tableViewManager.ReloadData( refresh: true );

@@ -43,7 +43,7 @@ namespace EasyWeb.Client.Standard.Editors.HtmlStyleItem
 			//
 			InitializeComponent();
 			
-			if (! IcarusApplication.DesignMode)
+			if (! TortadexApplication.DesignMode)
 			{
 				this.barManager.Controller = SharedResources.Instance.BarAndDockingControllerMain;
 			}
@@ -214,7 +214,7 @@ namespace EasyWeb.Client.Standard.Editors.HtmlStyleItem
 		/// </summary>
 		private void btnAssignTextFromLocal_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			if (this.ofd_TextImport.ShowDialog(IcarusApplication.Workbench.MainWindow) == DialogResult.OK)
+			if (this.ofd_TextImport.ShowDialog(TortadexApplication.Workbench.MainWindow) == DialogResult.OK)
 			{
 				using (Stream FileStream = File.OpenRead(this.ofd_TextImport.FileName))
 				{

@@ -12,7 +12,7 @@ namespace WelvaVan.Client.Standard.Editors.AspxTemplateItem
             InitializeComponent();
             // The shared bar controller is only looked up at runtime, so the form designer can
             // open this control.
-            if (!IcarusApplication.DesignMode)
+            if (!TortadexApplication.DesignMode)
             {
                 barManager.Controller = SharedResources.Instance.BarAndDockingControllerMain;
             }

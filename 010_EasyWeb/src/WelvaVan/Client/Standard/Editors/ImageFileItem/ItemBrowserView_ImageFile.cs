@@ -45,7 +45,7 @@ namespace WelvaVan.Client.Standard.Editors.ImageFileItem
       InitializeComponent();
       // The shared bar controller is assigned only at run time; in design mode the bar manager
       // keeps its own.
-      if (!IcarusApplication.DesignMode)
+      if (!TortadexApplication.DesignMode)
       {
         barManager.Controller = SharedResources.Instance.BarAndDockingControllerMain;
       }

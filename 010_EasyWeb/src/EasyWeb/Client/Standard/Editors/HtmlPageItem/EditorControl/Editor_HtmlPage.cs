@@ -149,7 +149,7 @@ namespace EasyWeb.Client.Standard.Editors.HtmlPageItem.EditorControl
 		private void Editor_HtmlPage_Load(object sender, EventArgs e)
 		{
 			// Prevent calling from Icarus designer
-			if (!IcarusApplication.DesignMode)
+			if (!TortadexApplication.DesignMode)
 			{
 				// Handlers
 				htmlEditor.ContentChanged += htmlEditor_ContentChanged;

@@ -105,7 +105,7 @@ namespace EasyWeb.Client.Standard.Editors.HtmlTemplateItem.EditorWorkTab
 		/// </summary>
 		private void Editor_HtmlTemplate_Load(object sender, System.EventArgs e)
 		{
-			if (!IcarusApplication.DesignMode)
+			if (!TortadexApplication.DesignMode)
 			{
 				this.htmlEditor.ContentChanged += new EasyWeb.Client.Components.TextContentEditorNotifyHandler(this.htmlEditor_ContentChanged);
 				this.EwComponentsManager.Changed += EwComponentsManager_Changed;

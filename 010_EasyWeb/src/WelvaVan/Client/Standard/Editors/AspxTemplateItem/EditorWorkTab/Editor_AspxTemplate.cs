@@ -99,7 +99,7 @@ namespace WelvaVan.Client.Standard.Editors.AspxTemplateItem.EditorWorkTab
         /// </summary>
         private void Editor_HtmlTemplate_Load(object sender, EventArgs e)
         {
-            if (!IcarusApplication.DesignMode)
+            if (!TortadexApplication.DesignMode)
             {
                 editorAspxTemplate.ContentChanged += editor_ContentChanged;
                 editorPageScript.ContentChanged += editor_ContentChanged;

@@ -607,7 +607,7 @@ namespace WelvaVan.Client.Standard.Editors.ImageFilterItem.EditorWorkTab
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
-            if (!IcarusApplication.DesignMode)
+            if (!TortadexApplication.DesignMode)
             {
                 barManager.Controller = SharedResources.Instance.BarAndDockingControllerMain;
             }

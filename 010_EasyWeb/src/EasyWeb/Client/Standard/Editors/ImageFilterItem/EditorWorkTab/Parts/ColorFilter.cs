@@ -86,7 +86,7 @@ namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts
         {
             InitializeComponent();
             InitializeCustom();
-            if (IcarusApplication.RuntimeMode) { SharedResources.SetDefaultStyle(this); }
+            if (TortadexApplication.RuntimeMode) { SharedResources.SetDefaultStyle(this); }
         }
 
         /// <summary>

@@ -61,7 +61,7 @@ namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts
             this.InitializeComponent();
             this.InitializeCustom();
             this.SetDefaultValues();
-            if (!Tortadex.Application.IcarusApplication.RuntimeMode)
+            if (!Tortadex.Application.TortadexApplication.RuntimeMode)
                 return;
             Tortadex.SharedItems.SharedResources.SetDefaultStyle((Control) this);
         }

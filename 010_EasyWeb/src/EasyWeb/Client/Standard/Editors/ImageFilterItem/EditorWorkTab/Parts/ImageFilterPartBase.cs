@@ -96,7 +96,7 @@ namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
-            if (IcarusApplication.RuntimeMode)
+            if (TortadexApplication.RuntimeMode)
             {
                 SharedResources.SetDefaultStyle(this);
             }

@@ -348,7 +348,7 @@ namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts
 
         private void UcImageFilter_Load(object sender, EventArgs e)
         {
-            if (!IcarusApplication.DesignMode)
+            if (!TortadexApplication.DesignMode)
             {
                 // At run time this replaces the controller set in InitializeComponent with the
                 // shared one. It is skipped in design mode.

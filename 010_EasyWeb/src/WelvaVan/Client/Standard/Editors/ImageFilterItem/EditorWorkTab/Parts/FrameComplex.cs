@@ -49,7 +49,7 @@ namespace WelvaVan.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts
             this.SetDefaultValues();
 
             // Default styling is applied only at run time, not in the designer.
-            if (IcarusApplication.RuntimeMode)
+            if (TortadexApplication.RuntimeMode)
                 SharedResources.SetDefaultStyle(this);
         }
 

@@ -1,0 +1,72 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel.Composition.Hosting;
+using System.ComponentModel.Composition.Primitives;
+using System.Linq;
+using System.Reflection;
+
+namespace Zenrilin.Composition
+{
+    /// <summary>
+    /// MEF catalog of the attributed parts of one assembly. Unlike AssemblyCatalog it takes only the
+    /// types that can be loaded, so an assembly with some types whose dependencies are missing
+    /// (e.g. WPF where there is none) still gives its other parts.
+    /// </summary>
+    public class SelectedTypesCatalog : ComposablePartCatalog
+    {
+        private readonly Assembly _Assembly;
+        private readonly Lazy<TypeCatalog> _Catalog;
+
+        public SelectedTypesCatalog(Assembly aAssembly)
+        {
+            if (aAssembly == null)
+                throw new ArgumentNullException("aAssembly");
+            _Assembly = aAssembly;
+            _Catalog = new Lazy<TypeCatalog>(() => new TypeCatalog(GetLoadableTypes(_Assembly)), true);
+        }
+
+        public Assembly Assembly
+        {
+            get { return _Assembly; }
+        }
+
+        public override IQueryable<ComposablePartDefinition> Parts
+        {
+            get { return _Catalog.Value.Parts; }
+        }
+
+        public override IEnumerable<Tuple<ComposablePartDefinition, ExportDefinition>> GetExports(ImportDefinition definition)
+        {
+            return _Catalog.Value.GetExports(definition);
+        }
+
+        /// <summary>
+        /// Classes of the assembly that loaded; TypeCatalog keeps those that are parts.
+        /// </summary>
+        private static IEnumerable<Type> GetLoadableTypes(Assembly aAssembly)
+        {
+            Type[] types;
+            try
+            {
+                types = aAssembly.GetTypes();
+            }
+            catch (ReflectionTypeLoadException e)
+            {
+                types = e.Types;
+            }
+            return types.Where(t => t != null && t.IsClass && !t.IsAbstract).ToArray();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && _Catalog.IsValueCreated)
+                _Catalog.Value.Dispose();
+            base.Dispose(disposing);
+        }
+
+        public override string ToString()
+        {
+            return GetType().Name + " (" + _Assembly.FullName + ")";
+        }
+    }
+}
