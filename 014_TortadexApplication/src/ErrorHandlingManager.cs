@@ -133,7 +133,11 @@ namespace Tortadex.Application
 			/// <summary>
 			/// The exception was not handled by the WPF dispatcher.
 			/// </summary>
-			Wpf
+			Wpf,
+			// Names used by the start-up code for the same sources.
+			CurrentDomainUnhandledException = AppDomain,
+			ApplicationThreadException = WindowsForms,
+			CurrentWpfApplicationDispatcherUnhandledException = Wpf
 		}
 
 		/// <summary>

@@ -19,6 +19,7 @@ using ApplicationException=Tortadex.Application.TortadexException;
 using Centaur.Data;
 using Tortadex.Application.DetailEditors;
 using DetailEditorAction=Tortadex.Application.DetailEditors.DetailEditorAction;
+using BarManager=DevExpress.XtraBars.BarManager;
 
 namespace Tortadex.CentaurClient
 {

@@ -1,4 +1,3 @@
-using Centaur.Core;
 using Centaur.Data;
 using DevExpress.Data;
 using DevExpress.XtraGrid.Columns;
@@ -11,12 +10,9 @@ using System.Linq;
 using System.Reflection;
 using Zenrilin;
 using Zenrilin.Data;
-using Zenrilin.Data.Entities;
 using Zenrilin.Windows.Forms;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Selection;
 using DevExpress.XtraGrid.Views.Base;
-using Zenrilin.Collections;
 
 namespace Tortadex.CentaurClient
 {

@@ -211,7 +211,7 @@ namespace Tortadex.Reports
       }
       else
       {
-        throw new IcarusException("Can't register this type as report viewer: Class of this type not subclass of BaseReportView!");
+        throw new TortadexException("Can't register this type as report viewer: Class of this type not subclass of BaseReportView!");
       }
     }
 

@@ -2,14 +2,8 @@ using System;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using Zenrilin.Windows.Forms;
-using Zenrilin.DataAccess;
 using Tortadex.CentaurClient;
 using System.ComponentModel;
-using Centaur.Client.Core.SpecView;
-using Centaur.Client.Core;
-using Zenrilin.Language;
-using Centaur.Core;
-using Zenrilin.Net;
 using System.Windows.Forms;
 
 namespace Tortadex.SharedItems

@@ -6,7 +6,6 @@ using System.ComponentModel;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraBars;
-using DevExpress.XtraBars.Helpers;
 using Tortadex.Application;
 using Zenrilin.Windows.Forms;
 

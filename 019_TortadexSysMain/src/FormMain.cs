@@ -67,7 +67,7 @@ namespace Tortadex.SysMain
 		    // so a constructor that throws leaves it null.
 		    if (_Instance != null)
 		    {
-		        throw new IcarusException("Main form already created!");
+		        throw new TortadexException("Main form already created!");
 		    }
 
 			InitializeComponent();
@@ -132,12 +132,14 @@ namespace Tortadex.SysMain
 
         public static void InstanceInit(params string[] args)
         {
-            // A second call is ignored, including its args.
+            // A second call creates nothing; its args replace the earlier ones, so the command
+            // line that Global passes reaches the form a config handler created without them.
             if (_Instance == null)
             {
                 _Instance = new FormMain();
-                _Instance._Args = args;
             }
+            if (args != null)
+                _Instance._Args = args;
         }
 
         /// <summary>

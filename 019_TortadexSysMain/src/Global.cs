@@ -151,10 +151,9 @@ namespace Tortadex.SysMain
             System.Windows.Forms.Application.ApplicationExit += new EventHandler(ApplicationApplicationExit);
 
             //Nastavení Wpf Aplikace
-            IcarusWpfApplication.Init();
-            // IcarusWpfApplication.Init must run first, because Application.Current is read here
-            // and would otherwise have no instance to subscribe to.
-            System.Windows.Application.Current.DispatcherUnhandledException += new System.Windows.Threading.DispatcherUnhandledExceptionEventHandler(CurrentWpfApplicationDispatcherUnhandledException);
+            // Where PresentationFramework cannot load (Mono), the WPF set-up is logged and skipped.
+            try { InitWpfApplication(); }
+            catch (Exception ex) { Logger.Write(LogLevel.Warn, "WPF application not available, WPF screens can't be shown.", ex); }
 
             //Vyvoláme konfigurační dialogy pro připojení do centra (pokud je potřeba)
             if (TortadexApplication.GlobalConfiguration.Storage.ReadString("/centaur_connection", "connection_string", string.Empty).Trim() == string.Empty)
@@ -234,7 +233,7 @@ namespace Tortadex.SysMain
                                     aDataOK = true;
                                 }
                             }
-                            catch (IcarusConfigurationException e)
+                            catch (TortadexConfigurationException e)
                             {
                                 // A configuration error on a profile that was just created cannot
                                 // be recovered by retrying, so startup is aborted.
@@ -259,7 +258,7 @@ namespace Tortadex.SysMain
                                     {
                                         aProfile.OpenProfile(false);
                                     }
-                                    catch (IcarusConfigurationException)
+                                    catch (TortadexConfigurationException)
                                     {
                                         // Profil byl poškozený. Nastavím výchozí hodnoty. Pokusím se ještě jednou o načtení.
                                         // Pokud se i tak nahrát nepodaří, výjimku předám dál.
@@ -348,7 +347,7 @@ namespace Tortadex.SysMain
                 if (aRefreshProfile && CentaurProvider.Instance.LoginName != string.Empty)
                 {
                     if (TortadexApplication.Profiles.GetProfileByLoginName(CentaurProvider.Instance.LoginName) == null)
-                        throw new IcarusException(Properties.Resources.ImpossibleActivateUserProfileCorrectly_Message);
+                        throw new TortadexException(Properties.Resources.ImpossibleActivateUserProfileCorrectly_Message);
                     // Nastavím aktivní profil
                     TortadexApplication.SetActiveProfile(CentaurProvider.Instance.LoginName);
 
@@ -430,6 +429,17 @@ namespace Tortadex.SysMain
             // Forces the process to end, including when login was cancelled or never configured
             // and no form ever ran.
             Environment.Exit(0);
+        }
+
+        /// <summary>
+        /// The WPF calls of the start stand apart, so that Main runs where WPF can't load.
+        /// </summary>
+        private static void InitWpfApplication()
+        {
+            IcarusWpfApplication.Init();
+            // IcarusWpfApplication.Init must run first, because Application.Current is read here
+            // and would otherwise have no instance to subscribe to.
+            System.Windows.Application.Current.DispatcherUnhandledException += new System.Windows.Threading.DispatcherUnhandledExceptionEventHandler(CurrentWpfApplicationDispatcherUnhandledException);
         }
 
         #region LoadOnlineModules
@@ -555,6 +565,12 @@ namespace Tortadex.SysMain
         private static void ApplicationApplicationExit(object sender, EventArgs e)
         {
             TortadexApplication.UnloadPlugins();
+            try { ShutdownWpfApplication(); }
+            catch (Exception ex) { Logger.Write(LogLevel.Warn, "WPF application not available.", ex); }
+        }
+
+        private static void ShutdownWpfApplication()
+        {
             if (System.Windows.Application.Current != null)
                 System.Windows.Application.Current.Shutdown();
         }

@@ -278,7 +278,7 @@ namespace Zenrilin.Windows.Forms
                         result = new BarButtonItem();
                         break;
 
-                    case PopupMenuItemType.Checkbox:
+                    case PopupMenuItemType.CheckBox:
                         result = new BarCheckItem();
                         ((BarCheckItem)result).Checked = aItem.Checked;
                         break;
@@ -467,7 +467,7 @@ namespace Zenrilin.Windows.Forms
                         result = new DXMenuItem();
                         break;
 
-                    case PopupMenuItemType.Checkbox:
+                    case PopupMenuItemType.CheckBox:
                         result = new DXMenuCheckItem();
                         ((DXMenuCheckItem)result).Checked = aItem.Checked;
                         break;

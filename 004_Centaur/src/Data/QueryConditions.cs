@@ -93,9 +93,9 @@ namespace Centaur.Data {
             }
 
             Take = definitionXml.GetAttributeInt32Nullable(cTakeName);
-            Skip = definitionXml.GetAttributeInt32(cSkipName);
-            Distinct = definitionXml.GetAttributeBoolean(cDistinctName);
-            SelectCount = definitionXml.GetAttributeBoolean(cSelectCountName);
+            Skip = definitionXml.GetAttributeInt32(cSkipName, 0);
+            Distinct = definitionXml.GetAttributeBoolean(cDistinctName, false);
+            SelectCount = definitionXml.GetAttributeBoolean(cSelectCountName, false);
 
             // Fields are cleared before loading so an element without Fields yields an empty list,
             // which means all columns.

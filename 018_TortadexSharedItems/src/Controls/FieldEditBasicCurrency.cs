@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Globalization;
 
 using Zenrilin;
-using Zenrilin.UserInterface.DevExpress.Data;
 using Zenrilin.Data;
 using Tortadex.Application;
 using Tortadex.SharedItems.FieldEditors;
@@ -133,7 +132,7 @@ namespace Tortadex.SharedItems.Controls {
 
 
         private decimal? GetDefaultValue() {
-            decimal? value = DefaultValue.GetNullable<decimal>();
+            decimal? value = DataUtils.GetNullable<decimal>(DefaultValue);
             // When not nullable, a missing default becomes 0, so the result is never null.
             return Nullable ? value : ((decimal?)value.GetValueOrDefault());
         }

@@ -11,19 +11,12 @@ using DevExpress.Utils;
 using Zenrilin;
 using Zenrilin.Data;
 using Zenrilin.Utils;
-using Zenrilin.Core;
 using Zenrilin.Windows.Forms;
-using Zenrilin.Windows.Forms.Controls;
-using Zenrilin.Windows.Forms.MdiManager;
-using Zenrilin.Windows.Forms.Wizards;
 using Zenrilin.Windows.Forms.DevExpress;
-using Zenrilin.Windows.Forms.DevExpress.Design;
 
-using Icarus;
 using Tortadex.SharedItems.FieldEditors;
 
 using System.Globalization;
-using DevExpress.XtraEditors.DXErrorProvider;
 
 #endregion
 

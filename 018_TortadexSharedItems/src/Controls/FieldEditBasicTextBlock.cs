@@ -46,7 +46,7 @@ namespace Tortadex.SharedItems.Controls
         {
             get { return false; }
             // This editor never reports null; EditValue below substitutes an empty string.
-            set { throw new IcarusException($"Can't set {nameof(Nullable)} for TextBlock edit!"); }
+            set { throw new TortadexException($"Can't set {nameof(Nullable)} for TextBlock edit!"); }
         }
 
         [DefaultValue(0)]

@@ -10,7 +10,6 @@ namespace Tortadex.SharedItems.Controls
   using DevExpress.XtraEditors;
   using DevExpress.XtraEditors.Controls;
   using DevExpress.XtraEditors.Repository;
-  using DevExpress.XtraEditors.DXErrorProvider;
   using Tortadex.SharedItems.FieldEditors;
   using Zenrilin;
   using Zenrilin.Data;

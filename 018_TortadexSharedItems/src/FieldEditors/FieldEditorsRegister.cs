@@ -92,14 +92,14 @@ namespace Tortadex.SharedItems.FieldEditors
     {
       Type outEditorType;
       // A null identifier makes TryGetValue throw ArgumentNullException instead of
-      // IcarusException.
+      // TortadexException.
       if (!_FieldEditorTypes.TryGetValue(aFieldEditIdentifier, out outEditorType))
-        throw new IcarusException(String.Format("Can't find field editor of type '{0}'!", aFieldEditIdentifier));
+        throw new TortadexException(String.Format("Can't find field editor of type '{0}'!", aFieldEditIdentifier));
       // The type needs a public parameterless constructor. A registered type that is not a
       // FieldEditBase yields null here and the error below.
       FieldEditBase outEdit = Activator.CreateInstance(outEditorType) as FieldEditBase;
       if (outEdit == null)
-        throw new IcarusException(String.Format("Can't create field editor of type '{0}'!", aFieldEditIdentifier));
+        throw new TortadexException(String.Format("Can't create field editor of type '{0}'!", aFieldEditIdentifier));
       return outEdit;
     }
 

@@ -1,5 +1,4 @@
 using DevExpress.XtraEditors;
-using Zenrilin.Formats;
 using DevExpress.LookAndFeel;
 using System.ComponentModel.Design;
 
@@ -9,5 +8,5 @@ namespace Zenrilin.Windows.Forms.DevExpress
     /// Name is fixed at 3, so the value 2 is unused and NameStrict becomes 4; stored numeric values
     /// depend on this.
     /// </summary>
-    public enum ColorTextFormat { Original, Hexadecimal, Name = 3, NameStrict }
+    public enum ColorTextFormat { Original, Hexadecimal, Hex = Hexadecimal, Name = 3, NameStrict }
 }

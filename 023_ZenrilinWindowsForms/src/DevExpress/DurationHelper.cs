@@ -224,7 +224,7 @@ namespace Zenrilin.Windows.Forms.DevExpress
 				string aDisplayPatternAsString = aFormatPropeties.DisplayPattern.ToString();
 				int aLength = aDisplayPatternAsString.Length;
 				// Math.Round throws when asked for more than 15 digits.
-				int aRoundPrecision = Math.Min(aFormatPropeties.FractionRoundPrecision, 15);
+				int aRoundPrecision = Math.Min((int)aFormatPropeties.FractionRoundPrecision, 15);
 
 				for (int i = 0; i < aLength; i++)
 				{

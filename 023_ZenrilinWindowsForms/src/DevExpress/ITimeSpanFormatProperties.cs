@@ -4,7 +4,7 @@ namespace Zenrilin.Windows.Forms.DevExpress
   /// Letters name the parts shown, largest first: d days, h hours, m minutes, s seconds.
   /// </summary>
   public enum DurationDisplayPatterns { dhms, dhm, dh, d, hms, hm, h, ms, m, s, }
-  public enum DurationFractionRoundTypes { Round, Truncate }
+  public enum DurationFractionRoundTypes { Round, Truncate, None }
 
   public interface IDurationFormatProperties
   {

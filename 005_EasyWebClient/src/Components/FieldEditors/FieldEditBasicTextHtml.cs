@@ -29,7 +29,7 @@ namespace EasyWeb.Client.Components.FieldEditors
             get { return false; }
             set
             {
-                throw new IcarusException((string)Lang_Exception_Nullable);
+                throw new TortadexException((string)Lang_Exception_Nullable);
             }
         }
         public override bool ReadOnly

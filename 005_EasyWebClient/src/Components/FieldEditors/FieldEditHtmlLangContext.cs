@@ -58,7 +58,7 @@ namespace EasyWeb.Client.Components.FieldEditors
             }
             set
             {
-                throw new IcarusException(Lang_Exception_NullValue);
+                throw new TortadexException(Lang_Exception_NullValue);
             }
         }
 

@@ -1,0 +1,4 @@
+namespace Tortadex.Application.AppTracker
+{
+    public delegate void AppTrackerNotificationEventHandler(AppTrackerNotificationEvent appTrackerEvent);
+}

@@ -1,0 +1,86 @@
+// Stand-in for the DevExpress WinForms suite: AppearanceObject and SerializableAppearanceObject, the colours and font of a part of a control.
+using System;
+using System.Drawing;
+
+namespace DevExpress.Utils
+{
+    /// <summary>
+    /// Colours and font set for a part of a control. Controls here read ForeColor, BackColor and
+    /// Font where the Windows Forms control has a matching setting; the rest is kept only.
+    /// </summary>
+    public class AppearanceObject
+    {
+        public AppearanceObject()
+        {
+        }
+
+        public Color ForeColor { get; set; }
+
+        public Color BackColor { get; set; }
+
+        public Color BorderColor { get; set; }
+
+        public Font Font { get; set; }
+
+        /// <summary>Points added to the font size of the part (kept only).</summary>
+        public int FontSizeDelta { get; set; }
+
+        /// <summary>Styles added to the font of the part (kept only).</summary>
+        public FontStyle FontStyleDelta { get; set; }
+
+        /// <summary>Direction of a BackColor to BackColor2 gradient (kept only).</summary>
+        public System.Drawing.Drawing2D.LinearGradientMode GradientMode { get; set; }
+
+        /// <summary>A background image of the part (kept only).</summary>
+        public Image Image { get; set; }
+
+        /// <summary>Which of the settings are used over the defaults.</summary>
+        public AppearanceOptions Options
+        {
+            get { return _Options; }
+        }
+        readonly AppearanceOptions _Options = new AppearanceOptions();
+
+        public event EventHandler Changed;
+
+        public virtual void Assign(AppearanceObject source)
+        {
+            if (source == null) return;
+            ForeColor = source.ForeColor;
+            BackColor = source.BackColor;
+            BorderColor = source.BorderColor;
+            Font = source.Font;
+            OnChanged();
+        }
+
+        public virtual void Reset()
+        {
+            ForeColor = Color.Empty;
+            BackColor = Color.Empty;
+            BorderColor = Color.Empty;
+            Font = null;
+            OnChanged();
+        }
+
+        protected virtual void OnChanged()
+        {
+            if (Changed != null) Changed(this, EventArgs.Empty);
+        }
+    }
+
+    /// <summary>Which settings of an appearance are used over the defaults.</summary>
+    public class AppearanceOptions
+    {
+        public bool UseBackColor { get; set; }
+        public bool UseBorderColor { get; set; }
+        public bool UseFont { get; set; }
+        public bool UseForeColor { get; set; }
+        public bool UseImage { get; set; }
+        public bool UseTextOptions { get; set; }
+    }
+
+    /// <summary>An appearance that the designer writes out as a local object.</summary>
+    public class SerializableAppearanceObject : AppearanceObject
+    {
+    }
+}

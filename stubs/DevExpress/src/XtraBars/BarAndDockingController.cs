@@ -1,0 +1,49 @@
+// Stand-in for the DevExpress WinForms suite: BarAndDockingController, shared look settings of bars and dock panels (kept, not drawn).
+using System.ComponentModel;
+using DevExpress.LookAndFeel;
+
+namespace DevExpress.XtraBars
+{
+    public class BarAndDockingController : Component
+    {
+        readonly UserLookAndFeel _LookAndFeel = new UserLookAndFeel();
+
+        public BarAndDockingController()
+        {
+        }
+
+        public BarAndDockingController(IContainer container)
+            : this()
+        {
+            container.Add(this);
+        }
+
+        public UserLookAndFeel LookAndFeel
+        {
+            get { return _LookAndFeel; }
+        }
+
+        /// <summary>The paint style of bars and dock panels by name (kept only).</summary>
+        public string PaintStyleName { get; set; }
+
+        public BarManagerProperties PropertiesBar
+        {
+            get { return _PropertiesBar; }
+        }
+        readonly BarManagerProperties _PropertiesBar = new BarManagerProperties();
+    }
+
+    /// <summary>Settings of the bars of a controller.</summary>
+    public class BarManagerProperties
+    {
+        public BarManagerProperties()
+        {
+            DefaultGlyphSize = new System.Drawing.Size(16, 16);
+            DefaultLargeGlyphSize = new System.Drawing.Size(32, 32);
+        }
+
+        public System.Drawing.Size DefaultGlyphSize { get; set; }
+
+        public System.Drawing.Size DefaultLargeGlyphSize { get; set; }
+    }
+}

@@ -1,0 +1,149 @@
+// Stand-in for the DevExpress WinForms suite: turns bar item links into Windows Forms menu and toolbar items.
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+
+namespace DevExpress.XtraBars
+{
+    /// <summary>
+    /// Fills a menu, toolbar or context menu with one ToolStripItem per visible link, a separator
+    /// before each link that begins a group. Items follow later changes of their BarItem.
+    /// </summary>
+    internal static class BarRenderer
+    {
+        public static void Fill(ToolStripItemCollection target, BarItemLinkCollection links, bool inMenu)
+        {
+            for (int i = target.Count - 1; i >= 0; i--)
+            {
+                ToolStripItem old = target[i];
+                target.RemoveAt(i);
+                old.Dispose();
+            }
+            if (links.Owner != null) links.Owner.CreatePersistentLinks();
+            bool any = false;
+            foreach (BarItemLink link in links)
+            {
+                if (!link.CanVisible) continue;
+                if (link.BeginGroup && any) target.Add(new ToolStripSeparator());
+                target.Add(CreateItem(link, inMenu));
+                any = true;
+            }
+        }
+
+        static ToolStripItem CreateItem(BarItemLink link, bool inMenu)
+        {
+            BarItem item = link.Item;
+            ToolStripItem result;
+            BarSubItem sub = item as BarSubItem;
+            BarEditItem edit = item as BarEditItem;
+            if (sub != null)
+            {
+                ToolStripDropDownItem dropDown = inMenu ? (ToolStripDropDownItem)new ToolStripMenuItem() : new ToolStripDropDownButton();
+                Fill(dropDown.DropDownItems, sub.ItemLinks, true);
+                EventHandler linksChanged = delegate { Fill(dropDown.DropDownItems, sub.ItemLinks, true); };
+                sub.ItemLinks.CollectionChanged += linksChanged;
+                dropDown.Disposed += delegate { sub.ItemLinks.CollectionChanged -= linksChanged; };
+                dropDown.DropDownOpening += delegate { sub.RaisePopup(); };
+                dropDown.DropDownClosed += delegate { sub.RaiseCloseUp(); };
+                result = dropDown;
+            }
+            else if (edit != null)
+            {
+                result = CreateEditorItem(link, edit);
+            }
+            else if (item is BarStaticItem)
+            {
+                result = new ToolStripLabel();
+            }
+            else if (inMenu)
+            {
+                result = new ToolStripMenuItem();
+            }
+            else
+            {
+                result = new ToolStripButton();
+            }
+            Apply(result, link, inMenu);
+            if (sub == null && edit == null && !(item is BarStaticItem))
+                result.Click += delegate { item.PerformClick(link); };
+            EventHandler changed = delegate { Apply(result, link, inMenu); };
+            item.ItemChanged += changed;
+            result.Disposed += delegate { item.ItemChanged -= changed; };
+            return result;
+        }
+
+        static ToolStripItem CreateEditorItem(BarItemLink link, BarEditItem item)
+        {
+            BaseEdit editor = item.Edit != null ? item.Edit.CreateEditor() : null;
+            Control control = editor as Control;
+            if (control == null) return new ToolStripLabel();
+            control.Width = link.Width > 0 ? link.Width : item.Width;
+            editor.EditValue = item.EditValue;
+            bool syncing = false;
+            editor.EditValueChanged += delegate
+            {
+                if (syncing) return;
+                syncing = true;
+                try { item.EditValue = editor.EditValue; }
+                finally { syncing = false; }
+            };
+            EventHandler itemValueChanged = delegate
+            {
+                if (syncing) return;
+                syncing = true;
+                try { editor.EditValue = item.EditValue; }
+                finally { syncing = false; }
+            };
+            item.EditValueChanged += itemValueChanged;
+            ToolStripControlHost host = new ToolStripControlHost(control);
+            host.Disposed += delegate { item.EditValueChanged -= itemValueChanged; };
+            return host;
+        }
+
+        static void Apply(ToolStripItem target, BarItemLink link, bool inMenu)
+        {
+            BarItem item = link.Item;
+            Image image = link.GetImage();
+            target.Enabled = item.Enabled;
+            target.Visible = link.CanVisible;
+            target.ToolTipText = !string.IsNullOrEmpty(item.Hint) ? item.Hint : (item.SuperTip != null ? item.SuperTip.ToString() : null);
+            if (target is ToolStripControlHost)
+            {
+                target.Text = link.Caption;
+                return;
+            }
+            target.Text = link.Caption;
+            target.Image = image;
+            if (!inMenu)
+            {
+                switch (link.PaintStyle)
+                {
+                    case BarItemPaintStyle.Caption:
+                        target.DisplayStyle = ToolStripItemDisplayStyle.Text;
+                        break;
+                    case BarItemPaintStyle.CaptionGlyph:
+                        target.DisplayStyle = image != null ? ToolStripItemDisplayStyle.ImageAndText : ToolStripItemDisplayStyle.Text;
+                        break;
+                    default:
+                        target.DisplayStyle = image != null ? ToolStripItemDisplayStyle.Image : ToolStripItemDisplayStyle.Text;
+                        break;
+                }
+            }
+            bool isChecked = false;
+            BarCheckItem check = item as BarCheckItem;
+            BarButtonItem button = item as BarButtonItem;
+            if (check != null) isChecked = check.Checked;
+            else if (button != null) isChecked = button.Down;
+            ToolStripMenuItem menuItem = target as ToolStripMenuItem;
+            ToolStripButton toolButton = target as ToolStripButton;
+            if (menuItem != null)
+            {
+                menuItem.Checked = isChecked;
+                if (item.ItemShortcut != null && item.ItemShortcut.IsExist && ToolStripManager.IsValidShortcut(item.ItemShortcut.Key))
+                    menuItem.ShortcutKeys = item.ItemShortcut.Key;
+            }
+            if (toolButton != null) toolButton.Checked = isChecked;
+        }
+    }
+}

@@ -1,0 +1,94 @@
+// Stand-in for the DevExpress WinForms suite: PopupContainerEdit, PopupContainerControl and RepositoryItemPopupContainerEdit, an editor whose drop-down shows a panel of the form.
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.XtraEditors.Popup;
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraEditors
+{
+    /// <summary>A panel that a PopupContainerEdit shows as its drop-down.</summary>
+    [ToolboxItem(true)]
+    public class PopupContainerControl : Panel
+    {
+        /// <summary>The editor whose drop-down shows the panel now.</summary>
+        [Browsable(false)]
+        public PopupContainerEdit OwnerEdit { get; internal set; }
+    }
+
+    public class PopupContainerEdit : PopupBaseEdit
+    {
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+        public new RepositoryItemPopupContainerEdit Properties
+        {
+            get { return base.Properties as RepositoryItemPopupContainerEdit; }
+        }
+
+        public override string EditorTypeName
+        {
+            get { return "PopupContainerEdit"; }
+        }
+
+        protected override bool CanShowPopup
+        {
+            get { return base.CanShowPopup && Properties.PopupControl != null; }
+        }
+
+        protected override PopupBaseForm CreatePopupForm()
+        {
+            return new PopupContainerForm(this);
+        }
+    }
+
+    /// <summary>Hosts the PopupControl while the drop-down is open and gives it back to its parent when closed.</summary>
+    [ToolboxItem(false)]
+    public class PopupContainerForm : PopupBaseSizeableForm
+    {
+        Control _OldParent;
+        Point _OldLocation;
+        bool _OldVisible;
+
+        public PopupContainerForm(PopupContainerEdit ownerEdit)
+            : base(ownerEdit)
+        {
+        }
+
+        PopupContainerControl Content
+        {
+            get { return ((PopupContainerEdit)OwnerEdit).Properties.PopupControl; }
+        }
+
+        protected override Control EmbeddedControl
+        {
+            get { return Content; }
+        }
+
+        public override void ShowPopupForm()
+        {
+            PopupContainerControl content = Content;
+            if (content != null && content.Parent != this)
+            {
+                _OldParent = content.Parent;
+                _OldLocation = content.Location;
+                _OldVisible = content.Visible;
+                content.OwnerEdit = (PopupContainerEdit)OwnerEdit;
+                Controls.Add(content);
+                content.Location = new Point(Padding.Left, Padding.Top);
+                content.Visible = true;
+            }
+            base.ShowPopupForm();
+        }
+
+        public override void HidePopupForm()
+        {
+            base.HidePopupForm();
+            PopupContainerControl content = Content;
+            if (content == null || content.Parent != this) return;
+            Controls.Remove(content);
+            content.Visible = _OldVisible;
+            content.Location = _OldLocation;
+            if (_OldParent != null) _OldParent.Controls.Add(content);
+            content.OwnerEdit = null;
+        }
+    }
+}

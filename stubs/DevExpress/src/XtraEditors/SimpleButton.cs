@@ -1,0 +1,73 @@
+// Stand-in for the DevExpress WinForms suite: SimpleButton, a push button whose image can come from an ImageList or ImageCollection.
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.LookAndFeel;
+using DevExpress.Utils;
+
+namespace DevExpress.XtraEditors
+{
+    public class SimpleButton : Button
+    {
+        readonly UserLookAndFeel _LookAndFeel = new UserLookAndFeel();
+        readonly AppearanceObject _Appearance = new AppearanceObject();
+        object _ImageList;
+        int _ImageIndex = -1;
+
+        public SimpleButton()
+        {
+            UseVisualStyleBackColor = true;
+        }
+
+        /// <summary>An ImageList or ImageCollection that ImageIndex picks from.</summary>
+        [DefaultValue(null)]
+        public new object ImageList
+        {
+            get { return _ImageList; }
+            set
+            {
+                _ImageList = value;
+                UpdateImage();
+            }
+        }
+
+        [DefaultValue(-1)]
+        public new int ImageIndex
+        {
+            get { return _ImageIndex; }
+            set
+            {
+                _ImageIndex = value;
+                UpdateImage();
+            }
+        }
+
+        public UserLookAndFeel LookAndFeel
+        {
+            get { return _LookAndFeel; }
+        }
+
+        public AppearanceObject Appearance
+        {
+            get { return _Appearance; }
+        }
+
+        void UpdateImage()
+        {
+            System.Windows.Forms.ImageList list = _ImageList as System.Windows.Forms.ImageList;
+            ImageCollection collection = _ImageList as ImageCollection;
+            if (list != null)
+            {
+                base.ImageList = list;
+                base.ImageIndex = _ImageIndex;
+            }
+            else
+            {
+                base.ImageList = null;
+                if (collection != null && _ImageIndex >= 0 && _ImageIndex < collection.Images.Count)
+                    Image = collection.Images[_ImageIndex];
+            }
+            if (Image != null || list != null) TextImageRelation = TextImageRelation.ImageBeforeText;
+        }
+    }
+}

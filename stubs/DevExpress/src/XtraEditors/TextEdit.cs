@@ -1,0 +1,223 @@
+// Stand-in for the DevExpress WinForms suite: TextEdit, a text box editor whose EditValue follows the typed text.
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Registrator;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraEditors.ViewInfo;
+
+namespace DevExpress.XtraEditors
+{
+    /// <summary>
+    /// A TextBox with an EditValue. Typing parses the text into EditValue at once; setting
+    /// EditValue shows its display text; leaving the editor shows the display text of the
+    /// value typed.
+    /// </summary>
+    [ToolboxItem(true)]
+    public class TextEdit : TextBox, BaseEdit
+    {
+        /// <summary>The current value.</summary>
+        protected object fEditValue;
+
+        /// <summary>The value before the last change.</summary>
+        protected object fOldEditValue;
+
+        readonly RepositoryItem _Properties;
+        BaseEditViewInfo _ViewInfo;
+        int _TextLock;
+        bool _ParsingText;
+
+        public TextEdit()
+        {
+            _Properties = CreateRepositoryItem();
+            _Properties.SetOwnerEdit(this);
+            _Properties.PropertiesChanged += OnRepositoryItemChanged;
+            _ViewInfo = _Properties.CreateViewInfo();
+            ApplyProperties();
+        }
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+        public RepositoryItemTextEdit Properties
+        {
+            get { return _Properties as RepositoryItemTextEdit; }
+        }
+
+        RepositoryItem BaseEdit.Properties
+        {
+            get { return _Properties; }
+        }
+
+        [Browsable(false)]
+        public virtual string EditorTypeName
+        {
+            get { return "TextEdit"; }
+        }
+
+        [Browsable(false)]
+        protected internal BaseEditViewInfo ViewInfo
+        {
+            get { return _ViewInfo; }
+        }
+
+        [Bindable(true), DefaultValue(null), RefreshProperties(RefreshProperties.All)]
+        public virtual object EditValue
+        {
+            get { return fEditValue; }
+            set { SetEditValueCore(value); }
+        }
+
+        [Browsable(false)]
+        public object OldEditValue
+        {
+            get { return fOldEditValue; }
+        }
+
+        /// <summary>The text shown for the current value.</summary>
+        [Browsable(false)]
+        public string DisplayText
+        {
+            get { return _Properties.GetDisplayText(_Properties.DisplayFormat, EditValue); }
+        }
+
+        [Browsable(false)]
+        public bool IsModified { get; set; }
+
+        public event EventHandler EditValueChanged;
+
+        public event ChangingEventHandler EditValueChanging;
+
+        /// <summary>Makes the repository item registered under EditorTypeName.</summary>
+        protected virtual RepositoryItem CreateRepositoryItem()
+        {
+            EditorClassInfo info = EditorRegistrationInfo.Default.Editors[EditorTypeName];
+            RepositoryItem item = info != null ? info.CreateRepositoryItem() : null;
+            return item ?? new RepositoryItemTextEdit();
+        }
+
+        /// <summary>Takes the value that parsing typed text gave.</summary>
+        protected virtual object ExtractParsedValue(ConvertEditValueEventArgs e)
+        {
+            return e.Value;
+        }
+
+        /// <summary>Called after the settings changed.</summary>
+        protected virtual void FireChanged()
+        {
+        }
+
+        /// <summary>Shows the display text of EditValue.</summary>
+        public void RefreshEditValue()
+        {
+            UpdateDisplayText();
+        }
+
+        public void Reset()
+        {
+            EditValue = null;
+        }
+
+        void SetEditValueCore(object value)
+        {
+            value = _Properties.ConvertToEditValue(value);
+            if (Equals(value, fEditValue))
+            {
+                if (!_ParsingText) UpdateDisplayText();
+                return;
+            }
+            ChangingEventArgs changing = new ChangingEventArgs(fEditValue, value);
+            if (EditValueChanging != null) EditValueChanging(this, changing);
+            if (changing.Cancel || !_Properties.RaiseEditValueChanging(this, changing))
+            {
+                UpdateDisplayText();
+                return;
+            }
+            fOldEditValue = fEditValue;
+            fEditValue = changing.NewValue;
+            if (_ViewInfo != null) _ViewInfo.EditValue = fEditValue;
+            if (!_ParsingText) UpdateDisplayText();
+            OnEditValueChanged();
+        }
+
+        protected virtual void OnEditValueChanged()
+        {
+            if (EditValueChanged != null) EditValueChanged(this, EventArgs.Empty);
+            _Properties.RaiseEditValueChanged(this, EventArgs.Empty);
+        }
+
+        void UpdateDisplayText()
+        {
+            string text = _Properties.GetDisplayText(_Properties.DisplayFormat, EditValue) ?? string.Empty;
+            if (Text == text) return;
+            _TextLock++;
+            try
+            {
+                Text = text;
+            }
+            finally
+            {
+                _TextLock--;
+            }
+        }
+
+        protected override void OnTextChanged(EventArgs e)
+        {
+            base.OnTextChanged(e);
+            if (_TextLock > 0 || _ParsingText) return;
+            if (Properties != null && !Properties.Mask.IsMatch(Text)) return;
+            _ParsingText = true;
+            try
+            {
+                IsModified = true;
+                EditValue = ExtractParsedValue(_Properties.DoParseEditValue(Text));
+            }
+            finally
+            {
+                _ParsingText = false;
+            }
+        }
+
+        protected override void OnValidated(EventArgs e)
+        {
+            base.OnValidated(e);
+            UpdateDisplayText();
+        }
+
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            UpdateDisplayText();
+        }
+
+        protected override void OnResize(EventArgs e)
+        {
+            base.OnResize(e);
+            if (_ViewInfo != null) _ViewInfo.Bounds = ClientRectangle;
+        }
+
+        void OnRepositoryItemChanged(object sender, EventArgs e)
+        {
+            ApplyProperties();
+            UpdateDisplayText();
+            FireChanged();
+        }
+
+        /// <summary>Brings the text box in line with the settings.</summary>
+        protected virtual void ApplyProperties()
+        {
+            RepositoryItemTextEdit p = Properties;
+            base.ReadOnly = _Properties.ReadOnly;
+            if (p == null) return;
+            CharacterCasing = p.CharacterCasing;
+            MaxLength = p.MaxLength > 0 ? p.MaxLength : 32767;
+            UseSystemPasswordChar = p.UseSystemPasswordChar;
+            PasswordChar = p.PasswordChar;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) _Properties.PropertiesChanged -= OnRepositoryItemChanged;
+            base.Dispose(disposing);
+        }
+    }
+}

@@ -1,0 +1,111 @@
+// Stand-in for the DevExpress WinForms suite: GridColumn, a column of a grid view bound to a field of the data source.
+using System;
+using System.ComponentModel;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid.Views.Base;
+
+namespace DevExpress.XtraGrid.Columns
+{
+    [ToolboxItem(false), DesignTimeVisible(false)]
+    public class GridColumn : Component
+    {
+        string _FieldName = string.Empty;
+        string _Caption = string.Empty;
+        bool _Visible;
+        int _VisibleIndex = -1;
+        int _Width = 75;
+        readonly FormatInfo _DisplayFormat = new FormatInfo();
+
+        public GridColumn()
+        {
+            Name = string.Empty;
+        }
+
+        [DefaultValue("")]
+        public string Name { get; set; }
+
+        public string FieldName
+        {
+            get { return _FieldName; }
+            set { _FieldName = value ?? string.Empty; OnChanged(); }
+        }
+
+        /// <summary>Header text; the field name when empty.</summary>
+        public string Caption
+        {
+            get { return _Caption; }
+            set { _Caption = value ?? string.Empty; OnChanged(); }
+        }
+
+        [Browsable(false)]
+        public string GetTextCaption()
+        {
+            return string.IsNullOrEmpty(_Caption) ? _FieldName : _Caption;
+        }
+
+        public bool Visible
+        {
+            get { return _Visible; }
+            set
+            {
+                if (_Visible == value) return;
+                _Visible = value;
+                if (value && _VisibleIndex < 0) _VisibleIndex = int.MaxValue;
+                if (!value) _VisibleIndex = -1;
+                OnChanged();
+            }
+        }
+
+        /// <summary>Position among the shown columns, -1 when hidden.</summary>
+        public int VisibleIndex
+        {
+            get { return _VisibleIndex; }
+            set
+            {
+                _VisibleIndex = value;
+                _Visible = value >= 0;
+                OnChanged();
+            }
+        }
+
+        public int Width
+        {
+            get { return _Width; }
+            set { _Width = value; OnChanged(); }
+        }
+
+        public FormatInfo DisplayFormat
+        {
+            get { return _DisplayFormat; }
+        }
+
+        /// <summary>The editor settings the cells are shown and edited with.</summary>
+        [DefaultValue(null)]
+        public RepositoryItem ColumnEdit { get; set; }
+
+        [DefaultValue(null)]
+        public object Tag { get; set; }
+
+        [Browsable(false)]
+        public ColumnView View { get; internal set; }
+
+        [Browsable(false)]
+        public int AbsoluteIndex
+        {
+            get { return View != null ? View.Columns.IndexOf(this) : -1; }
+        }
+
+        /// <summary>The text a cell shows for a value.</summary>
+        internal string GetDisplayText(object value)
+        {
+            if (ColumnEdit != null) return ColumnEdit.GetDisplayText(_DisplayFormat.IsEmpty ? ColumnEdit.DisplayFormat : _DisplayFormat, value);
+            return _DisplayFormat.GetDisplayText(value);
+        }
+
+        void OnChanged()
+        {
+            if (View != null) View.OnColumnsChanged();
+        }
+    }
+}

@@ -1,0 +1,145 @@
+// Stand-in for the DevExpress WinForms suite: GridControl, a DataGridView that shows the rows of its DataSource in the columns of its main view.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Windows.Forms;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid;
+
+namespace DevExpress.XtraGrid
+{
+    /// <summary>
+    /// The grid shows one DataGridView column per shown column of MainView, in VisibleIndex
+    /// order, with the column's display text. A view without columns gets one per field of the
+    /// data source.
+    /// </summary>
+    public class GridControl : DataGridView
+    {
+        BaseView _MainView;
+        object _DataSource;
+        string _DataMember = string.Empty;
+        readonly List<BaseView> _ViewCollection = new List<BaseView>();
+        int _SyncLock;
+
+        public GridControl()
+        {
+            AutoGenerateColumns = false;
+            AllowUserToAddRows = false;
+            AllowUserToDeleteRows = false;
+            RowHeadersVisible = false;
+            SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            ReadOnly = true;
+            BackgroundColor = System.Drawing.SystemColors.Window;
+        }
+
+        [DefaultValue(null)]
+        public BaseView MainView
+        {
+            get
+            {
+                if (_MainView == null) MainView = new GridView();
+                return _MainView;
+            }
+            set
+            {
+                if (_MainView == value) return;
+                _MainView = value;
+                if (value != null)
+                {
+                    if (!_ViewCollection.Contains(value)) _ViewCollection.Add(value);
+                    value.GridControl = this;
+                }
+                SyncColumns();
+            }
+        }
+
+        public IList<BaseView> ViewCollection
+        {
+            get { return _ViewCollection; }
+        }
+
+        [DefaultValue(null), AttributeProvider(typeof(IListSource))]
+        public new object DataSource
+        {
+            get { return _DataSource; }
+            set
+            {
+                _DataSource = value;
+                RefreshDataSource();
+            }
+        }
+
+        [DefaultValue("")]
+        public new string DataMember
+        {
+            get { return _DataMember; }
+            set
+            {
+                _DataMember = value ?? string.Empty;
+                RefreshDataSource();
+            }
+        }
+
+        /// <summary>Binds the grid to DataSource again and rebuilds its columns.</summary>
+        public void RefreshDataSource()
+        {
+            _SyncLock++;
+            try
+            {
+                base.DataMember = string.Empty;
+                base.DataSource = _DataSource;
+                base.DataMember = _DataMember;
+            }
+            finally
+            {
+                _SyncLock--;
+            }
+            ColumnView view = MainView as ColumnView;
+            if (view != null && view.Columns.Count == 0 && _DataSource != null) view.PopulateColumns();
+            SyncColumns();
+        }
+
+        internal PropertyDescriptorCollection GetItemProperties()
+        {
+            if (_DataSource == null) return null;
+            return ListBindingHelper.GetListItemProperties(_DataSource, _DataMember, null);
+        }
+
+        /// <summary>Makes the DataGridView columns match the view's shown columns.</summary>
+        internal void SyncColumns()
+        {
+            if (_SyncLock > 0) return;
+            ColumnView view = _MainView as ColumnView;
+            if (view == null) return;
+            _SyncLock++;
+            try
+            {
+                Columns.Clear();
+                foreach (GridColumn c in view.VisibleColumns)
+                {
+                    DataGridViewTextBoxColumn col = new DataGridViewTextBoxColumn();
+                    col.DataPropertyName = c.FieldName;
+                    col.HeaderText = c.GetTextCaption();
+                    col.Width = c.Width;
+                    col.Tag = c;
+                    Columns.Add(col);
+                }
+            }
+            finally
+            {
+                _SyncLock--;
+            }
+        }
+
+        protected override void OnCellFormatting(DataGridViewCellFormattingEventArgs e)
+        {
+            base.OnCellFormatting(e);
+            if (e.ColumnIndex < 0 || e.ColumnIndex >= Columns.Count) return;
+            GridColumn column = Columns[e.ColumnIndex].Tag as GridColumn;
+            if (column == null) return;
+            e.Value = column.GetDisplayText(e.Value);
+            e.FormattingApplied = true;
+        }
+    }
+}

@@ -1,0 +1,170 @@
+// Stand-in for the DevExpress WinForms suite: BaseView and ColumnView, a grid control's view of its data: columns, rows and cell values.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Windows.Forms;
+using DevExpress.Export;
+using DevExpress.XtraGrid.Columns;
+
+namespace DevExpress.XtraGrid.Views.Base
+{
+    [ToolboxItem(false), DesignTimeVisible(false)]
+    public class BaseView : Component, ISupportInitialize
+    {
+        GridControl _GridControl;
+
+        [Browsable(false)]
+        public GridControl GridControl
+        {
+            get { return _GridControl; }
+            set
+            {
+                if (_GridControl == value) return;
+                _GridControl = value;
+                OnGridControlChanged();
+            }
+        }
+
+        [DefaultValue("")]
+        public string Name { get; set; }
+
+        public virtual void BeginInit()
+        {
+        }
+
+        public virtual void EndInit()
+        {
+        }
+
+        protected virtual void OnGridControlChanged()
+        {
+        }
+    }
+
+    /// <summary>
+    /// Rows are addressed by row handle: the index of the row as the grid shows it. Values come
+    /// from the data source item of the row, by field name.
+    /// </summary>
+    public class ColumnView : BaseView
+    {
+        readonly GridColumnCollection _Columns;
+
+        public ColumnView()
+        {
+            _Columns = new GridColumnCollection(this);
+        }
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+        public GridColumnCollection Columns
+        {
+            get { return _Columns; }
+        }
+
+        /// <summary>Number of rows shown.</summary>
+        [Browsable(false)]
+        public int RowCount
+        {
+            get { return GridControl == null ? 0 : GridControl.Rows.Count; }
+        }
+
+        [Browsable(false)]
+        public int DataRowCount
+        {
+            get { return RowCount; }
+        }
+
+        /// <summary>The shown columns in display order.</summary>
+        [Browsable(false)]
+        public IList<GridColumn> VisibleColumns
+        {
+            get
+            {
+                List<GridColumn> list = new List<GridColumn>();
+                foreach (GridColumn c in _Columns) if (c.Visible) list.Add(c);
+                list.Sort((a, b) => a.VisibleIndex.CompareTo(b.VisibleIndex));
+                return list;
+            }
+        }
+
+        /// <summary>The data source item of a row (a DataRowView for tables), or null.</summary>
+        public object GetRow(int rowHandle)
+        {
+            if (GridControl == null || rowHandle < 0 || rowHandle >= GridControl.Rows.Count) return null;
+            return GridControl.Rows[rowHandle].DataBoundItem;
+        }
+
+        public DataRow GetDataRow(int rowHandle)
+        {
+            DataRowView view = GetRow(rowHandle) as DataRowView;
+            return view != null ? view.Row : null;
+        }
+
+        public object GetRowCellValue(int rowHandle, string fieldName)
+        {
+            object row = GetRow(rowHandle);
+            if (row == null || string.IsNullOrEmpty(fieldName)) return null;
+            PropertyDescriptor pd = TypeDescriptor.GetProperties(row).Find(fieldName, true);
+            return pd != null ? pd.GetValue(row) : null;
+        }
+
+        public object GetRowCellValue(int rowHandle, GridColumn column)
+        {
+            return column == null ? null : GetRowCellValue(rowHandle, column.FieldName);
+        }
+
+        public string GetRowCellDisplayText(int rowHandle, GridColumn column)
+        {
+            return column == null ? string.Empty : column.GetDisplayText(GetRowCellValue(rowHandle, column));
+        }
+
+        public string GetRowCellDisplayText(int rowHandle, string fieldName)
+        {
+            GridColumn column = _Columns.ColumnByFieldName(fieldName);
+            return column != null ? GetRowCellDisplayText(rowHandle, column) : Convert.ToString(GetRowCellValue(rowHandle, fieldName));
+        }
+
+        /// <summary>Makes one shown column per field of the data source, replacing the columns.</summary>
+        public virtual void PopulateColumns()
+        {
+            if (GridControl == null) return;
+            PropertyDescriptorCollection props = GridControl.GetItemProperties();
+            if (props == null) return;
+            _Columns.Clear();
+            int index = 0;
+            foreach (PropertyDescriptor pd in props)
+            {
+                if (!pd.IsBrowsable) continue;
+                GridColumn column = new GridColumn();
+                column.FieldName = pd.Name;
+                column.Caption = pd.DisplayName;
+                column.VisibleIndex = index++;
+                _Columns.Add(column);
+            }
+        }
+
+        internal void OnColumnsChanged()
+        {
+            if (GridControl != null) GridControl.SyncColumns();
+        }
+
+        protected override void OnGridControlChanged()
+        {
+            OnColumnsChanged();
+        }
+
+        internal ExportTable CreateExportTable()
+        {
+            ExportTable table = new ExportTable();
+            IList<GridColumn> columns = VisibleColumns;
+            foreach (GridColumn c in columns) table.Headers.Add(c.GetTextCaption());
+            for (int r = 0; r < RowCount; r++)
+            {
+                string[] cells = new string[columns.Count];
+                for (int c = 0; c < columns.Count; c++) cells[c] = GetRowCellDisplayText(r, columns[c]);
+                table.AddRow(cells, 0);
+            }
+            return table;
+        }
+    }
+}
