@@ -24,6 +24,7 @@ namespace Tortadex.CentaurClient
   {
     public DetailEditorFormSimple()
     {
+      InitializeComponent();
       // Load-time wiring is kept in FormLoad so the designer, which constructs the form without
       // running Load, never reaches the record lookup.
       Load += FormLoad;

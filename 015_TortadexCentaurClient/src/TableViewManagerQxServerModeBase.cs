@@ -1,3 +1,4 @@
+using Centaur.Client;
 using Centaur.Client.Qx;
 using Centaur.Data;
 using DevExpress.Data;
@@ -6,6 +7,7 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using Tortadex.Application.DetailEditors;
 using System.ComponentModel;
+using Zenrilin;
 
 namespace Tortadex.CentaurClient
 {

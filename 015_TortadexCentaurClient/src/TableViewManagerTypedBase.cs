@@ -1,3 +1,4 @@
+using Centaur.Client;
 using Centaur.Data;
 using DevExpress.Data;
 using DevExpress.XtraGrid.Columns;

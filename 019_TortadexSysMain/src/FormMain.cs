@@ -72,7 +72,7 @@ namespace Tortadex.SysMain
 
 			InitializeComponent();
 
-			Registrator.PaintStyleCollection.DefaultPaintStyles.Add(new MySkinViewInfoRegistrator());
+			DevExpress.XtraTab.Registrator.PaintStyleCollection.DefaultPaintStyles.Add(new MySkinViewInfoRegistrator());
 			xtraTabControl.PaintStyleName = "CustomStyle";
 			xtraTabControl.LookAndFeel.UseDefaultLookAndFeel = false;
 			xtraTabControl.LookAndFeel.SetSkinStyle("IcarusSkin");
@@ -248,7 +248,7 @@ namespace Tortadex.SysMain
                 var topLeft = new Point(l, t);
                 Width = UserProfile.ActiveProfile.State.ReadInt("/forms/main/position", "width", Width);
                 Height = UserProfile.ActiveProfile.State.ReadInt("/forms/main/position", "height", Height);
-                this.MoveWindowIfWillBeVisibleAtNewPosition(topLeft);
+                FormsUtils.MoveWindowIfWillBeVisibleAtNewPosition(this, topLeft);
                 // The window state is set last, so the size and position read above become the
                 // normal bounds behind a maximized window. It defaults to Maximized.
                 WindowState = (FormWindowState)UserProfile.ActiveProfile.State.ReadInt("/forms/main/position", "winstate", (int)FormWindowState.Maximized);

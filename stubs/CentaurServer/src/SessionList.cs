@@ -41,6 +41,20 @@ namespace CentaurServer
             return sessionId != null && _Sessions.Remove(sessionId);
         }
 
+        /// <summary>Closes every open session of the account; returns how many were closed.</summary>
+        public int CloseOfUser(string uid)
+        {
+            var sessionIds = new List<string>();
+            foreach (SessionInfo session in _Sessions.Values)
+            {
+                if (string.Equals(session.Uid, uid, StringComparison.OrdinalIgnoreCase))
+                    sessionIds.Add(session.SessionId);
+            }
+            foreach (string sessionId in sessionIds)
+                _Sessions.Remove(sessionId);
+            return sessionIds.Count;
+        }
+
         /// <summary>Null for an unknown or closed session.</summary>
         public SessionInfo Find(string sessionId)
         {

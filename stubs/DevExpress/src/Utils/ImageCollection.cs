@@ -5,7 +5,7 @@ using System.Drawing;
 
 namespace DevExpress.Utils
 {
-    public class ImageCollection : Component
+    public class ImageCollection : Component, ISupportInitialize
     {
         readonly List<Image> _Images = new List<Image>();
 
@@ -30,6 +30,25 @@ namespace DevExpress.Utils
         public void AddImage(Image image)
         {
             _Images.Add(image);
+        }
+
+        /// <summary>The images in serializable form; setting it replaces the images.</summary>
+        public ImageCollectionStreamer ImageStream
+        {
+            get { return new ImageCollectionStreamer(this); }
+            set
+            {
+                _Images.Clear();
+                if (value != null) _Images.AddRange(value.GetImages());
+            }
+        }
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
         }
     }
 }

@@ -137,6 +137,8 @@ namespace DevExpress.XtraBars
 
         public bool AllowQuickCustomization { get; set; }
 
+        public bool AllowMoveBarOnToolbar { get; set; }
+
         public bool AllowShowToolbarsPopup { get; set; }
 
         public bool ShowFullMenus { get; set; }

@@ -61,6 +61,17 @@ namespace DevExpress.XtraBars
             _ItemLinks.Clear();
         }
 
+        /// <summary>Link changes between the two calls are built into the menus once, at the end (through the manager).</summary>
+        public void BeginUpdate()
+        {
+            if (Manager != null) Manager.BeginUpdate();
+        }
+
+        public void EndUpdate()
+        {
+            if (Manager != null) Manager.EndUpdate();
+        }
+
         internal void RaisePopup()
         {
             _LinksPersistInfo.CreateLinks(_ItemLinks);

@@ -7,7 +7,7 @@ using DevExpress.Utils;
 
 namespace DevExpress.XtraEditors
 {
-    public class SimpleButton : Button
+    public class SimpleButton : BaseButton
     {
         readonly UserLookAndFeel _LookAndFeel = new UserLookAndFeel();
         readonly AppearanceObject _Appearance = new AppearanceObject();
@@ -46,6 +46,19 @@ namespace DevExpress.XtraEditors
         {
             get { return _LookAndFeel; }
         }
+
+        /// <summary>Shared appearance the button takes over.</summary>
+        [DefaultValue(null)]
+        public StyleController StyleController
+        {
+            get { return _StyleController; }
+            set
+            {
+                _StyleController = value;
+                if (value != null) value.ApplyTo(this);
+            }
+        }
+        StyleController _StyleController;
 
         public AppearanceObject Appearance
         {

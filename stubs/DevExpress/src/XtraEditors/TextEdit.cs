@@ -87,6 +87,19 @@ namespace DevExpress.XtraEditors
 
         public event ChangingEventHandler EditValueChanging;
 
+        /// <summary>Shared appearance the editor takes over.</summary>
+        [DefaultValue(null)]
+        public StyleController StyleController
+        {
+            get { return _StyleController; }
+            set
+            {
+                _StyleController = value;
+                if (value != null) value.ApplyTo(this);
+            }
+        }
+        StyleController _StyleController;
+
         /// <summary>Makes the repository item registered under EditorTypeName.</summary>
         protected virtual RepositoryItem CreateRepositoryItem()
         {

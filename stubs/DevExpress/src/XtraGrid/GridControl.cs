@@ -16,6 +16,9 @@ namespace DevExpress.XtraGrid
     /// </summary>
     public class GridControl : DataGridView
     {
+        /// <summary>The row handle of no row.</summary>
+        public const int InvalidRowHandle = -2147483648;
+
         BaseView _MainView;
         object _DataSource;
         string _DataMember = string.Empty;

@@ -15,6 +15,14 @@ namespace DevExpress.XtraEditors.Mask
         Custom
     }
 
+    public enum AutoCompleteType
+    {
+        Default,
+        None,
+        Strong,
+        Optimistic
+    }
+
     /// <summary>
     /// The mask set for a text editor. A RegEx mask is checked when the editor is left: text that
     /// does not match it whole is not taken as the value.
@@ -49,6 +57,15 @@ namespace DevExpress.XtraEditors.Mask
         public bool UseMaskAsDisplayFormat { get; set; }
 
         public bool IgnoreMaskBlank { get; set; }
+
+        /// <summary>How typed text is completed from the mask (kept only).</summary>
+        public AutoCompleteType AutoComplete { get; set; }
+
+        /// <summary>Beep on input the mask refuses (kept only).</summary>
+        public bool BeepOnError { get; set; }
+
+        /// <summary>Whether the literal characters of the mask are part of the value (kept only).</summary>
+        public bool SaveLiteral { get; set; }
 
         public event EventHandler Changed;
 

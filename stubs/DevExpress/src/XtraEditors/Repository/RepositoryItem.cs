@@ -105,6 +105,11 @@ namespace DevExpress.XtraEditors.Repository
         [DefaultValue(true)]
         public bool AutoHeight { get; set; }
 
+        /// <summary>Accessibility name and description of the editor (kept only).</summary>
+        public string AccessibleName { get; set; }
+
+        public string AccessibleDescription { get; set; }
+
         [DefaultValue(ExportMode.Default)]
         public ExportMode ExportMode { get; set; }
 

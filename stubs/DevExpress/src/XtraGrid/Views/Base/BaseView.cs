@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
 using DevExpress.Export;
+using DevExpress.Utils;
 using DevExpress.XtraGrid.Columns;
 
 namespace DevExpress.XtraGrid.Views.Base
@@ -72,6 +73,73 @@ namespace DevExpress.XtraGrid.Views.Base
         public int DataRowCount
         {
             get { return RowCount; }
+        }
+
+        /// <summary>The data source of the grid control.</summary>
+        [Browsable(false)]
+        public object DataSource
+        {
+            get { return GridControl == null ? null : GridControl.DataSource; }
+        }
+
+        readonly BaseAppearanceCollection _Appearance = new BaseAppearanceCollection();
+
+        /// <summary>The appearances of the view's parts by name ("Row", ...).</summary>
+        public BaseAppearanceCollection Appearance
+        {
+            get { return _Appearance; }
+        }
+
+        /// <summary>
+        /// The row of the grid control's current cell, GridControl.InvalidRowHandle when there is
+        /// none. Setting it moves the current cell to that row and keeps the selected rows of a
+        /// multi-select grid.
+        /// </summary>
+        [Browsable(false)]
+        public int FocusedRowHandle
+        {
+            get
+            {
+                if (GridControl == null || GridControl.CurrentCell == null) return GridControl.InvalidRowHandle;
+                return GridControl.CurrentCell.RowIndex;
+            }
+            set
+            {
+                if (GridControl == null || value < 0 || value >= GridControl.Rows.Count) return;
+                DataGridViewCell current = GridControl.CurrentCell;
+                int columnIndex = current != null ? current.ColumnIndex : -1;
+                if (columnIndex < 0)
+                {
+                    foreach (DataGridViewColumn c in GridControl.Columns)
+                    {
+                        if (c.Visible) { columnIndex = c.Index; break; }
+                    }
+                }
+                if (columnIndex < 0) return;
+                List<int> selected = new List<int>();
+                if (GridControl.MultiSelect)
+                {
+                    foreach (DataGridViewRow r in GridControl.SelectedRows) selected.Add(r.Index);
+                }
+                GridControl.CurrentCell = GridControl.Rows[value].Cells[columnIndex];
+                foreach (int index in selected) GridControl.Rows[index].Selected = true;
+            }
+        }
+
+        /// <summary>The column of the grid control's current cell, or null.</summary>
+        [Browsable(false)]
+        public GridColumn FocusedColumn
+        {
+            get
+            {
+                if (GridControl == null || GridControl.CurrentCell == null) return null;
+                return GridControl.Columns[GridControl.CurrentCell.ColumnIndex].Tag as GridColumn;
+            }
+        }
+
+        public bool IsRowSelected(int rowHandle)
+        {
+            return GridControl != null && rowHandle >= 0 && rowHandle < GridControl.Rows.Count && GridControl.Rows[rowHandle].Selected;
         }
 
         /// <summary>The shown columns in display order.</summary>

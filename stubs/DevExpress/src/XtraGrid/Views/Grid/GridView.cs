@@ -1,7 +1,20 @@
 // Stand-in for the DevExpress WinForms suite: GridView, the table view of a grid control, and its exports.
+using System;
+using System.Collections.Generic;
 using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Text;
+using System.Windows.Forms;
+using System.Xml;
+using DevExpress.Data;
 using DevExpress.Export;
+using DevExpress.Utils;
+using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid.Customization;
+using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 namespace DevExpress.XtraGrid.Views.Grid
 {
@@ -15,6 +28,428 @@ namespace DevExpress.XtraGrid.Views.Grid
             : this()
         {
             GridControl = ownerGrid;
+        }
+
+        GridControl _HookedControl;
+        GridOptionsSelection _OptionsSelection;
+        readonly GridOptionsView _OptionsView = new GridOptionsView();
+        int _LastFocusedRowHandle = GridControl.InvalidRowHandle;
+        int _UpdateLock;
+        int _SelectionLock;
+        bool _SelectionChangedPending;
+        ColumnCustomizationForm _CustomizationForm;
+
+        public GridOptionsSelection OptionsSelection
+        {
+            get { return _OptionsSelection ?? (_OptionsSelection = new GridOptionsSelection(this)); }
+        }
+
+        public GridOptionsView OptionsView
+        {
+            get { return _OptionsView; }
+        }
+
+        /// <summary>Mouse and key events of the grid control, raised with the view as sender.</summary>
+        public event MouseEventHandler MouseDown;
+
+        public event MouseEventHandler MouseMove;
+
+        public event KeyEventHandler KeyDown;
+
+        public event EventHandler DoubleClick;
+
+        /// <summary>Raised when the grid control's current cell moves to another row.</summary>
+        public event FocusedRowChangedEventHandler FocusedRowChanged;
+
+        /// <summary>Raised when the selected rows change; once per BeginSelection/EndSelection.</summary>
+        public event DevExpress.Data.SelectionChangedEventHandler SelectionChanged;
+
+        /// <summary>Raised for each cell before it is painted; the appearance set is what the cell shows.</summary>
+        public event RowCellStyleEventHandler RowCellStyle;
+
+        public event EventHandler ShowCustomizationForm;
+
+        public event EventHandler HideCustomizationForm;
+
+        protected override void OnGridControlChanged()
+        {
+            base.OnGridControlChanged();
+            if (_HookedControl != null)
+            {
+                _HookedControl.MouseDown -= GridControl_MouseDown;
+                _HookedControl.MouseMove -= GridControl_MouseMove;
+                _HookedControl.KeyDown -= GridControl_KeyDown;
+                _HookedControl.DoubleClick -= GridControl_DoubleClick;
+                _HookedControl.CurrentCellChanged -= GridControl_CurrentCellChanged;
+                _HookedControl.SelectionChanged -= GridControl_SelectionChanged;
+                _HookedControl.CellFormatting -= GridControl_CellFormatting;
+            }
+            _HookedControl = GridControl;
+            if (_HookedControl != null)
+            {
+                _HookedControl.MultiSelect = OptionsSelection.MultiSelect;
+                _HookedControl.MouseDown += GridControl_MouseDown;
+                _HookedControl.MouseMove += GridControl_MouseMove;
+                _HookedControl.KeyDown += GridControl_KeyDown;
+                _HookedControl.DoubleClick += GridControl_DoubleClick;
+                _HookedControl.CurrentCellChanged += GridControl_CurrentCellChanged;
+                _HookedControl.SelectionChanged += GridControl_SelectionChanged;
+                _HookedControl.CellFormatting += GridControl_CellFormatting;
+            }
+        }
+
+        void GridControl_MouseDown(object sender, MouseEventArgs e)
+        {
+            if (MouseDown != null) MouseDown(this, DXMouseEventArgs.GetMouseArgs(e));
+        }
+
+        void GridControl_MouseMove(object sender, MouseEventArgs e)
+        {
+            if (MouseMove != null) MouseMove(this, DXMouseEventArgs.GetMouseArgs(e));
+        }
+
+        void GridControl_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (KeyDown != null) KeyDown(this, e);
+        }
+
+        void GridControl_DoubleClick(object sender, EventArgs e)
+        {
+            if (DoubleClick != null) DoubleClick(this, e);
+        }
+
+        void GridControl_CurrentCellChanged(object sender, EventArgs e)
+        {
+            int focused = FocusedRowHandle;
+            if (focused == _LastFocusedRowHandle) return;
+            int prev = _LastFocusedRowHandle;
+            _LastFocusedRowHandle = focused;
+            if (FocusedRowChanged != null) FocusedRowChanged(this, new FocusedRowChangedEventArgs(prev, focused));
+        }
+
+        void GridControl_SelectionChanged(object sender, EventArgs e)
+        {
+            if (_SelectionLock > 0)
+            {
+                _SelectionChangedPending = true;
+                return;
+            }
+            if (SelectionChanged != null) SelectionChanged(this, new DevExpress.Data.SelectionChangedEventArgs());
+        }
+
+        void GridControl_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            if (RowCellStyle == null || e.RowIndex < 0 || e.ColumnIndex < 0) return;
+            GridColumn column = GridControl.Columns[e.ColumnIndex].Tag as GridColumn;
+            if (column == null) return;
+            AppearanceObject appearance = new AppearanceObject();
+            appearance.BackColor = e.CellStyle.BackColor;
+            appearance.ForeColor = e.CellStyle.ForeColor;
+            appearance.Font = e.CellStyle.Font;
+            RowCellStyle(this, new RowCellStyleEventArgs(e.RowIndex, column, appearance));
+            if (appearance.BackColor != e.CellStyle.BackColor)
+            {
+                e.CellStyle.BackColor = appearance.BackColor;
+                e.CellStyle.SelectionBackColor = appearance.BackColor;
+            }
+            if (appearance.ForeColor != e.CellStyle.ForeColor)
+            {
+                e.CellStyle.ForeColor = appearance.ForeColor;
+                e.CellStyle.SelectionForeColor = appearance.ForeColor;
+            }
+            if (appearance.Font != null) e.CellStyle.Font = appearance.Font;
+        }
+
+        [Browsable(false)]
+        public bool IsMultiSelect
+        {
+            get { return OptionsSelection.MultiSelect; }
+        }
+
+        [Browsable(false)]
+        public bool IsEmpty
+        {
+            get { return RowCount == 0; }
+        }
+
+        [Browsable(false)]
+        public int SelectedRowsCount
+        {
+            get { return GridControl == null ? 0 : GridControl.SelectedRows.Count; }
+        }
+
+        /// <summary>The handles of the selected rows, in ascending order.</summary>
+        public int[] GetSelectedRows()
+        {
+            List<int> result = new List<int>();
+            if (GridControl != null)
+            {
+                foreach (DataGridViewRow r in GridControl.SelectedRows) result.Add(r.Index);
+            }
+            result.Sort();
+            return result.ToArray();
+        }
+
+        public void SelectRow(int rowHandle)
+        {
+            if (GridControl != null && rowHandle >= 0 && rowHandle < GridControl.Rows.Count) GridControl.Rows[rowHandle].Selected = true;
+        }
+
+        public void ClearSelection()
+        {
+            if (GridControl != null) GridControl.ClearSelection();
+        }
+
+        /// <summary>Selection changes between the two calls raise SelectionChanged once, at the end.</summary>
+        public void BeginSelection()
+        {
+            _SelectionLock++;
+        }
+
+        public void EndSelection()
+        {
+            if (_SelectionLock > 0) _SelectionLock--;
+            if (_SelectionLock == 0 && _SelectionChangedPending)
+            {
+                _SelectionChangedPending = false;
+                if (SelectionChanged != null) SelectionChanged(this, new DevExpress.Data.SelectionChangedEventArgs());
+            }
+        }
+
+        /// <summary>The grid control's layout is suspended between the two calls and repainted at the end.</summary>
+        public void BeginUpdate()
+        {
+            if (_UpdateLock++ == 0 && GridControl != null) GridControl.SuspendLayout();
+        }
+
+        public void EndUpdate()
+        {
+            if (_UpdateLock == 0) return;
+            if (--_UpdateLock == 0 && GridControl != null)
+            {
+                GridControl.ResumeLayout();
+                GridControl.Invalidate();
+            }
+        }
+
+        /// <summary>The rows follow the bound data source by themselves; these lock the layout as BeginUpdate does.</summary>
+        public void BeginDataUpdate()
+        {
+            BeginUpdate();
+        }
+
+        public void EndDataUpdate()
+        {
+            EndUpdate();
+        }
+
+        public void MoveFirst()
+        {
+            FocusedRowHandle = 0;
+        }
+
+        /// <summary>The first row scrolled into view.</summary>
+        [Browsable(false)]
+        public int TopRowIndex
+        {
+            get { return GridControl == null ? 0 : Math.Max(0, GridControl.FirstDisplayedScrollingRowIndex); }
+            set
+            {
+                if (GridControl != null && value >= 0 && value < GridControl.Rows.Count) GridControl.FirstDisplayedScrollingRowIndex = value;
+            }
+        }
+
+        /// <summary>
+        /// The row handle showing the data source item at dataSourceIndex (for a table, its row of
+        /// that index), or GridControl.InvalidRowHandle.
+        /// </summary>
+        public int GetRowHandle(int dataSourceIndex)
+        {
+            object item = GetDataSourceItem(dataSourceIndex);
+            if (item == null || GridControl == null) return GridControl.InvalidRowHandle;
+            for (int r = 0; r < GridControl.Rows.Count; r++)
+            {
+                if (Equals(GetSourceItemOfBound(GridControl.Rows[r].DataBoundItem), item)) return r;
+            }
+            return GridControl.InvalidRowHandle;
+        }
+
+        /// <summary>The index in the data source of the item a row shows, or -1.</summary>
+        public int ViewRowHandleToDataSourceIndex(int rowHandle)
+        {
+            object item = GetSourceItemOfBound(GetRow(rowHandle));
+            if (item == null) return -1;
+            DataRow dataRow = item as DataRow;
+            if (dataRow != null) return dataRow.Table.Rows.IndexOf(dataRow);
+            System.Collections.IList list = GetDataSourceList();
+            return list != null ? list.IndexOf(item) : -1;
+        }
+
+        System.Collections.IList GetDataSourceList()
+        {
+            if (GridControl == null || GridControl.DataSource == null) return null;
+            return ListBindingHelper.GetList(GridControl.DataSource, GridControl.DataMember) as System.Collections.IList;
+        }
+
+        object GetDataSourceItem(int dataSourceIndex)
+        {
+            System.Collections.IList list = GetDataSourceList();
+            if (list == null || dataSourceIndex < 0) return null;
+            DataView view = list as DataView;
+            if (view != null) return dataSourceIndex < view.Table.Rows.Count ? view.Table.Rows[dataSourceIndex] : null;
+            return dataSourceIndex < list.Count ? list[dataSourceIndex] : null;
+        }
+
+        static object GetSourceItemOfBound(object boundItem)
+        {
+            DataRowView rowView = boundItem as DataRowView;
+            return rowView != null ? rowView.Row : boundItem;
+        }
+
+        /// <summary>The display text of the focused cell.</summary>
+        public string GetFocusedDisplayText()
+        {
+            return GetRowCellDisplayText(FocusedRowHandle, FocusedColumn);
+        }
+
+        /// <summary>Copies the selected rows' display texts, tab-separated, one line per row.</summary>
+        public void CopyToClipboard()
+        {
+            StringBuilder text = new StringBuilder();
+            IList<GridColumn> columns = VisibleColumns;
+            foreach (int rowHandle in GetSelectedRows())
+            {
+                for (int c = 0; c < columns.Count; c++)
+                {
+                    if (c > 0) text.Append('\t');
+                    text.Append(GetRowCellDisplayText(rowHandle, columns[c]));
+                }
+                text.AppendLine();
+            }
+            if (text.Length > 0) Clipboard.SetText(text.ToString());
+        }
+
+        /// <summary>The stand-in shows no groups, so there is no grouping to clear.</summary>
+        public void ClearGrouping()
+        {
+        }
+
+        /// <summary>Where ColumnsCustomization shows the column chooser; empty places it by the grid.</summary>
+        [Browsable(false)]
+        public Rectangle CustomizationFormBounds { get; set; }
+
+        /// <summary>Shows the column chooser.</summary>
+        public void ColumnsCustomization()
+        {
+            if (_CustomizationForm != null)
+            {
+                _CustomizationForm.Activate();
+                return;
+            }
+            _CustomizationForm = new ColumnCustomizationForm(this);
+            if (!CustomizationFormBounds.IsEmpty)
+                _CustomizationForm.Bounds = CustomizationFormBounds;
+            else if (GridControl != null)
+                _CustomizationForm.Bounds = new Rectangle(GridControl.PointToScreen(new Point(Math.Max(0, GridControl.Width - 200), Math.Max(0, GridControl.Height - 250))), new Size(200, 250));
+            _CustomizationForm.FormClosed += CustomizationForm_FormClosed;
+            _CustomizationForm.Show(GridControl != null ? GridControl.FindForm() : null);
+            if (ShowCustomizationForm != null) ShowCustomizationForm(this, EventArgs.Empty);
+        }
+
+        /// <summary>Closes the column chooser.</summary>
+        public void DestroyCustomization()
+        {
+            if (_CustomizationForm != null) _CustomizationForm.Close();
+        }
+
+        void CustomizationForm_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            _CustomizationForm = null;
+            if (HideCustomizationForm != null) HideCustomizationForm(this, EventArgs.Empty);
+        }
+
+        /// <summary>What lies under a point of the grid control.</summary>
+        public GridHitInfo CalcHitInfo(Point pt)
+        {
+            GridHitInfo info = new GridHitInfo();
+            info.HitPoint = pt;
+            if (GridControl == null) return info;
+            DataGridView.HitTestInfo hit = GridControl.HitTest(pt.X, pt.Y);
+            switch (hit.Type)
+            {
+                case DataGridViewHitTestType.Cell:
+                    info.HitTest = GridHitTest.RowCell;
+                    info.RowHandle = hit.RowIndex;
+                    info.Column = GridControl.Columns[hit.ColumnIndex].Tag as GridColumn;
+                    break;
+                case DataGridViewHitTestType.RowHeader:
+                    info.HitTest = GridHitTest.RowIndicator;
+                    info.RowHandle = hit.RowIndex;
+                    break;
+                case DataGridViewHitTestType.ColumnHeader:
+                    info.HitTest = GridHitTest.Column;
+                    info.Column = GridControl.Columns[hit.ColumnIndex].Tag as GridColumn;
+                    break;
+                case DataGridViewHitTestType.None:
+                    info.HitTest = GridControl.ClientRectangle.Contains(pt) ? GridHitTest.EmptyRow : GridHitTest.None;
+                    break;
+            }
+            return info;
+        }
+
+        public void SaveLayoutToStream(Stream stream)
+        {
+            SaveLayoutToStream(stream, new OptionsLayoutGrid());
+        }
+
+        /// <summary>Writes the columns' order, visibility and width as XML when options.Columns.StoreLayout is set.</summary>
+        public void SaveLayoutToStream(Stream stream, OptionsLayoutBase options)
+        {
+            OptionsLayoutGrid gridOptions = options as OptionsLayoutGrid ?? new OptionsLayoutGrid();
+            XmlWriterSettings settings = new XmlWriterSettings();
+            settings.CloseOutput = false;
+            using (XmlWriter writer = XmlWriter.Create(stream, settings))
+            {
+                writer.WriteStartElement("layout");
+                if (gridOptions.Columns.StoreLayout)
+                {
+                    foreach (GridColumn column in Columns)
+                    {
+                        writer.WriteStartElement("column");
+                        writer.WriteAttributeString("name", column.Name ?? string.Empty);
+                        writer.WriteAttributeString("field", column.FieldName);
+                        writer.WriteAttributeString("visible_index", column.VisibleIndex.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                        writer.WriteAttributeString("width", column.Width.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                        writer.WriteEndElement();
+                    }
+                }
+                writer.WriteEndElement();
+            }
+        }
+
+        public void RestoreLayoutFromStream(Stream stream)
+        {
+            RestoreLayoutFromStream(stream, new OptionsLayoutGrid());
+        }
+
+        /// <summary>Applies a layout written by SaveLayoutToStream to the columns of the same name (or field).</summary>
+        public void RestoreLayoutFromStream(Stream stream, OptionsLayoutBase options)
+        {
+            OptionsLayoutGrid gridOptions = options as OptionsLayoutGrid ?? new OptionsLayoutGrid();
+            XmlReaderSettings settings = new XmlReaderSettings();
+            settings.CloseInput = false;
+            using (XmlReader reader = XmlReader.Create(stream, settings))
+            {
+                while (reader.Read())
+                {
+                    if (reader.NodeType != XmlNodeType.Element || reader.Name != "column" || !gridOptions.Columns.StoreLayout) continue;
+                    string name = reader.GetAttribute("name");
+                    GridColumn column = !string.IsNullOrEmpty(name) ? Columns.ColumnByName(name) : Columns.ColumnByFieldName(reader.GetAttribute("field") ?? string.Empty);
+                    if (column == null) continue;
+                    column.Width = int.Parse(reader.GetAttribute("width") ?? column.Width.ToString(System.Globalization.CultureInfo.InvariantCulture), System.Globalization.CultureInfo.InvariantCulture);
+                    column.VisibleIndex = int.Parse(reader.GetAttribute("visible_index") ?? "-1", System.Globalization.CultureInfo.InvariantCulture);
+                }
+            }
         }
 
         /// <summary>Writes the shown rows and columns as tab-separated text.</summary>
