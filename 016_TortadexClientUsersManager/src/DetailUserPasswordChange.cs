@@ -1,23 +1,14 @@
 using System;
 using Zenrilin.Windows.Forms;
-using Zenrilin.Windows.Forms.UFilter;
 using Centaur.Data;
 using Centaur.Client;
-using Zenrilin.Windows.Forms.UTable;
 using Zenrilin.Windows.Forms.DevExpress;
-using Zenrilin.Windows.Forms.DevExpress.UTable;
 using DevExpress.XtraEditors;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using Tortadex.Application;
-using Zenrilin.Windows.Forms.ULabel;
-using Zenrilin.Windows.Forms.UText;
 using DevExpress.XtraEditors.Repository;
-using Zenrilin.Windows.Forms.USelect;
-using Tortadex.SharedItems.CentaurClient;
 using Zenrilin.Utils;
-using static Tortadex.SharedItems.CentaurClient.CentaurClientSignIn;
-using static Zenrilin.Basic.LogMessage;
 
 namespace Tortadex.Client.UsersManager
 {

@@ -15,6 +15,8 @@ using Tortadex.Application;
 namespace Tortadex.Client.UsersManager
 {
     [PluginForm(Singleton = true)]
+    [PluginActionServer(ModuleIndex.cActionUsersManager)]
+    [PluginActionIcon("user", typeof(Properties.Resources), MainIcon = true)]
     public partial class FormUsers : ExecuteFormBase
     {
         string _UserClass = "main";

@@ -13,7 +13,7 @@ namespace Tortadex.Client.UsersManager
     [ProvideClassReferences]
     [Designer("Tortadex.CentaurClient.DesignConnections.ModuleIndexDesigner, Tortadex.CentaurClient")]
 
-    public class ModuleIndex : System.ComponentModel.Component
+    public partial class ModuleIndex : System.ComponentModel.Component
     {
         private readonly CentaurModuleProvider _CentaurModuleUsersManagement;
 

@@ -7,7 +7,6 @@ using Zenrilin;
 using Centaur.Data;
 using Centaur.Client;
 
-using Icarus.Shared;
 using Tortadex.Application;
 using System.Data;
 

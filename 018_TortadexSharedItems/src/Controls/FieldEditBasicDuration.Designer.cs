@@ -26,7 +26,7 @@ namespace Tortadex.SharedItems.Controls
 			this.editControl.Location = new System.Drawing.Point(0, 0);
 			this.editControl.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] { new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Close, "", -1, true, false, false, DevExpress.XtraEditors.ImageLocation.MiddleCenter, null, new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), serializableAppearanceObject1, "", "", null, true) });
 			this.editControl.Properties.DaySeparator = ".";
-			this.editControl.Properties.DisplayPattern = Zenrilin.Windows.Forms.DevExpress.DurationDisplayPatterns.Default;
+			this.editControl.Properties.DisplayPattern = Zenrilin.Windows.Forms.DevExpress.DurationHelper.DefaultDisplayPattern;
 			this.editControl.Properties.FractionRoundPrecision = ((System.Byte)(0));
 			this.editControl.Properties.FractionRoundType = Zenrilin.Windows.Forms.DevExpress.DurationFractionRoundTypes.None;
 			this.editControl.Properties.HourSeparator = ":";

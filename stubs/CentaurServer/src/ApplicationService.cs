@@ -27,7 +27,9 @@ namespace CentaurServer
             new SystemHandler().Register(_Actions);
             new IcarusHandler().Register(_Actions);
             new QxSystemHandler().Register(_Actions);
+            new QxDataHandler().Register(_Actions);
             new StorageHandler(filesPath).Register(_Actions);
+            new UsersManagerHandler(_Sessions).Register(_Actions);
         }
 
         public ResponseLogin CentaurLogin(string userName, string password, InfoParam[] @params)

@@ -18,6 +18,9 @@ namespace DevExpress.Utils
 
         public Color BackColor { get; set; }
 
+        /// <summary>The second colour of a gradient background (kept only).</summary>
+        public Color BackColor2 { get; set; }
+
         public Color BorderColor { get; set; }
 
         public Font Font { get; set; }
@@ -33,6 +36,13 @@ namespace DevExpress.Utils
 
         /// <summary>A background image of the part (kept only).</summary>
         public Image Image { get; set; }
+
+        /// <summary>Alignment of the text (kept only).</summary>
+        public TextOptions TextOptions
+        {
+            get { return _TextOptions; }
+        }
+        readonly TextOptions _TextOptions = new TextOptions();
 
         /// <summary>Which of the settings are used over the defaults.</summary>
         public AppearanceOptions Options

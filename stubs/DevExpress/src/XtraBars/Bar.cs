@@ -81,6 +81,9 @@ namespace DevExpress.XtraBars
 
         public int DockCol { get; set; }
 
+        /// <summary>Where the bar stands when it floats (the stand-in docks every bar; kept only).</summary>
+        public System.Drawing.Point FloatLocation { get; set; }
+
         public int DockRow { get; set; }
 
         public BarCanDockStyle CanDockStyle { get; set; }

@@ -4,7 +4,7 @@ using DevExpress.LookAndFeel;
 
 namespace DevExpress.XtraBars
 {
-    public class BarAndDockingController : Component
+    public class BarAndDockingController : Component, ISupportInitialize
     {
         readonly UserLookAndFeel _LookAndFeel = new UserLookAndFeel();
 
@@ -31,6 +31,14 @@ namespace DevExpress.XtraBars
             get { return _PropertiesBar; }
         }
         readonly BarManagerProperties _PropertiesBar = new BarManagerProperties();
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
     }
 
     /// <summary>Settings of the bars of a controller.</summary>

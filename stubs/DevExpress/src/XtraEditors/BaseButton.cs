@@ -5,5 +5,19 @@ namespace DevExpress.XtraEditors
 {
     public class BaseButton : Button
     {
+        DevExpress.XtraEditors.Controls.BorderStyles _ButtonStyle = DevExpress.XtraEditors.Controls.BorderStyles.Default;
+
+        /// <summary>The frame of the button: Flat, HotFlat and UltraFlat draw it flat, the others as a push button.</summary>
+        [System.ComponentModel.DefaultValue(DevExpress.XtraEditors.Controls.BorderStyles.Default)]
+        public DevExpress.XtraEditors.Controls.BorderStyles ButtonStyle
+        {
+            get { return _ButtonStyle; }
+            set
+            {
+                _ButtonStyle = value;
+                FlatStyle = value == DevExpress.XtraEditors.Controls.BorderStyles.Flat || value == DevExpress.XtraEditors.Controls.BorderStyles.HotFlat
+                    || value == DevExpress.XtraEditors.Controls.BorderStyles.UltraFlat ? FlatStyle.Flat : FlatStyle.Standard;
+            }
+        }
     }
 }

@@ -81,6 +81,21 @@ namespace DevExpress.XtraEditors
             }
         }
 
+        /// <summary>Hint shown over the check box.</summary>
+        [DefaultValue(null)]
+        public string ToolTip
+        {
+            get { return _ToolTip; }
+            set
+            {
+                _ToolTip = value;
+                if (_ToolTipWindow == null) _ToolTipWindow = new System.Windows.Forms.ToolTip();
+                _ToolTipWindow.SetToolTip(this, value);
+            }
+        }
+        string _ToolTip;
+        System.Windows.Forms.ToolTip _ToolTipWindow;
+
         public event EventHandler EditValueChanged;
 
         public event ChangingEventHandler EditValueChanging;

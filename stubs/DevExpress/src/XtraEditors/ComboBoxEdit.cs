@@ -39,6 +39,20 @@ namespace DevExpress.XtraEditors
             set { EditValue = value; }
         }
 
+        /// <summary>Raised when EditValue moves to another item of the list (or off the list).</summary>
+        public event System.EventHandler SelectedIndexChanged;
+
+        int _LastSelectedIndex = -1;
+
+        protected override void OnEditValueChanged()
+        {
+            base.OnEditValueChanged();
+            int index = SelectedIndex;
+            if (index == _LastSelectedIndex) return;
+            _LastSelectedIndex = index;
+            if (SelectedIndexChanged != null) SelectedIndexChanged(this, System.EventArgs.Empty);
+        }
+
         protected override RepositoryItem CreateRepositoryItem()
         {
             return new RepositoryItemComboBox();

@@ -59,6 +59,14 @@ namespace DevExpress.XtraEditors
         [DefaultValue(BorderStyles.Default)]
         public BorderStyles BorderStyle { get; set; }
 
+        /// <summary>Border style of the editors' buttons (kept only).</summary>
+        [DefaultValue(BorderStyles.Default)]
+        public BorderStyles ButtonsStyle { get; set; }
+
+        /// <summary>Frame of the editors' drop-down windows (kept only).</summary>
+        [DefaultValue(PopupBorderStyles.Default)]
+        public PopupBorderStyles PopupBorderStyle { get; set; }
+
         public void BeginInit()
         {
         }

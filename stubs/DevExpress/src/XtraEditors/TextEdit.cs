@@ -100,6 +100,41 @@ namespace DevExpress.XtraEditors
         }
         StyleController _StyleController;
 
+        /// <summary>Hint shown over the editor.</summary>
+        [DefaultValue(null)]
+        public string ToolTip
+        {
+            get { return _ToolTip; }
+            set
+            {
+                _ToolTip = value;
+                if (_ToolTipWindow == null) _ToolTipWindow = new System.Windows.Forms.ToolTip();
+                _ToolTipWindow.SetToolTip(this, value);
+            }
+        }
+        string _ToolTip;
+        System.Windows.Forms.ToolTip _ToolTipWindow;
+
+        /// <summary>An error shown by an icon beside the editor; empty removes it.</summary>
+        [DefaultValue("")]
+        public string ErrorText
+        {
+            get { return _ErrorText ?? string.Empty; }
+            set
+            {
+                _ErrorText = value;
+                if (_ErrorProvider == null)
+                {
+                    if (string.IsNullOrEmpty(value)) return;
+                    _ErrorProvider = new ErrorProvider();
+                    _ErrorProvider.BlinkStyle = ErrorBlinkStyle.NeverBlink;
+                }
+                _ErrorProvider.SetError(this, value ?? string.Empty);
+            }
+        }
+        string _ErrorText;
+        ErrorProvider _ErrorProvider;
+
         /// <summary>Makes the repository item registered under EditorTypeName.</summary>
         protected virtual RepositoryItem CreateRepositoryItem()
         {

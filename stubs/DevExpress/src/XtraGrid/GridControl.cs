@@ -57,9 +57,44 @@ namespace DevExpress.XtraGrid
             }
         }
 
-        public IList<BaseView> ViewCollection
+        public List<BaseView> ViewCollection
         {
             get { return _ViewCollection; }
+        }
+
+        readonly GridEmbeddedNavigator _EmbeddedNavigator = new GridEmbeddedNavigator();
+        readonly DevExpress.XtraEditors.Repository.RepositoryItemCollection _RepositoryItems = new DevExpress.XtraEditors.Repository.RepositoryItemCollection();
+        int _UpdateLock;
+
+        /// <summary>The record navigator (the stand-in shows none).</summary>
+        public GridEmbeddedNavigator EmbeddedNavigator
+        {
+            get { return _EmbeddedNavigator; }
+        }
+
+        [DefaultValue(false)]
+        public bool UseEmbeddedNavigator { get; set; }
+
+        /// <summary>The editors the columns of the views may use.</summary>
+        public DevExpress.XtraEditors.Repository.RepositoryItemCollection RepositoryItems
+        {
+            get { return _RepositoryItems; }
+        }
+
+        /// <summary>Stops the grid's layout until the matching EndUpdate.</summary>
+        public void BeginUpdate()
+        {
+            if (_UpdateLock++ == 0) SuspendLayout();
+        }
+
+        public void EndUpdate()
+        {
+            if (_UpdateLock == 0) return;
+            if (--_UpdateLock == 0)
+            {
+                ResumeLayout();
+                Invalidate();
+            }
         }
 
         [DefaultValue(null), AttributeProvider(typeof(IListSource))]
@@ -101,12 +136,15 @@ namespace DevExpress.XtraGrid
             ColumnView view = MainView as ColumnView;
             if (view != null && view.Columns.Count == 0 && _DataSource != null) view.PopulateColumns();
             SyncColumns();
+            GridView gridView = _MainView as GridView;
+            if (gridView != null) gridView.ApplySortInfo();
         }
 
         internal PropertyDescriptorCollection GetItemProperties()
         {
             if (_DataSource == null) return null;
-            return ListBindingHelper.GetListItemProperties(_DataSource, _DataMember, null);
+            // The list first: Mono does not implement the (dataSource, dataMember, accessors) overload.
+            return ListBindingHelper.GetListItemProperties(ListBindingHelper.GetList(_DataSource, _DataMember));
         }
 
         /// <summary>Makes the DataGridView columns match the view's shown columns.</summary>

@@ -105,6 +105,10 @@ namespace DevExpress.XtraEditors.Repository
         [DefaultValue(true)]
         public bool AutoHeight { get; set; }
 
+        /// <summary>The frame of the editor (kept only).</summary>
+        [DefaultValue(DevExpress.XtraEditors.Controls.BorderStyles.Default)]
+        public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
+
         /// <summary>Accessibility name and description of the editor (kept only).</summary>
         public string AccessibleName { get; set; }
 
@@ -127,6 +131,34 @@ namespace DevExpress.XtraEditors.Repository
         {
             get { return _Appearance; }
         }
+
+        /// <summary>Appearance while the editor is disabled (kept only).</summary>
+        public AppearanceObject AppearanceDisabled
+        {
+            get { return _AppearanceDisabled; }
+        }
+        readonly AppearanceObject _AppearanceDisabled = new AppearanceObject();
+
+        /// <summary>Appearance while the editor has the focus (kept only).</summary>
+        public AppearanceObject AppearanceFocused
+        {
+            get { return _AppearanceFocused; }
+        }
+        readonly AppearanceObject _AppearanceFocused = new AppearanceObject();
+
+        /// <summary>Appearance while the editor is read-only (kept only).</summary>
+        public AppearanceObject AppearanceReadOnly
+        {
+            get { return _AppearanceReadOnly; }
+        }
+        readonly AppearanceObject _AppearanceReadOnly = new AppearanceObject();
+
+        /// <summary>The editor's own look-and-feel settings (kept only).</summary>
+        public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel
+        {
+            get { return _LookAndFeel; }
+        }
+        readonly DevExpress.LookAndFeel.UserLookAndFeel _LookAndFeel = new DevExpress.LookAndFeel.UserLookAndFeel();
 
         /// <summary>Raised after the owning editor's value has changed.</summary>
         public event EventHandler EditValueChanged;

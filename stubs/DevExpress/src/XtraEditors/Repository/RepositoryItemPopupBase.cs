@@ -18,6 +18,15 @@ namespace DevExpress.XtraEditors.Repository
 
         public Size PopupFormMinSize { get; set; }
 
+        /// <summary>Frame of the drop-down window (kept only).</summary>
+        public PopupBorderStyles PopupBorderStyle { get; set; }
+
+        /// <summary>The key that closes an open popup and accepts its value (kept only).</summary>
+        public DevExpress.Utils.KeyShortcut CloseUpKey { get; set; }
+
+        /// <summary>Whether the drop-down window casts a shadow (kept only).</summary>
+        public bool ShowPopupShadow { get; set; }
+
         /// <summary>Raised before the drop-down opens; Cancel keeps it closed.</summary>
         public event CancelEventHandler QueryPopUp;
 

@@ -87,6 +87,26 @@ namespace DevExpress.XtraGrid.Columns
         [DefaultValue(null)]
         public object Tag { get; set; }
 
+        readonly OptionsColumn _OptionsColumn = new OptionsColumn();
+        readonly OptionsColumnFilter _OptionsFilter = new OptionsColumnFilter();
+        readonly AppearanceObject _AppearanceCell = new AppearanceObject();
+
+        public OptionsColumn OptionsColumn
+        {
+            get { return _OptionsColumn; }
+        }
+
+        public OptionsColumnFilter OptionsFilter
+        {
+            get { return _OptionsFilter; }
+        }
+
+        /// <summary>The colours of the column's cells, used where its Options switch them on.</summary>
+        public AppearanceObject AppearanceCell
+        {
+            get { return _AppearanceCell; }
+        }
+
         [Browsable(false)]
         public ColumnView View { get; internal set; }
 

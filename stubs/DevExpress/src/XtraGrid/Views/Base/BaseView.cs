@@ -54,6 +54,13 @@ namespace DevExpress.XtraGrid.Views.Base
         public ColumnView()
         {
             _Columns = new GridColumnCollection(this);
+            _Appearance = CreateAppearance();
+        }
+
+        /// <summary>The collection of the view's named appearances; a view kind gives its own parts.</summary>
+        protected virtual BaseAppearanceCollection CreateAppearance()
+        {
+            return new BaseAppearanceCollection();
         }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
@@ -82,7 +89,7 @@ namespace DevExpress.XtraGrid.Views.Base
             get { return GridControl == null ? null : GridControl.DataSource; }
         }
 
-        readonly BaseAppearanceCollection _Appearance = new BaseAppearanceCollection();
+        readonly BaseAppearanceCollection _Appearance;
 
         /// <summary>The appearances of the view's parts by name ("Row", ...).</summary>
         public BaseAppearanceCollection Appearance
@@ -134,6 +141,19 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 if (GridControl == null || GridControl.CurrentCell == null) return null;
                 return GridControl.Columns[GridControl.CurrentCell.ColumnIndex].Tag as GridColumn;
+            }
+            set
+            {
+                // Moves the current cell to the column's cell in the current row (the first row
+                // when there is none); a hidden column or no rows leave it as it is.
+                if (GridControl == null || value == null || GridControl.Rows.Count == 0) return;
+                foreach (DataGridViewColumn c in GridControl.Columns)
+                {
+                    if (c.Tag != value || !c.Visible) continue;
+                    int rowIndex = GridControl.CurrentCell != null ? GridControl.CurrentCell.RowIndex : 0;
+                    GridControl.CurrentCell = GridControl.Rows[rowIndex].Cells[c.Index];
+                    return;
+                }
             }
         }
 

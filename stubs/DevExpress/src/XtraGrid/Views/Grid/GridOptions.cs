@@ -23,9 +23,14 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
     }
 
-    /// <summary>The stand-in draws no group panel; the flag is kept only.</summary>
+    /// <summary>The stand-in draws no group panel and no row indicator; the flags are kept only.</summary>
     public class GridOptionsView
     {
         public bool ShowGroupPanel { get; set; }
+
+        public bool ShowIndicator { get; set; }
+
+        /// <summary>Whether the columns are stretched to the grid's width (kept only).</summary>
+        public bool ColumnAutoWidth { get; set; }
     }
 }

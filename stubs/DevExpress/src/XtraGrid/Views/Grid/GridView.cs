@@ -49,6 +49,89 @@ namespace DevExpress.XtraGrid.Views.Grid
             get { return _OptionsView; }
         }
 
+        GridOptionsBehavior _OptionsBehavior;
+        GridOptionsNavigation _OptionsNavigation;
+        GridColumnSortInfoCollection _SortInfo;
+        readonly StyleFormatConditionCollection _FormatConditions = new StyleFormatConditionCollection();
+
+        public GridOptionsBehavior OptionsBehavior
+        {
+            get { return _OptionsBehavior ?? (_OptionsBehavior = new GridOptionsBehavior(this)); }
+        }
+
+        public GridOptionsNavigation OptionsNavigation
+        {
+            get { return _OptionsNavigation ?? (_OptionsNavigation = new GridOptionsNavigation(this)); }
+        }
+
+        /// <summary>The appearances of the grid view's parts.</summary>
+        public new GridViewAppearances Appearance
+        {
+            get { return (GridViewAppearances)base.Appearance; }
+        }
+
+        protected override BaseAppearanceCollection CreateAppearance()
+        {
+            return new GridViewAppearances();
+        }
+
+        /// <summary>The grid control marks the whole focused row; the style is kept only.</summary>
+        public DrawFocusRectStyle FocusRectStyle { get; set; }
+
+        /// <summary>The name of the painter the view is drawn with (kept only).</summary>
+        public string PaintStyleName { get; set; }
+
+        /// <summary>The columns the rows are sorted by: the sort of the bound data view.</summary>
+        public GridColumnSortInfoCollection SortInfo
+        {
+            get { return _SortInfo ?? (_SortInfo = new GridColumnSortInfoCollection(this)); }
+        }
+
+        /// <summary>The appearances given to the cells whose values meet a condition.</summary>
+        public StyleFormatConditionCollection FormatConditions
+        {
+            get { return _FormatConditions; }
+        }
+
+        /// <summary>Sorts the data view the grid control is bound to by SortInfo.</summary>
+        internal void ApplySortInfo()
+        {
+            if (GridControl == null || _SortInfo == null || _SortInfo.Count == 0 || GridControl.DataSource == null) return;
+            DataView view = ListBindingHelper.GetList(GridControl.DataSource, GridControl.DataMember) as DataView;
+            if (view == null || view.Table == null) return;
+            List<string> parts = new List<string>();
+            foreach (GridColumnSortInfo info in _SortInfo)
+            {
+                if (info.Column == null || info.SortOrder == ColumnSortOrder.None || !view.Table.Columns.Contains(info.Column.FieldName)) continue;
+                parts.Add("[" + info.Column.FieldName + "]" + (info.SortOrder == ColumnSortOrder.Descending ? " DESC" : " ASC"));
+            }
+            if (parts.Count > 0) view.Sort = string.Join(", ", parts.ToArray());
+        }
+
+        /// <summary>The colours of the format conditions that the row's values meet.</summary>
+        void ApplyFormatConditions(DataGridViewCellFormattingEventArgs e)
+        {
+            if (_FormatConditions.Count == 0 || e.RowIndex < 0 || e.ColumnIndex < 0) return;
+            GridColumn column = GridControl.Columns[e.ColumnIndex].Tag as GridColumn;
+            foreach (StyleFormatCondition condition in _FormatConditions)
+            {
+                if (condition.Column == null || (!condition.ApplyToRow && condition.Column != column)) continue;
+                if (!condition.Matches(GetRowCellValue(e.RowIndex, condition.Column))) continue;
+                AppearanceObject appearance = condition.Appearance;
+                if (appearance.Options.UseBackColor)
+                {
+                    e.CellStyle.BackColor = appearance.BackColor;
+                    e.CellStyle.SelectionBackColor = appearance.BackColor;
+                }
+                if (appearance.Options.UseForeColor)
+                {
+                    e.CellStyle.ForeColor = appearance.ForeColor;
+                    e.CellStyle.SelectionForeColor = appearance.ForeColor;
+                }
+                if (appearance.Options.UseFont && appearance.Font != null) e.CellStyle.Font = appearance.Font;
+            }
+        }
+
         /// <summary>Mouse and key events of the grid control, raised with the view as sender.</summary>
         public event MouseEventHandler MouseDown;
 
@@ -139,6 +222,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         void GridControl_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
+            ApplyFormatConditions(e);
             if (RowCellStyle == null || e.RowIndex < 0 || e.ColumnIndex < 0) return;
             GridColumn column = GridControl.Columns[e.ColumnIndex].Tag as GridColumn;
             if (column == null) return;

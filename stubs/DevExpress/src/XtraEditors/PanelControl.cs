@@ -1,0 +1,31 @@
+// Stand-in for the DevExpress WinForms suite: PanelControl, a container panel with a frame.
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace DevExpress.XtraEditors
+{
+    /// <summary>
+    /// A container for other controls, framed as BorderStyle says (BaseControl draws it); the
+    /// Appearance colours are kept only.
+    /// </summary>
+    [ToolboxItem(true)]
+    public class PanelControl : BaseStyleControl
+    {
+        public PanelControl()
+        {
+            SetStyle(ControlStyles.ContainerControl, true);
+        }
+
+        /// <summary>The inner area, inside the frame, where docked children are laid out.</summary>
+        public override System.Drawing.Rectangle DisplayRectangle
+        {
+            get
+            {
+                System.Drawing.Rectangle r = ClientRectangle;
+                int border = BorderStyle == DevExpress.XtraEditors.Controls.BorderStyles.NoBorder ? 0 : 1;
+                r.Inflate(-border, -border);
+                return r;
+            }
+        }
+    }
+}
