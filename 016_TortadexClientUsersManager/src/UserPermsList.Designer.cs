@@ -285,13 +285,6 @@ namespace Tortadex.Client.UsersManager
             this.colCHECKED_BY_GROUP.OptionsColumn.ShowInCustomizationForm = false;
             this.colCHECKED_BY_GROUP.OptionsFilter.AllowFilter = false;
             // 
-            // bindingSource
-            // 
-            this.bindingSource.AllowNew = false;
-            this.bindingSource.DataMember = "Perms";
-            this.bindingSource.DataSource = this.dataSet;
-            this.bindingSource.Sort = "PRIORITY desc, NAME";
-            // 
             // dataSet
             // 
             this.dataSet.DataSetName = "NewDataSet";
@@ -470,6 +463,12 @@ namespace Tortadex.Client.UsersManager
             ((System.ComponentModel.ISupportInitialize)(this.bindingSource)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dataSet)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.tablePerms)).EndInit();
+            // bindingSource: bound once the data set holds its table (after EndInit), since Mono's
+            // BindingSource resolves DataMember and Sort at once
+            this.bindingSource.AllowNew = false;
+            this.bindingSource.DataMember = "Perms";
+            this.bindingSource.DataSource = this.dataSet;
+            this.bindingSource.Sort = "PRIORITY desc, NAME";
             ((System.ComponentModel.ISupportInitialize)(this.barManager)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.popupMenuGrid)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.panel_Description)).EndInit();

@@ -163,17 +163,18 @@ namespace Tortadex.SysMain
 			//
 			// mdi_client
 			//
-			_Mc = new MdiClient();
+			// The form's own MdiClient is taken: Mono makes one for IsMdiContainer and ignores one
+			// added before.
+			IsMdiContainer = true;
+			_Mc = Controls.OfType<MdiClient>().First();
 			_Mc.Dock = DockStyle.Fill;
 	        _Mc.Name = "mdi_client";
-			Controls.AddRange(new Control[] {_Mc});
 			// Brought to the front so it docks last and fills the space left over by the bars,
 			// panel and tab strip.
 			_Mc.BringToFront();
 			_Mc.Paint += McPaint;
 			Resize += MainFormOnResize;
 
-		    IsMdiContainer = true;
 		    _Mc.BackColor = _BgColor;
 
 		    _Mc.MouseDown += McMouseDown;

@@ -69,6 +69,7 @@ namespace DevExpress.XtraEditors
     public class PopupListBoxForm : PopupBaseForm
     {
         readonly ListBox _List;
+        Size _ListSize;
 
         public PopupListBoxForm(ComboBoxEdit ownerEdit)
             : base(ownerEdit)
@@ -113,9 +114,15 @@ namespace DevExpress.XtraEditors
                 _List.EndUpdate();
             }
             int rows = System.Math.Max(1, System.Math.Min(ComboProperties.DropDownRows, ComboProperties.Items.Count));
-            _List.Size = new Size(OwnerEdit.Width, rows * _List.ItemHeight + 2);
+            _ListSize = new Size(OwnerEdit.Width, rows * _List.ItemHeight + 4);
             base.ShowPopupForm();
             _List.Focus();
+        }
+
+        /// <summary>The list is docked in the window, so the window is sized from the rows to show.</summary>
+        protected override Size CalcFormSizeCore()
+        {
+            return CalcFormSize(_ListSize);
         }
     }
 }

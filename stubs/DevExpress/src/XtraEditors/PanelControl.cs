@@ -9,11 +9,22 @@ namespace DevExpress.XtraEditors
     /// Appearance colours are kept only.
     /// </summary>
     [ToolboxItem(true)]
-    public class PanelControl : BaseStyleControl
+    public class PanelControl : BaseStyleControl, ISupportInitialize
     {
         public PanelControl()
         {
             SetStyle(ControlStyles.ContainerControl, true);
+        }
+
+        /// <summary>The layout of the children waits until the designer has set everything up.</summary>
+        public void BeginInit()
+        {
+            SuspendLayout();
+        }
+
+        public void EndInit()
+        {
+            ResumeLayout();
         }
 
         /// <summary>The inner area, inside the frame, where docked children are laid out.</summary>

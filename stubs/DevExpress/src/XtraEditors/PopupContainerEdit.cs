@@ -9,11 +9,22 @@ namespace DevExpress.XtraEditors
 {
     /// <summary>A panel that a PopupContainerEdit shows as its drop-down.</summary>
     [ToolboxItem(true)]
-    public class PopupContainerControl : Panel
+    public class PopupContainerControl : Panel, ISupportInitialize
     {
         /// <summary>The editor whose drop-down shows the panel now.</summary>
         [Browsable(false)]
         public PopupContainerEdit OwnerEdit { get; internal set; }
+
+        /// <summary>The layout of the children waits until the designer has set everything up.</summary>
+        public void BeginInit()
+        {
+            SuspendLayout();
+        }
+
+        public void EndInit()
+        {
+            ResumeLayout();
+        }
     }
 
     public class PopupContainerEdit : PopupBaseEdit

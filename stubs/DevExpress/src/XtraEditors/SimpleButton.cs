@@ -72,7 +72,8 @@ namespace DevExpress.XtraEditors
             if (list != null)
             {
                 base.ImageList = list;
-                base.ImageIndex = _ImageIndex;
+                // An index past the images (they may be added to the list later) shows none for now.
+                base.ImageIndex = _ImageIndex < list.Images.Count ? _ImageIndex : -1;
             }
             else
             {
@@ -80,7 +81,18 @@ namespace DevExpress.XtraEditors
                 if (collection != null && _ImageIndex >= 0 && _ImageIndex < collection.Images.Count)
                     Image = collection.Images[_ImageIndex];
             }
-            if (Image != null || list != null) TextImageRelation = TextImageRelation.ImageBeforeText;
+            if (list != null || Image != null) TextImageRelation = TextImageRelation.ImageBeforeText;
+        }
+
+        protected override void OnPaint(PaintEventArgs pevent)
+        {
+            System.Windows.Forms.ImageList list = _ImageList as System.Windows.Forms.ImageList;
+            if (list != null)
+            {
+                int index = _ImageIndex < list.Images.Count ? _ImageIndex : -1;
+                if (base.ImageIndex != index) base.ImageIndex = index;
+            }
+            base.OnPaint(pevent);
         }
     }
 }

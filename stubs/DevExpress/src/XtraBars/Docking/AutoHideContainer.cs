@@ -82,7 +82,6 @@ namespace DevExpress.XtraBars.Docking
                 format.Alignment = StringAlignment.Center;
                 format.LineAlignment = StringAlignment.Center;
                 format.Trimming = StringTrimming.EllipsisCharacter;
-                if (Vertical) format.FormatFlags = StringFormatFlags.DirectionVertical;
                 for (int i = 0; i < _Panels.Count; i++)
                 {
                     Rectangle tab = GetTabBounds(i);
@@ -91,7 +90,19 @@ namespace DevExpress.XtraBars.Docking
                         e.Graphics.FillRectangle(back, tab);
                     e.Graphics.DrawRectangle(SystemPens.ControlDark, tab);
                     using (Brush text = new SolidBrush(ForeColor))
-                        e.Graphics.DrawString(_Panels[i].Text, Font, text, tab, format);
+                    {
+                        if (!Vertical)
+                        {
+                            e.Graphics.DrawString(_Panels[i].Text, Font, text, tab, format);
+                            continue;
+                        }
+                        // Vertical strips show the text turned by a quarter, reading downwards.
+                        System.Drawing.Drawing2D.GraphicsState state = e.Graphics.Save();
+                        e.Graphics.TranslateTransform(tab.Right, tab.Top);
+                        e.Graphics.RotateTransform(90);
+                        e.Graphics.DrawString(_Panels[i].Text, Font, text, new RectangleF(0, 0, tab.Height, tab.Width), format);
+                        e.Graphics.Restore(state);
+                    }
                 }
             }
         }

@@ -23,7 +23,8 @@ namespace DevExpress.XtraTab.ViewInfo
                 if (_Owner.TabCount > 0 && _Owner.IsHandleCreated)
                     height = _Owner.GetTabRect(0).Bottom + 1;
                 else
-                    height = _Owner.ItemSize.Height + 4;
+                    // Before the handle exists the tabs have no size yet: one line of the font.
+                    height = (_Owner.ItemSize.Height > 0 ? _Owner.ItemSize.Height : _Owner.Font.Height + 7) + 1;
                 return new Rectangle(0, 0, _Owner.Width, height);
             }
         }
