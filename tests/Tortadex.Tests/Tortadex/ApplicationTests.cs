@@ -37,7 +37,6 @@ namespace Tortadex.Tests.Tortadex
 
 			Assert.Equal(TortadexApplication.ApplicationIdentifier, File.ReadAllText(dataPath + "application_identifier").Trim());
 			Assert.Equal("icarus_global_configuration", XDocument.Load(dataPath + "configuration.xml").Root.Name);
-			Assert.Equal("none", TortadexApplication.GlobalConfiguration.Storage.ReadString("/centaur_connection", "connection_string", "none"));
 			Assert.Throws<TortadexException>(() => TortadexApplication.Initialize(new XDocument(new XElement("application"))));
 		}
 

@@ -1,0 +1,65 @@
+using System.Linq;
+using Tortadex.Application;
+using Tortadex.CentaurClient;
+using Tortadex.SysMain;
+using Tortadex.Tests.Server;
+using Xunit;
+using Zenrilin;
+
+namespace Tortadex.Tests.Tortadex
+{
+	/// <summary>
+	/// What the main form's action navigator lists: the local actions the user may run and the
+	/// server's grants matched to the loaded modules' actions.
+	/// </summary>
+	[Collection("application")]
+	public class ActionsNavigatorTests : IClassFixture<ServerFixture>
+	{
+		private readonly ServerFixture _Server;
+
+		public ActionsNavigatorTests(ApplicationFixture application, ServerFixture server)
+		{
+			_Server = server;
+		}
+
+		[Fact]
+		public void ServerListIsMergedWithLocalActionsAndDeniedOnesDropped()
+		{
+			TortadexApplication.BeginCompositionCatalogueRecompose();
+			TortadexApplication.RegisterPluginAssembly(typeof(SampleAction).Assembly);
+			TortadexApplication.EndCompositionCatalogueRecompose();
+			TortadexApplication.GlobalConfiguration.Storage.Write("/centaur_connection", "connection_string", $"connection_type=rpc;url=http://127.0.0.1:{_Server.Port}");
+			CentaurProvider.Instance.LoginName = "admin";
+			CentaurProvider.Instance.Password = "tortadex";
+			CentaurProvider.Instance.Connected = true;
+			try
+			{
+				ActionsHelper.RefreshActionsStatus();
+				var listed = ActionsHelper.EnumActions().ToList();
+
+				var local = listed.Single(o => o.Action == TortadexApplication.Actions.FindActionByClass(typeof(SampleAction)));
+				Assert.Equal("Tests/Sample action", local.MenuTreePath);
+				var granted = listed.Single(o => o.Action == TortadexApplication.Actions.FindActionByClass(typeof(GrantedServerAction)));
+				Assert.Equal("EasyWeb/Settings/Sub views", granted.MenuTreePath);
+				Assert.DoesNotContain(listed, o => o.Action == TortadexApplication.Actions.FindActionByClass(typeof(DeniedAction)));
+				Assert.False(TortadexApplication.Actions.IsActionPermited(typeof(DeniedAction).FullName));
+			}
+			finally
+			{
+				CentaurProvider.Instance.Connected = false;
+			}
+		}
+	}
+
+	[PluginActionServer("{0687A0DC-6B74-4B0A-BB5B-3FB8FBEB08D0}")]
+	public class GrantedServerAction
+	{
+		public static bool PluginActionExecute(NamedParams contextParams) { return true; }
+	}
+
+	[PluginAction("Tests/Denied action", PermsTemplate = "!icarus:actions:ew_sub_views")]
+	public class DeniedAction
+	{
+		public static bool PluginActionExecute(NamedParams contextParams) { return true; }
+	}
+}
