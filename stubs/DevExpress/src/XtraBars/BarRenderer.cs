@@ -110,7 +110,9 @@ namespace DevExpress.XtraBars
             target.ToolTipText = !string.IsNullOrEmpty(item.Hint) ? item.Hint : (item.SuperTip != null ? item.SuperTip.ToString() : null);
             if (target is ToolStripControlHost)
             {
-                target.Text = link.Caption;
+                // The hosted editor shows the item's value; its Text is that value, so the caption
+                // goes to the tooltip.
+                if (string.IsNullOrEmpty(target.ToolTipText)) target.ToolTipText = link.Caption;
                 return;
             }
             target.Text = link.Caption;

@@ -142,6 +142,9 @@ namespace DevExpress.XtraEditors.Registrator
         {
             Type editorType = typeof(EditorClassInfo).Assembly.GetType("DevExpress.XtraEditors." + name);
             Type propertiesType = typeof(EditorClassInfo).Assembly.GetType("DevExpress.XtraEditors.Repository.RepositoryItem" + name);
+            // Some items drop the editor's "Edit" ending (ComboBoxEdit: RepositoryItemComboBox).
+            if (propertiesType == null && name.EndsWith("Edit"))
+                propertiesType = typeof(EditorClassInfo).Assembly.GetType("DevExpress.XtraEditors.Repository.RepositoryItem" + name.Substring(0, name.Length - 4));
             if (editorType == null || propertiesType == null) return null;
             return new EditorClassInfo(name, editorType, propertiesType, typeof(BaseEditViewInfo), null, true);
         }
