@@ -43,6 +43,20 @@ namespace Tortadex.Tests.Server
 			return provider;
 		}
 
+		/// <summary>
+		/// Connects the program's own CentaurProvider, as the login dialog does, with the connection
+		/// string kept in the global configuration.
+		/// </summary>
+		public void ConnectApplication(string login, string password)
+		{
+			global::Tortadex.Application.TortadexApplication.GlobalConfiguration.Storage.Write("/centaur_connection", "connection_string", $"connection_type=rpc;url=http://127.0.0.1:{Port}");
+			var provider = global::Tortadex.CentaurClient.CentaurProvider.Instance;
+			provider.Connected = false;
+			provider.LoginName = login;
+			provider.Password = password;
+			provider.Connected = true;
+		}
+
 		public void Dispose()
 		{
 			if (!_Server.HasExited)

@@ -28,10 +28,7 @@ namespace Tortadex.Tests.Tortadex
 			TortadexApplication.BeginCompositionCatalogueRecompose();
 			TortadexApplication.RegisterPluginAssembly(typeof(SampleAction).Assembly);
 			TortadexApplication.EndCompositionCatalogueRecompose();
-			TortadexApplication.GlobalConfiguration.Storage.Write("/centaur_connection", "connection_string", $"connection_type=rpc;url=http://127.0.0.1:{_Server.Port}");
-			CentaurProvider.Instance.LoginName = "admin";
-			CentaurProvider.Instance.Password = "tortadex";
-			CentaurProvider.Instance.Connected = true;
+			_Server.ConnectApplication("admin", "tortadex");
 			try
 			{
 				ActionsHelper.RefreshActionsStatus();

@@ -188,6 +188,9 @@ namespace DevExpress.XtraBars
         {
             if (_Form == null || DesignMode) return;
             _Built = true;
+            // The submenus' designer links are ready once initialisation ends, as the bars' are.
+            foreach (BarItem item in Items)
+                if (item is IBarLinksHolder holder) holder.CreatePersistentLinks();
             foreach (ToolStrip strip in _Strips.Values)
             {
                 if (strip.Parent != null) strip.Parent.Controls.Remove(strip);
