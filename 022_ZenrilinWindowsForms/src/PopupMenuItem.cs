@@ -161,7 +161,11 @@ namespace Zenrilin.Windows.Forms
             set { Text = value; }
         }
 
-        int IMenuTreeNode<PopupMenuItem>.Priority { get; set; }
+        int IMenuTreeNode<PopupMenuItem>.Priority
+        {
+            get { return Priority; }
+            set { Priority = value; }
+        }
 
         public int Priority
         {
