@@ -161,11 +161,7 @@ namespace Zenrilin.Windows.Forms
             set { Text = value; }
         }
 
-        int IMenuTreeNode<PopupMenuItem>.Priority
-        {
-            get { return Priority; }
-            set { Priority = value; }
-        }
+        int IMenuTreeNode<PopupMenuItem>.Priority { get; set; }
 
         public int Priority
         {
