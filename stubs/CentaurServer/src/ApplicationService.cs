@@ -30,6 +30,7 @@ namespace CentaurServer
             new QxDataHandler().Register(_Actions);
             new StorageHandler(filesPath).Register(_Actions);
             new UsersManagerHandler(_Sessions).Register(_Actions);
+            new HostingHandler().Register(_Actions);
         }
 
         public ResponseLogin CentaurLogin(string userName, string password, InfoParam[] @params)
