@@ -40,6 +40,16 @@ namespace Tortadex.Tests.Tortadex
 				Assert.Equal("EasyWeb/Settings/Sub views", granted.MenuTreePath);
 				Assert.DoesNotContain(listed, o => o.Action == TortadexApplication.Actions.FindActionByClass(typeof(DeniedAction)));
 				Assert.False(TortadexApplication.Actions.IsActionPermited(typeof(DeniedAction).FullName));
+
+				// The main form's navigator shows them as folders by their menu paths.
+				using (var navigator = new ModulesActionsTree())
+				{
+					navigator.RefreshItems();
+					var tree = navigator.Controls.OfType<System.Windows.Forms.TreeView>().Single();
+					Assert.Equal("Sample action", tree.Nodes.Cast<System.Windows.Forms.TreeNode>().Single(n => n.Text == "Tests").Nodes[0].Text);
+					var settings = tree.Nodes.Cast<System.Windows.Forms.TreeNode>().Single(n => n.Text == "EasyWeb").Nodes[0];
+					Assert.Equal(new[] { "Settings", "Sub views" }, new[] { settings.Text, settings.Nodes[0].Text });
+				}
 			}
 			finally
 			{
