@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using Zenrilin.Data;
 
 namespace Centaur.Client.Qx
@@ -14,13 +13,7 @@ namespace Centaur.Client.Qx
   /// </summary>
   public static class StaticEnums
   {
-    private class EnumsCache
-    {
-      public string SessionId;
-      public readonly Dictionary<string, StaticEnumItem[]> Items = new Dictionary<string, StaticEnumItem[]>(StringComparer.OrdinalIgnoreCase);
-    }
-
-    private static readonly ConditionalWeakTable<ICentaurConnection, EnumsCache> _Caches = new ConditionalWeakTable<ICentaurConnection, EnumsCache>();
+    private static readonly ConnectionSessionCache<StaticEnumItem[]> _Cache = new ConnectionSessionCache<StaticEnumItem[]>();
 
     /// <summary>
     /// The items of the enumeration in the server's order. With aTagsInclude only the items that
@@ -67,22 +60,7 @@ namespace Centaur.Client.Qx
       {
         throw new CentaurClientException("Static enum items can't be read without a connection!");
       }
-      EnumsCache cache = _Caches.GetOrCreateValue(aConnection);
-      lock (cache)
-      {
-        if (cache.SessionId != aConnection.SessionId)
-        {
-          cache.Items.Clear();
-          cache.SessionId = aConnection.SessionId;
-        }
-        StaticEnumItem[] items;
-        if (!cache.Items.TryGetValue(aStaticEnumIdentifier, out items))
-        {
-          items = LoadItems(aConnection, aStaticEnumIdentifier);
-          cache.Items[aStaticEnumIdentifier] = items;
-        }
-        return items;
-      }
+      return _Cache.Get(aConnection, aStaticEnumIdentifier, LoadItems);
     }
 
     /// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using Zenrilin.Data;
 using DataType = Centaur.Data.DataType;
 
@@ -14,13 +13,7 @@ namespace Centaur.Client.Qx
   /// </summary>
   public static class SystemUsers
   {
-    private class UsersCache
-    {
-      public string SessionId;
-      public readonly Dictionary<string, SystemUserInfo[]> Users = new Dictionary<string, SystemUserInfo[]>(StringComparer.OrdinalIgnoreCase);
-    }
-
-    private static readonly ConditionalWeakTable<ICentaurConnection, UsersCache> _Caches = new ConditionalWeakTable<ICentaurConnection, UsersCache>();
+    private static readonly ConnectionSessionCache<SystemUserInfo[]> _Cache = new ConnectionSessionCache<SystemUserInfo[]>();
 
     /// <summary>
     /// The users of the class aUserClass; null or empty gives the users of every class.
@@ -31,23 +24,7 @@ namespace Centaur.Client.Qx
       {
         throw new CentaurClientException("System users can't be read without a connection!");
       }
-      string userClass = aUserClass ?? string.Empty;
-      UsersCache cache = _Caches.GetOrCreateValue(aConnection);
-      lock (cache)
-      {
-        if (cache.SessionId != aConnection.SessionId)
-        {
-          cache.Users.Clear();
-          cache.SessionId = aConnection.SessionId;
-        }
-        SystemUserInfo[] users;
-        if (!cache.Users.TryGetValue(userClass, out users))
-        {
-          users = LoadUsers(aConnection, userClass);
-          cache.Users[userClass] = users;
-        }
-        return users;
-      }
+      return _Cache.Get(aConnection, aUserClass ?? string.Empty, LoadUsers);
     }
 
     /// <summary>
