@@ -28,7 +28,7 @@ namespace EasyWeb.Client
       // delete call.
       Guid vOid = (Guid)aFields["Id"];
 
-      EwProject.Instance.VersionDelete(vOid);
+      Project.Instance.VersionDelete(vOid);
       }
 
     #endregion

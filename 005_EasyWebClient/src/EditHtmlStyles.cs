@@ -141,11 +141,11 @@ namespace EasyWeb.Client
         Centaur.Data.Params par;
         if( GuidVersion != System.Guid.Empty )
         {
-          par = EwProject.Instance.VersionExecuteFunction(GuidVersion, "get_styles_xml", new Centaur.Data.Params());
+          par = Project.Instance.VersionExecuteFunction(GuidVersion, "get_styles_xml", new Centaur.Data.Params());
         }
         else if( GuidItem != Guid.Empty )
         {
-          par = EwProject.Instance.ItemExecuteFunction(GuidItem, "get_styles_xml", new Centaur.Data.Params());
+          par = Project.Instance.ItemExecuteFunction(GuidItem, "get_styles_xml", new Centaur.Data.Params());
         }
         else
           return;

@@ -40,11 +40,11 @@ namespace EasyWeb.Client
 
     public string TranslateHtmlToGuiEdit( string aText )
     {
-      if( EwProject.Instance == null )
+      if( Project.Instance == null )
         return aText;
       // The links are rewritten first, so their identifiers carry language and timestamp. Any
       // prefixes left over, old or new, are then mapped to the project root plus "ew/".
-      return TranslateLinksToGuiEdit(aText).Replace(EwUrlUtils.EwProtocolPrefix, EwProject.Instance.ProjectHttpRootPath + "ew/").Replace(EwUrlUtils.EwProtocolPrefixOld, EwProject.Instance.ProjectHttpRootPath + "ew/");
+      return TranslateLinksToGuiEdit(aText).Replace(EwUrlUtils.EwProtocolPrefix, Project.Instance.ProjectHttpRootPath + "ew/").Replace(EwUrlUtils.EwProtocolPrefixOld, Project.Instance.ProjectHttpRootPath + "ew/");
     }
 
     public string TranslateLinksToGuiEdit(string aText)
@@ -82,11 +82,11 @@ namespace EasyWeb.Client
 
     public string TranslateHtmlFromGuiEdit( string aText )
     {
-      if( EwProject.Instance == null )
+      if( Project.Instance == null )
         return aText;
       // The root path must become the protocol prefix before the regex runs, because the regex
       // only matches prefixed links.
-      string res = aText.Replace(EwProject.Instance.ProjectHttpRootPath + "ew/", EwUrlUtils.EwProtocolPrefix);
+      string res = aText.Replace(Project.Instance.ProjectHttpRootPath + "ew/", EwUrlUtils.EwProtocolPrefix);
       res = TranslateLinksFromGuiEdit(res);
       return res;
     }

@@ -81,7 +81,7 @@ namespace EasyWeb.Client
         {
             var aLng = _LanguageContextStart;
             if (aLng.Length != 2)
-                aLng = EwProject.Instance.LangDefault;
+                aLng = Project.Instance.LangDefault;
             for (int i = 0; i < gridViewMain.DataRowCount; i++)
             {
                 var aDR = gridViewMain.GetDataRow(i);
@@ -104,7 +104,7 @@ namespace EasyWeb.Client
             // project's default language.
             var aLng = _LanguageContextStart;
             if (aLng.Length != 2)
-                aLng = EwProject.Instance.LangDefault;
+                aLng = Project.Instance.LangDefault;
             // The shared language list must be current before its rows are read below.
             SharedDataSelectLanguage.Instance.DataControler.UseDataNow();
             tableUrlMaps.BeginLoadData();
@@ -167,7 +167,7 @@ namespace EasyWeb.Client
 
                 // Every row is saved, unchanged and empty ones too. A false result means the path
                 // already exists, and that language and path are gathered for one message.
-                if (!EwProject.Instance.SetUrlMapsPath(_EwObjectIdentifier, aLangD, aPath))
+                if (!Project.Instance.SetUrlMapsPath(_EwObjectIdentifier, aLangD, aPath))
                     aMapsErrors.Add(new Tuple<string, string>(aLangD, aPath));
             }
 

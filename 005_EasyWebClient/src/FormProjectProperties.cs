@@ -71,7 +71,7 @@ namespace EasyWeb.Client
 			InitPages();
 			Project.Instance.XmlPropertiesReload();
 
-			var mainXml = new NamedDataFile("properties", EwProject.Instance.XmlProperties.AsByteArray,
+			var mainXml = new NamedDataFile("properties", Project.Instance.XmlProperties.AsByteArray,
 			                                "text/xml");
 
 			this._Data = new ItemComplexData(new[] {mainXml});

@@ -16,7 +16,7 @@ using Zenrilin.IO;
 
 namespace EasyWeb.Client
 {
-    public class Project : EasyWeb.Interfaces.IProject, IEnumerable
+    public class Project : EasyWeb.Client.IProject, IEnumerable
     {
         /// <summary>
         /// The static constructor builds the single instance. The private constructor stores itself
@@ -65,12 +65,12 @@ namespace EasyWeb.Client
             get { return this._ItemTypes; }
         }
 
-        public EasyWeb.Interfaces.IItemEditorType GetItemEditorType(string aTypeName)
+        public EasyWeb.Client.IItemEditorType GetItemEditorType(string aTypeName)
         {
             return this._ItemTypes.GetItemEditorType(aTypeName);
         }
 
-        public EasyWeb.Interfaces.IItemEditorType[] GetItemEditorKnownTypes()
+        public EasyWeb.Client.IItemEditorType[] GetItemEditorKnownTypes()
         {
             return this._ItemTypes.GetItemEditorKnownTypes();
         }
@@ -120,7 +120,7 @@ namespace EasyWeb.Client
             this.LoadNodeSubNodes(this._RootNode, true);
         }
 
-        public EasyWeb.Interfaces.IProjectTreeNode RootNode
+        public EasyWeb.Client.IProjectTreeNode RootNode
         {
             get { return this._RootNode; }
         }
@@ -141,15 +141,15 @@ namespace EasyWeb.Client
                 this.LoadNodeSubNodes(node, false);
         }
 
-        public EasyWeb.Interfaces.IProjectTreeNode GetOrLoadItemTreeNode(Guid aGuidItem)
+        public EasyWeb.Client.IProjectTreeNode GetOrLoadItemTreeNode(Guid aGuidItem)
         {
-            EasyWeb.Interfaces.IProjectTreeNode foundNode = this[aGuidItem];
+            EasyWeb.Client.IProjectTreeNode foundNode = this[aGuidItem];
             if (foundNode != null)
                 return foundNode;
 
             EwItemPathInfo pathInfo = this.GetEwItemPathInfo(aGuidItem);
 
-            EasyWeb.Interfaces.IProjectTreeNode nodeCurrent = null;
+            EasyWeb.Client.IProjectTreeNode nodeCurrent = null;
             Guid? prevNode = null;
 
             foreach(Guid nodeGuid in pathInfo.GuidPath)
@@ -229,7 +229,7 @@ namespace EasyWeb.Client
         /// them in place and only adds or removes the differences, so references held elsewhere to
         /// unchanged nodes stay valid.
         /// </summary>
-        internal void LoadNodeSubNodes(EasyWeb.Interfaces.IProjectTreeNode aNode, bool aReload)
+        internal void LoadNodeSubNodes(EasyWeb.Client.IProjectTreeNode aNode, bool aReload)
         {
             CentaurParamsService centaurSvc = new CentaurParamsService()
             {
@@ -248,21 +248,21 @@ namespace EasyWeb.Client
                 var subNodes = new ArrayList();
                 foreach (DataRow row in itemsTable.Rows)
                 {
-                    EasyWeb.Interfaces.IProjectTreeNode subNodeTmp = new EasyWeb.Client.ProjectTreeNode(row);
+                    EasyWeb.Client.IProjectTreeNode subNodeTmp = new EasyWeb.Client.ProjectTreeNode(row);
                     subNodes.Add(subNodeTmp);
                 }
 
-                ((EasyWeb.Client.ProjectTreeNode)aNode).SetSubNodes((EasyWeb.Interfaces.IProjectTreeNode[])subNodes.ToArray(typeof(EasyWeb.Interfaces.IProjectTreeNode)));
+                ((EasyWeb.Client.ProjectTreeNode)aNode).SetSubNodes((EasyWeb.Client.IProjectTreeNode[])subNodes.ToArray(typeof(EasyWeb.Client.IProjectTreeNode)));
             }
             else
             {
                 var subNodesAdd = new ArrayList();
 
-                EasyWeb.Interfaces.IProjectTreeNode[] oldSubNodesArray = aNode.SubNodes;
+                EasyWeb.Client.IProjectTreeNode[] oldSubNodesArray = aNode.SubNodes;
                 // This map starts with every current child. Rows matched from the server are taken
                 // out, so whatever is left afterwards no longer exists on the server.
                 Hashtable subNodesChange = new Hashtable();
-                foreach (EasyWeb.Interfaces.IProjectTreeNode treeNodeTemp in oldSubNodesArray)
+                foreach (EasyWeb.Client.IProjectTreeNode treeNodeTemp in oldSubNodesArray)
                 {
                     subNodesChange[treeNodeTemp.GuidItem] = treeNodeTemp;
                 }
@@ -279,18 +279,18 @@ namespace EasyWeb.Client
                     }
                     else
                     {
-                        EasyWeb.Interfaces.IProjectTreeNode subNode = new EasyWeb.Client.ProjectTreeNode(row);
+                        EasyWeb.Client.IProjectTreeNode subNode = new EasyWeb.Client.ProjectTreeNode(row);
                         subNodesAdd.Add(subNode);
                     }
                 }
 
                 // Removals are applied before additions, so no node sits twice under the parent
                 // even if its row changed.
-                foreach (EasyWeb.Interfaces.IProjectTreeNode treeNodeTemp in subNodesChange.Values)
+                foreach (EasyWeb.Client.IProjectTreeNode treeNodeTemp in subNodesChange.Values)
                 {
                     ((EasyWeb.Client.ProjectTreeNode)aNode).RemoveSubNode(treeNodeTemp);
                 }
-                foreach (EasyWeb.Interfaces.IProjectTreeNode treeNodeTemp in subNodesAdd)
+                foreach (EasyWeb.Client.IProjectTreeNode treeNodeTemp in subNodesAdd)
                 {
                     ((EasyWeb.Client.ProjectTreeNode)aNode).AddSubNode(treeNodeTemp);
                 }
@@ -304,18 +304,18 @@ namespace EasyWeb.Client
         /// Only nodes registered through TreeItemAdded are found here. Items whose parent has not
         /// been expanded yet return null.
         /// </summary>
-        public EasyWeb.Interfaces.IProjectTreeNode this[Guid aGuid]
+        public EasyWeb.Client.IProjectTreeNode this[Guid aGuid]
         {
-            get { return (EasyWeb.Interfaces.IProjectTreeNode)this._Items[aGuid]; }
+            get { return (EasyWeb.Client.IProjectTreeNode)this._Items[aGuid]; }
         }
 
         /// <summary>
         /// Listeners are notified before each node leaves _Items, so they can still look it up by
         /// Guid.
         /// </summary>
-        internal void TreeItemRemoved(EasyWeb.Interfaces.IProjectTreeNode[] aNodes)
+        internal void TreeItemRemoved(EasyWeb.Client.IProjectTreeNode[] aNodes)
         {
-            foreach (EasyWeb.Interfaces.IProjectTreeNode treeNodeTemp in aNodes)
+            foreach (EasyWeb.Client.IProjectTreeNode treeNodeTemp in aNodes)
             {
                 DoItemBeforeRemove(treeNodeTemp);
                 this._Items.Remove(treeNodeTemp.GuidItem);
@@ -326,18 +326,18 @@ namespace EasyWeb.Client
         /// A node is registered before ItemAfterAdd fires, so handlers can already resolve it
         /// through the indexer. A duplicate Guid overwrites the earlier entry.
         /// </summary>
-        internal void TreeItemAdded(EasyWeb.Interfaces.IProjectTreeNode[] aNodes)
+        internal void TreeItemAdded(EasyWeb.Client.IProjectTreeNode[] aNodes)
         {
-            foreach (EasyWeb.Interfaces.IProjectTreeNode treeNodeTemp in aNodes)
+            foreach (EasyWeb.Client.IProjectTreeNode treeNodeTemp in aNodes)
             {
                 this._Items[treeNodeTemp.GuidItem] = treeNodeTemp;
                 DoItemAfterAdd(treeNodeTemp);
             }
         }
 
-        internal void TreeItemUpdated(EasyWeb.Interfaces.IProjectTreeNode[] aNodes)
+        internal void TreeItemUpdated(EasyWeb.Client.IProjectTreeNode[] aNodes)
         {
-            foreach (EasyWeb.Interfaces.IProjectTreeNode treeNodeTemp in aNodes)
+            foreach (EasyWeb.Client.IProjectTreeNode treeNodeTemp in aNodes)
             {
                 DoItemAfterUpdate(treeNodeTemp);
             }
@@ -352,10 +352,10 @@ namespace EasyWeb.Client
         /// Both null and Guid.Empty mean "create at the top level". The server gets null in that
         /// case, and the root node is refreshed.
         /// </summary>
-        public Guid ItemCreate(Guid? aGuidParent, EasyWeb.Interfaces.IItemEditorType aItemType, string aItemName)
+        public Guid ItemCreate(Guid? aGuidParent, EasyWeb.Client.IItemEditorType aItemType, string aItemName)
         {
 
-            EasyWeb.Interfaces.IProjectTreeNode parentNode = null;
+            EasyWeb.Client.IProjectTreeNode parentNode = null;
             if (aGuidParent == null || aGuidParent == Guid.Empty)
             {
                 parentNode = this.RootNode;
@@ -396,7 +396,7 @@ namespace EasyWeb.Client
             if (this[aGuidParent] == null)
                 throw new EasyWebClientException(string.Format(Properties.Resources.ExceptionProject_ItemClone_Parent, aGuidParent));
 
-            EasyWeb.Interfaces.IProjectTreeNode cloneNode = this[aGuidItem];
+            EasyWeb.Client.IProjectTreeNode cloneNode = this[aGuidItem];
             if (cloneNode == null)
                 throw new EasyWebClientException(string.Format(Properties.Resources.Exception_Project_CantFindItem, aGuidItem));
 
@@ -432,7 +432,7 @@ namespace EasyWeb.Client
 
         public void ItemDelete(Guid aGuidItem)
         {
-            EasyWeb.Interfaces.IProjectTreeNode foundNode = this[aGuidItem];
+            EasyWeb.Client.IProjectTreeNode foundNode = this[aGuidItem];
             if (foundNode == null)
                 throw new EasyWebClientException(string.Format(Properties.Resources.Exception_Project_CantFindItem, aGuidItem));
 
@@ -474,7 +474,7 @@ namespace EasyWeb.Client
 
         public void ItemRename(Guid aGuidItem, string aNewName)
         {
-            EasyWeb.Interfaces.IProjectTreeNode foundNode = this[aGuidItem];
+            EasyWeb.Client.IProjectTreeNode foundNode = this[aGuidItem];
             if (foundNode == null)
                 throw new EasyWebClientException(string.Format(Properties.Resources.Exception_Project_CantFindItem, aGuidItem));
 
@@ -498,7 +498,7 @@ namespace EasyWeb.Client
 
         public void ItemChangeGuid(Guid guidItemOriginal, Guid guidItemNew)
         {
-            EasyWeb.Interfaces.IProjectTreeNode foundNode = this[guidItemOriginal];
+            EasyWeb.Client.IProjectTreeNode foundNode = this[guidItemOriginal];
             if (foundNode == null)
                 throw new EasyWebClientException(string.Format(Properties.Resources.Exception_Project_CantFindItem, guidItemOriginal));
 
@@ -556,7 +556,7 @@ namespace EasyWeb.Client
 
         public void ItemSetFolderProperties(Guid aGuidItem, Guid? aGuidSection, string aLang)
         {
-            EasyWeb.Interfaces.IProjectTreeNode foundNode = this[aGuidItem];
+            EasyWeb.Client.IProjectTreeNode foundNode = this[aGuidItem];
             if (foundNode == null)
                 throw new EasyWebClientException(string.Format(Properties.Resources.Exception_Project_CantFindItem, aGuidItem));
 
@@ -740,9 +740,9 @@ namespace EasyWeb.Client
             return this.SetUrlMapsPath(EwObjectIdentifier.GetEwItemObjectIdentifier(aGuidItem), aLang, aUrlPath);
         }
 
-        public event EasyWeb.Interfaces.ItemSubItemsUpdatedHandler SubItemsUpdated;
+        public event EasyWeb.Client.ItemSubItemsUpdatedHandler SubItemsUpdated;
 
-        private void DoSubItemsUpdated(EasyWeb.Interfaces.IProjectTreeNode aNode)
+        private void DoSubItemsUpdated(EasyWeb.Client.IProjectTreeNode aNode)
         {
             if (this.SubItemsUpdated != null)
             {
@@ -750,9 +750,9 @@ namespace EasyWeb.Client
             }
         }
 
-        public event EasyWeb.Interfaces.ItemAfterAddHandler ItemAfterAdd;
+        public event EasyWeb.Client.ItemAfterAddHandler ItemAfterAdd;
 
-        private void DoItemAfterAdd(EasyWeb.Interfaces.IProjectTreeNode aNode)
+        private void DoItemAfterAdd(EasyWeb.Client.IProjectTreeNode aNode)
         {
             if (this.ItemAfterAdd != null)
             {
@@ -760,9 +760,9 @@ namespace EasyWeb.Client
             }
         }
 
-        public event EasyWeb.Interfaces.ItemAfterUpdateHandler ItemAfterUpdate;
+        public event EasyWeb.Client.ItemAfterUpdateHandler ItemAfterUpdate;
 
-        private void DoItemAfterUpdate(EasyWeb.Interfaces.IProjectTreeNode aNode)
+        private void DoItemAfterUpdate(EasyWeb.Client.IProjectTreeNode aNode)
         {
             if (this.ItemAfterUpdate != null)
             {
@@ -770,9 +770,9 @@ namespace EasyWeb.Client
             }
         }
 
-        public event EasyWeb.Interfaces.ItemBeforeRemoveHandler ItemBeforeRemove;
+        public event EasyWeb.Client.ItemBeforeRemoveHandler ItemBeforeRemove;
 
-        private void DoItemBeforeRemove(EasyWeb.Interfaces.IProjectTreeNode aNode)
+        private void DoItemBeforeRemove(EasyWeb.Client.IProjectTreeNode aNode)
         {
             if (this.ItemBeforeRemove != null)
             {
@@ -850,7 +850,7 @@ namespace EasyWeb.Client
             get { return this.XmlProperties["defaults/@lang"]; }
         }
 
-        public void ExecuteEditor(EasyWeb.Interfaces.IEditorContext aEditorContext)
+        public void ExecuteEditor(EasyWeb.Client.IEditorContext aEditorContext)
         {
             EditorExecuteType executeType = aEditorContext.ExecuteType;
             switch (executeType)

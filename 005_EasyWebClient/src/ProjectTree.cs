@@ -226,7 +226,7 @@ namespace EasyWeb.Client
                     if (tag is not Guid) continue;
 
                     var guid = (Guid) tag;
-                    var item = EwProject.Instance[guid];
+                    var item = Project.Instance[guid];
                     if (item != null)
                         list.Add(item);
                 }
@@ -295,10 +295,10 @@ namespace EasyWeb.Client
         public void InitTree()
         {
             SelectImageList = Project.Instance.ItemTypes.ImageList;
-            EwProject.Instance.SubItemsUpdated += Instance_SubItemsUpdated;
-            EwProject.Instance.ItemAfterAdd += Instance_ItemAfterAdd;
-            EwProject.Instance.ItemAfterUpdate += Instance_ItemAfterUpdate;
-            EwProject.Instance.ItemBeforeRemove += Instance_ItemBeforeRemove;
+            Project.Instance.SubItemsUpdated += Instance_SubItemsUpdated;
+            Project.Instance.ItemAfterAdd += Instance_ItemAfterAdd;
+            Project.Instance.ItemAfterUpdate += Instance_ItemAfterUpdate;
+            Project.Instance.ItemBeforeRemove += Instance_ItemBeforeRemove;
             ForceInitialize();
 
             LoadTreeNodeContent(null, true);
@@ -359,7 +359,7 @@ namespace EasyWeb.Client
         /// </summary>
         public void LoadToNodeByPath(Guid aGuid)
         {
-            var node = EwProject.Instance.GetOrLoadItemTreeNode(aGuid);
+            var node = Project.Instance.GetOrLoadItemTreeNode(aGuid);
             if (node == null)
                 throw new Exception(Resources.Exception_ProjectTree_LoadToNodeByPath_ItemNotFound);
 
@@ -489,7 +489,7 @@ namespace EasyWeb.Client
                     case ProjectTreeViewType.EditableMainClass:
                         {
                             if (subnode.GuidSection != null)
-                                if (!EwProject.Instance.CheckEasyWebPermSection(subnode.GuidSection.Value, ItemPermission.EwModify))
+                                if (!Project.Instance.CheckEasyWebPermSection(subnode.GuidSection.Value, ItemPermission.EwModify))
                                     continue;
 
                             if (!MatchNodeLanguage(subnode))
@@ -641,8 +641,8 @@ namespace EasyWeb.Client
             if (e.Node1.Tag == null) return;
             if (e.Node2.Tag == null) return;
 
-            var node1 = EwProject.Instance[(Guid) e.Node1.Tag];
-            var node2 = EwProject.Instance[(Guid) e.Node2.Tag];
+            var node1 = Project.Instance[(Guid) e.Node1.Tag];
+            var node2 = Project.Instance[(Guid) e.Node2.Tag];
 
             if (node1 == null) return;
             if (node2 == null) return;
@@ -679,7 +679,7 @@ namespace EasyWeb.Client
             if (!MultiselectEnabled)
             {
                 if (newNode != null && newNode.Tag != null)
-                    _SelectedNodes = new[] {EwProject.Instance[(Guid) newNode.Tag]};
+                    _SelectedNodes = new[] {Project.Instance[(Guid) newNode.Tag]};
                 else
                     _SelectedNodes = new IProjectTreeNode[0];
                 RaiseProjectTreeSelectionChanged();
@@ -719,10 +719,10 @@ namespace EasyWeb.Client
 
         protected override void Dispose(bool disposing)
         {
-            EwProject.Instance.SubItemsUpdated -= Instance_SubItemsUpdated;
-            EwProject.Instance.ItemAfterAdd -= Instance_ItemAfterAdd;
-            EwProject.Instance.ItemAfterUpdate -= Instance_ItemAfterUpdate;
-            EwProject.Instance.ItemBeforeRemove -= Instance_ItemBeforeRemove;
+            Project.Instance.SubItemsUpdated -= Instance_SubItemsUpdated;
+            Project.Instance.ItemAfterAdd -= Instance_ItemAfterAdd;
+            Project.Instance.ItemAfterUpdate -= Instance_ItemAfterUpdate;
+            Project.Instance.ItemBeforeRemove -= Instance_ItemBeforeRemove;
             base.Dispose(disposing);
         }
 

@@ -163,7 +163,7 @@ namespace EasyWeb.Client
 		/// <returns></returns>
 		public Guid[] GetVersionGuidList()
 		{
-			return EwProject.Instance.GetVersionGuidListOfItem(GuidItem);
+			return Project.Instance.GetVersionGuidListOfItem(GuidItem);
 		}
 
 		/// <summary>
@@ -481,7 +481,7 @@ namespace EasyWeb.Client
 				}
 			}
 
-			IItemEditorType[] knownTypes = EwProject.Instance.GetItemEditorKnownTypes();
+			IItemEditorType[] knownTypes = Project.Instance.GetItemEditorKnownTypes();
 			foreach (IItemEditorType type in knownTypes)
 			{
 				if (type.IsRelevantParentType(_ProjectItemEditorType.ItemTypeName))
@@ -499,7 +499,7 @@ namespace EasyWeb.Client
 
 				foreach (string oneType in output)
 				{
-					IItemEditorType itemEditorType = EwProject.Instance.GetItemEditorType(oneType);
+					IItemEditorType itemEditorType = Project.Instance.GetItemEditorType(oneType);
 					if (itemEditorType == null) continue;
 					if (!(itemEditorType.CanCreateByUser && ((itemEditorType.ItemFlags & ItemTypeFlags.Virtual) != ItemTypeFlags.Virtual))) continue;
 					outputX.Add(oneType);
@@ -520,7 +520,7 @@ namespace EasyWeb.Client
 			var list = new List<IItemEditorType>();
 			foreach (string name in GetCanCreateUnderTypeNames(aCreateByUser))
 			{
-				IItemEditorType itemType = EwProject.Instance.GetItemEditorType(name);
+				IItemEditorType itemType = Project.Instance.GetItemEditorType(name);
 				if (itemType != null)
 				{
 					list.Add(itemType);
@@ -555,7 +555,7 @@ namespace EasyWeb.Client
 			Guid? lastSectionGuid = GetLastSecionGuidIdentifierInPath();
 			// With no section anywhere in the path, every permission is granted.
 			if (!lastSectionGuid.HasValue) return true;
-			return EwProject.Instance.CheckEasyWebPermSection(lastSectionGuid.Value, aPermission);
+			return Project.Instance.CheckEasyWebPermSection(lastSectionGuid.Value, aPermission);
 		}
 
 		/// <summary>
@@ -570,7 +570,7 @@ namespace EasyWeb.Client
 				return ItemPermission.Administrator;
 			}
 
-			return EwProject.Instance.GetItemPermissionForSection(lastSectionGuid.Value);
+			return Project.Instance.GetItemPermissionForSection(lastSectionGuid.Value);
 		}
 
 		/// <summary>

@@ -8,7 +8,7 @@ namespace EasyWeb.Client
     /// <summary>
     /// Логика взаимодействия для Resources.xaml
     /// </summary>
-    public class Resources : HyperResources, System.Windows.Markup.IComponentConnector
+    public class XamlResources : HyperResources, System.Windows.Markup.IComponentConnector
     {
         private bool _contentLoaded;
 
@@ -17,7 +17,7 @@ namespace EasyWeb.Client
         /// <summary>
         /// Конструктор
         /// </summary>
-        public Resources()
+        public XamlResources()
         {
             InitializeComponent();
         }

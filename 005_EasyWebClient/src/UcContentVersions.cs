@@ -265,7 +265,7 @@ namespace EasyWeb.Client
 
             if (vItem != null)
             {
-                EwProject.Instance.ExecuteEditor(this.GuidItem, vItem.GuidVersion, this._ContextLanguageSelected);
+                Project.Instance.ExecuteEditor(this.GuidItem, vItem.GuidVersion, this._ContextLanguageSelected);
             }
         }
 
@@ -280,7 +280,7 @@ namespace EasyWeb.Client
 
                 // The stored flag is changed first, then the bound object, and the grid row is
                 // repainted. There is no reload, so the other rows keep their loaded flags.
-                EwProject.Instance.SetVersionActiveFlag(vItem.GuidVersion, !vFlag);
+                Project.Instance.SetVersionActiveFlag(vItem.GuidVersion, !vFlag);
 
                 vItem.IsActive = !vFlag;
 
@@ -511,7 +511,7 @@ namespace EasyWeb.Client
         {
             if (this.SelectedVersion != null)
             {
-                EwProject.Instance.VersionDelete((Guid)this.SelectedVersion);
+                Project.Instance.VersionDelete((Guid)this.SelectedVersion);
                 this.Reload();
             }
         }

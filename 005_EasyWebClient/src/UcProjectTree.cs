@@ -75,7 +75,7 @@ namespace EasyWeb.Client
       if (Convert.ToString(aPopupMenuItem.Tag) == "refresh_node")
       {
         if (tvProject.SelectedNode != null)
-          EwProject.Instance.ReloadNodeSubNodes(tvProject.SelectedNodeGuid);
+          Project.Instance.ReloadNodeSubNodes(tvProject.SelectedNodeGuid);
       }
     }
 

@@ -53,7 +53,7 @@ namespace EasyWeb.Client
                 {
                     if (EwUtils.IsLang(value))
                         this._LangContext = EwUtils.LangCorrection(value);
-                    else this._LangContext = EwProject.Instance.LangDefault;
+                    else this._LangContext = Project.Instance.LangDefault;
 
                     this.DoLanguageContextChanged();
                 }

@@ -93,7 +93,7 @@ namespace EasyWeb.Client
 
       // In a single-language project the selector is hidden and cleared.
       // GetSelectedContextLanguage then always falls back to the "any language" identifier.
-      if (EwProject.Instance.IsProjectMultilanguage)
+      if (Project.Instance.IsProjectMultilanguage)
       {
         edit_Lang.Visible = true;
 
@@ -112,7 +112,7 @@ namespace EasyWeb.Client
 
       // Details in the tree are shown only to users with the "admin_content" system permission.
       // This overrides the designer default of true.
-      projectTree.ShowDetails = EwProject.Instance.CheckEasyWebPermSystem("admin_content");
+      projectTree.ShowDetails = Project.Instance.CheckEasyWebPermSystem("admin_content");
       projectTree.InitTree();
 
       // This fills the info panel for the selection the tree starts with. The content panel stays
@@ -332,7 +332,7 @@ namespace EasyWeb.Client
             // Only Yes deletes. No and Cancel both leave the item.
             if (MessageBox.Show(string.Format(Lang_ConfirmDelete, projectTree.SelectedNode.Name), Lang_Question, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
             {
-              EwProject.Instance.ItemDelete(projectTree.SelectedNodeGuid);
+              Project.Instance.ItemDelete(projectTree.SelectedNodeGuid);
             }
           }
           break;
@@ -345,7 +345,7 @@ namespace EasyWeb.Client
             string lName = PromptNewItemName(projectTree.SelectedNode.Name, projectTree.SelectedNode.Parent, projectTree.SelectedNode);
             if (lName != null)
             {
-              EwProject.Instance.ItemRename(projectTree.SelectedNodeGuid, lName);
+              Project.Instance.ItemRename(projectTree.SelectedNodeGuid, lName);
             }
           }
           break;
@@ -373,7 +373,7 @@ namespace EasyWeb.Client
               
               if (Dialog.Execute())
               {
-                EwProject.Instance.ItemSetFolderProperties(projectTree.SelectedNodeGuid, Dialog.Section, Dialog.Lang);
+                Project.Instance.ItemSetFolderProperties(projectTree.SelectedNodeGuid, Dialog.Section, Dialog.Lang);
               }
             }
           }
@@ -381,7 +381,7 @@ namespace EasyWeb.Client
 
 
         case "refresh_node":
-          EwProject.Instance.ReloadNodeSubNodes(projectTree.SelectedNodeGuid);
+          Project.Instance.ReloadNodeSubNodes(projectTree.SelectedNodeGuid);
           break;
 
         case "find_item":
@@ -401,7 +401,7 @@ namespace EasyWeb.Client
             Guid lGuidItem = projectTree.SelectedNodeGuid;
             if (MessageBox.Show(string.Format(Lang_ItemChangeGuidConfirm, projectTree.SelectedNode.Name, lGuidItem.ToString().ToUpper(), lGuidParsed.ToString().ToUpper()), Lang_Question, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
             {
-              EwProject.Instance.ItemChangeGuid(lGuidItem, lGuidParsed);
+              Project.Instance.ItemChangeGuid(lGuidItem, lGuidParsed);
               // After the change the old GUID no longer identifies the item, so the tree is
               // pointed at the new one to keep it selected.
               projectTree.SelectedNodeGuid = lGuidParsed;
@@ -418,7 +418,7 @@ namespace EasyWeb.Client
             {
               // The clone is created under the same parent as the source, so the name check above
               // uses that parent.
-              Guid lGuid2 = EwProject.Instance.ItemClone(projectTree.SelectedNode.GuidParent, projectTree.SelectedNodeGuid, lName);
+              Guid lGuid2 = Project.Instance.ItemClone(projectTree.SelectedNode.GuidParent, projectTree.SelectedNodeGuid, lName);
 
               SelectNewItem(lGuid2);
             }
@@ -431,9 +431,9 @@ namespace EasyWeb.Client
             if ((lCurItem != null) && (lCurItem.ItemEditorType != null) && (lCurItem.ItemEditorType.ItemFlags.HasFlag(ItemTypeFlags.SupportPreviewInBrowser)))
             {
               string lLang = EwUtils.LangCorrection(Convert.ToString(edit_Lang.EditValue));
-              lLang = (lLang.Length == 0) ? EwProject.Instance.LangDefault : lLang;
+              lLang = (lLang.Length == 0) ? Project.Instance.LangDefault : lLang;
 
-              string lUrl = EwProject.Instance.ProjectHttpRootPath + "ew/" + lCurItem.ItemEditor.GuidItem.ToString() + "-" + lLang;
+              string lUrl = Project.Instance.ProjectHttpRootPath + "ew/" + lCurItem.ItemEditor.GuidItem.ToString() + "-" + lLang;
 
               try
               {
@@ -466,7 +466,7 @@ namespace EasyWeb.Client
         if (PermsHelper.CanCreateItemsRoot)
         {
           ArrayList lItemsEditorTypes = new ArrayList();
-          IItemEditorType[] lItemEditorTypes = EwProject.Instance.GetItemEditorKnownTypes();
+          IItemEditorType[] lItemEditorTypes = Project.Instance.GetItemEditorKnownTypes();
           foreach (IItemEditorType lItemEditorType in lItemEditorTypes)
           {
             // "_root_" is the parent-type key used to test whether a type may sit directly under
@@ -672,11 +672,11 @@ namespace EasyWeb.Client
     private void item_OnExecuteRootItemCreate(IPopupMenuItem aPopupMenuItem)
     {
       // Names for root items are checked for uniqueness against the project root node.
-      string lName = PromptNewItemName(Lang_NewBaseObject, EwProject.Instance.RootNode, null);
+      string lName = PromptNewItemName(Lang_NewBaseObject, Project.Instance.RootNode, null);
       if (lName != null)
       {
         IItemEditorType lItemEditorType = (IItemEditorType)aPopupMenuItem.Tag;
-        Guid lGuidNew = EwProject.Instance.ItemCreate(EwProject.Instance.RootNode.GuidItem, lItemEditorType, lName);
+        Guid lGuidNew = Project.Instance.ItemCreate(Project.Instance.RootNode.GuidItem, lItemEditorType, lName);
 
         SelectNewItem(lGuidNew);
       }
@@ -684,7 +684,7 @@ namespace EasyWeb.Client
 
     private void item_OnExecuteRootNodeRefresh(IPopupMenuItem aPopupMenuItem)
     {
-      EwProject.Instance.ReloadNodeSubNodes(null);
+      Project.Instance.ReloadNodeSubNodes(null);
     }
 
     private void item_OnExecuteRootFindItem(IPopupMenuItem aPopupMenuItem)
@@ -742,7 +742,7 @@ namespace EasyWeb.Client
       if (lName != null)
       {
         IItemEditorType lItemEditorType = (IItemEditorType)aPopupMenuItem.Tag;
-        Guid lGuidNew = EwProject.Instance.ItemCreate(projectTree.SelectedNode.GuidItem, lItemEditorType, lName);
+        Guid lGuidNew = Project.Instance.ItemCreate(projectTree.SelectedNode.GuidItem, lItemEditorType, lName);
 
         SelectNewItem(lGuidNew);
       }
@@ -754,7 +754,7 @@ namespace EasyWeb.Client
     /// </summary>
     private void SelectNewItem(Guid aGuid)
     {
-      if (EwProject.Instance[aGuid].GuidParent != Guid.Empty)
+      if (Project.Instance[aGuid].GuidParent != Guid.Empty)
       {
         projectTree.SelectedNodeExpand();
       }
@@ -780,7 +780,7 @@ namespace EasyWeb.Client
             break;
           }
 
-          if (EwProject.Instance.ItemCheckCanUseName(aProjectTreeNodeParent.GuidItem, Dialog.NameValue, aProjectTreeNodeCurrent?.GuidItem))
+          if (Project.Instance.ItemCheckCanUseName(aProjectTreeNodeParent.GuidItem, Dialog.NameValue, aProjectTreeNodeCurrent?.GuidItem))
           {
             return Dialog.NameValue;
           }

@@ -18,7 +18,7 @@ namespace EasyWeb.Client.Components
         {
             _ComplexData = aComplexData;
             // Uses the project's default language when no context is given.
-            _LangContext = EwProject.Instance.LangDefault;
+            _LangContext = Project.Instance.LangDefault;
         }
         public ItemComplexDataManager(ItemComplexData aComplexData, string aLangContext)
         {

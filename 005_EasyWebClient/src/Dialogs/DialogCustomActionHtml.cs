@@ -81,7 +81,7 @@ namespace EasyWeb.Client.Dialogs
       byte[] postedBytes = System.Text.Encoding.UTF8.GetBytes(reqUriString);
 
       QueryString extraQs = new QueryString();
-      extraQs["centaur_session"] = EwProject.Instance.CentaurSessionId;
+      extraQs["centaur_session"] = Project.Instance.CentaurSessionId;
       webBrowser.Navigate(new Uri(HtmlBrowseHelper.ProjectHttpEditorBrowseRootPath + "ew_objects/custom_action" + extraQs.Make()),
                           "",
                           postedBytes,

@@ -131,7 +131,7 @@ namespace EasyWeb.Client.EwObjects
             // are returned unchanged.
             if (!string.IsNullOrEmpty(url) && url.Length > 1 && url[0] == '/'  ) 
             {
-                url = EwProject.Instance.ProjectHttpRootPath + url.Substring(1);
+                url = Project.Instance.ProjectHttpRootPath + url.Substring(1);
             }
             return url;
         }

@@ -194,7 +194,7 @@ namespace EasyWeb.Client.Components.Edits
         }
       else
         {
-        _LangContextData = new XmlPropertiesLangContextData(EwProject.Instance.LangDefault); 
+        _LangContextData = new XmlPropertiesLangContextData(Project.Instance.LangDefault); 
         _LangContext = _LangContextData.LangDefault;
         }
       }
@@ -731,7 +731,7 @@ namespace EasyWeb.Client.Components.Edits
       if (_InnerEdit.Properties.ReadOnly)
         return;
 
-      var defLang = EwProject.Instance.LangDefault;
+      var defLang = Project.Instance.LangDefault;
       var lang = this.LangContext;
       if (string.Equals(lang, EwUtils.LangAnyIdentifier, StringComparison.OrdinalIgnoreCase) ||
           string.Equals(defLang, lang, StringComparison.OrdinalIgnoreCase))

@@ -312,7 +312,7 @@ namespace EasyWeb.Client.Components.Edits
       {
         return;
       }
-      String defaultText = EwProject.Instance.LangDefault;
+      String defaultText = Project.Instance.LangDefault;
       String thisLang = LanguageContext;
       // No translation is offered for the any-language line or for the default language itself.
       if (string.Equals(thisLang, Interfaces.EwUtils.LangAnyIdentifier, StringComparison.OrdinalIgnoreCase))

@@ -100,7 +100,7 @@ namespace EasyWeb.Client.Components.Edits
             this.htmlEditorDetail.ReadOnly = true;
             this.htmlEditorDetail.Size = new System.Drawing.Size(323, 134);
             this.htmlEditorDetail.TabIndex = 5;
-            this.htmlEditorDetail.ContentChanged += new EasyWeb.Interfaces.TextContentEditorNotifyHandler(this.htmlEditorDetail_ContentChanged);
+            this.htmlEditorDetail.ContentChanged += new EasyWeb.Client.Components.TextContentEditorNotifyHandler(this.htmlEditorDetail_ContentChanged);
             this.htmlEditorDetail.DoubleClick += new System.EventHandler(this.htmlEditorDetail_DoubleClick);
             this.htmlEditorDetail.KeyDown += new System.Windows.Forms.KeyEventHandler(this.htmlEditorDetail_KeyDown);
             // 

@@ -48,7 +48,7 @@ namespace EasyWeb.Client.Components.Edits
             {
                 // At run time the context starts at the project default language, and the language
                 // list comes from the shared language table.
-                _LangContextData = new XmlPropertiesLangContextData(EwProject.Instance.LangDefault);
+                _LangContextData = new XmlPropertiesLangContextData(Project.Instance.LangDefault);
                 _LangContext = _LangContextData.LangDefault;
                 foreach (System.Data.DataRow row in SharedDataSelectLanguage.Instance.Table.Rows)
                     _Langs.Add(Convert.ToString(row["Lang"]));

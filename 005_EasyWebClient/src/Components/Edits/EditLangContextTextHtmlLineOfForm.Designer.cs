@@ -103,7 +103,7 @@ namespace EasyWeb.Client.Components.Edits
       resources.ApplyResources(this.htmlEditorDetail, "htmlEditorDetail");
       this.htmlEditorDetail.EditorKind = EasyWeb.Client.Components.HtmlEditor.HtmlEditorKind.LongText;
       this.htmlEditorDetail.Name = "htmlEditorDetail";
-      this.htmlEditorDetail.ContentChanged += new EasyWeb.Interfaces.TextContentEditorNotifyHandler(this.edit_HtmlText_OnContentChanged);
+      this.htmlEditorDetail.ContentChanged += new EasyWeb.Client.Components.TextContentEditorNotifyHandler(this.edit_HtmlText_OnContentChanged);
       this.htmlEditorDetail.KeyDown += new System.Windows.Forms.KeyEventHandler(this.edit_edit_HtmlText_KeyDown);
       // 
       // EditLangContextTextHtmlLineOfForm

@@ -71,7 +71,7 @@ namespace EasyWeb.Client.Components.Edits {
                         // A GUID whose node cannot be loaded stays selected; only the shown text
                         // becomes the not-found string.
                         try {
-                            var node = EwProject.Instance.GetOrLoadItemTreeNode(this._SelectedValue.Value);
+                            var node = Project.Instance.GetOrLoadItemTreeNode(this._SelectedValue.Value);
                             this.editButton.EditValue = node.NameWithPath;
                         } catch { // not found
                             this.editButton.EditValue = this.Lang_NotFound;

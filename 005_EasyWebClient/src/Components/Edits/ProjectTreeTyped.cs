@@ -362,8 +362,8 @@ namespace EasyWeb.Client.Components.Edits
       {
         return;
       }
-      var projectTreeNode1 = EwProject.Instance[GetNodeId(e.Node1).GetValueOrDefault()];
-      var projectTreeNode2 = EwProject.Instance[GetNodeId(e.Node2).GetValueOrDefault()];
+      var projectTreeNode1 = Project.Instance[GetNodeId(e.Node1).GetValueOrDefault()];
+      var projectTreeNode2 = Project.Instance[GetNodeId(e.Node2).GetValueOrDefault()];
       if (projectTreeNode1 == null)
       {
         return;

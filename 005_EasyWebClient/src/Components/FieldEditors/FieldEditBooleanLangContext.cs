@@ -247,7 +247,7 @@ namespace  EasyWeb.Client.Components.FieldEditors
                 LangContext = "cs";
             }
             else {
-                _LangContextData = new XmlPropertiesLangContextData( EwProject.Instance.LangDefault );
+                _LangContextData = new XmlPropertiesLangContextData( Project.Instance.LangDefault );
                 LangContext = _LangContextData.LangDefault;
             }
         }

@@ -58,7 +58,7 @@ namespace EasyWeb.Client.Components.FieldEditors
                     if (Nullable)
                         return UseNullValueSubst ? (object)NullValueSubst : null;
                     else
-                        return EwProject.Instance.LangDefault;
+                        return Project.Instance.LangDefault;
                 return lang;
             }
             set
@@ -72,7 +72,7 @@ namespace EasyWeb.Client.Components.FieldEditors
                     if (Nullable)
                         edit_Lang.EditValue = null;
                     else
-                        edit_Lang.EditValue = EwProject.Instance.LangDefault;
+                        edit_Lang.EditValue = Project.Instance.LangDefault;
                 }
                 else
                     edit_Lang.EditValue = lang;

@@ -22,7 +22,7 @@ namespace EasyWeb.Client.Components.FieldEditors
         /// </summary>
         private void InitializeComponent()
         {
-            this.moduleIndex = new EasyWeb.Client.Components.ModuleIndex();
+            this.moduleIndex = new EasyWeb.Client.ModuleIndex();
             this.editCombo = new Tortadex.SharedItems.Controls.FieldEditBasicComboSelect();
             this.SuspendLayout();
             // 

@@ -676,7 +676,7 @@ namespace EasyWeb.Client.Components.HtmlEditor
 			Guid? htmlStyleGuid = null;
 			try
 			{
-				htmlStyleGuid = new Guid(EwProject.Instance.XmlProperties["html_defaults/style/@guid"]);
+				htmlStyleGuid = new Guid(Project.Instance.XmlProperties["html_defaults/style/@guid"]);
 			}
 			catch { }
 

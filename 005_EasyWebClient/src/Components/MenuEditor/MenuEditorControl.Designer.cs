@@ -53,7 +53,7 @@ namespace EasyWeb.Client.Components.MenuEditor {
       this.check_IsActive = new DevExpress.XtraBars.BarCheckItem();
       this.popupMenu = new DevExpress.XtraBars.PopupMenu(this.components);
       this.btn_RefreshLinks = new DevExpress.XtraBars.BarButtonItem();
-      this.moduleIndex = new EasyWeb.Client.Components.MenuEditor.ModuleIndex();
+      this.moduleIndex = new EasyWeb.Client.ModuleIndex();
       ((System.ComponentModel.ISupportInitialize)(this.treeListMenu)).BeginInit();
       ((System.ComponentModel.ISupportInitialize)(this.checkVisible)).BeginInit();
       ((System.ComponentModel.ISupportInitialize)(this.edit_Url)).BeginInit();

@@ -64,7 +64,7 @@ public partial class MenuEditorControl : Zenrilin.Windows.Forms.RefsUserControl,
     }
     // One status query for all URLs; the result is paired back to aNodes by position, so it relies
     // on infos coming back in the same order as urls.
-    EwLinkUserInfo[] infos = EwProject.Instance.GetEwLinkUserInfoArray(urls.ToArray());
+    EwLinkUserInfo[] infos = Project.Instance.GetEwLinkUserInfoArray(urls.ToArray());
     var index = 0;
     foreach(EwLinkUserInfo info in infos) {
       // Index follows infos, not aNodes: if fewer infos come back, the trailing nodes keep their

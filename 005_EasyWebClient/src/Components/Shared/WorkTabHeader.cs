@@ -132,7 +132,7 @@ namespace EasyWeb.Client.Components.Shared
           {
             // When the default language cannot be chosen, an empty user language falls back to the
             // project's default language instead of null.
-            edit_Lang.EditValue = (currLang?.Length>0)?currLang:EwProject.Instance.LangDefault;
+            edit_Lang.EditValue = (currLang?.Length>0)?currLang:Project.Instance.LangDefault;
           }
         }
         
@@ -168,7 +168,7 @@ namespace EasyWeb.Client.Components.Shared
         if (TortadexApplication.DesignMode)
         { return LanguageSelectionEnabled; }
         else
-        { return LanguageSelectionEnabled && EwProject.Instance.IsProjectMultilanguage; }
+        { return LanguageSelectionEnabled && Project.Instance.IsProjectMultilanguage; }
       }
     }
 
@@ -195,7 +195,7 @@ namespace EasyWeb.Client.Components.Shared
         // project default, so the editor never holds null in that mode.
         if ((!_CanSelectDefaultLang) && EwUtils.IsLangAny(currValue))
         {
-          currValue = EwProject.Instance.LangDefault;
+          currValue = Project.Instance.LangDefault;
         }
         
         if (EwUtils.IsLangAny(currValue))
@@ -287,7 +287,7 @@ namespace EasyWeb.Client.Components.Shared
       {
         // Runs after the setter so that a project without a default-language choice always starts
         // on the project default.
-        Lang = EwProject.Instance.LangDefault;
+        Lang = Project.Instance.LangDefault;
       }
     }
     #endregion

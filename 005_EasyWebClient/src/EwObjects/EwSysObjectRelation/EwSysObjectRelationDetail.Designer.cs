@@ -49,7 +49,7 @@ namespace EasyWeb.Client.EwObjects.EwSysObjectRelation
             this.lblRelationTypeIdentifier = new Zenrilin.Windows.Forms.EditLabel();
             this.panel1 = new System.Windows.Forms.Panel();
             this.btnCancel = new Zenrilin.Windows.Forms.DevExpress.SimpleButton();
-            this.moduleIndex = new EasyWeb.Client.EwObjects.EwSysObjectRelation.ModuleIndex();
+            this.moduleIndex = new EasyWeb.Client.ModuleIndex();
             this.btnOk = new Zenrilin.Windows.Forms.DevExpress.SimpleButton();
             this.editParentObject = new Tortadex.SharedItems.Controls.FieldEditBasicText();
             this.lblParentObject = new Zenrilin.Windows.Forms.EditLabel();

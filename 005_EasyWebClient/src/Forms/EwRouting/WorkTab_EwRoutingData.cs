@@ -653,7 +653,7 @@ namespace EasyWeb.Client.Forms.EwRouting
             this.btn_SaveData = new DevExpress.XtraBars.BarButtonItem();
             this.btn_ShowUnusedData = new DevExpress.XtraBars.BarButtonItem();
             this.standaloneBarDockControl1 = new DevExpress.XtraBars.StandaloneBarDockControl();
-            this.moduleIndex = new EasyWeb.Client.Forms.EwRouting.ModuleIndex();
+            this.moduleIndex = new EasyWeb.Client.ModuleIndex();
             this.barDockControl1 = new DevExpress.XtraBars.BarDockControl();
             this.barDockControl2 = new DevExpress.XtraBars.BarDockControl();
             this.barDockControl3 = new DevExpress.XtraBars.BarDockControl();

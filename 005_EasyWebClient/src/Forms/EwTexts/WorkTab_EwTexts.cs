@@ -55,7 +55,7 @@ namespace EasyWeb.Client.Forms.EwTexts
 
 		void WorkTab_EwTexts_Load(object sender, EventArgs e)
 		{
-			_SelectedLanguage = EwProject.Instance.LangDefault;
+			_SelectedLanguage = Project.Instance.LangDefault;
 			LoadTree();
 		}
 
@@ -377,10 +377,10 @@ namespace EasyWeb.Client.Forms.EwTexts
 			string lang = workTabHeader.Lang;
 			// When the header is set to "any language", the project default language is used
 			// instead, because texts are looked up and saved for one concrete language.
-			_SelectedLanguage = EwUtils.IsLangAny(lang) ? EwProject.Instance.LangDefault : lang;
+			_SelectedLanguage = EwUtils.IsLangAny(lang) ? Project.Instance.LangDefault : lang;
 
 			// Users without the admin_content permission never see the copy-identifier button.
-			if (!EwProject.Instance.CheckEasyWebPermSystem("admin_content"))
+			if (!Project.Instance.CheckEasyWebPermSystem("admin_content"))
 				btnCopyIdToClipboard.Visibility = BarItemVisibility.Never;
 
 			// 1. get texts table to DataTable
@@ -482,7 +482,7 @@ namespace EasyWeb.Client.Forms.EwTexts
 		{
 			// The save is refused while the selected language is the "any language" marker. The
 			// check uses the selected language, not aLang.
-			if (_SelectedLanguage == EwProject.LANG_ANY)
+			if (_SelectedLanguage == Project.LANG_ANY)
 			{
 				MessageBoxQx.Error("Nastavení \"implicitní jazyk\" se nesmí použít pro ukládání textů.");
 			}

@@ -35,7 +35,7 @@ namespace EasyWeb.Client.Forms.SubViews
          this.panel1 = new System.Windows.Forms.Panel();
          this.edit_Caption = new EasyWeb.Client.Components.FieldEditors.FieldEditLangContext();
          this.record = new Centaur.Client.Qx.QxDataRecord(this.components);
-         this.moduleIndex = new EasyWeb.Client.Forms.SubViews.ModuleIndex();
+         this.moduleIndex = new EasyWeb.Client.ModuleIndex();
          this.edit_Note = new DevExpress.XtraEditors.MemoEdit();
          this.edit_MasterObject = new Tortadex.SharedItems.Controls.FieldEditBasicComboSelect();
          this.edit_SubViewPlacementProvider = new Tortadex.SharedItems.Controls.FieldEditBasicComboSelect();

@@ -34,7 +34,7 @@ namespace EasyWeb.Client.User.Configuration
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormUserConfiguration));
             this.panelBottom = new System.Windows.Forms.Panel();
             this.btnCancel = new Zenrilin.Windows.Forms.DevExpress.SimpleButton();
-            this.moduleIndex = new EasyWeb.Client.User.Configuration.ModuleIndex();
+            this.moduleIndex = new EasyWeb.Client.ModuleIndex();
             this.btnOk = new Zenrilin.Windows.Forms.DevExpress.SimpleButton();
             this.treeViewPanels = new System.Windows.Forms.TreeView();
             this.imageListTree = new System.Windows.Forms.ImageList(this.components);

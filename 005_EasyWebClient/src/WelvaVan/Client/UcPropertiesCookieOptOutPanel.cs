@@ -3,15 +3,15 @@ using System.Windows.Forms;
 using Centaur.Core;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
-using WelvaVan.Client.Components;
-using WelvaVan.Client.Dialogs;
-using WelvaVan.Interfaces;
+using EasyWeb.Client.Components;
+using EasyWeb.Client.Dialogs;
+using EasyWeb.Interfaces;
 using Tortadex.Application;
 using Tortadex.CentaurClient;
 using Zenrilin;
 using Zenrilin.Windows.Forms;
 
-namespace WelvaVan.Client
+namespace EasyWeb.Client
 {
     public class UcPropertiesCookieOptOutPanel : RefsUserControl, IProjectPropertiesPage, IItemComplexDataMember
     {

@@ -325,7 +325,7 @@ namespace EasyWeb.Client.Components.HtmlEditor.Dialogs
 		{
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DialogHtmlCleaner));
             this.btnCancel = new Zenrilin.Windows.Forms.DevExpress.SimpleButton();
-            this.moduleIndex = new EasyWeb.Client.Components.HtmlEditor.ModuleIndex();
+            this.moduleIndex = new EasyWeb.Client.ModuleIndex();
             this.btnOk = new Zenrilin.Windows.Forms.DevExpress.SimpleButton();
             this.labelEmailAddressFrom = new Zenrilin.Windows.Forms.EditLabel();
             this.comboProfile = new DevExpress.XtraEditors.ComboBoxEdit();

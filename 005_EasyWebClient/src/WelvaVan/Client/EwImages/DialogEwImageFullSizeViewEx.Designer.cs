@@ -4,11 +4,11 @@ using DevExpress.Utils;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
-using WelvaVan.Client.Components.Common;
+using EasyWeb.Client.Components.Common;
 using Zenrilin.Windows.Forms;
 using Zenrilin.Windows.Forms.DevExpress;
 
-namespace WelvaVan.Client.EwImages
+namespace EasyWeb.Client.EwImages
 {
 	partial class DialogEwImageFullSizeViewEx
 	{

@@ -5,13 +5,13 @@ using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
-using WelvaVan.Client.Components.Common;
-using WelvaVan.Client.Dialogs;
+using EasyWeb.Client.Components.Common;
+using EasyWeb.Client.Dialogs;
 using Tortadex.Application;
 using Tortadex.Application.StateStorage;
 using Zenrilin.Utils;
 
-namespace WelvaVan.Client.EwImages
+namespace EasyWeb.Client.EwImages
 {
 	public class DialogEwImageFullSizeViewEx : PluginForm
 	{
@@ -90,7 +90,7 @@ namespace WelvaVan.Client.EwImages
 			// The address box is cleared first so a stale address is not left while the new one is
 			// built.
 			barUrl.EditValue = "";
-			string url = HtmlBrowseHelper.GetImagePreviewUrl(item.EwSysImageData.Id, WelvaVan.Interfaces.EwImageSizeType.Original);
+			string url = HtmlBrowseHelper.GetImagePreviewUrl(item.EwSysImageData.Id, EasyWeb.Interfaces.EwImageSizeType.Original);
 			barUrl.EditValue = url;
 			// Loads in the background, so the previous image stays until the new one arrives.
 			pictureBox.LoadAsync(url);

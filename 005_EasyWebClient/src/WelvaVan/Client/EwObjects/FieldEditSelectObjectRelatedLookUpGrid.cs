@@ -12,10 +12,10 @@ using DevExpress.XtraGrid.Scrolling;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using WelvaVan.Client.Components;
-using WelvaVan.Client.Components.CustomFields;
-using WelvaVan.Client.Properties;
-using WelvaVan.Interfaces;
+using EasyWeb.Client.Components;
+using EasyWeb.Client.Components.CustomFields;
+using EasyWeb.Client.Properties;
+using EasyWeb.Interfaces;
 using Tortadex.Application;
 using Tortadex.Application.StateStorage;
 using Tortadex.Client.UsersManager;
@@ -37,7 +37,7 @@ using Zenrilin.Windows.Forms;
 using Zenrilin.Windows.Forms.DevExpress;
 #endregion
 
- namespace WelvaVan.Client.EwObjects {
+ namespace EasyWeb.Client.EwObjects {
   [TypeDescriptionProvider(typeof(AbstractControlDescriptionProvider<FieldEditSelectObjectRelatedLookUpGrid, FieldEditBase>))]
   public abstract class FieldEditSelectObjectRelatedLookUpGrid : FieldEditBase, ISupportInitialize
   {
@@ -985,7 +985,7 @@ using Zenrilin.Windows.Forms.DevExpress;
     {
       this.components = new System.ComponentModel.Container();
       this.qxQuerySource = new Centaur.Client.Qx.XtraGrid.QxQueryServerModeSource();
-      this.gridLookUpEdit = new WelvaVan.Client.Components.GridLookUpEditCustom();
+      this.gridLookUpEdit = new EasyWeb.Client.Components.GridLookUpEditCustom();
       this.toolTipController = new DevExpress.Utils.ToolTipController(this.components);
       ((System.ComponentModel.ISupportInitialize)(this.qxQuerySource)).BeginInit();
       ((System.ComponentModel.ISupportInitialize)(this.gridLookUpEdit.Properties)).BeginInit();

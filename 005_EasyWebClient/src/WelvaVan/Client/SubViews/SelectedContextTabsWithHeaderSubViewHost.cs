@@ -6,12 +6,12 @@ using System.Windows.Forms;
 
 using DevExpress.XtraTab;
 
-using WelvaVan.Client.Components.Edits;
-using WelvaVan.Client.Interfaces.SubViews;
+using EasyWeb.Client.Components.Edits;
+using EasyWeb.Client.Interfaces.SubViews;
 
 using Zenrilin.Windows.Forms;
 
-namespace WelvaVan.Client.SubViews
+namespace EasyWeb.Client.SubViews
 {
 	/// <summary>
 	/// Header panel around an inner SelectedContextTabsSubViewHost; the placement, master object,
@@ -172,8 +172,8 @@ namespace WelvaVan.Client.SubViews
 			this.panel1 = new System.Windows.Forms.Panel();
 			this.lblItemName = new System.Windows.Forms.Label();
 			this.pnlClose = new System.Windows.Forms.Panel();
-			this.btnClose = new WelvaVan.Client.Components.Common.ButtonLikeImage();
-			this.selectedContextTabsSubViewHost = new global::WelvaVan.Client.SubViews.SelectedContextTabsSubViewHost();
+			this.btnClose = new EasyWeb.Client.Components.Common.ButtonLikeImage();
+			this.selectedContextTabsSubViewHost = new global::EasyWeb.Client.SubViews.SelectedContextTabsSubViewHost();
 			this.localizable = new Zenrilin.Windows.Forms.LocalizableStringsControl();
 			this.Lang_EmptySelection = new Zenrilin.Windows.Forms.LocalizableString();
 			this.Lang_Object = new Zenrilin.Windows.Forms.LocalizableString();
@@ -260,7 +260,7 @@ namespace WelvaVan.Client.SubViews
 		private System.Windows.Forms.Panel panel1;
 		private System.Windows.Forms.Label lblItemName;
 		private System.Windows.Forms.Panel pnlClose;
-		private global::WelvaVan.Client.Components.Common.ButtonLikeImage btnClose;
+		private global::EasyWeb.Client.Components.Common.ButtonLikeImage btnClose;
 		private SelectedContextTabsSubViewHost selectedContextTabsSubViewHost;
 		private Zenrilin.Windows.Forms.LocalizableStringsControl localizable;
 		private Zenrilin.Windows.Forms.LocalizableString Lang_EmptySelection;

@@ -21,7 +21,7 @@ using Zenrilin.Windows.Forms;
 using Zenrilin.Windows.Forms.DevExpress;
 using Zenrilin.Windows.Forms.Html;
 
-namespace WelvaVan.Client.Components.Edits
+namespace EasyWeb.Client.Components.Edits
 {
     public class EditSelectItemOfTypeTree : FieldEditBase, ISupportInitialize, IItemComplexDataMember
     {
@@ -490,7 +490,7 @@ namespace WelvaVan.Client.Components.Edits
             set { _PropertyPath = value; }
         }
 
-        public void SaveToComplexData(WelvaVan.Interfaces.ItemComplexData complexData)
+        public void SaveToComplexData(EasyWeb.Interfaces.ItemComplexData complexData)
         {
             if (PropertyPath != string.Empty)
             {
@@ -500,7 +500,7 @@ namespace WelvaVan.Client.Components.Edits
             }    
         }
 
-        public void LoadFromComplexData(WelvaVan.Interfaces.ItemComplexData complexData)
+        public void LoadFromComplexData(EasyWeb.Interfaces.ItemComplexData complexData)
         {
             if (PropertyPath != string.Empty)
             {

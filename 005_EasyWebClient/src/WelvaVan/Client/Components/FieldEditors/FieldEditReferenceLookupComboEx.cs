@@ -20,7 +20,7 @@ using Tortadex.SharedItems.FieldEditors;
 using Zenrilin;
 using Zenrilin.Data;
 
-namespace WelvaVan.Client.Components.FieldEditors
+namespace EasyWeb.Client.Components.FieldEditors
 {
     /// <summary>
     /// Single-column dropdown editor for a reference field. The stored value is the record Id; the

@@ -20,7 +20,7 @@ using Tortadex.SharedItems.FieldEditors;
 using Zenrilin;
 using Zenrilin.Data;
 
-namespace WelvaVan.Client.Components.FieldEditors
+namespace EasyWeb.Client.Components.FieldEditors
 {
     /// <summary>
     /// Grid-popup variant of the reference editor. It keeps the same button, null and filter rules

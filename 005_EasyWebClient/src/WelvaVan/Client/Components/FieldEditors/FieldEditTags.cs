@@ -1,7 +1,7 @@
-namespace WelvaVan.Client.Components.FieldEditors
+namespace EasyWeb.Client.Components.FieldEditors
 {
     using System;
-    using WelvaVan.Interfaces;
+    using EasyWeb.Interfaces;
     using Tortadex.SharedItems;
     using Tortadex.SharedItems.Controls;
 

@@ -10,10 +10,10 @@ using Zenrilin.Windows.Forms.Html.HtmlEditor;
 using Ig = Tortadex.SharedItems;
 using Tortadex.Application;
 
-using WelvaVan.Client.EwComponents;
+using EasyWeb.Client.EwComponents;
 
 
-namespace WelvaVan.Client.Components.HtmlEditor
+namespace EasyWeb.Client.Components.HtmlEditor
 {
 	public partial class HtmlEditorExplorerControl : UserControlWithState, IHtmlContentEditor, ITextContentEditor, ITextContentEditorModeSwitch, IItemComplexDataMember, ISupportInitialize
 	{

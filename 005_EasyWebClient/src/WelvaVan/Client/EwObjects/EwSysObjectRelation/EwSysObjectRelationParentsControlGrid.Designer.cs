@@ -1,4 +1,4 @@
-namespace WelvaVan.Client.EwObjects.EwSysObjectRelation {
+namespace EasyWeb.Client.EwObjects.EwSysObjectRelation {
     partial class EwSysObjectRelationParentsControlGrid {
         private System.ComponentModel.IContainer components = null;
 

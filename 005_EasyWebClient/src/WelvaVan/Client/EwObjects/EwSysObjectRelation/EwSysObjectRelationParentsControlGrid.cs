@@ -21,9 +21,9 @@ using Centaur.Client.Qx;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.Utils;
 
-using WelvaVan.Client.Interfaces.SubViews;
-using WelvaVan.Interfaces;
-using WelvaVan.Client.Components.Edits;
+using EasyWeb.Client.Interfaces.SubViews;
+using EasyWeb.Interfaces;
+using EasyWeb.Client.Components.Edits;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Base;
 using Tortadex.CentaurClient.Explorer;
@@ -31,7 +31,7 @@ using Tortadex.CentaurClient.Explorer;
 using Zenrilin.Utils;
 using Zenrilin.Windows.Forms;
 
-namespace WelvaVan.Client.EwObjects.EwSysObjectRelation {
+namespace EasyWeb.Client.EwObjects.EwSysObjectRelation {
     public partial class EwSysObjectRelationParentsControlGrid : UserControlWithState {
         protected string QueryIdentifier { get; set; }
         public IList<RelationCustomGridColumnsProperties> CustomGridColumns { get; private set; }
@@ -282,7 +282,7 @@ namespace WelvaVan.Client.EwObjects.EwSysObjectRelation {
                 hide = true;
                 snote = forChange[0];
             }
-            using(var dlgEditString = new WelvaVan.Client.Dialogs.DialogItemName()) {
+            using(var dlgEditString = new EasyWeb.Client.Dialogs.DialogItemName()) {
                 dlgEditString.NameValue = snote;
                 if(dlgEditString.Execute()) {
                     var newText = dlgEditString.NameValue.Trim();

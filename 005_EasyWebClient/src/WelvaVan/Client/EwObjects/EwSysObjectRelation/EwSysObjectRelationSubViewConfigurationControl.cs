@@ -1,9 +1,9 @@
 using System;
 using System.Text;
 using System.Windows.Forms;
-using WelvaVan.Client.Interfaces.SubViews;
+using EasyWeb.Client.Interfaces.SubViews;
 
-namespace WelvaVan.Client.EwObjects.EwSysObjectRelation
+namespace EasyWeb.Client.EwObjects.EwSysObjectRelation
 {
     /// <summary>
     /// EW 系统对象关联-子视图配置界面。
@@ -147,7 +147,7 @@ namespace WelvaVan.Client.EwObjects.EwSysObjectRelation
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(EwSysObjectRelationSubViewConfigurationControl));
             this.label_Title = new Zenrilin.Windows.Forms.EditLabel();
-            this.moduleIndex = new WelvaVan.Client.EwObjects.EwSysObjectRelation.ModuleIndex();
+            this.moduleIndex = new EasyWeb.Client.ModuleIndex();
             this.propertyGrid = new System.Windows.Forms.PropertyGrid();
             this.SuspendLayout();
             // 

@@ -1,10 +1,10 @@
-using WelvaVan.Interfaces.Configuration;
+using EasyWeb.Interfaces.Configuration;
 using System.Xml.Linq;
-using WelvaVan.Interfaces;
+using EasyWeb.Interfaces;
 using Zenrilin.Xml;
 using Zenrilin.Utils;
 
-namespace WelvaVan.Client.EwObjects.EwSysObjectRelation
+namespace EasyWeb.Client.EwObjects.EwSysObjectRelation
 {
     /// <summary>
     /// EW 系统对象关联-子视图类型的配置数据。

@@ -1,4 +1,4 @@
-namespace WelvaVan.Client.Forms.EwRouting
+namespace EasyWeb.Client.Forms.EwRouting
 {
 	partial class DetailRoutingItemEditor
 	{

@@ -9,7 +9,7 @@ using Zenrilin;
 
 #endregion
 
-namespace WelvaVan.Client.Forms.EwRouting
+namespace EasyWeb.Client.Forms.EwRouting
 {
 	
 	[PluginActionIcon("icon_ew_routing", typeof(Resources.Icons.ResourceIcons), MainIcon = true)]
