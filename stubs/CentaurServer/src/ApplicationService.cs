@@ -31,6 +31,7 @@ namespace CentaurServer
             new StorageHandler(filesPath).Register(_Actions);
             new UsersManagerHandler(_Sessions).Register(_Actions);
             new HostingHandler().Register(_Actions);
+            new EasyWebProjectHandler().Register(_Actions);
         }
 
         public ResponseLogin CentaurLogin(string userName, string password, InfoParam[] @params)

@@ -1,0 +1,375 @@
+// Stand-in for the Centaur application server: the project calls of the EasyWeb module "ew_system"
+// (the item tree, the item versions and the project's data files that 005_EasyWebClient's Project
+// reads and writes).
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using Centaur.Data;
+using Centaur.TransportProtocol;
+using EasyWeb.Interfaces;
+
+namespace CentaurServer.Handlers
+{
+    /// <summary>
+    /// Tables: EwSysItem (Id, ParentId, Name, ItemType, Created, Modified, EwSysSectionId, Lang),
+    /// EwSysItemVersion (Id, ItemId, Lang, Version, Created, Modified, IsActive, Note), EwSysSection
+    /// (Id, Identifier), ew_object_types (the item types the server knows) and ew_project_files
+    /// (DataName, Mime, Data: the project's data files; "properties" is the project's main XML).
+    /// </summary>
+    public class EasyWebProjectHandler
+    {
+        private const string cModule = "ew_system:";
+
+        public void Register(IDictionary<string, Action<RequestContext>> actions)
+        {
+            actions[cModule + "project_get_info"] = GetInfo;
+            actions[cModule + "project_list_items"] = ListItems;
+            actions[cModule + "project_item_path"] = ItemPath;
+            actions[cModule + "project_item_path_array"] = ItemPathArray;
+            actions[cModule + "project_item_create"] = ItemCreate;
+            actions[cModule + "project_item_clone"] = ItemClone;
+            actions[cModule + "project_item_delete"] = ItemDelete;
+            actions[cModule + "project_item_rename"] = ItemRename;
+            actions[cModule + "project_item_change_guid"] = ItemChangeGuid;
+            actions[cModule + "project_item_can_use_name"] = ItemCanUseName;
+            actions[cModule + "project_item_set_folder_properties"] = ItemSetFolderProperties;
+            actions[cModule + "project_item_info"] = ItemInfo;
+            actions[cModule + "project_item_get_version_list"] = VersionList;
+            actions[cModule + "project_item_version_get_info"] = VersionInfo;
+            actions[cModule + "project_item_version_delete"] = VersionDelete;
+            actions[cModule + "project_item_version_set_active_flag"] = VersionSetActiveFlag;
+            actions[cModule + "project_info_download"] = InfoDownload;
+            actions[cModule + "project_info_upload"] = InfoUpload;
+        }
+
+        /// <summary>Answer: data (DataSet with "object_types") and properties (the main XML) when stored.</summary>
+        private static void GetInfo(RequestContext context)
+        {
+            context.ReadBlock();
+            DataTable types = context.Store.Table("ew_object_types").Copy();
+            types.TableName = "object_types";
+            var data = new DataSet("data");
+            data.Tables.Add(types);
+            var response = new BlockParamsObjects();
+            response.Params["data"] = data;
+            DataRow properties = FindFile(context, "properties");
+            if (properties != null)
+                response.Params.Add("properties", DataType.Blob, properties["Data"]);
+            context.WriteBlock(response);
+        }
+
+        /// <summary>Params Parent (null = top level). Answer: data, a DataSet with the table "items" of its children by name.</summary>
+        private static void ListItems(RequestContext context)
+        {
+            Guid? parent = context.ReadBlock().Params.GetNullable<Guid>("Parent");
+            var items = new DataTable("items");
+            items.Columns.Add("Id", typeof(Guid));
+            items.Columns.Add("ItemType", typeof(string));
+            items.Columns.Add("Name", typeof(string));
+            items.Columns.Add("Created", typeof(DateTime));
+            items.Columns.Add("Modified", typeof(DateTime));
+            items.Columns.Add("SubItemsCount", typeof(int));
+            items.Columns.Add("EwSysSectionId", typeof(Guid));
+            items.Columns.Add("SectionIdentifier", typeof(string));
+            items.Columns.Add("Lang", typeof(string));
+            items.Columns.Add("InterfaceTypes", typeof(string[]));
+            foreach (DataRow row in Children(context, parent).OrderBy(r => (string)r["Name"], StringComparer.CurrentCultureIgnoreCase))
+            {
+                DataRow section = row["EwSysSectionId"] is Guid sectionId ? context.Store.Table("EwSysSection").Rows.Find(sectionId) : null;
+                items.Rows.Add(row["Id"], row["ItemType"], row["Name"], row["Created"], row["Modified"],
+                    Children(context, (Guid)row["Id"]).Count(), row["EwSysSectionId"],
+                    section == null ? null : section["Identifier"], row["Lang"], new string[0]);
+            }
+            var data = new DataSet("data");
+            data.Tables.Add(items);
+            var response = new BlockParamsObjects();
+            response.Params["data"] = data;
+            context.WriteBlock(response);
+        }
+
+        private static void ItemPath(RequestContext context)
+        {
+            Guid item = (Guid)context.ReadBlock().Params["GuidItem"];
+            var response = new BlockParamsObjects();
+            response.Params.Add("PathInfo", DataType.Object, PathInfo(context, item));
+            context.WriteBlock(response);
+        }
+
+        private static void ItemPathArray(RequestContext context)
+        {
+            var items = (Guid[])context.ReadBlock().Params["GuidItemArray"];
+            var response = new BlockParamsObjects();
+            response.Params.Add("Data", DataType.Object, items.Select(item => PathInfo(context, item)).ToArray());
+            context.WriteBlock(response);
+        }
+
+        /// <summary>Params Parent, Name, ItemType. Answer: GuidItem of the new item.</summary>
+        private static void ItemCreate(RequestContext context)
+        {
+            Params request = context.ReadBlock().Params;
+            Guid? parent = request.GetNullable<Guid>("Parent");
+            string name = Convert.ToString(request["Name"]);
+            string itemType = Convert.ToString(request["ItemType"]);
+            if (context.Store.Table("ew_object_types").Rows.Find(itemType) == null)
+                throw new ServerException(ApplicationService.RetInternalError, "Unknown item type '" + itemType + "'.");
+            CheckName(context, parent, name, null);
+            Guid id = Guid.NewGuid();
+            AddItem(context, id, parent, name, itemType, null);
+            var response = new BlockParamsObjects();
+            response.Params.Add("GuidItem", DataType.Guid, id);
+            context.WriteBlock(response);
+        }
+
+        /// <summary>Params GuidParent, GuidItem, NewName. The item is copied with its versions (not its sub-items). Answer: NewItemGuid.</summary>
+        private static void ItemClone(RequestContext context)
+        {
+            Params request = context.ReadBlock().Params;
+            Guid parent = (Guid)request["GuidParent"];
+            DataRow source = FindItem(context, (Guid)request["GuidItem"]);
+            string name = Convert.ToString(request["NewName"]);
+            Guid? newParent = parent == Guid.Empty ? (Guid?)null : parent;
+            CheckName(context, newParent, name, null);
+            Guid id = Guid.NewGuid();
+            AddItem(context, id, newParent, name, (string)source["ItemType"], source);
+            DataTable versions = context.Store.Table("EwSysItemVersion");
+            foreach (DataRow version in versions.Select().Where(v => v["ItemId"].Equals(source["Id"])))
+            {
+                DataRow copy = versions.NewRow();
+                copy.ItemArray = version.ItemArray;
+                copy["Id"] = Guid.NewGuid();
+                copy["ItemId"] = id;
+                versions.Rows.Add(copy);
+            }
+            var response = new BlockParamsObjects();
+            response.Params.Add("NewItemGuid", DataType.Guid, id);
+            context.WriteBlock(response);
+        }
+
+        /// <summary>Params GuidItem. The item goes with its sub-items and their versions.</summary>
+        private static void ItemDelete(RequestContext context)
+        {
+            DataRow item = FindItem(context, (Guid)context.ReadBlock().Params["GuidItem"]);
+            DeleteItem(context, item);
+            context.WriteBlock(new BlockParamsObjects());
+        }
+
+        private static void ItemRename(RequestContext context)
+        {
+            Params request = context.ReadBlock().Params;
+            DataRow item = FindItem(context, (Guid)request["GuidItem"]);
+            string name = Convert.ToString(request["Name"]);
+            CheckName(context, item["ParentId"] as Guid?, name, (Guid)item["Id"]);
+            item["Name"] = name;
+            item["Modified"] = DateTime.Now;
+            context.WriteBlock(new BlockParamsObjects());
+        }
+
+        /// <summary>Params GuidItem, GuidItemNew: the item, its children and its versions take the new Guid.</summary>
+        private static void ItemChangeGuid(RequestContext context)
+        {
+            Params request = context.ReadBlock().Params;
+            DataRow item = FindItem(context, (Guid)request["GuidItem"]);
+            Guid newId = (Guid)request["GuidItemNew"];
+            if (context.Store.Table("EwSysItem").Rows.Find(newId) != null)
+                throw new ServerException(ApplicationService.RetInternalError, "An item with the Guid " + newId + " exists already.");
+            Guid oldId = (Guid)item["Id"];
+            item["Id"] = newId;
+            foreach (DataRow child in Children(context, oldId).ToArray())
+                child["ParentId"] = newId;
+            foreach (DataRow version in context.Store.Table("EwSysItemVersion").Select().Where(v => v["ItemId"].Equals(oldId)))
+                version["ItemId"] = newId;
+            context.WriteBlock(new BlockParamsObjects());
+        }
+
+        /// <summary>Params GuidItemParent (Guid.Empty = top level), GuidItemCurrent, Name. Answer: result.</summary>
+        private static void ItemCanUseName(RequestContext context)
+        {
+            Params request = context.ReadBlock().Params;
+            Guid parent = (Guid)request["GuidItemParent"];
+            bool result = NameFree(context, parent == Guid.Empty ? (Guid?)null : parent, Convert.ToString(request["Name"]), request.GetNullable<Guid>("GuidItemCurrent"));
+            var response = new BlockParamsObjects();
+            response.Params.Add("result", DataType.Bool, result);
+            context.WriteBlock(response);
+        }
+
+        private static void ItemSetFolderProperties(RequestContext context)
+        {
+            Params request = context.ReadBlock().Params;
+            DataRow item = FindItem(context, (Guid)request["GuidItem"]);
+            Guid? section = request.GetNullable<Guid>("GuidSection");
+            item["EwSysSectionId"] = section.HasValue ? (object)section.Value : DBNull.Value;
+            item["Lang"] = Convert.ToString(request.GetNullable("Lang"));
+            item["Modified"] = DateTime.Now;
+            context.WriteBlock(new BlockParamsObjects());
+        }
+
+        /// <summary>Params GuidItem. Answer: Result, and for an item that exists its fields.</summary>
+        private static void ItemInfo(RequestContext context)
+        {
+            DataRow item = context.Store.Table("EwSysItem").Rows.Find((Guid)context.ReadBlock().Params["GuidItem"]);
+            var response = new BlockParamsObjects();
+            response.Params.Add("Result", DataType.Bool, item != null);
+            if (item != null)
+            {
+                response.Params.Add("GuidItem", DataType.Guid, item["Id"]);
+                response.Params.Add("Name", DataType.String, item["Name"]);
+                response.Params.Add("ItemType", DataType.String, item["ItemType"]);
+                response.Params.Add("GuidParent", DataType.Guid, item["ParentId"] is Guid parent ? (object)parent : null);
+            }
+            context.WriteBlock(response);
+        }
+
+        private static void VersionList(RequestContext context)
+        {
+            Guid item = (Guid)context.ReadBlock().Params["GuidItem"];
+            Guid[] versions = context.Store.Table("EwSysItemVersion").Select().Where(v => v["ItemId"].Equals(item))
+                .OrderBy(v => (DateTime)v["Created"]).Select(v => (Guid)v["Id"]).ToArray();
+            var response = new BlockParamsObjects();
+            response.Params.Add("Result", DataType.Object, versions);
+            context.WriteBlock(response);
+        }
+
+        private static void VersionInfo(RequestContext context)
+        {
+            DataRow version = FindVersion(context, (Guid)context.ReadBlock().Params["GuidVersion"]);
+            var response = new BlockParamsObjects();
+            response.Params.Add("GuidItem", DataType.Guid, version["ItemId"]);
+            response.Params.Add("Lang", DataType.String, version["Lang"]);
+            response.Params.Add("Version", DataType.String, version["Version"]);
+            response.Params.Add("Created", DataType.DateTime, version["Created"]);
+            response.Params.Add("Modified", DataType.DateTime, version["Modified"] is DateTime modified ? (object)modified : null);
+            response.Params.Add("IsActive", DataType.Bool, version["IsActive"]);
+            response.Params.Add("Note", DataType.String, version["Note"]);
+            context.WriteBlock(response);
+        }
+
+        private static void VersionDelete(RequestContext context)
+        {
+            FindVersion(context, (Guid)context.ReadBlock().Params["GuidVersion"]).Delete();
+            context.WriteBlock(new BlockParamsObjects());
+        }
+
+        /// <summary>Params GuidVersion, ActiveFlag. One version per item and language is active.</summary>
+        private static void VersionSetActiveFlag(RequestContext context)
+        {
+            Params request = context.ReadBlock().Params;
+            DataRow version = FindVersion(context, (Guid)request["GuidVersion"]);
+            bool active = (bool)request["ActiveFlag"];
+            if (active)
+            {
+                foreach (DataRow other in context.Store.Table("EwSysItemVersion").Select()
+                    .Where(v => v["ItemId"].Equals(version["ItemId"]) && Equals(v["Lang"], version["Lang"])))
+                    other["IsActive"] = false;
+            }
+            version["IsActive"] = active;
+            version["Modified"] = DateTime.Now;
+            context.WriteBlock(new BlockParamsObjects());
+        }
+
+        /// <summary>Params DataNames. Answer: DataFiles, the stored files of those names.</summary>
+        private static void InfoDownload(RequestContext context)
+        {
+            var names = (string[])context.ReadBlock().Params["DataNames"];
+            NamedDataFile[] files = names.Select(name => FindFile(context, name)).Where(row => row != null)
+                .Select(row => new NamedDataFile((string)row["DataName"], (byte[])row["Data"], Convert.ToString(row["Mime"]))).ToArray();
+            var response = new BlockParamsObjects();
+            response.Params.Add("DataFiles", DataType.Object, files);
+            context.WriteBlock(response);
+        }
+
+        /// <summary>Params DataFiles: each file replaces the stored file of its name.</summary>
+        private static void InfoUpload(RequestContext context)
+        {
+            var files = (NamedDataFile[])context.ReadBlock().Params["DataFiles"];
+            DataTable table = context.Store.Table("ew_project_files");
+            foreach (NamedDataFile file in files)
+            {
+                DataRow row = table.Rows.Find(file.DataName) ?? table.Rows.Add(file.DataName);
+                row["Mime"] = file.Mime;
+                row["Data"] = file.RawData;
+            }
+            context.WriteBlock(new BlockParamsObjects());
+        }
+
+        private static IEnumerable<DataRow> Children(RequestContext context, Guid? parent)
+        {
+            return context.Store.Table("EwSysItem").Select()
+                .Where(row => parent.HasValue ? row["ParentId"].Equals(parent.Value) : row["ParentId"] == DBNull.Value);
+        }
+
+        private static bool NameFree(RequestContext context, Guid? parent, string name, Guid? current)
+        {
+            return !Children(context, parent).Any(row => string.Equals((string)row["Name"], name, StringComparison.CurrentCultureIgnoreCase)
+                && !row["Id"].Equals(current));
+        }
+
+        private static void CheckName(RequestContext context, Guid? parent, string name, Guid? current)
+        {
+            if (string.IsNullOrWhiteSpace(name))
+                throw new ServerException(ApplicationService.RetInternalError, "The item name is empty.");
+            if (!NameFree(context, parent, name, current))
+                throw new ServerException(ApplicationService.RetInternalError, "The name '" + name + "' is used already.");
+        }
+
+        private static void AddItem(RequestContext context, Guid id, Guid? parent, string name, string itemType, DataRow source)
+        {
+            DataTable table = context.Store.Table("EwSysItem");
+            DataRow row = table.NewRow();
+            if (source != null)
+                row.ItemArray = source.ItemArray;
+            row["Id"] = id;
+            row["ParentId"] = parent.HasValue ? (object)parent.Value : DBNull.Value;
+            row["Name"] = name;
+            row["ItemType"] = itemType;
+            row["Created"] = DateTime.Now;
+            row["Modified"] = DBNull.Value;
+            table.Rows.Add(row);
+        }
+
+        private static void DeleteItem(RequestContext context, DataRow item)
+        {
+            Guid id = (Guid)item["Id"];
+            foreach (DataRow child in Children(context, id).ToArray())
+                DeleteItem(context, child);
+            foreach (DataRow version in context.Store.Table("EwSysItemVersion").Select().Where(v => v["ItemId"].Equals(id)))
+                version.Delete();
+            item.Delete();
+        }
+
+        private static EwItemPathInfo PathInfo(RequestContext context, Guid item)
+        {
+            var rows = new List<DataRow>();
+            for (DataRow row = FindItem(context, item); row != null; row = row["ParentId"] is Guid parent ? FindItem(context, parent) : null)
+                rows.Insert(0, row);
+            return new EwItemPathInfo
+            {
+                Path = "/" + string.Join("/", rows.Select(r => (string)r["Name"])),
+                NamePath = rows.Select(r => (string)r["Name"]).ToArray(),
+                GuidPath = rows.Select(r => (Guid)r["Id"]).ToArray(),
+                SectionPath = rows.Select(r => r["EwSysSectionId"] as Guid?).ToArray()
+            };
+        }
+
+        private static DataRow FindItem(RequestContext context, Guid id)
+        {
+            DataRow row = context.Store.Table("EwSysItem").Rows.Find(id);
+            if (row == null)
+                throw ServerException.NotFound("No project item " + id + ".");
+            return row;
+        }
+
+        private static DataRow FindVersion(RequestContext context, Guid id)
+        {
+            DataRow row = context.Store.Table("EwSysItemVersion").Rows.Find(id);
+            if (row == null)
+                throw ServerException.NotFound("No item version " + id + ".");
+            return row;
+        }
+
+        private static DataRow FindFile(RequestContext context, string name)
+        {
+            return context.Store.Table("ew_project_files").Rows.Find(name);
+        }
+    }
+}
