@@ -32,6 +32,8 @@ namespace CentaurServer
             new UsersManagerHandler(_Sessions).Register(_Actions);
             new HostingHandler().Register(_Actions);
             new EasyWebProjectHandler().Register(_Actions);
+            new EasyWebTextsHandler().Register(_Actions);
+            new EasyWebRoutingHandler().Register(_Actions);
         }
 
         public ResponseLogin CentaurLogin(string userName, string password, InfoParam[] @params)
