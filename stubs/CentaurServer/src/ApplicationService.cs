@@ -34,6 +34,7 @@ namespace CentaurServer
             new EasyWebProjectHandler().Register(_Actions);
             new EasyWebTextsHandler().Register(_Actions);
             new EasyWebRoutingHandler().Register(_Actions);
+            new EasyWebSystemHandler().Register(_Actions);
         }
 
         public ResponseLogin CentaurLogin(string userName, string password, InfoParam[] @params)
