@@ -3,7 +3,7 @@ using System.Text;
 using System.Drawing;
 using System.Windows.Forms;
 using Centaur.Client.Qx;
-using EasyWeb.Client.Resources.Icons;
+using EasyWeb.Client.Icons;
 
 namespace EasyWeb.Client
 {

@@ -3,7 +3,7 @@ using Tortadex.Application;
 using Tortadex.Application.DetailEditors;
 using Tortadex.CentaurClient;
 using Centaur.Client.Qx;
-using EasyWeb.Client.Resources.Icons;
+using EasyWeb.Client.Icons;
 
 namespace EasyWeb.Client
 {

@@ -16,8 +16,8 @@ namespace EasyWeb.Client
 {
 	[PluginForm(Singleton = true)]
 	[PluginActionServer("{5C17B530-3391-410e-8BD8-F43C99117D45}")]
-	[PluginActionIcon("icon_settings", typeof(Resources.Icons.ResourceIcons), MainIcon = true)]
-	[PluginActionIcon("png48_settings", typeof(Resources.Icons.ResourceIcons))]
+	[PluginActionIcon("icon_settings", typeof(Icons.ResourceIcons), MainIcon = true)]
+	[PluginActionIcon("png48_settings", typeof(Icons.ResourceIcons))]
 	public class FormProjectProperties : ExecuteFormBase
 	{
 		/// <summary>

@@ -64,7 +64,7 @@ namespace EasyWeb.Client
       var node = tvProject.SelectedNode;
       // End nodes have no children to reload, so they get no refresh entry.
       if ((node != null) && (!node.IsEndNode))
-        aItems.CreateItem("Obnovit uzel", pi_OnExecute_BaseActions, "refresh_node", Resources.Actions.Images.Refresh)
+        aItems.CreateItem("Obnovit uzel", pi_OnExecute_BaseActions, "refresh_node", Icons.ActionImages.Refresh)
               .DividerBefore = true;
     }
 

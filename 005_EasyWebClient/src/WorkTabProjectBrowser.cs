@@ -19,8 +19,8 @@ using EasyWeb.Interfaces;
 namespace EasyWeb.Client
 {
   [PluginFormAttribute(Singleton = true)]
-  [PluginActionIcon("icon_project", typeof(Resources.Icons.ResourceIcons), MainIcon = true)]
-  [PluginActionIcon("png48_project", typeof(Resources.Icons.ResourceIcons))]
+  [PluginActionIcon("icon_project", typeof(Icons.ResourceIcons), MainIcon = true)]
+  [PluginActionIcon("png48_project", typeof(Icons.ResourceIcons))]
   [PluginActionServer("{2E4A7DC9-01F0-4d06-97CA-218D1EAB4F33}")]
   public class WorkTabProjectBrowser : Tortadex.Application.ExecuteWorkTab
   {
@@ -201,7 +201,7 @@ namespace EasyWeb.Client
         {
           if ((lSelItem.ItemEditorType.ItemFlags & ItemTypeFlags.SupportUrlMaps) == ItemTypeFlags.SupportUrlMaps)
           {
-            aItems.CreateItem(Lang_MapUrl, pi_OnExecute_ItemManipulation, "edit_url_maps", Resources.Actions.Images.Link);
+            aItems.CreateItem(Lang_MapUrl, pi_OnExecute_ItemManipulation, "edit_url_maps", Icons.ActionImages.Link);
           }
         }
 
@@ -209,7 +209,7 @@ namespace EasyWeb.Client
         {
           if (lSelItem.ItemEditorType.ItemFlags.HasFlag(ItemTypeFlags.SupportPreviewInBrowser))
           {
-            PopupMenuItem i = aItems.CreateItem(Lang_DisplayItemInBrowser, pi_OnExecute_ItemManipulation, "show_in_browser", Resources.Actions.Images.Earth);
+            PopupMenuItem i = aItems.CreateItem(Lang_DisplayItemInBrowser, pi_OnExecute_ItemManipulation, "show_in_browser", Icons.ActionImages.Earth);
             i.DividerBefore = true;
           }
 
@@ -226,7 +226,7 @@ namespace EasyWeb.Client
 
               if (lSelItemCanEdit)
               {
-                aItems.CreateItem(Lang_Rename, pi_OnExecute_ItemManipulation, "rename", Resources.Actions.Images.Rename);
+                aItems.CreateItem(Lang_Rename, pi_OnExecute_ItemManipulation, "rename", Icons.ActionImages.Rename);
 
                 if ((lSelItem.ItemEditorType.ItemFlags & ItemTypeFlags.IsFolder) == ItemTypeFlags.IsFolder && PermsHelper.PermAdminContent)
                 {
@@ -236,14 +236,14 @@ namespace EasyWeb.Client
 
               if (lCanUserAddObjects && lSelItem.ItemEditorType.ItemTypeIsCloneable)
               {
-                aItems.CreateItem(Lang_CopyObject, pi_OnExecute_ItemManipulation, "clone_object", Resources.Actions.Images.Copy);
+                aItems.CreateItem(Lang_CopyObject, pi_OnExecute_ItemManipulation, "clone_object", Icons.ActionImages.Copy);
               }
             }
 
             // Only end nodes can be deleted, so a node with children never offers Delete.
             if (lSelItem.IsEndNode && lSelItemCanDelete)
             {
-              PopupMenuItem i = aItems.CreateItem(Lang_Delete, pi_OnExecute_ItemManipulation, "delete", Resources.Actions.Images.Delete);
+              PopupMenuItem i = aItems.CreateItem(Lang_Delete, pi_OnExecute_ItemManipulation, "delete", Icons.ActionImages.Delete);
               i.DividerBefore = true;
             }
           }
@@ -493,10 +493,10 @@ namespace EasyWeb.Client
           }
         }
 
-        PopupMenuItem lMiFindItem = lPopup.CreateItem(Lang_FindItem, item_OnExecuteRootFindItem, "find_item", Resources.Actions.Images.Find);
+        PopupMenuItem lMiFindItem = lPopup.CreateItem(Lang_FindItem, item_OnExecuteRootFindItem, "find_item", Icons.ActionImages.Find);
         lMiFindItem.DividerBefore = true;
 
-        PopupMenuItem lMiRefresh = lPopup.CreateItem(Lang_RefreshRoot, item_OnExecuteRootNodeRefresh, "refresh_node", Resources.Actions.Images.Refresh);
+        PopupMenuItem lMiRefresh = lPopup.CreateItem(Lang_RefreshRoot, item_OnExecuteRootNodeRefresh, "refresh_node", Icons.ActionImages.Refresh);
         lMiRefresh.DividerBefore = true;
 
         lPopup.ConstructMenuIntoDevExpress(popupMenuTopInfo.ItemLinks);

@@ -1,6 +1,6 @@
 using Centaur.Client.Qx;
 using Centaur.Data;
-using EasyWeb.Client.Resources.Icons;
+using EasyWeb.Client.Icons;
 using Tortadex.Application;
 using Tortadex.SharedItems;
 using Tortadex.SharedItems.TextReports;

@@ -6,7 +6,7 @@ namespace EasyWeb.Client.DataScripts
     using Centaur.Data.Linq.Serialization;
     using DevExpress.XtraGrid.Views.Grid.ViewInfo;
     using EasyWeb.Client.Properties;
-    using EasyWeb.Client.Resources.Icons;
+    using EasyWeb.Client.Icons;
     using EasyWeb.Client.Shared;
     using Hyperion.Core.Data;
     using Tortadex.Application;

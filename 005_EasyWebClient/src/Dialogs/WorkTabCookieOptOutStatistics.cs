@@ -15,8 +15,8 @@ namespace EasyWeb.Client.Dialogs
 {
     [Tortadex.Application.PluginForm(Singleton = true)]
     [Tortadex.Application.PluginActionServer("{22D428A5-9CB5-48BA-B6DF-46EF1CBE86DF}")]
-    [Tortadex.Application.PluginActionIcon("icon_ew_optout", typeof(EasyWeb.Client.Resources.Icons.ResourceIcons), MainIcon = true)]
-    [Tortadex.Application.PluginActionIcon("png48_ew_optout", typeof(EasyWeb.Client.Resources.Icons.ResourceIcons))]
+    [Tortadex.Application.PluginActionIcon("icon_ew_optout", typeof(EasyWeb.Client.Icons.ResourceIcons), MainIcon = true)]
+    [Tortadex.Application.PluginActionIcon("png48_ew_optout", typeof(EasyWeb.Client.Icons.ResourceIcons))]
     public class WorkTabCookieOptOutStatistics : Tortadex.Application.ExecuteWorkTab
     {
         private readonly Color _colorStd;

@@ -591,11 +591,11 @@ namespace EasyWeb.Client.EwComponents
                 if (this.Editor == null)
                     return;
                 if (this.Editor.CanEditByEditorControl)
-                    aMenuItems.CreateItem(Properties.Resources.InstanceInfo_PopupCreateEditComponentInternal_Edit, new Zenrilin.Windows.Forms.OnPopupItemActionHandler(this.pi_OnEditComponentExecute), (object)"edit_component", (System.Drawing.Image)Resources.Actions.Images.Edit).DividerAfter = true;
+                    aMenuItems.CreateItem(Properties.Resources.InstanceInfo_PopupCreateEditComponentInternal_Edit, new Zenrilin.Windows.Forms.OnPopupItemActionHandler(this.pi_OnEditComponentExecute), (object)"edit_component", (System.Drawing.Image)Icons.ActionImages.Edit).DividerAfter = true;
                 this.Editor.PopupBuildMenu(this.ComponentData, aMenuItems, new Zenrilin.Windows.Forms.OnPopupItemActionHandler(this.pi_OnEditComponentExecute));
                 if (!this.Editor.CanDeleteByUser)
                     return;
-                aMenuItems.CreateItem(Properties.Resources.InstanceInfo_PopupCreateEditComponentInternal_Delete, new Zenrilin.Windows.Forms.OnPopupItemActionHandler(this.pi_OnEditComponentExecute), (object)"delete", (System.Drawing.Image)Resources.Actions.Images.Delete).DividerBefore = true;
+                aMenuItems.CreateItem(Properties.Resources.InstanceInfo_PopupCreateEditComponentInternal_Delete, new Zenrilin.Windows.Forms.OnPopupItemActionHandler(this.pi_OnEditComponentExecute), (object)"delete", (System.Drawing.Image)Icons.ActionImages.Delete).DividerBefore = true;
             }
 
             protected void pi_OnEditComponentExecute(Zenrilin.Windows.Forms.IPopupMenuItem aPopupMenuItem)

@@ -9,7 +9,7 @@ using System.Windows.Forms;
 
 using EasyWeb.Interfaces;
 using Zenrilin.DataControls;
-using EasyWeb.Client.Resources.Icons;
+using EasyWeb.Client.Icons;
 
 namespace EasyWeb.Client.Forms.EwRouting
 {

@@ -17,7 +17,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraTab;
 using EasyWeb.Client.Components.Shared;
 using EasyWeb.Client.Forms.EwArticle;
-using EasyWeb.Client.Resources.Icons;
+using EasyWeb.Client.Icons;
 using EasyWeb.Interfaces;
 using Tortadex.Application;
 using Zenrilin;
@@ -1381,7 +1381,7 @@ namespace EasyWeb.Client.Forms.EwRouting
             // workTabHeader
             // 
             resources.ApplyResources(this.workTabHeader, "workTabHeader");
-            this.workTabHeader.Image = global::EasyWeb.Client.Resources.Icons.ResourceIcons.png48_ew_routing;
+            this.workTabHeader.Image = global::EasyWeb.Client.Icons.ResourceIcons.png48_ew_routing;
             this.workTabHeader.Name = "workTabHeader";
             // 
             // localizable

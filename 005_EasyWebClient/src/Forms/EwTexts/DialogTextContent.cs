@@ -11,7 +11,7 @@ using Tortadex.SharedItems;
 
 namespace EasyWeb.Client.Forms.EwTexts
 {
-    [PluginActionIconAttribute("icon_ew_texts", typeof(EasyWeb.Client.Resources.Icons.ResourceIcons), MainIcon = true)]
+    [PluginActionIconAttribute("icon_ew_texts", typeof(EasyWeb.Client.Icons.ResourceIcons), MainIcon = true)]
 	public class DialogTextContent : PluginForm
 	{		
 		private string _ResultText;

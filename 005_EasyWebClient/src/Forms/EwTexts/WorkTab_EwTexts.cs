@@ -12,13 +12,12 @@ using Zenrilin;
 using Tortadex.Application;
 using Centaur.Client.Qx;
 using Tortadex.CentaurClient;
-using EasyWeb.Client.Resources.Icons;
+using EasyWeb.Client.Icons;
 using Centaur.Core;
 using System.Xml.Linq;
 using DevExpress.XtraBars;
 using Centaur.Data;
 using EasyWeb.Client.Forms.WebPageEditForm.TextsTabs;
-using EasyWeb.Client.Resources;
 using System.Xml.XPath;
 using Icarus.Forms;
 using Icarus.Shared;
@@ -669,7 +668,7 @@ namespace EasyWeb.Client.Forms.EwTexts
 			// btnExpandAll
 			// 
 			resources.ApplyResources(this.btnExpandAll, "btnExpandAll");
-			this.btnExpandAll.Glyph = EasyWeb.Client.Resources.Actions.Images.ExpandAll;
+			this.btnExpandAll.Glyph = EasyWeb.Client.Icons.ActionImages.ExpandAll;
 			this.btnExpandAll.Id = 10;
 			this.btnExpandAll.Name = "btnExpandAll";
 			this.btnExpandAll.ItemClick += new ItemClickEventHandler(this.btnExpandAll_ItemClick);
@@ -677,7 +676,7 @@ namespace EasyWeb.Client.Forms.EwTexts
 			// btnCollapseAll
 			// 
 			resources.ApplyResources(this.btnCollapseAll, "btnCollapseAll");
-			this.btnCollapseAll.Glyph = EasyWeb.Client.Resources.Actions.Images.CollapseAll;
+			this.btnCollapseAll.Glyph = EasyWeb.Client.Icons.ActionImages.CollapseAll;
 			this.btnCollapseAll.Id = 11;
 			this.btnCollapseAll.Name = "btnCollapseAll";
 			this.btnCollapseAll.ItemClick += new ItemClickEventHandler(this.btnCollapse_ItemClick);

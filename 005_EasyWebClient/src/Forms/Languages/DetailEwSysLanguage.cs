@@ -7,7 +7,7 @@ using EasyWeb.Client.Properties;
 using Centaur.Data.Conversion;
 using Tortadex.Application.DetailEditors;
 using Centaur.Client.Qx;
-using EasyWeb.Client.Resources.Icons;
+using EasyWeb.Client.Icons;
 
 namespace EasyWeb.Client.Forms.Languages
 {

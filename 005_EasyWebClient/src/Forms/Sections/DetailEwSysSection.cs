@@ -7,7 +7,7 @@ using Centaur.Data.Queries;
 using Zenrilin.Drawing.Imaging;
 using Zenrilin.Enums;
 using Zenrilin.Windows.Forms.DetailEditors;
-using EasyWeb.Client.Resources.Icons;
+using EasyWeb.Client.Icons;
 using DevExpress.XtraEditors;
 using Tortadex.Application;
 using Tortadex.Application.DetailEditors;

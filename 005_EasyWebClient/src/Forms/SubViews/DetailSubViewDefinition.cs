@@ -27,7 +27,7 @@ using Zenrilin.Windows.Forms;
 namespace EasyWeb.Client.Forms.SubViews
 {
    [DetailEditor("ew_system:EwSysSubViewPlacement", typeof (Properties.Resources), "EwSysSubViewPlacement_DetailEwSysSubViewPlacement_DisplayName", "Id")]
-   [PluginActionIcon("icon_sub_views", typeof(Resources.Icons.ResourceIcons))]
+   [PluginActionIcon("icon_sub_views", typeof(Icons.ResourceIcons))]
    [PluginForm(Singleton = true)]
    public partial class DetailSubViewDefinition : DetailEditorFormValidation
    {

@@ -5,7 +5,7 @@ using Centaur.Data;
 using Zenrilin.Drawing.Imaging;
 using Zenrilin.Windows.Forms.DetailEditors;
 using EasyWeb.Extensions;
-using EasyWeb.Client.Resources.Icons;
+using EasyWeb.Client.Icons;
 using Tortadex.Application;
 using System.ComponentModel;
 using System.Windows.Forms;

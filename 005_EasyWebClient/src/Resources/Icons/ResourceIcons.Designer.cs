@@ -1,4 +1,4 @@
-namespace EasyWeb.Client.Resources.Icons {
+namespace EasyWeb.Client.Icons {
     /// <summary>
     ///   A strongly-typed resource class, for looking up localized strings, etc.
     /// </summary>
@@ -26,7 +26,7 @@ namespace EasyWeb.Client.Resources.Icons {
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("EasyWeb.Client.Resources.Icons.ResourceIcons", typeof(ResourceIcons).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("EasyWeb.Client.Icons.ResourceIcons", typeof(ResourceIcons).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;

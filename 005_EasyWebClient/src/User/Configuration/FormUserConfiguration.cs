@@ -5,7 +5,7 @@ using System.Collections;
 using System.Data;
 using System.Windows.Forms;
 using EasyWeb.Client.Components;
-using EasyWeb.Client.Resources.Icons;
+using EasyWeb.Client.Icons;
 using EasyWeb.Interfaces;
 using System.Linq;
 

@@ -18,7 +18,7 @@ namespace EasyWeb.Client.Components.HtmlEditor.TagFunctions
     public override void BuildTagMenuItems(PopupMenuItems aMenuItems, IHTMLElement aElement, IHtmlContentEditor aEditor)
     {
       base.BuildTagMenuItems(aMenuItems, aElement, aEditor);
-      PopupMenuItem pi = aMenuItems.CreateItem(Properties.Resources.TagSimpleStylePair_Remove, Resources.Actions.Images.Delete);
+      PopupMenuItem pi = aMenuItems.CreateItem(Properties.Resources.TagSimpleStylePair_Remove, Icons.ActionImages.Delete);
       pi.Tag = new TagActionContext("remove_tag", aElement, aEditor);
       pi.OnExecute += new OnPopupItemActionHandler(pi_OnActionExecute);
     }

@@ -12,7 +12,7 @@ using Zenrilin;
 namespace EasyWeb.Client.Forms.EwRouting
 {
 	
-	[PluginActionIcon("icon_ew_routing", typeof(Resources.Icons.ResourceIcons), MainIcon = true)]
+	[PluginActionIcon("icon_ew_routing", typeof(Icons.ResourceIcons), MainIcon = true)]
 	public partial class DetailRoutingItemEditor : ExecuteFormBase
 	{
 		TreeListItemData _ItemData;
