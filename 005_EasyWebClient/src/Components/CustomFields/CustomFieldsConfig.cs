@@ -70,10 +70,10 @@ namespace EasyWeb.Client.Components.CustomFields
         {
             get
             {
-                var i = (from field in _Fields where field.Enabled orderby field.PosIndex select field);
-                foreach (var field in i)
+                var i = (from @field in _Fields where @field.Enabled orderby @field.PosIndex select @field);
+                foreach (var @field in i)
                 {
-                    yield return field;
+                    yield return @field;
                 }
             }
         }

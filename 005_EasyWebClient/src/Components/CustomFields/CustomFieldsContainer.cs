@@ -8,11 +8,9 @@ using Centaur.Client.Qx;
 using EasyWeb.Client.Components.Edits;
 using EasyWeb.Client.Components.FieldEditors;
 using EasyWeb.Interfaces;
+using EasyWeb.Interfaces.Configuration.CustomFields;
 using Tortadex.SharedItems.Controls;
 using Tortadex.SharedItems.FieldEditors;
-using Tortadex.SharedItems.Fields;
-using Tortadex.SharedItems.MultiLangFields;
-using Zenrilin.Aid.Extensions;
 using Hyperion;
 
 namespace EasyWeb.Client.Components.CustomFields

@@ -6,7 +6,6 @@ using EasyWeb.Interfaces.Configuration.CustomFields;
 using Tortadex.SharedItems.Controls;
 using Tortadex.SharedItems.FieldEditors;
 using Zenrilin.PropertyBag;
-using Zenrilin.UserInterface;
 
 namespace EasyWeb.Client.Components.CustomFields
 {

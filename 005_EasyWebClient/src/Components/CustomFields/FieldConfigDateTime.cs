@@ -7,7 +7,6 @@ using Tortadex.SharedItems.FieldEditors;
 using EasyWeb.Interfaces.Configuration.CustomFields;
 using Zenrilin.Data;
 using Zenrilin.PropertyBag;
-using Zenrilin.UserInterface;
 
 namespace EasyWeb.Client.Components.CustomFields
 {

@@ -1,4 +1,3 @@
-using EasyWeb.Client.Components.Interfaces;
 
 namespace EasyWeb.Client.Components.CustomFields
 {

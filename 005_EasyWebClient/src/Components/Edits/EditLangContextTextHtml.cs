@@ -5,12 +5,9 @@ using System.Drawing;
 using System.Windows.Forms;
 using Zenrilin;
 using Zenrilin.Windows.Forms;
-using Zenrilin.UserInterface.Forms;
 using EasyWeb.Client.Components.HtmlEditor;
 using EasyWeb.Interfaces;
-using EasyWeb.Client.Components.Commands;
 using Zenrilin.Sys;
-using Zenrilin.UserInterface;
 using Zenrilin.IO;
 
 namespace EasyWeb.Client.Components.Edits

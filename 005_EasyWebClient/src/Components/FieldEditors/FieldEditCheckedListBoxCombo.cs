@@ -25,7 +25,6 @@ using Centaur.Data;
 using Tortadex.Application;
 using Tortadex.CentaurClient;
 using Tortadex.SharedItems;
-using Tortadex.SharedItems.DataSources;
 using Tortadex.SharedItems.FieldEditors;
 using Hyperion;
 using Hyperion.WinFormsImpl.Controls;

@@ -10,11 +10,9 @@ using Tortadex.Application;
 using Tortadex.SharedItems;
 using Tortadex.SharedItems.FieldEditors;
 using Zenrilin.Data;
-using Zenrilin.UserInterface;
 using Zenrilin.Utils;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.Utils;
-using EasyWeb.Client.Components.CustomFlows;
 
 // ReSharper disable once CheckNamespace
 namespace EasyWeb.Client.Components.FieldEditors

@@ -3,7 +3,6 @@ using Tortadex.SharedItems.FieldEditors;
 using Zenrilin.IO;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Repository;
-using Zenrilin.Configuration;
 using Zenrilin.Data;
 
 namespace EasyWeb.Client.Components.FieldEditors

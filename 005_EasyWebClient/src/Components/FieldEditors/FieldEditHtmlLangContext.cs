@@ -3,7 +3,6 @@ using System.ComponentModel;
 using Tortadex.Application;
 using System.Linq;
 using Tortadex.SharedItems.FieldEditors;
-using Zenrilin.UserInterface;
 using Zenrilin.Utils;
 using EasyWeb.Client.Components.Edits;
 using Zenrilin.Data;

@@ -7,10 +7,8 @@ using Tortadex.SharedItems;
 using Tortadex.SharedItems.Resources;
 
 using EasyWeb.Interfaces;
-using Tortadex.SharedItems.Tools;
 
 using Zenrilin.Data;
-using Zenrilin.Windows.Forms.HtmlRenderer;
 using System.Windows.Forms;
 
 namespace EasyWeb.Client.Components.FieldEditors

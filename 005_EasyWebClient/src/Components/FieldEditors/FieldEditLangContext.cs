@@ -6,18 +6,12 @@ using DevExpress.XtraEditors;
 using Tortadex.SharedItems;
 using Tortadex.SharedItems.FieldEditors;
 using Tortadex.SharedItems.Resources;
-using Tortadex.SharedItems.UITypeEditors;
 
 using EasyWeb.Client.Components.Edits;
 using EasyWeb.Interfaces;
-using Tortadex.SharedItems.Tools;
 
 using Zenrilin.Data;
-using Hyperion.Core;
-using Zenrilin.Drawing;
 using Tortadex.Client.UsersManager;
-using Tortadex.Client.UsersManager.Resources;
-using Zenrilin.Windows.Forms.HtmlRenderer;
 
 namespace EasyWeb.Client.Components.FieldEditors
 {

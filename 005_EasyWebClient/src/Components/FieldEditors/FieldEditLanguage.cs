@@ -7,7 +7,6 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors;
 using System.Windows.Forms;
 using Tortadex.SharedItems.Resources;
-using Zenrilin.Windows.Forms.HtmlRenderer;
 using System.ComponentModel;
 using System.Globalization;
 using EasyWeb.Client.Properties;

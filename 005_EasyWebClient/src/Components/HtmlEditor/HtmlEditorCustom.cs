@@ -22,6 +22,7 @@ namespace EasyWeb.Client.Components.HtmlEditor
 	{
 		Complex = 0,
 		LongText = 1,
-		SmallText = 2
+		SmallText = 2,
+		Normal = Complex
 	}
 }

@@ -7,11 +7,7 @@ using EasyWeb.Client.Components.HtmlEditor;
 using EasyWeb.Client.EwComponents;
 using Tortadex.Application;
 using Zenrilin.Windows.Forms;
-using Zenrilin.Windows.Forms.DevExpress.Html.HtmlEditor;
-using Zenrilin.Windows.Forms.DevExpress.Html.HtmlEditor.HtmlEditorExplorer.Actions;
 using Zenrilin.Windows.Forms.Html.HtmlEditor;
-using Zenrilin.Windows.Forms.Internals;
-using Zenrilin.Windows.Forms.Shortcuts;
 using EasyWeb.Client.Components.HtmlEditor.Dialogs;
 using EasyWeb.Interfaces.HtmlFormatting;
 
@@ -120,7 +116,7 @@ namespace EasyWeb.Client.Components.HtmlEditor
 		/// Handled shortcuts are Ctrl+C/V/X, Ctrl+Shift+V for a cleaned paste, Ctrl+Insert for copy
 		/// and Shift+Insert for paste. Setting Handled stops the editor's own clipboard handling.
 		/// </summary>
-		private void htmlEditor_BeforeShortcut(HtmlEditor h, KeyEventArgs e)
+		private void htmlEditor_BeforeShortcut(Zenrilin.Windows.Forms.Html.HtmlEditor.HtmlEditor h, KeyEventArgs e)
 		{
 			if (e.Control && !e.Shift && !e.Alt)
 			{
@@ -235,7 +231,7 @@ namespace EasyWeb.Client.Components.HtmlEditor
 
 			// Content copied by this editor carries a ClipboardRecognizer marker and is pasted
 			// unchanged, without offering the cleaner dialog.
-			if (ClipboardHelper.ContainsEwData())
+			if (ClipboardRecognizer.ContainsEwData())
 			{
 				htmlEditor.InsertText(htmlFormat, string.Empty, true);
 				return;

@@ -10,7 +10,6 @@ using Zenrilin;
 using Tortadex.Application;
 using Tortadex.SharedItems;
 using EasyWeb.Interfaces;
-using EasyWeb.Components;
 
 namespace EasyWeb.Client.Components.MenuEditor {
 public partial class MenuEditorControl : Zenrilin.Windows.Forms.RefsUserControl,

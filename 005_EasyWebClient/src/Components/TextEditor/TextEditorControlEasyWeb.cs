@@ -2,16 +2,12 @@ using System.Collections.Generic;
 
 using System.Windows.Forms;
 
-using Centaur.Core;
 using Tortadex.CentaurClient;
 
 using ICSharpCode.TextEditor;
 
 using Zenrilin;
-using Zenrilin.Configuration;
-using Zenrilin.Diagnostics;
 using Zenrilin.Windows.Forms;
-using Zenrilin.Windows.Forms.HtmlControls;
 
 namespace EasyWeb.Client.Components.TextEditor
 {

@@ -1,4 +1,3 @@
-using Centaur.Core.Localization;
 using EasyWeb.Client.Components.Edits;
 using Tortadex.Application;
 using Zenrilin;

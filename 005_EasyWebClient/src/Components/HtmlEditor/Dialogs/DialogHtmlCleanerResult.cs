@@ -5,5 +5,6 @@ namespace EasyWeb.Client.Components.HtmlEditor.Dialogs
         PasteCleaned,
         PasteOriginal,
         Cancel,
+        Cleaned = PasteCleaned,
     }
 }

@@ -21,7 +21,7 @@ namespace EasyWeb.Client.Components.HtmlEditor.TagFunctions
 
       aMenuItems.CreateItem(Properties.Resources.TagStyled_Undefined, new OnPopupItemActionHandler(this.pi_OnActionExecute), new TagActionContext("set_style_class", aElement, aEditor, string.Empty));
 
-      List<string> r = aEditor.EditHtmlStyles.GetStylesForTag(TagName);
+      string[] r = aEditor.EditHtmlStyles.GetStylesForTag(TagName);
       foreach (string s in r)
         aMenuItems.CreateItem(string.Format(Properties.Resources.TagStyled_List, s), new OnPopupItemActionHandler(this.pi_OnActionExecute), new TagActionContext("set_style_class", aElement, aEditor, s));
     }

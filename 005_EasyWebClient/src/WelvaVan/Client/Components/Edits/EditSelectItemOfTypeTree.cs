@@ -9,7 +9,6 @@ using Hyperion.WinFormsImpl.Controls;
 using Tortadex.Application;
 using Tortadex.Application.StateStorage;
 using Tortadex.SharedItems.FieldEditors;
-using Tortadex.SharedItems.WindowControls;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

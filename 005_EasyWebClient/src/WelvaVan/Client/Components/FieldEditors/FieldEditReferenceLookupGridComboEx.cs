@@ -14,7 +14,6 @@ using Hyperion;
 using Hyperion.Schema;
 using Hyperion.WinFormsImpl;
 using Hyperion.WinFormsImpl.Controls;
-using Icarus.AppClient.Components.DataStorageClient;
 using Tortadex.SharedItems;
 using Tortadex.SharedItems.FieldEditors;
 using Zenrilin;
