@@ -67,7 +67,7 @@ namespace EasyWeb.Client.Components.Edits
     /// <param name="aLangContextData"></param>
     /// <param name="aLangContext"></param>
     /// <param name="aLangName"></param>
-    public void InitLangContext(Interfaces.XmlPropertiesLangContextData aLangContextData, String aLangContext, String aLangName)
+    public void InitLangContext(EasyWeb.Interfaces.XmlPropertiesLangContextData aLangContextData, String aLangContext, String aLangName)
     {
       // Both fields are set first because the property getters used below read them.
       this._LanguageContext = aLangContext;
@@ -100,11 +100,11 @@ namespace EasyWeb.Client.Components.Edits
       }
     }
 
-    private Interfaces.XmlPropertiesLangContextData _LangContextData;
+    private EasyWeb.Interfaces.XmlPropertiesLangContextData _LangContextData;
     /// <summary>
     /// Property is assigned by call method InitLangContext
     /// </summary>
-    public Interfaces.XmlPropertiesLangContextData LangContextData
+    public EasyWeb.Interfaces.XmlPropertiesLangContextData LangContextData
     {
       get
       {
@@ -315,7 +315,7 @@ namespace EasyWeb.Client.Components.Edits
       String defaultText = Project.Instance.LangDefault;
       String thisLang = LanguageContext;
       // No translation is offered for the any-language line or for the default language itself.
-      if (string.Equals(thisLang, Interfaces.EwUtils.LangAnyIdentifier, StringComparison.OrdinalIgnoreCase))
+      if (string.Equals(thisLang, EasyWeb.Interfaces.EwUtils.LangAnyIdentifier, StringComparison.OrdinalIgnoreCase))
       {
         return;
       }

@@ -116,11 +116,11 @@ namespace EasyWeb.Client.Components.Edits
       }
     }
 
-    private Interfaces.XmlPropertiesLangContextData _LangContextData;
+    private EasyWeb.Interfaces.XmlPropertiesLangContextData _LangContextData;
     /// <summary>
     /// Property is assigned by call method InitLangContext
     /// </summary>
-    public Interfaces.XmlPropertiesLangContextData LangContextData
+    public EasyWeb.Interfaces.XmlPropertiesLangContextData LangContextData
     {
       get
       {
