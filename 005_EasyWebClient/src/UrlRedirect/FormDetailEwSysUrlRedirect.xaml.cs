@@ -1,7 +1,6 @@
 using Hyperion.Schema;
 using System.Windows.Controls;
 using Tortadex.Application.DetailEditors;
-using Tortadex.Application.Localization;
 using Hyperion;
 
 namespace EasyWeb.Client.UrlRedirect
