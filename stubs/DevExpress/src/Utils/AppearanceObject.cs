@@ -8,7 +8,7 @@ namespace DevExpress.Utils
     /// Colours and font set for a part of a control. Controls here read ForeColor, BackColor and
     /// Font where the Windows Forms control has a matching setting; the rest is kept only.
     /// </summary>
-    public class AppearanceObject
+    public class AppearanceObject : ICloneable
     {
         public AppearanceObject()
         {
@@ -61,6 +61,29 @@ namespace DevExpress.Utils
             BorderColor = source.BorderColor;
             Font = source.Font;
             OnChanged();
+        }
+
+        /// <summary>A copy of every setting (not the Changed handlers), of the same appearance type.</summary>
+        public virtual object Clone()
+        {
+            AppearanceObject clone = (AppearanceObject)Activator.CreateInstance(GetType());
+            clone.ForeColor = ForeColor;
+            clone.BackColor = BackColor;
+            clone.BackColor2 = BackColor2;
+            clone.BorderColor = BorderColor;
+            clone.Font = Font;
+            clone.FontSizeDelta = FontSizeDelta;
+            clone.FontStyleDelta = FontStyleDelta;
+            clone.GradientMode = GradientMode;
+            clone.Image = Image;
+            clone.TextOptions.HAlignment = TextOptions.HAlignment;
+            clone.Options.UseBackColor = Options.UseBackColor;
+            clone.Options.UseBorderColor = Options.UseBorderColor;
+            clone.Options.UseFont = Options.UseFont;
+            clone.Options.UseForeColor = Options.UseForeColor;
+            clone.Options.UseImage = Options.UseImage;
+            clone.Options.UseTextOptions = Options.UseTextOptions;
+            return clone;
         }
 
         public virtual void Reset()

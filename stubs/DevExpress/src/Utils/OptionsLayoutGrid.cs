@@ -35,13 +35,20 @@ namespace DevExpress.Utils
         public bool StoreVisualOptions { get; set; }
     }
 
+    /// <summary>AddNewColumns and RemoveOldColumns are kept only: a restored layout changes only the columns it names that the view has.</summary>
     public class OptionsColumnLayout
     {
         public OptionsColumnLayout()
         {
             StoreLayout = true;
             StoreAppearance = true;
+            AddNewColumns = true;
+            RemoveOldColumns = true;
         }
+
+        public bool AddNewColumns { get; set; }
+
+        public bool RemoveOldColumns { get; set; }
 
         public bool StoreLayout { get; set; }
 

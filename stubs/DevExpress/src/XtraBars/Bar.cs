@@ -23,6 +23,12 @@ namespace DevExpress.XtraBars
         public bool AllowRename { get; set; }
 
         public bool RotateWhenVertical { get; set; }
+
+        /// <summary>The user may delete the bar while customising (the stand-in has no customisation; kept only).</summary>
+        public bool AllowDelete { get; set; }
+
+        /// <summary>The user may collapse the bar (kept only).</summary>
+        public bool AllowCollapse { get; set; }
     }
 
     /// <summary>The colours of a bar in its states.</summary>
@@ -87,6 +93,16 @@ namespace DevExpress.XtraBars
         public int DockRow { get; set; }
 
         public BarCanDockStyle CanDockStyle { get; set; }
+
+        StandaloneBarDockControl _StandaloneBarDockControl;
+
+        /// <summary>Where the bar is shown when its DockStyle is Standalone.</summary>
+        [DefaultValue(null)]
+        public StandaloneBarDockControl StandaloneBarDockControl
+        {
+            get { return _StandaloneBarDockControl; }
+            set { _StandaloneBarDockControl = value; OnBarChanged(); }
+        }
 
         [DefaultValue(true)]
         public bool Visible

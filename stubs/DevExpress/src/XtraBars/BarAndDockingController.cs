@@ -48,10 +48,14 @@ namespace DevExpress.XtraBars
         {
             DefaultGlyphSize = new System.Drawing.Size(16, 16);
             DefaultLargeGlyphSize = new System.Drawing.Size(32, 32);
+            AllowLinkLighting = true;
         }
 
         public System.Drawing.Size DefaultGlyphSize { get; set; }
 
         public System.Drawing.Size DefaultLargeGlyphSize { get; set; }
+
+        /// <summary>Links light up under the mouse (the strips' own hot tracking is used; kept only).</summary>
+        public bool AllowLinkLighting { get; set; }
     }
 }

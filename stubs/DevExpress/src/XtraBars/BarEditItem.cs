@@ -59,6 +59,16 @@ namespace DevExpress.XtraBars
         [DefaultValue(0)]
         public int EditHeight { get; set; }
 
+        bool _AutoFillWidth;
+
+        /// <summary>The editor takes the width the bar has left over.</summary>
+        [DefaultValue(false)]
+        public bool AutoFillWidth
+        {
+            get { return _AutoFillWidth; }
+            set { _AutoFillWidth = value; OnItemChanged(); }
+        }
+
         public event EventHandler EditValueChanged;
     }
 }

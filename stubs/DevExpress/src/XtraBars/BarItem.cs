@@ -144,8 +144,32 @@ namespace DevExpress.XtraBars
             return null;
         }
 
+        int _UpdateLock;
+        bool _ChangedPending;
+
+        /// <summary>Changes between the two calls update the shown links once, at the end.</summary>
+        public virtual void BeginUpdate()
+        {
+            _UpdateLock++;
+        }
+
+        public virtual void EndUpdate()
+        {
+            if (_UpdateLock == 0) return;
+            if (--_UpdateLock == 0 && _ChangedPending)
+            {
+                _ChangedPending = false;
+                OnItemChanged();
+            }
+        }
+
         protected void OnItemChanged()
         {
+            if (_UpdateLock > 0)
+            {
+                _ChangedPending = true;
+                return;
+            }
             if (ItemChanged != null) ItemChanged(this, EventArgs.Empty);
         }
     }

@@ -10,11 +10,12 @@ namespace DevExpress.XtraBars
     /// <summary>
     /// When initialisation ends (EndInit, or Form set outside BeginInit/EndInit) each visible bar
     /// becomes a ToolStrip (a MenuStrip for MainMenu, a StatusStrip for StatusBar) in the dock
-    /// control of its edge, made on the form when the designer gave none. Strips follow later
-    /// changes of their links. ItemClick is raised for a click on any item.
+    /// control of its edge, made on the form when the designer gave none; a Standalone bar goes
+    /// into its StandaloneBarDockControl. Strips follow later changes of their links. ItemClick is
+    /// raised for a click on any item.
     /// </summary>
     [ToolboxItem(true)]
-    public class BarManager : Component, ISupportInitialize
+    public class BarManager : Component, ISupportInitialize, DevExpress.Utils.Menu.IDXMenuManager
     {
         readonly Bars _Bars;
         readonly BarManagerItemsCollection _Items;
@@ -145,6 +146,13 @@ namespace DevExpress.XtraBars
 
         public bool ShowFullMenusAfterDelay { get; set; }
 
+        /// <summary>Bars may be docked by the user (the stand-in docks them where the designer put them; kept only).</summary>
+        [DefaultValue(true)]
+        public bool DockingEnabled { get; set; } = true;
+
+        /// <summary>Item highlighting is animated (kept only).</summary>
+        public bool AllowItemAnimatedHighlighting { get; set; }
+
         public event ItemClickEventHandler ItemClick;
 
         public void BeginInit()
@@ -204,7 +212,15 @@ namespace DevExpress.XtraBars
             for (int i = bars.Count - 1; i >= 0; i--)
             {
                 Bar bar = bars[i];
-                if (!bar.Visible || bar.DockStyle == BarDockStyle.None || bar.DockStyle == BarDockStyle.Standalone) continue;
+                if (!bar.Visible || bar.DockStyle == BarDockStyle.None) continue;
+                if (bar.DockStyle == BarDockStyle.Standalone)
+                {
+                    if (bar.StandaloneBarDockControl == null) continue;
+                    ToolStrip standalone = CreateStrip(bar);
+                    _Strips[bar] = standalone;
+                    bar.StandaloneBarDockControl.Controls.Add(standalone);
+                    continue;
+                }
                 ToolStrip strip = CreateStrip(bar);
                 _Strips[bar] = strip;
                 GetDockControl(bar.DockStyle).Controls.Add(strip);
@@ -218,7 +234,10 @@ namespace DevExpress.XtraBars
             strip.GripStyle = ToolStripGripStyle.Hidden;
             strip.CanOverflow = !bar.OptionsBar.MultiLine;
             if (!bar.BarAppearance.Normal.BackColor.IsEmpty) strip.BackColor = bar.BarAppearance.Normal.BackColor;
-            switch (bar.DockStyle)
+            BarDockStyle dockStyle = bar.DockStyle;
+            if (dockStyle == BarDockStyle.Standalone)
+                dockStyle = bar.StandaloneBarDockControl != null && bar.StandaloneBarDockControl.IsVertical ? BarDockStyle.Left : BarDockStyle.Top;
+            switch (dockStyle)
             {
                 case BarDockStyle.Left:
                     strip.Dock = DockStyle.Left;
@@ -253,17 +272,22 @@ namespace DevExpress.XtraBars
         void AssignDockControls()
         {
             DockStyle[] order = { DockStyle.Top, DockStyle.Bottom, DockStyle.Left, DockStyle.Right };
-            for (int i = 0; i < _DockControls.Count && i < order.Length; i++)
+            int edge = 0;
+            foreach (BarDockControl dock in _DockControls)
             {
-                if (_DockControls[i].Dock == DockStyle.None) _DockControls[i].Dock = order[i];
-                if (_DockControls[i].Parent == null) _Form.Controls.Add(_DockControls[i]);
+                // A standalone dock control stays where the designer put it.
+                if (dock is StandaloneBarDockControl) continue;
+                if (edge >= order.Length) break;
+                if (dock.Dock == DockStyle.None) dock.Dock = order[edge];
+                if (dock.Parent == null) _Form.Controls.Add(dock);
+                edge++;
             }
         }
 
         Control GetDockControl(BarDockStyle style)
         {
             foreach (BarDockControl dock in _DockControls)
-                if (dock.DockStyle == style) return dock;
+                if (!(dock is StandaloneBarDockControl) && dock.DockStyle == style) return dock;
             BarDockControl created = new BarDockControl();
             created.DockStyle = style;
             _DockControls.Add(created);

@@ -98,7 +98,35 @@ namespace DevExpress.XtraBars
             item.EditValueChanged += itemValueChanged;
             ToolStripControlHost host = new ToolStripControlHost(control);
             host.Disposed += delegate { item.EditValueChanged -= itemValueChanged; };
+            if (item.AutoFillWidth) FillWidth(host, control.Width);
             return host;
+        }
+
+        /// <summary>Keeps the host as wide as its strip has room for beside the other items (at least minWidth).</summary>
+        static void FillWidth(ToolStripControlHost host, int minWidth)
+        {
+            host.AutoSize = false;
+            ToolStrip owner = null;
+            EventHandler resize = delegate
+            {
+                if (owner == null || owner.Orientation != Orientation.Horizontal) return;
+                int others = 0;
+                foreach (ToolStripItem other in owner.Items)
+                    if (other != host && other.Available) others += other.Width + other.Margin.Horizontal;
+                int width = Math.Max(minWidth, owner.DisplayRectangle.Width - others - host.Margin.Horizontal - 1);
+                if (host.Width != width) host.Width = width;
+            };
+            host.OwnerChanged += delegate
+            {
+                if (owner != null) owner.Resize -= resize;
+                owner = host.Owner;
+                if (owner != null)
+                {
+                    owner.Resize += resize;
+                    resize(owner, EventArgs.Empty);
+                }
+            };
+            host.Disposed += delegate { if (owner != null) owner.Resize -= resize; };
         }
 
         static void Apply(ToolStripItem target, BarItemLink link, bool inMenu)

@@ -11,5 +11,8 @@ namespace DevExpress.XtraBars
 
         [DefaultValue(0)]
         public int Width { get; set; }
+
+        /// <summary>The border drawn around the text (kept only).</summary>
+        public DevExpress.XtraEditors.Controls.BorderStyles Border { get; set; }
     }
 }

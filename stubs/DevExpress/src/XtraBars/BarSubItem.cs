@@ -41,6 +41,9 @@ namespace DevExpress.XtraBars
         }
         readonly MenuAppearance _MenuAppearance = new MenuAppearance();
 
+        /// <summary>Raised before the submenu opens, first of all: handlers may fill ItemLinks.</summary>
+        public event EventHandler GetItemData;
+
         /// <summary>Raised before the submenu opens.</summary>
         public event EventHandler Popup;
 
@@ -62,19 +65,22 @@ namespace DevExpress.XtraBars
         }
 
         /// <summary>Link changes between the two calls are built into the menus once, at the end (through the manager).</summary>
-        public void BeginUpdate()
+        public override void BeginUpdate()
         {
+            base.BeginUpdate();
             if (Manager != null) Manager.BeginUpdate();
         }
 
-        public void EndUpdate()
+        public override void EndUpdate()
         {
             if (Manager != null) Manager.EndUpdate();
+            base.EndUpdate();
         }
 
         internal void RaisePopup()
         {
             _LinksPersistInfo.CreateLinks(_ItemLinks);
+            if (GetItemData != null) GetItemData(this, EventArgs.Empty);
             if (Popup != null) Popup(this, EventArgs.Empty);
         }
 

@@ -19,6 +19,9 @@ namespace DevExpress.XtraGrid
         /// <summary>The row handle of no row.</summary>
         public const int InvalidRowHandle = -2147483648;
 
+        /// <summary>The row handle of the new item row (the stand-in's grid shows none, so no row has it).</summary>
+        public const int NewItemRowHandle = -2147483647;
+
         BaseView _MainView;
         object _DataSource;
         string _DataMember = string.Empty;
@@ -74,6 +77,44 @@ namespace DevExpress.XtraGrid
 
         [DefaultValue(false)]
         public bool UseEmbeddedNavigator { get; set; }
+
+        readonly DevExpress.LookAndFeel.UserLookAndFeel _LookAndFeel = new DevExpress.LookAndFeel.UserLookAndFeel();
+        DevExpress.Utils.ToolTipController _ToolTipController;
+
+        /// <summary>The skin settings of the grid (kept only).</summary>
+        public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel
+        {
+            get { return _LookAndFeel; }
+        }
+
+        /// <summary>The component the grid's own menus would be shown through (the stand-in shows none; kept only).</summary>
+        [DefaultValue(null)]
+        public DevExpress.Utils.Menu.IDXMenuManager MenuManager { get; set; }
+
+        /// <summary>Only detail views the designer made are shown (the stand-in shows no detail views; kept only).</summary>
+        [DefaultValue(false)]
+        public bool ShowOnlyPredefinedDetails { get; set; }
+
+        /// <summary>The controller that shows the grid's tooltips and asks its handlers for them as the mouse moves.</summary>
+        [DefaultValue(null)]
+        public DevExpress.Utils.ToolTipController ToolTipController
+        {
+            get { return _ToolTipController; }
+            set
+            {
+                if (_ToolTipController == value) return;
+                if (_ToolTipController != null) _ToolTipController.RemoveClientControl(this);
+                _ToolTipController = value;
+                if (value != null) value.AddClientControl(this);
+            }
+        }
+
+        /// <summary>Binds the data source now, so that the views' rows and columns are ready before the grid is shown.</summary>
+        public void ForceInitialize()
+        {
+            if (base.DataSource != _DataSource || base.DataMember != _DataMember) RefreshDataSource();
+            else SyncColumns();
+        }
 
         /// <summary>The editors the columns of the views may use.</summary>
         public DevExpress.XtraEditors.Repository.RepositoryItemCollection RepositoryItems
@@ -134,7 +175,8 @@ namespace DevExpress.XtraGrid
                 _SyncLock--;
             }
             ColumnView view = MainView as ColumnView;
-            if (view != null && view.Columns.Count == 0 && _DataSource != null) view.PopulateColumns();
+            GridView populating = view as GridView;
+            if (view != null && view.Columns.Count == 0 && _DataSource != null && (populating == null || populating.OptionsBehavior.AutoPopulateColumns)) view.PopulateColumns();
             SyncColumns();
             GridView gridView = _MainView as GridView;
             if (gridView != null) gridView.ApplySortInfo();
@@ -153,16 +195,23 @@ namespace DevExpress.XtraGrid
             if (_SyncLock > 0) return;
             ColumnView view = _MainView as ColumnView;
             if (view == null) return;
+            GridView gridView = view as GridView;
+            bool allowSort = gridView == null || gridView.OptionsCustomization.AllowSort;
             _SyncLock++;
             try
             {
                 Columns.Clear();
+                AllowUserToOrderColumns = gridView == null || gridView.OptionsCustomization.AllowColumnMoving;
                 foreach (GridColumn c in view.VisibleColumns)
                 {
                     DataGridViewTextBoxColumn col = new DataGridViewTextBoxColumn();
                     col.DataPropertyName = c.FieldName;
                     col.HeaderText = c.GetTextCaption();
-                    col.Width = c.Width;
+                    int minWidth = Math.Max(2, c.MinWidth);
+                    col.Width = Math.Max(c.Width, minWidth);
+                    col.MinimumWidth = minWidth;
+                    col.ToolTipText = c.ToolTip;
+                    if (!allowSort) col.SortMode = DataGridViewColumnSortMode.NotSortable;
                     col.Tag = c;
                     Columns.Add(col);
                 }
@@ -179,7 +228,8 @@ namespace DevExpress.XtraGrid
             if (e.ColumnIndex < 0 || e.ColumnIndex >= Columns.Count) return;
             GridColumn column = Columns[e.ColumnIndex].Tag as GridColumn;
             if (column == null) return;
-            e.Value = column.GetDisplayText(e.Value);
+            ColumnView view = _MainView as ColumnView;
+            e.Value = view != null && e.RowIndex >= 0 ? view.GetColumnDisplayText(e.RowIndex, column, e.Value) : column.GetDisplayText(e.Value);
             e.FormattingApplied = true;
         }
     }

@@ -1,4 +1,7 @@
 // Stand-in for the DevExpress WinForms suite: GridEmbeddedNavigator, the record navigator a grid control can show under its rows.
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.Utils;
 using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraGrid
@@ -14,6 +17,28 @@ namespace DevExpress.XtraGrid
         }
 
         public BorderStyles ButtonStyle { get; set; }
+
+        public string AccessibleDescription { get; set; }
+
+        public string AccessibleName { get; set; }
+
+        public DefaultBoolean AllowHtmlTextInToolTip { get; set; }
+
+        public AnchorStyles Anchor { get; set; }
+
+        public Image BackgroundImage { get; set; }
+
+        public ImageLayout BackgroundImageLayout { get; set; }
+
+        public ImeMode ImeMode { get; set; }
+
+        public Size MaximumSize { get; set; }
+
+        public string ToolTip { get; set; }
+
+        public ToolTipIconType ToolTipIconType { get; set; }
+
+        public string ToolTipTitle { get; set; }
     }
 
     public class NavigatorButtons
@@ -47,5 +72,8 @@ namespace DevExpress.XtraGrid
         }
 
         public bool Visible { get; set; }
+
+        /// <summary>The button's tooltip.</summary>
+        public string Hint { get; set; }
     }
 }

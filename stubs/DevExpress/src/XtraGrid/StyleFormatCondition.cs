@@ -2,6 +2,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Data;
 using DevExpress.Utils;
 using DevExpress.XtraGrid.Columns;
 
@@ -17,17 +18,22 @@ namespace DevExpress.XtraGrid
         Less,
         Greater,
         GreaterOrEqual,
-        LessOrEqual
+        LessOrEqual,
+        Expression
     }
 
     /// <summary>
     /// When the row's value of Column meets Condition (against Value1, and Value2 for the ranges),
     /// the cell of Column (every cell of the row with ApplyToRow) takes the colours of Appearance
-    /// that its Options switch on.
+    /// that its Options switch on. With the Expression condition the row (of a DataTable) must be
+    /// one of those Expression, a DataTable filter such as "[Name] Like 'a%'", selects.
     /// </summary>
     public class StyleFormatCondition
     {
         readonly AppearanceObject _Appearance = new AppearanceObject();
+        string _Expression = string.Empty;
+        DataTable _ExpressionTable;
+        HashSet<DataRow> _ExpressionRows;
 
         public StyleFormatCondition()
         {
@@ -47,6 +53,84 @@ namespace DevExpress.XtraGrid
         public object Value2 { get; set; }
 
         public bool ApplyToRow { get; set; }
+
+        /// <summary>The filter the rows must meet for the Expression condition.</summary>
+        public string Expression
+        {
+            get { return _Expression; }
+            set
+            {
+                _Expression = value ?? string.Empty;
+                _ExpressionRows = null;
+            }
+        }
+
+        /// <summary>Whether the row (a DataRow or DataRowView for Expression) with its value of Column meets the condition.</summary>
+        public bool Matches(object row, object value)
+        {
+            if (Condition != FormatConditionEnum.Expression) return Matches(value);
+            DataRowView rowView = row as DataRowView;
+            DataRow dataRow = rowView != null ? rowView.Row : row as DataRow;
+            if (dataRow == null || _Expression.Length == 0) return false;
+            if (_ExpressionRows == null || _ExpressionTable != dataRow.Table) SelectExpressionRows(dataRow.Table);
+            return _ExpressionRows.Contains(dataRow);
+        }
+
+        /// <summary>The rows of the table the expression selects, kept until the table changes.</summary>
+        void SelectExpressionRows(DataTable table)
+        {
+            if (_ExpressionTable != table)
+            {
+                if (_ExpressionTable != null) HookTable(_ExpressionTable, false);
+                _ExpressionTable = table;
+                HookTable(table, true);
+            }
+            _ExpressionRows = new HashSet<DataRow>();
+            try
+            {
+                foreach (DataRow r in table.Select(_Expression)) _ExpressionRows.Add(r);
+            }
+            catch (EvaluateException)
+            {
+                // A filter the table cannot evaluate selects no row.
+            }
+            catch (SyntaxErrorException)
+            {
+            }
+        }
+
+        void HookTable(DataTable table, bool hook)
+        {
+            if (hook)
+            {
+                table.RowChanged += Table_Changed;
+                table.RowDeleted += Table_Changed;
+                table.ColumnChanged += Table_ColumnChanged;
+                table.TableCleared += Table_Cleared;
+            }
+            else
+            {
+                table.RowChanged -= Table_Changed;
+                table.RowDeleted -= Table_Changed;
+                table.ColumnChanged -= Table_ColumnChanged;
+                table.TableCleared -= Table_Cleared;
+            }
+        }
+
+        void Table_Changed(object sender, DataRowChangeEventArgs e)
+        {
+            _ExpressionRows = null;
+        }
+
+        void Table_ColumnChanged(object sender, DataColumnChangeEventArgs e)
+        {
+            _ExpressionRows = null;
+        }
+
+        void Table_Cleared(object sender, DataTableClearEventArgs e)
+        {
+            _ExpressionRows = null;
+        }
 
         /// <summary>Whether the value meets the condition.</summary>
         public bool Matches(object value)

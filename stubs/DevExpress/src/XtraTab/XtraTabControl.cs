@@ -143,6 +143,41 @@ namespace DevExpress.XtraTab
         /// <summary>A click on the close button of a header (the page is selected first).</summary>
         public event EventHandler CloseButtonClick;
 
+        /// <summary>Raised once a page has been selected.</summary>
+        public new event TabPageEventHandler Selected;
+
+        protected override void OnSelected(TabControlEventArgs e)
+        {
+            base.OnSelected(e);
+            if (Selected != null) Selected(this, new TabPageEventArgs(e.TabPage as XtraTabPage));
+        }
+
+        /// <summary>The edge the tab headers stand on.</summary>
+        [DefaultValue(TabHeaderLocation.Top)]
+        public TabHeaderLocation HeaderLocation
+        {
+            get
+            {
+                switch (Alignment)
+                {
+                    case TabAlignment.Bottom: return TabHeaderLocation.Bottom;
+                    case TabAlignment.Left: return TabHeaderLocation.Left;
+                    case TabAlignment.Right: return TabHeaderLocation.Right;
+                    default: return TabHeaderLocation.Top;
+                }
+            }
+            set
+            {
+                switch (value)
+                {
+                    case TabHeaderLocation.Bottom: Alignment = TabAlignment.Bottom; break;
+                    case TabHeaderLocation.Left: Alignment = TabAlignment.Left; break;
+                    case TabHeaderLocation.Right: Alignment = TabAlignment.Right; break;
+                    default: Alignment = TabAlignment.Top; break;
+                }
+            }
+        }
+
         Control IXtraTab.OwnerControl
         {
             get { return this; }

@@ -1,12 +1,15 @@
 // Stand-in for the DevExpress WinForms suite: GridColumn, a column of a grid view bound to a field of the data source.
 using System;
 using System.ComponentModel;
+using DevExpress.Data;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid;
 
 namespace DevExpress.XtraGrid.Columns
 {
+    /// <summary>A column shows the field FieldName of the rows; the view's events may change what a cell shows.</summary>
     [ToolboxItem(false), DesignTimeVisible(false)]
     public class GridColumn : Component
     {
@@ -15,6 +18,9 @@ namespace DevExpress.XtraGrid.Columns
         bool _Visible;
         int _VisibleIndex = -1;
         int _Width = 75;
+        int _MinWidth = 20;
+        string _ToolTip = string.Empty;
+        ColumnSortOrder _SortOrder = ColumnSortOrder.None;
         readonly FormatInfo _DisplayFormat = new FormatInfo();
 
         public GridColumn()
@@ -75,6 +81,47 @@ namespace DevExpress.XtraGrid.Columns
             set { _Width = value; OnChanged(); }
         }
 
+        /// <summary>The narrowest the column can be made.</summary>
+        public int MinWidth
+        {
+            get { return _MinWidth; }
+            set { _MinWidth = value; OnChanged(); }
+        }
+
+        /// <summary>The tooltip of the column header.</summary>
+        public string ToolTip
+        {
+            get { return _ToolTip; }
+            set { _ToolTip = value ?? string.Empty; OnChanged(); }
+        }
+
+        /// <summary>
+        /// The direction the rows are sorted in by this column; setting it puts the column in (or
+        /// takes it out of) the SortInfo of its grid view.
+        /// </summary>
+        public ColumnSortOrder SortOrder
+        {
+            get { return _SortOrder; }
+            set
+            {
+                if (_SortOrder == value) return;
+                _SortOrder = value;
+                GridView gridView = View as GridView;
+                if (gridView != null) gridView.SortInfo.SetColumnSortOrder(this, value);
+            }
+        }
+
+        internal void SetSortOrderCore(ColumnSortOrder sortOrder)
+        {
+            _SortOrder = sortOrder;
+        }
+
+        /// <summary>Whether the column sorts by value or by display text (the stand-in sorts the bound data by value; kept only).</summary>
+        public ColumnSortMode SortMode { get; set; }
+
+        /// <summary>Whether the column filters by value or by display text (the stand-in has no filter; kept only).</summary>
+        public ColumnFilterMode FilterMode { get; set; }
+
         public FormatInfo DisplayFormat
         {
             get { return _DisplayFormat; }
@@ -114,6 +161,13 @@ namespace DevExpress.XtraGrid.Columns
         public int AbsoluteIndex
         {
             get { return View != null ? View.Columns.IndexOf(this) : -1; }
+        }
+
+        /// <summary>The column's position in its view's Columns; -1 when it belongs to none.</summary>
+        [Browsable(false)]
+        public int ColumnHandle
+        {
+            get { return AbsoluteIndex; }
         }
 
         /// <summary>The text a cell shows for a value.</summary>

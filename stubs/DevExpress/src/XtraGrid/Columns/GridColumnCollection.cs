@@ -46,7 +46,16 @@ namespace DevExpress.XtraGrid.Columns
             column.View = _View;
             _List.Add(column);
             Changed();
+            AddSortOrder(column);
             return _List.Count - 1;
+        }
+
+        /// <summary>Adds a new hidden column and returns it.</summary>
+        public GridColumn Add()
+        {
+            GridColumn column = new GridColumn();
+            Add(column);
+            return column;
         }
 
         /// <summary>Adds a shown column for the field.</summary>
@@ -74,6 +83,7 @@ namespace DevExpress.XtraGrid.Columns
                 _List.Add(column);
             }
             Changed();
+            foreach (GridColumn column in columns) AddSortOrder(column);
         }
 
         public void Remove(GridColumn column)
@@ -100,6 +110,13 @@ namespace DevExpress.XtraGrid.Columns
         IEnumerator IEnumerable.GetEnumerator()
         {
             return _List.GetEnumerator();
+        }
+
+        /// <summary>A column that came with a sort order sorts the grid view it joins.</summary>
+        void AddSortOrder(GridColumn column)
+        {
+            DevExpress.XtraGrid.Views.Grid.GridView gridView = _View as DevExpress.XtraGrid.Views.Grid.GridView;
+            if (gridView != null && column.SortOrder != DevExpress.Data.ColumnSortOrder.None) gridView.SortInfo.SetColumnSortOrder(column, column.SortOrder);
         }
 
         void Changed()

@@ -42,20 +42,40 @@ namespace DevExpress.XtraGrid.Columns
 
         public void Add(GridColumnSortInfo info)
         {
-            _List.Add(info);
+            AddCore(info);
             _View.ApplySortInfo();
         }
 
         public void AddRange(GridColumnSortInfo[] infos)
         {
-            _List.AddRange(infos);
+            foreach (GridColumnSortInfo info in infos) AddCore(info);
             _View.ApplySortInfo();
         }
 
         public void Clear()
         {
+            foreach (GridColumnSortInfo info in _List)
+                if (info.Column != null) info.Column.SetSortOrderCore(ColumnSortOrder.None);
             _List.Clear();
             _View.ApplySortInfo();
+        }
+
+        /// <summary>Puts the column last among the sort columns with the order, or takes it out for None.</summary>
+        internal void SetColumnSortOrder(GridColumn column, ColumnSortOrder sortOrder)
+        {
+            _List.RemoveAll(i => i.Column == column);
+            if (sortOrder != ColumnSortOrder.None) _List.Add(new GridColumnSortInfo(column, sortOrder));
+            _View.ApplySortInfo();
+        }
+
+        void AddCore(GridColumnSortInfo info)
+        {
+            if (info.Column != null)
+            {
+                _List.RemoveAll(i => i.Column == info.Column);
+                info.Column.SetSortOrderCore(info.SortOrder);
+            }
+            _List.Add(info);
         }
 
         public IEnumerator<GridColumnSortInfo> GetEnumerator()

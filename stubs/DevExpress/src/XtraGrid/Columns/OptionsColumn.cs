@@ -15,7 +15,19 @@ namespace DevExpress.XtraGrid.Columns
             AllowGroup = DefaultBoolean.Default;
             AllowSort = DefaultBoolean.Default;
             ShowInCustomizationForm = true;
+            AllowShowHide = true;
+            AllowMerge = DefaultBoolean.Default;
+            ShowInExpressionEditor = true;
+            TabStop = true;
         }
+
+        public DefaultBoolean AllowMerge { get; set; }
+
+        public bool AllowShowHide { get; set; }
+
+        public bool ShowInExpressionEditor { get; set; }
+
+        public bool TabStop { get; set; }
 
         public bool AllowEdit { get; set; }
 
@@ -39,7 +51,13 @@ namespace DevExpress.XtraGrid.Columns
         public OptionsColumnFilter()
         {
             AllowFilter = true;
+            AllowAutoFilter = true;
+            ImmediateUpdateAutoFilter = true;
         }
+
+        public bool AllowAutoFilter { get; set; }
+
+        public bool ImmediateUpdateAutoFilter { get; set; }
 
         public bool AllowFilter { get; set; }
     }

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using DevExpress.Export;
 using DevExpress.Utils;
 using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Base.ViewInfo;
 
 namespace DevExpress.XtraGrid.Views.Base
 {
@@ -29,6 +30,19 @@ namespace DevExpress.XtraGrid.Views.Base
 
         [DefaultValue("")]
         public string Name { get; set; }
+
+        /// <summary>Number of rows shown.</summary>
+        [Browsable(false)]
+        public virtual int RowCount
+        {
+            get { return GridControl == null ? 0 : GridControl.Rows.Count; }
+        }
+
+        /// <summary>Where the parts of the view lie now.</summary>
+        public virtual BaseViewInfo GetViewInfo()
+        {
+            return new BaseViewInfo(this);
+        }
 
         public virtual void BeginInit()
         {
@@ -67,13 +81,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public GridColumnCollection Columns
         {
             get { return _Columns; }
-        }
-
-        /// <summary>Number of rows shown.</summary>
-        [Browsable(false)]
-        public int RowCount
-        {
-            get { return GridControl == null ? 0 : GridControl.Rows.Count; }
         }
 
         [Browsable(false)]
@@ -157,6 +164,25 @@ namespace DevExpress.XtraGrid.Views.Base
             }
         }
 
+        /// <summary>The data source item of the focused row, or null.</summary>
+        public object GetFocusedRow()
+        {
+            return GetRow(FocusedRowHandle);
+        }
+
+        public object GetFocusedRowCellValue(string fieldName)
+        {
+            return GetRowCellValue(FocusedRowHandle, fieldName);
+        }
+
+        public object GetFocusedRowCellValue(GridColumn column)
+        {
+            return GetRowCellValue(FocusedRowHandle, column);
+        }
+
+        /// <summary>Raised for each cell shown; a handler may change the text the cell shows.</summary>
+        public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
+
         public bool IsRowSelected(int rowHandle)
         {
             return GridControl != null && rowHandle >= 0 && rowHandle < GridControl.Rows.Count && GridControl.Rows[rowHandle].Selected;
@@ -203,7 +229,64 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public string GetRowCellDisplayText(int rowHandle, GridColumn column)
         {
-            return column == null ? string.Empty : column.GetDisplayText(GetRowCellValue(rowHandle, column));
+            return column == null ? string.Empty : GetColumnDisplayText(rowHandle, column, GetRowCellValue(rowHandle, column));
+        }
+
+        /// <summary>The text the cell of the row and column shows for the value, after CustomColumnDisplayText.</summary>
+        internal string GetColumnDisplayText(int rowHandle, GridColumn column, object value)
+        {
+            string text = column.GetDisplayText(value);
+            if (CustomColumnDisplayText == null) return text;
+            CustomColumnDisplayTextEventArgs e = new CustomColumnDisplayTextEventArgs(ViewRowHandleToDataSourceIndex(rowHandle), column, value, text);
+            CustomColumnDisplayText(this, e);
+            return e.DisplayText;
+        }
+
+        /// <summary>
+        /// The row handle showing the data source item at dataSourceIndex (for a table, its row of
+        /// that index), or GridControl.InvalidRowHandle.
+        /// </summary>
+        public int GetRowHandle(int dataSourceIndex)
+        {
+            object item = GetDataSourceItem(dataSourceIndex);
+            if (item == null || GridControl == null) return GridControl.InvalidRowHandle;
+            for (int r = 0; r < GridControl.Rows.Count; r++)
+            {
+                if (Equals(GetSourceItemOfBound(GridControl.Rows[r].DataBoundItem), item)) return r;
+            }
+            return GridControl.InvalidRowHandle;
+        }
+
+        /// <summary>The index in the data source of the item a row shows, or -1.</summary>
+        public int ViewRowHandleToDataSourceIndex(int rowHandle)
+        {
+            object item = GetSourceItemOfBound(GetRow(rowHandle));
+            if (item == null) return -1;
+            DataRow dataRow = item as DataRow;
+            if (dataRow != null) return dataRow.Table.Rows.IndexOf(dataRow);
+            System.Collections.IList list = GetDataSourceList();
+            return list != null ? list.IndexOf(item) : -1;
+        }
+
+        System.Collections.IList GetDataSourceList()
+        {
+            if (GridControl == null || GridControl.DataSource == null) return null;
+            return ListBindingHelper.GetList(GridControl.DataSource, GridControl.DataMember) as System.Collections.IList;
+        }
+
+        object GetDataSourceItem(int dataSourceIndex)
+        {
+            System.Collections.IList list = GetDataSourceList();
+            if (list == null || dataSourceIndex < 0) return null;
+            DataView view = list as DataView;
+            if (view != null) return dataSourceIndex < view.Table.Rows.Count ? view.Table.Rows[dataSourceIndex] : null;
+            return dataSourceIndex < list.Count ? list[dataSourceIndex] : null;
+        }
+
+        static object GetSourceItemOfBound(object boundItem)
+        {
+            DataRowView rowView = boundItem as DataRowView;
+            return rowView != null ? rowView.Row : boundItem;
         }
 
         public string GetRowCellDisplayText(int rowHandle, string fieldName)

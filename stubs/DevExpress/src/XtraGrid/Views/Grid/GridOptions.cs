@@ -11,6 +11,12 @@ namespace DevExpress.XtraGrid.Views.Grid
             _View = view;
         }
 
+        /// <summary>The focused cell gets its own colours (the stand-in marks the whole row; kept only).</summary>
+        public bool EnableAppearanceFocusedCell { get; set; } = true;
+
+        /// <summary>The selection keeps its colours while the grid has no focus (kept only).</summary>
+        public bool EnableAppearanceHideSelection { get; set; } = true;
+
         /// <summary>Whether more than one row can be selected; passed on to the grid control.</summary>
         public bool MultiSelect
         {
@@ -23,9 +29,17 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
     }
 
-    /// <summary>The stand-in draws no group panel and no row indicator; the flags are kept only.</summary>
+    /// <summary>
+    /// The stand-in draws no group panel and no row indicator; those flags are kept only. With
+    /// EnableAppearanceEvenRow / EnableAppearanceOddRow the rows take the view's EvenRow / OddRow
+    /// colours (row handles 0, 2, ... are even).
+    /// </summary>
     public class GridOptionsView
     {
+        public bool EnableAppearanceEvenRow { get; set; }
+
+        public bool EnableAppearanceOddRow { get; set; }
+
         public bool ShowGroupPanel { get; set; }
 
         public bool ShowIndicator { get; set; }

@@ -3,7 +3,9 @@ namespace DevExpress.XtraGrid.Views.Grid
 {
     /// <summary>
     /// Editable makes the grid control's cells editable (it is read-only otherwise);
-    /// AllowIncrementalSearch is kept only.
+    /// AllowIncrementalSearch lets typed letters focus the first row whose focused cell begins
+    /// with them; AutoPopulateColumns lets binding a data source make the columns of a view that
+    /// has none.
     /// </summary>
     public class GridOptionsBehavior
     {
@@ -16,6 +18,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         public bool AllowIncrementalSearch { get; set; }
+
+        public bool AutoPopulateColumns { get; set; } = true;
 
         public bool Editable
         {

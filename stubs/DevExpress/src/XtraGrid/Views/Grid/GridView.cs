@@ -12,7 +12,9 @@ using DevExpress.Data;
 using DevExpress.Export;
 using DevExpress.Utils;
 using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Base.ViewInfo;
 using DevExpress.XtraGrid.Views.Grid.Customization;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
@@ -51,6 +53,17 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         GridOptionsBehavior _OptionsBehavior;
         GridOptionsNavigation _OptionsNavigation;
+        GridOptionsCustomization _OptionsCustomization;
+        readonly GridOptionsMenu _OptionsMenu = new GridOptionsMenu();
+        readonly GridOptionsFilter _OptionsFilter = new GridOptionsFilter();
+        readonly OptionsLayoutGrid _OptionsLayout = new OptionsLayoutGrid();
+        BorderStyles _BorderStyle = BorderStyles.Default;
+        ScrollVisibility _VertScrollVisibility = ScrollVisibility.Auto;
+        int _State;
+        int _HotRowHandle = GridControl.InvalidRowHandle;
+
+        /// <summary>The view state of an incremental search (SetState).</summary>
+        const int StateIncrementalSearch = 10;
         GridColumnSortInfoCollection _SortInfo;
         readonly StyleFormatConditionCollection _FormatConditions = new StyleFormatConditionCollection();
 
@@ -62,6 +75,69 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridOptionsNavigation OptionsNavigation
         {
             get { return _OptionsNavigation ?? (_OptionsNavigation = new GridOptionsNavigation(this)); }
+        }
+
+        /// <summary>What the user may change in the layout; AllowSort and AllowColumnMoving reach the column headers.</summary>
+        public GridOptionsCustomization OptionsCustomization
+        {
+            get { return _OptionsCustomization ?? (_OptionsCustomization = new GridOptionsCustomization(this)); }
+        }
+
+        public GridOptionsMenu OptionsMenu
+        {
+            get { return _OptionsMenu; }
+        }
+
+        public GridOptionsFilter OptionsFilter
+        {
+            get { return _OptionsFilter; }
+        }
+
+        /// <summary>What SaveLayoutToStream / RestoreLayoutFromStream write and read when given no options.</summary>
+        public OptionsLayoutGrid OptionsLayout
+        {
+            get { return _OptionsLayout; }
+        }
+
+        /// <summary>The border of the grid control: none for NoBorder, sunken for Style3D, a line otherwise.</summary>
+        public BorderStyles BorderStyle
+        {
+            get { return _BorderStyle; }
+            set
+            {
+                _BorderStyle = value;
+                ApplyBorderAndScrollBars();
+            }
+        }
+
+        /// <summary>Never hides the grid control's vertical scroll bar.</summary>
+        public ScrollVisibility VertScrollVisibility
+        {
+            get { return _VertScrollVisibility; }
+            set
+            {
+                _VertScrollVisibility = value;
+                ApplyBorderAndScrollBars();
+            }
+        }
+
+        /// <summary>The field shown as a preview text under each row (the stand-in shows no preview; kept only).</summary>
+        [DefaultValue("")]
+        public string PreviewFieldName { get; set; }
+
+        /// <summary>Whether the view's filter applies (the stand-in has no filter; kept only).</summary>
+        public bool ActiveFilterEnabled { get; set; } = true;
+
+        void ApplyBorderAndScrollBars()
+        {
+            if (GridControl == null) return;
+            switch (_BorderStyle)
+            {
+                case BorderStyles.NoBorder: GridControl.BorderStyle = System.Windows.Forms.BorderStyle.None; break;
+                case BorderStyles.Style3D: GridControl.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D; break;
+                default: GridControl.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle; break;
+            }
+            GridControl.ScrollBars = _VertScrollVisibility == ScrollVisibility.Never ? ScrollBars.Horizontal : ScrollBars.Both;
         }
 
         /// <summary>The appearances of the grid view's parts.</summary>
@@ -116,7 +192,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             foreach (StyleFormatCondition condition in _FormatConditions)
             {
                 if (condition.Column == null || (!condition.ApplyToRow && condition.Column != column)) continue;
-                if (!condition.Matches(GetRowCellValue(e.RowIndex, condition.Column))) continue;
+                if (!condition.Matches(GetRow(e.RowIndex), GetRowCellValue(e.RowIndex, condition.Column))) continue;
                 AppearanceObject appearance = condition.Appearance;
                 if (appearance.Options.UseBackColor)
                 {
@@ -141,6 +217,14 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public event EventHandler DoubleClick;
 
+        public event EventHandler Click;
+
+        /// <summary>Raised for each row before it is painted; the colours set are what the row shows.</summary>
+        public event RowStyleEventHandler RowStyle;
+
+        /// <summary>Raised before a column header is painted; the colours set are what the header shows.</summary>
+        public event ColumnHeaderCustomDrawEventHandler CustomDrawColumnHeader;
+
         /// <summary>Raised when the grid control's current cell moves to another row.</summary>
         public event FocusedRowChangedEventHandler FocusedRowChanged;
 
@@ -163,6 +247,11 @@ namespace DevExpress.XtraGrid.Views.Grid
                 _HookedControl.MouseMove -= GridControl_MouseMove;
                 _HookedControl.KeyDown -= GridControl_KeyDown;
                 _HookedControl.DoubleClick -= GridControl_DoubleClick;
+                _HookedControl.Click -= GridControl_Click;
+                _HookedControl.KeyPress -= GridControl_KeyPress;
+                _HookedControl.CellMouseEnter -= GridControl_CellMouseEnter;
+                _HookedControl.MouseLeave -= GridControl_MouseLeave;
+                _HookedControl.CellPainting -= GridControl_CellPainting;
                 _HookedControl.CurrentCellChanged -= GridControl_CurrentCellChanged;
                 _HookedControl.SelectionChanged -= GridControl_SelectionChanged;
                 _HookedControl.CellFormatting -= GridControl_CellFormatting;
@@ -175,10 +264,206 @@ namespace DevExpress.XtraGrid.Views.Grid
                 _HookedControl.MouseMove += GridControl_MouseMove;
                 _HookedControl.KeyDown += GridControl_KeyDown;
                 _HookedControl.DoubleClick += GridControl_DoubleClick;
+                _HookedControl.Click += GridControl_Click;
+                _HookedControl.KeyPress += GridControl_KeyPress;
+                _HookedControl.CellMouseEnter += GridControl_CellMouseEnter;
+                _HookedControl.MouseLeave += GridControl_MouseLeave;
+                _HookedControl.CellPainting += GridControl_CellPainting;
                 _HookedControl.CurrentCellChanged += GridControl_CurrentCellChanged;
                 _HookedControl.SelectionChanged += GridControl_SelectionChanged;
                 _HookedControl.CellFormatting += GridControl_CellFormatting;
+                if (_BorderStyle != BorderStyles.Default || _VertScrollVisibility != ScrollVisibility.Auto) ApplyBorderAndScrollBars();
             }
+        }
+
+        void GridControl_Click(object sender, EventArgs e)
+        {
+            if (Click != null) Click(this, e);
+        }
+
+        void GridControl_CellMouseEnter(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex < 0 || e.RowIndex == _HotRowHandle) return;
+            _HotRowHandle = e.RowIndex;
+            OnRowMouseEnter(e.RowIndex);
+        }
+
+        void GridControl_MouseLeave(object sender, EventArgs e)
+        {
+            _HotRowHandle = GridControl.InvalidRowHandle;
+        }
+
+        /// <summary>
+        /// The mouse moved onto another row. In a dropdown (a grid in a popup form) the row under
+        /// the mouse gets the focus, so that the row to be picked follows the mouse.
+        /// </summary>
+        protected virtual void OnRowMouseEnter(int rowHandle)
+        {
+            if (GridControl != null && GridControl.FindForm() is DevExpress.XtraEditors.Popup.PopupBaseForm) FocusedRowHandle = rowHandle;
+        }
+
+        /// <summary>Typed letters go to the incremental search (OptionsBehavior.AllowIncrementalSearch).</summary>
+        void GridControl_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            if (!OptionsBehavior.AllowIncrementalSearch || GridControl.IsCurrentCellInEditMode) return;
+            string text = _State == StateIncrementalSearch ? IncrementalText : string.Empty;
+            if (e.KeyChar == '\b')
+            {
+                if (text.Length == 0) return;
+                text = text.Substring(0, text.Length - 1);
+            }
+            else if (e.KeyChar == (char)27)
+            {
+                SetState(0);
+                IncrementalText = string.Empty;
+                return;
+            }
+            else if (char.IsControl(e.KeyChar))
+            {
+                return;
+            }
+            else
+            {
+                text += e.KeyChar;
+            }
+            if (DoIncrementalSearch(text)) e.Handled = true;
+        }
+
+        /// <summary>The text typed so far in the incremental search; empty when none runs.</summary>
+        [Browsable(false)]
+        public string IncrementalText { get; protected set; } = string.Empty;
+
+        /// <summary>Sets the view's state; state 10 is an incremental search going on.</summary>
+        protected void SetState(int state)
+        {
+            _State = state;
+        }
+
+        /// <summary>
+        /// Focuses the first row from the focused one on whose focused cell begins with text (an
+        /// empty text ends the search). Returns whether the key was used; a text no row matches
+        /// leaves the focus and the typed text as they were.
+        /// </summary>
+        protected virtual bool DoIncrementalSearch(string text)
+        {
+            if (string.IsNullOrEmpty(text))
+            {
+                SetState(0);
+                IncrementalText = string.Empty;
+                return true;
+            }
+            int row = FindRow(new FindRowArgs(Math.Max(0, FocusedRowHandle), FocusedColumn, text, true), null);
+            if (row == GridControl.InvalidRowHandle) return true;
+            SetState(StateIncrementalSearch);
+            IncrementalText = text;
+            FocusedRowHandle = row;
+            SelectFocusedRowCore();
+            SetState(StateIncrementalSearch);
+            IncrementalText = text;
+            return true;
+        }
+
+        /// <summary>
+        /// The row args describe (see FindRowArgs), or GridControl.InvalidRowHandle; callback, when
+        /// given, is called with args once the search is done.
+        /// </summary>
+        protected int FindRow(FindRowArgs args, Action<FindRowArgs> callback)
+        {
+            GridColumn column = args.Column;
+            if (column == null)
+            {
+                IList<GridColumn> shown = VisibleColumns;
+                column = shown.Count > 0 ? shown[0] : null;
+            }
+            int count = RowCount;
+            args.RowHandle = GridControl.InvalidRowHandle;
+            if (column != null && count > 0)
+            {
+                int r = args.StartRowHandle < 0 ? (args.Down ? 0 : count - 1) : Math.Min(args.StartRowHandle, count - 1);
+                for (; r >= 0 && r < count; r += args.Down ? 1 : -1)
+                {
+                    if (!GetRowCellDisplayText(r, column).StartsWith(args.Text, StringComparison.CurrentCultureIgnoreCase)) continue;
+                    args.RowHandle = r;
+                    break;
+                }
+            }
+            if (callback != null) callback(args);
+            return args.RowHandle;
+        }
+
+        /// <summary>Makes the focused row the selected one (one of the selected ones with multi-select).</summary>
+        protected void SelectFocusedRowCore()
+        {
+            int row = FocusedRowHandle;
+            if (GridControl == null || row < 0 || row >= GridControl.Rows.Count) return;
+            if (!IsMultiSelect) GridControl.ClearSelection();
+            GridControl.Rows[row].Selected = true;
+        }
+
+        /// <summary>Raises CustomDrawColumnHeader and paints the header with the colours it left.</summary>
+        void GridControl_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
+        {
+            if (CustomDrawColumnHeader == null || e.RowIndex != -1 || e.ColumnIndex < 0) return;
+            GridColumn column = GridControl.Columns[e.ColumnIndex].Tag as GridColumn;
+            AppearanceObject appearance = new AppearanceObject();
+            appearance.BackColor = e.CellStyle.BackColor;
+            appearance.ForeColor = e.CellStyle.ForeColor;
+            appearance.Font = e.CellStyle.Font;
+            CustomDrawColumnHeader(this, new ColumnHeaderCustomDrawEventArgs(e.Graphics, e.CellBounds, column, appearance));
+            if (appearance.BackColor == e.CellStyle.BackColor && appearance.ForeColor == e.CellStyle.ForeColor && appearance.Font == e.CellStyle.Font) return;
+            e.CellStyle.ForeColor = appearance.ForeColor;
+            if (appearance.Font != null) e.CellStyle.Font = appearance.Font;
+            using (SolidBrush brush = new SolidBrush(appearance.BackColor)) e.Graphics.FillRectangle(brush, e.CellBounds);
+            e.Paint(e.CellBounds, DataGridViewPaintParts.All & ~DataGridViewPaintParts.Background);
+            e.Handled = true;
+        }
+
+        /// <summary>The even / odd row colours (OptionsView) and then those RowStyle handlers set.</summary>
+        void ApplyRowStyle(DataGridViewCellFormattingEventArgs e)
+        {
+            if (e.RowIndex < 0) return;
+            AppearanceObject rowAppearance = null;
+            if (e.RowIndex % 2 == 0 && OptionsView.EnableAppearanceEvenRow) rowAppearance = Appearance.EvenRow;
+            if (e.RowIndex % 2 == 1 && OptionsView.EnableAppearanceOddRow) rowAppearance = Appearance.OddRow;
+            if (rowAppearance != null)
+            {
+                if (!rowAppearance.BackColor.IsEmpty) e.CellStyle.BackColor = rowAppearance.BackColor;
+                if (!rowAppearance.ForeColor.IsEmpty) e.CellStyle.ForeColor = rowAppearance.ForeColor;
+            }
+            if (RowStyle == null) return;
+            AppearanceObject appearance = new AppearanceObject();
+            appearance.BackColor = e.CellStyle.BackColor;
+            appearance.ForeColor = e.CellStyle.ForeColor;
+            appearance.Font = e.CellStyle.Font;
+            RowStyle(this, new RowStyleEventArgs(e.RowIndex, appearance));
+            e.CellStyle.BackColor = appearance.BackColor;
+            e.CellStyle.ForeColor = appearance.ForeColor;
+            if (appearance.Font != null) e.CellStyle.Font = appearance.Font;
+        }
+
+        public override BaseViewInfo GetViewInfo()
+        {
+            return new GridViewInfo(this);
+        }
+
+        /// <summary>Opens the editor of the focused cell (when the view is editable).</summary>
+        public void ShowEditor()
+        {
+            if (GridControl == null || GridControl.CurrentCell == null || !OptionsBehavior.Editable) return;
+            GridControl.BeginEdit(true);
+        }
+
+        /// <summary>Ends the edit of the focused cell and writes the focused row's changes to the data source.</summary>
+        public bool UpdateCurrentRow()
+        {
+            if (GridControl == null) return false;
+            if (!GridControl.EndEdit()) return false;
+            if (GridControl.DataSource != null && GridControl.BindingContext != null)
+            {
+                CurrencyManager manager = GridControl.BindingContext[GridControl.DataSource, GridControl.DataMember] as CurrencyManager;
+                if (manager != null) manager.EndCurrentEdit();
+            }
+            return true;
         }
 
         void GridControl_MouseDown(object sender, MouseEventArgs e)
@@ -205,6 +490,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             int focused = FocusedRowHandle;
             if (focused == _LastFocusedRowHandle) return;
+            // Moving the focus ends an incremental search.
+            SetState(0);
+            IncrementalText = string.Empty;
             int prev = _LastFocusedRowHandle;
             _LastFocusedRowHandle = focused;
             if (FocusedRowChanged != null) FocusedRowChanged(this, new FocusedRowChangedEventArgs(prev, focused));
@@ -222,6 +510,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         void GridControl_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
+            ApplyRowStyle(e);
             ApplyFormatConditions(e);
             if (RowCellStyle == null || e.RowIndex < 0 || e.ColumnIndex < 0) return;
             GridColumn column = GridControl.Columns[e.ColumnIndex].Tag as GridColumn;
@@ -343,53 +632,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
         }
 
-        /// <summary>
-        /// The row handle showing the data source item at dataSourceIndex (for a table, its row of
-        /// that index), or GridControl.InvalidRowHandle.
-        /// </summary>
-        public int GetRowHandle(int dataSourceIndex)
-        {
-            object item = GetDataSourceItem(dataSourceIndex);
-            if (item == null || GridControl == null) return GridControl.InvalidRowHandle;
-            for (int r = 0; r < GridControl.Rows.Count; r++)
-            {
-                if (Equals(GetSourceItemOfBound(GridControl.Rows[r].DataBoundItem), item)) return r;
-            }
-            return GridControl.InvalidRowHandle;
-        }
-
-        /// <summary>The index in the data source of the item a row shows, or -1.</summary>
-        public int ViewRowHandleToDataSourceIndex(int rowHandle)
-        {
-            object item = GetSourceItemOfBound(GetRow(rowHandle));
-            if (item == null) return -1;
-            DataRow dataRow = item as DataRow;
-            if (dataRow != null) return dataRow.Table.Rows.IndexOf(dataRow);
-            System.Collections.IList list = GetDataSourceList();
-            return list != null ? list.IndexOf(item) : -1;
-        }
-
-        System.Collections.IList GetDataSourceList()
-        {
-            if (GridControl == null || GridControl.DataSource == null) return null;
-            return ListBindingHelper.GetList(GridControl.DataSource, GridControl.DataMember) as System.Collections.IList;
-        }
-
-        object GetDataSourceItem(int dataSourceIndex)
-        {
-            System.Collections.IList list = GetDataSourceList();
-            if (list == null || dataSourceIndex < 0) return null;
-            DataView view = list as DataView;
-            if (view != null) return dataSourceIndex < view.Table.Rows.Count ? view.Table.Rows[dataSourceIndex] : null;
-            return dataSourceIndex < list.Count ? list[dataSourceIndex] : null;
-        }
-
-        static object GetSourceItemOfBound(object boundItem)
-        {
-            DataRowView rowView = boundItem as DataRowView;
-            return rowView != null ? rowView.Row : boundItem;
-        }
-
         /// <summary>The display text of the focused cell.</summary>
         public string GetFocusedDisplayText()
         {
@@ -483,7 +725,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public void SaveLayoutToStream(Stream stream)
         {
-            SaveLayoutToStream(stream, new OptionsLayoutGrid());
+            SaveLayoutToStream(stream, OptionsLayout);
         }
 
         /// <summary>Writes the columns' order, visibility and width as XML when options.Columns.StoreLayout is set.</summary>
@@ -513,7 +755,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public void RestoreLayoutFromStream(Stream stream)
         {
-            RestoreLayoutFromStream(stream, new OptionsLayoutGrid());
+            RestoreLayoutFromStream(stream, OptionsLayout);
         }
 
         /// <summary>Applies a layout written by SaveLayoutToStream to the columns of the same name (or field).</summary>

@@ -5,7 +5,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 {
     /// <summary>
     /// The parts a grid view's designer sets colours for; each is the collection's appearance of
-    /// that name. The stand-in paints with the grid's own colours, so they are kept only.
+    /// that name. The stand-in paints with the grid's own colours, so they are kept only, except
+    /// EvenRow and OddRow (see GridOptionsView).
     /// </summary>
     public class GridViewAppearances : BaseAppearanceCollection
     {
@@ -32,6 +33,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public AppearanceObject Row { get { return GetAppearance("Row"); } }
         public AppearanceObject RowSeparator { get { return GetAppearance("RowSeparator"); } }
         public AppearanceObject SelectedRow { get { return GetAppearance("SelectedRow"); } }
+        public AppearanceObject TopNewRow { get { return GetAppearance("TopNewRow"); } }
         public AppearanceObject VertLine { get { return GetAppearance("VertLine"); } }
     }
 }
