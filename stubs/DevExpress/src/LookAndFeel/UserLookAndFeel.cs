@@ -12,10 +12,20 @@ namespace DevExpress.LookAndFeel
         Skin
     }
 
+    /// <summary>The style a look and feel draws with in the end (its own, or the default one's).</summary>
+    public enum ActiveLookAndFeelStyle
+    {
+        Flat,
+        UltraFlat,
+        Style3D,
+        Office2003,
+        Skin
+    }
+
     /// <summary>
     /// Holds the look-and-feel settings; controls keep them but draw with the Windows Forms look.
     /// </summary>
-    public class UserLookAndFeel
+    public class UserLookAndFeel : DevExpress.Skins.ISkinProvider
     {
         static readonly UserLookAndFeel _Default = new UserLookAndFeel();
 
@@ -37,6 +47,27 @@ namespace DevExpress.LookAndFeel
         public LookAndFeelStyle Style { get; set; }
 
         public bool UseDefaultLookAndFeel { get; set; }
+
+        /// <summary>The settings in effect: Default's when UseDefaultLookAndFeel is set, else these.</summary>
+        public UserLookAndFeel ActiveLookAndFeel
+        {
+            get { return UseDefaultLookAndFeel && this != _Default ? _Default : this; }
+        }
+
+        public ActiveLookAndFeelStyle ActiveStyle
+        {
+            get
+            {
+                switch (ActiveLookAndFeel.Style)
+                {
+                    case LookAndFeelStyle.Flat: return ActiveLookAndFeelStyle.Flat;
+                    case LookAndFeelStyle.UltraFlat: return ActiveLookAndFeelStyle.UltraFlat;
+                    case LookAndFeelStyle.Style3D: return ActiveLookAndFeelStyle.Style3D;
+                    case LookAndFeelStyle.Office2003: return ActiveLookAndFeelStyle.Office2003;
+                    default: return ActiveLookAndFeelStyle.Skin;
+                }
+            }
+        }
 
         public event EventHandler StyleChanged;
 

@@ -82,6 +82,24 @@ namespace DevExpress.XtraBars
         [DefaultValue(BarItemPaintStyle.Standard)]
         public BarItemPaintStyle PaintStyle { get; set; }
 
+        BarItemLinkAlignment _Alignment;
+
+        /// <summary>Right puts the item's links at the far end of their bar.</summary>
+        [DefaultValue(BarItemLinkAlignment.Default)]
+        public BarItemLinkAlignment Alignment
+        {
+            get { return _Alignment; }
+            set { _Alignment = value; OnItemChanged(); }
+        }
+
+        readonly BarItemAppearances _ItemAppearance = new BarItemAppearances();
+
+        /// <summary>The colours of the item's links in their states (the strips draw their own; kept only).</summary>
+        public BarItemAppearances ItemAppearance
+        {
+            get { return _ItemAppearance; }
+        }
+
         [DefaultValue("")]
         public string Hint
         {
@@ -172,6 +190,20 @@ namespace DevExpress.XtraBars
             }
             if (ItemChanged != null) ItemChanged(this, EventArgs.Empty);
         }
+    }
+
+    /// <summary>The appearances of a bar item's links in their states.</summary>
+    public class BarItemAppearances
+    {
+        readonly AppearanceObject _Normal = new AppearanceObject();
+        readonly AppearanceObject _Hovered = new AppearanceObject();
+        readonly AppearanceObject _Pressed = new AppearanceObject();
+        readonly AppearanceObject _Disabled = new AppearanceObject();
+
+        public AppearanceObject Normal { get { return _Normal; } }
+        public AppearanceObject Hovered { get { return _Hovered; } }
+        public AppearanceObject Pressed { get { return _Pressed; } }
+        public AppearanceObject Disabled { get { return _Disabled; } }
     }
 
     /// <summary>A shortcut key of a bar item.</summary>

@@ -135,6 +135,7 @@ namespace DevExpress.XtraBars
             Image image = link.GetImage();
             target.Enabled = item.Enabled;
             target.Visible = link.CanVisible;
+            target.Alignment = item.Alignment == BarItemLinkAlignment.Right ? ToolStripItemAlignment.Right : ToolStripItemAlignment.Left;
             target.ToolTipText = !string.IsNullOrEmpty(item.Hint) ? item.Hint : (item.SuperTip != null ? item.SuperTip.ToString() : null);
             if (target is ToolStripControlHost)
             {

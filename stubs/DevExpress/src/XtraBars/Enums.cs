@@ -41,6 +41,14 @@ namespace DevExpress.XtraBars
         All = Floating | Left | Top | Right | Bottom | Standalone
     }
 
+    /// <summary>Which end of a bar a link stands at.</summary>
+    public enum BarItemLinkAlignment
+    {
+        Default,
+        Left,
+        Right
+    }
+
     public enum BarButtonStyle
     {
         Default,

@@ -44,6 +44,9 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public bool ShowIndicator { get; set; }
 
+        /// <summary>A preview text (the view's PreviewFieldName) under each row (the stand-in shows none; kept only).</summary>
+        public bool ShowPreview { get; set; }
+
         /// <summary>Whether the columns are stretched to the grid's width (kept only).</summary>
         public bool ColumnAutoWidth { get; set; }
     }
