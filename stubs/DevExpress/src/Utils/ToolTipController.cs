@@ -174,7 +174,7 @@ namespace DevExpress.Utils
             _ToolTip.ToolTipIcon = ToIcon(args.IconType);
             if (_Appearance.Options.UseBackColor && !_Appearance.BackColor.IsEmpty) _ToolTip.BackColor = _Appearance.BackColor;
             if (_Appearance.Options.UseForeColor && !_Appearance.ForeColor.IsEmpty) _ToolTip.ForeColor = _Appearance.ForeColor;
-            _ToolTip.Show(text, control, _PendingPoint.X, _PendingPoint.Y + Cursor.Current.Size.Height, Math.Max(1, AutoPopDelay));
+            _ToolTip.Show(text, control, _PendingPoint.X, _PendingPoint.Y + (Cursor.Current != null ? Cursor.Current.Size.Height : 20), Math.Max(1, AutoPopDelay));
             _ShownControl = control;
             _ShownObject = info.Object ?? control;
         }
