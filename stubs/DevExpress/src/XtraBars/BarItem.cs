@@ -82,6 +82,24 @@ namespace DevExpress.XtraBars
         [DefaultValue(BarItemPaintStyle.Standard)]
         public BarItemPaintStyle PaintStyle { get; set; }
 
+        BarItemLinkAlignment _Alignment;
+
+        /// <summary>Right puts the item's links at the far end of their bar.</summary>
+        [DefaultValue(BarItemLinkAlignment.Default)]
+        public BarItemLinkAlignment Alignment
+        {
+            get { return _Alignment; }
+            set { _Alignment = value; OnItemChanged(); }
+        }
+
+        readonly BarItemAppearances _ItemAppearance = new BarItemAppearances();
+
+        /// <summary>The colours of the item's links in their states (the strips draw their own; kept only).</summary>
+        public BarItemAppearances ItemAppearance
+        {
+            get { return _ItemAppearance; }
+        }
+
         [DefaultValue("")]
         public string Hint
         {
@@ -144,10 +162,48 @@ namespace DevExpress.XtraBars
             return null;
         }
 
+        int _UpdateLock;
+        bool _ChangedPending;
+
+        /// <summary>Changes between the two calls update the shown links once, at the end.</summary>
+        public virtual void BeginUpdate()
+        {
+            _UpdateLock++;
+        }
+
+        public virtual void EndUpdate()
+        {
+            if (_UpdateLock == 0) return;
+            if (--_UpdateLock == 0 && _ChangedPending)
+            {
+                _ChangedPending = false;
+                OnItemChanged();
+            }
+        }
+
         protected void OnItemChanged()
         {
+            if (_UpdateLock > 0)
+            {
+                _ChangedPending = true;
+                return;
+            }
             if (ItemChanged != null) ItemChanged(this, EventArgs.Empty);
         }
+    }
+
+    /// <summary>The appearances of a bar item's links in their states.</summary>
+    public class BarItemAppearances
+    {
+        readonly AppearanceObject _Normal = new AppearanceObject();
+        readonly AppearanceObject _Hovered = new AppearanceObject();
+        readonly AppearanceObject _Pressed = new AppearanceObject();
+        readonly AppearanceObject _Disabled = new AppearanceObject();
+
+        public AppearanceObject Normal { get { return _Normal; } }
+        public AppearanceObject Hovered { get { return _Hovered; } }
+        public AppearanceObject Pressed { get { return _Pressed; } }
+        public AppearanceObject Disabled { get { return _Disabled; } }
     }
 
     /// <summary>A shortcut key of a bar item.</summary>
