@@ -11,5 +11,12 @@ namespace Tortadex.CentaurClient
     None = 0,
     SelectedDarker = 1,
     SelectedLighter = 2,
+
+    // Names of the same styles used by other versions of the grids' designers and code: no
+    // colouring, selected rows lighter, selected rows darker.
+    Standard = None,
+    Light = SelectedLighter,
+    Dark = SelectedDarker,
+    AlternateRows = SelectedDarker,
   }
 }

@@ -228,9 +228,10 @@ namespace Centaur.Data
     }
 
     /// <summary>
-    /// Adds new Param to list
+    /// Adds new Param to list; returns the list itself, so that adds can be chained
+    /// (new Params().Add("A", 1).Add("B", "x")).
     /// </summary>
-    public Param Add<T>( [NotNull] string aName, T aValue )
+    public Params Add<T>( [NotNull] string aName, T aValue )
     {
       var type = typeof(T);
       // With T inferred as object, the runtime type decides the DataType, so a null value cannot
@@ -242,7 +243,8 @@ namespace Centaur.Data
         type = aValue.GetType();
       }
       var dataType = DataTypeUtils.SystemDataTypeToDataType(type);
-      return Add(aName, dataType, (object)aValue);
+      Add(aName, dataType, (object)aValue);
+      return this;
     }
 
     /// <summary>
@@ -306,7 +308,8 @@ namespace Centaur.Data
           return param;
         }
         Remove(aName);
-        return Add<T>(aName, aValue);
+        Add<T>(aName, aValue);
+        return FindParam(aName);
       }
     }
 

@@ -92,7 +92,7 @@ namespace Tortadex.Application.StateStorage
 			return _Storage.ReadStringCrypted(_PathPrefix + aPath, aName, aDefault);
 		}
 
-		public int ReadInt(string aPath, string aName, int aDefault)
+		public int ReadInt(string aPath, string aName, int aDefault = 0)
 		{
 			return _Storage.ReadInt(_PathPrefix + aPath, aName, aDefault);
 		}

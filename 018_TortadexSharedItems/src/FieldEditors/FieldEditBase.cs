@@ -50,6 +50,7 @@ namespace Tortadex.SharedItems.FieldEditors
     private bool _Nullable = true;
     private string _FieldName = string.Empty;
     private string _Caption = string.Empty;
+    private string _CaptionDefault;
     private int? _CaptionWidth;
     private int _BottomMargin;
     private EditLabel _CaptionControl;
@@ -283,8 +284,34 @@ namespace Tortadex.SharedItems.FieldEditors
       {
         _Caption = value ?? string.Empty;
         if (_CaptionControl != null)
-          _CaptionControl.Text = _Caption;
+          _CaptionControl.Text = CaptionShown;
       }
+    }
+
+    /// <summary>
+    /// Caption shown while <see cref="Caption"/> is empty; editors of a fixed field set it (for
+    /// example "Language").
+    /// </summary>
+    [Browsable(false)]
+    [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+    public string CaptionDefault
+    {
+      get { return _CaptionDefault; }
+      set
+      {
+        _CaptionDefault = value;
+        if (_CaptionControl != null)
+          _CaptionControl.Text = CaptionShown;
+      }
+    }
+
+    /// <summary>
+    /// The text of the caption label: <see cref="Caption"/>, or <see cref="CaptionDefault"/> when
+    /// the caption is empty.
+    /// </summary>
+    private string CaptionShown
+    {
+      get { return string.IsNullOrEmpty(_Caption) ? (_CaptionDefault ?? string.Empty) : _Caption; }
     }
 
     /// <summary>
@@ -341,7 +368,7 @@ namespace Tortadex.SharedItems.FieldEditors
         {
           // A designer label brings its own text; an empty one shows the editor's caption.
           if (string.IsNullOrEmpty(_CaptionControl.Text))
-            _CaptionControl.Text = _Caption;
+            _CaptionControl.Text = CaptionShown;
           else
             _Caption = _CaptionControl.Text;
           _CaptionControl.MouseDown += CaptionControl_MouseDown;
@@ -394,6 +421,15 @@ namespace Tortadex.SharedItems.FieldEditors
     protected bool CheckCaptionVisible()
     {
       return _CaptionControl != null && CaptionWidth > 0;
+    }
+
+    /// <summary>
+    /// Width the caption takes beside the edit control: <see cref="CaptionWidth"/> while the
+    /// caption is shown, otherwise 0.
+    /// </summary>
+    protected int GetCaptionWidthActual()
+    {
+      return CheckCaptionVisible() ? CaptionWidth : 0;
     }
 
     /// <summary>
@@ -652,6 +688,19 @@ namespace Tortadex.SharedItems.FieldEditors
         _InitCount--;
       if (_InitCount == 0)
         DoEditInit();
+    }
+
+    /// <summary>
+    /// Runs <see cref="EditInit"/> now, for editors whose init does not run by itself
+    /// (<see cref="IsAutoInitEnabled"/> false) once the settings it needs are made. The init runs
+    /// once: later calls, and the init by itself, do nothing.
+    /// </summary>
+    public void Init()
+    {
+      if (_EditInitDone || DesignMode || Tortadex.Application.TortadexApplication.DesignMode)
+        return;
+      _EditInitDone = true;
+      EditInit();
     }
 
     private void DoEditInit()

@@ -14,7 +14,7 @@ namespace Tortadex.SharedItems.FieldEditors
     /// </summary>
     public static void ArrangeLayoutCaptionEditMaxEditSize(FieldEditBase fieldEdit, Control edit, int maxEditSize)
     {
-      ArrangeLayoutCaptionEditLeft(fieldEdit, edit, maxEditSize);
+      ArrangeLayoutCaptionEditInternal(fieldEdit, edit, maxEditSize, false);
     }
 
     /// <summary>
@@ -23,7 +23,7 @@ namespace Tortadex.SharedItems.FieldEditors
     /// </summary>
     public static void ArrangeLayoutCaptionEditFullSize(FieldEditBase fieldEdit, Control edit)
     {
-      ArrangeLayoutCaptionEditLeft(fieldEdit, edit, int.MaxValue);
+      ArrangeLayoutCaptionEditInternal(fieldEdit, edit, 0, false);
     }
 
     /// <summary>
@@ -60,10 +60,18 @@ namespace Tortadex.SharedItems.FieldEditors
       }
     }
 
-    private static void ArrangeLayoutCaptionEditLeft(FieldEditBase fieldEdit, Control edit, int maxEditWidth)
+    /// <summary>
+    /// Caption left, edit control right of it, as wide as the editor allows but no wider than
+    /// <paramref name="maxEditWidth"/> (0 or less: no limit). With <paramref name="stretchEdit"/>
+    /// the edit control fills the editor's height (less BottomMargin) and the caption keeps one
+    /// line at the top; otherwise the editor is as high as the edit control plus BottomMargin.
+    /// </summary>
+    public static void ArrangeLayoutCaptionEditInternal(FieldEditBase fieldEdit, Control edit, int maxEditWidth, bool stretchEdit)
     {
       if (edit == null)
         return;
+      if (maxEditWidth <= 0)
+        maxEditWidth = int.MaxValue;
       int left = 0;
       var caption = fieldEdit.CaptionControl;
       if (caption != null)
@@ -73,12 +81,19 @@ namespace Tortadex.SharedItems.FieldEditors
         if (visible)
         {
           left = fieldEdit.CaptionWidth;
-          caption.SetBounds(0, 0, left, edit.Height);
+          caption.SetBounds(0, 0, left, stretchEdit ? caption.PreferredHeight : edit.Height);
         }
       }
       int editWidth = Math.Max(Math.Min(fieldEdit.ClientSize.Width - left, maxEditWidth), 0);
-      edit.SetBounds(left, 0, editWidth, edit.Height);
-      fieldEdit.Height = edit.Height + fieldEdit.BottomMargin + (fieldEdit.Height - fieldEdit.ClientSize.Height);
+      if (stretchEdit)
+      {
+        edit.SetBounds(left, 0, editWidth, Math.Max(fieldEdit.ClientSize.Height - fieldEdit.BottomMargin, 0));
+      }
+      else
+      {
+        edit.SetBounds(left, 0, editWidth, edit.Height);
+        fieldEdit.Height = edit.Height + fieldEdit.BottomMargin + (fieldEdit.Height - fieldEdit.ClientSize.Height);
+      }
     }
 
     private static bool IsCaptionVisible(FieldEditBase fieldEdit)
