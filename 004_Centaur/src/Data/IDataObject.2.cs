@@ -39,7 +39,7 @@ namespace Centaur.Data
 		Boolean = Bool, DTBoolean = Bool, Logical = Bool, YesNo = Bool,
 		DTString = String, STRING = String, Varchar = String, Cuid = String,
 		DTGuid = Guid, UniqueIdentifier = Guid, data_type_guid = Guid,
-		Integer = Int, data_type_integer = Int, AutoInc = Int,
+		Integer = Int, Int32 = Int, data_type_integer = Int, AutoInc = Int,
 		NamedParams = Object, IntArray = Object, ListOfRowIds = Object, ListOfGuid = Object
 	}
 

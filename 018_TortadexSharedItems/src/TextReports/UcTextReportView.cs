@@ -10,7 +10,8 @@ namespace Tortadex.SharedItems.TextReports
     /// <summary>
     /// Shows one text report while it runs: its title, its output text (kept scrolled to the end)
     /// and, once set, its result level and text. It follows the events of the
-    /// <see cref="TextReportProvider"/>.
+    /// <see cref="TextReportProvider"/>; until one is given it shows a report of its own, which the
+    /// owner writes through <see cref="Report"/>.
     /// </summary>
     public class UcTextReportView : UserControl
     {
@@ -53,6 +54,8 @@ namespace Tortadex.SharedItems.TextReports
             Name = "UcTextReportView";
             Size = new Size(600, 300);
             ResumeLayout(false);
+
+            TextReportProvider = new TextReport(false);
         }
 
         /// <summary>
@@ -81,12 +84,38 @@ namespace Tortadex.SharedItems.TextReports
         }
 
         /// <summary>
-        /// The report shown (the same as <see cref="TextReportProvider"/>); it stays readable after
-        /// the view is disposed.
+        /// The report shown (the same as <see cref="TextReportProvider"/>), to read and write; it
+        /// stays readable after the view is disposed. Null while the report shown is no
+        /// <see cref="TextReportBase"/>.
         /// </summary>
-        public ITextReportProvider Report
+        public TextReportBase Report
         {
-            get { return _TextReportProvider; }
+            get { return _TextReportProvider as TextReportBase; }
+        }
+
+        /// <summary>
+        /// Empties the report shown (its lines and done state).
+        /// </summary>
+        public void Clear()
+        {
+            if (Report != null)
+                Report.Reset();
+        }
+
+        /// <summary>
+        /// Shows the text, line by line, as the whole output of the report shown; later writes to
+        /// <see cref="Report"/> follow it.
+        /// </summary>
+        public void SetReportTextPlain(string aText)
+        {
+            var report = Report;
+            if (report == null)
+                return;
+            report.Reset();
+            if (string.IsNullOrEmpty(aText))
+                return;
+            foreach (string line in aText.Replace("\r\n", "\n").Split('\n'))
+                report.WriteLine(line);
         }
 
         private void Unsubscribe()
