@@ -156,7 +156,7 @@ namespace EasyWeb.Client
       }
       catch( Exception exp )
       {
-        string description = Resources.EditHtmlStyles_LoadSelectedStyle_Exception_Description;
+        string description = Properties.Resources.EditHtmlStyles_LoadSelectedStyle_Exception_Description;
         // Admins see the error box, and the call returns normally with no styles loaded. Everyone
         // else gets the exception wrapped with the same description.
         if( PermsHelper.UserLevelAdmin )

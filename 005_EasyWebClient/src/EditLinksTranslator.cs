@@ -22,7 +22,7 @@ namespace EasyWeb.Client
       {
         // Only two-character codes are accepted, and they are stored lowercased.
         if( value.Length != 2 )
-          throw new EasyWebClientException(Resources.Exception_EditLinksTranslator_LanugageContext);
+          throw new EasyWebClientException(Properties.Resources.Exception_EditLinksTranslator_LanugageContext);
         _LanguageContext = value.ToLowerInvariant();
       }
     }

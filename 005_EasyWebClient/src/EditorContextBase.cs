@@ -48,7 +48,7 @@ namespace EasyWeb.Client
           // Only types derived from EditorControlCustomBase are accepted. Null also fails this
           // check and throws.
           if (!typeof(EditorControlCustomBase).IsAssignableFrom(value))
-              throw new Exception(Resources.Exception_EditorContextBase_EditorControlType);
+              throw new Exception(Properties.Resources.Exception_EditorContextBase_EditorControlType);
           _EditorControlType = value;
       }
     }

@@ -6,7 +6,12 @@ namespace EasyWeb.Client
 	public enum EditorExecuteType
 	{
 		GlobalWorkTab = 0,
-		ModalEditor = 1
+		ModalEditor = 1,
+		// older names of the work-tab editor
+		Default = GlobalWorkTab,
+		Standard = GlobalWorkTab,
+		NormalExecute = GlobalWorkTab,
+		InEditor = GlobalWorkTab
 	}
 
 	public enum ProjectTreeViewType

@@ -178,7 +178,7 @@ namespace EasyWeb.Client
                 if (aMapsErrors.Count == 1)
                 {
                     var aError = aMapsErrors[0];
-                    string aMessage = String.Format(Resources.FormItemUrlMapsEditorDialog_UrlPathsExistAlreadyErrorMessageFormatString, aError.Item1, aError.Item2);
+                    string aMessage = String.Format(Properties.Resources.FormItemUrlMapsEditorDialog_UrlPathsExistAlreadyErrorMessageFormatString, aError.Item1, aError.Item2);
                     ErrorHandlingManager.ShowMessageBox(aMessage);
                 }
                 else
@@ -186,9 +186,9 @@ namespace EasyWeb.Client
                     StringBuilder aErrorsMessage = new StringBuilder(Environment.NewLine + (Environment.NewLine));
                     foreach (var aErrorItem in aMapsErrors)
                     {
-                        aErrorsMessage.AppendLine(String.Format(Resources.FormItemUrlMapsEditorDialog_UrlPathExistAlreadyErrorItemMessage_FormatString, aErrorItem.Item1, aErrorItem.Item2));
+                        aErrorsMessage.AppendLine(String.Format(Properties.Resources.FormItemUrlMapsEditorDialog_UrlPathExistAlreadyErrorItemMessage_FormatString, aErrorItem.Item1, aErrorItem.Item2));
                     }
-                    string aMessage = Resources.FormItemUrlMapsEditorDialog_UrlPathsExistAlreadyErrorMainMessage + aErrorsMessage;
+                    string aMessage = Properties.Resources.FormItemUrlMapsEditorDialog_UrlPathsExistAlreadyErrorMainMessage + aErrorsMessage;
                     ErrorHandlingManager.ShowMessageBox(aMessage);
                 }
                 // None keeps the dialog open after the errors are shown, so the user can correct

@@ -40,7 +40,7 @@ namespace EasyWeb.Client
 		/// <summary>
 		/// Returns whether drag data was added for the item.
 		/// </summary>
-		bool FillDragDataObject(DataObject aDataObject);
+		bool FillDragDataObject(System.Windows.Forms.DataObject aDataObject);
 	}
 
 	/// <summary>

@@ -7,7 +7,9 @@ namespace EasyWeb.Client
 		// typ je Verb každá instance Editoru může mít svoje PasteVariants, které na požádání připraví, popř určí PasteVariant k použití, podle FileContent (od EasyWeb 302)
 	{
 		Text = 1,
-		HtmlIE = 2
+		HtmlIE = 2,
+		PageContainer = 3,
+		Edit_NotActiveTable = 4
 	}
 	public interface IPasteVariantsProvider
 	{

@@ -38,9 +38,14 @@ namespace EasyWeb.Client
         private static Project _Instance;
         private bool _Initialized;
         private EasyWeb.Interfaces.XmlProperties _XmlProperties;
-        private readonly IDictionary _Objects = new HashtableCaseInsensitive();
+        private readonly IDictionary _Objects = new Hashtable(StringComparer.OrdinalIgnoreCase);
         private bool _PanelsInitialized;
         private EasyWeb.Client.Panels.ToolPanels _Panels;
+
+        /// <summary>
+        /// The "any language" marker of texts and versions.
+        /// </summary>
+        public static readonly string LANG_ANY = EwUtils.LangAnyIdentifier;
 
         /// <summary>
         /// A second construction throws, so Project can only be reached through Instance.
@@ -927,7 +932,7 @@ namespace EasyWeb.Client
         {
             foreach (String panelName in aPanels)
             {
-                EasyWeb.Client.Panels.ToolPanelBase panel
+                EasyWeb.Client.ToolPanelBase panel
                     = this.Panels.PanelByName(panelName);
                 if (panel != null)
                     aContainer.AddPanel(panel);

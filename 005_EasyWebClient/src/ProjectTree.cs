@@ -361,7 +361,7 @@ namespace EasyWeb.Client
         {
             var node = Project.Instance.GetOrLoadItemTreeNode(aGuid);
             if (node == null)
-                throw new Exception(Resources.Exception_ProjectTree_LoadToNodeByPath_ItemNotFound);
+                throw new Exception(Properties.Resources.Exception_ProjectTree_LoadToNodeByPath_ItemNotFound);
 
             IProjectTreeNode[] path = node.GetPathNodes();
             TreeListNode parentNode = null;
@@ -374,7 +374,7 @@ namespace EasyWeb.Client
                     LoadTreeNodeContent(parentNode, false);
                     existNode = GetTreeListNodeOfGuid(n.GuidItem);
                     if (existNode == null)
-                        throw new Exception(Resources.Exception_ProjectTree_LoadToNodeByPath_ItemLoad);
+                        throw new Exception(Properties.Resources.Exception_ProjectTree_LoadToNodeByPath_ItemLoad);
                 }
                 parentNode = existNode;
             }
@@ -461,9 +461,9 @@ namespace EasyWeb.Client
             {
                 var list = new List<string>();    
                 if (!string.IsNullOrEmpty(aProjectTreeNode.SectionIdentifier))
-                    list.Add(string.Format(Resources.ProjectTree_NodeUpdate_Section, aProjectTreeNode.SectionIdentifier));
+                    list.Add(string.Format(Properties.Resources.ProjectTree_NodeUpdate_Section, aProjectTreeNode.SectionIdentifier));
                 if (!string.IsNullOrEmpty(aProjectTreeNode.Lang))
-                    list.Add(string.Format(Resources.ProjectTree_NodeUpdate_Language, aProjectTreeNode.Lang));
+                    list.Add(string.Format(Properties.Resources.ProjectTree_NodeUpdate_Language, aProjectTreeNode.Lang));
                 
                 if (list.Count > 0)
                     name +=  string.Format(" [{0}]", string.Join(", ", list.ToArray()));

@@ -165,7 +165,7 @@ namespace EasyWeb.Client
     /// With no subscriber, a default single-node payload is attached. A subscriber takes over the
     /// job of filling the data object.
     /// </summary>
-    private void DoProjectTreeDragStart(DataObject aDataObject, IProjectTreeNode aNode)
+    private void DoProjectTreeDragStart(System.Windows.Forms.DataObject aDataObject, IProjectTreeNode aNode)
     {
       if (ProjectTreeDragStart != null)
         ProjectTreeDragStart(this, aDataObject, aNode);

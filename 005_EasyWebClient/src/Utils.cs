@@ -85,8 +85,8 @@ namespace EasyWeb.Client
                         "easyweb/open_dialog", "initial_directory", String.Empty);
                 if (dir != String.Empty && Directory.Exists(dir))
                     ofd.InitialDirectory = dir;
-                ofd.Title = Resources.Utils_Select_Image;
-                ofd.Filter = Resources.Utils_ImageFilters_Filter;
+                ofd.Title = Properties.Resources.Utils_Select_Image;
+                ofd.Filter = Properties.Resources.Utils_ImageFilters_Filter;
                 ofd.FilterIndex = 0;
                 ofd.CheckFileExists = true;
                 if (ofd.ShowDialog(aParentWindow) == DialogResult.OK)
@@ -117,8 +117,8 @@ namespace EasyWeb.Client
                         "easyweb/open_dialog", "initial_directory", String.Empty);
                 if (dir != String.Empty && Directory.Exists(dir))
                     ofd.InitialDirectory = dir;
-                ofd.Title = Resources.Utils_Select_Image;
-                ofd.Filter = Resources.Utils_ImageFilters_Filter;
+                ofd.Title = Properties.Resources.Utils_Select_Image;
+                ofd.Filter = Properties.Resources.Utils_ImageFilters_Filter;
                 ofd.FilterIndex = 0;
                 ofd.Multiselect = true;
                 ofd.CheckFileExists = true;

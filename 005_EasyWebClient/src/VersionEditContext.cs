@@ -99,11 +99,11 @@ namespace EasyWeb.Client
         /// <summary>
         /// NoData when there is no item editor.
         /// </summary>
-        public virtual Interfaces.ItemContentType ContentType
+        public virtual EasyWeb.Interfaces.ItemContentType ContentType
         {
             get
             {
-                var retval = Interfaces.ItemContentType.NoData;
+                var retval = EasyWeb.Interfaces.ItemContentType.NoData;
                 if (ItemEditor != null)
                     retval = ItemEditor.ProjectTreeNode.ItemEditorType.ContentType;
                 return retval;

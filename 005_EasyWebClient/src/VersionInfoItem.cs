@@ -47,7 +47,7 @@ namespace EasyWeb.Client
         {
             get
             {
-                return (this.Modified.HasValue ? this.Modified.Value.ToString(Resources.DateTime_Format_ddMMyyyy_HHmmss) : String.Empty);
+                return (this.Modified.HasValue ? this.Modified.Value.ToString(Properties.Resources.DateTime_Format_ddMMyyyy_HHmmss) : String.Empty);
             }
         }
 
@@ -58,7 +58,7 @@ namespace EasyWeb.Client
         {
             get
             {
-                return this.Created.ToString(Resources.DateTime_Format_ddMMyyyy_HHmmss);
+                return this.Created.ToString(Properties.Resources.DateTime_Format_ddMMyyyy_HHmmss);
             }
         }
 

@@ -14,6 +14,7 @@ namespace EasyWeb.Client.Dialogs
     using DevExpress.XtraBars;
     using Tortadex.Application;
     using Interfaces;
+    using EasyWeb.Interfaces;
     using Zenrilin;
     using Zenrilin.Utils;
     using Zenrilin.Windows.Forms;
@@ -192,7 +193,7 @@ namespace EasyWeb.Client.Dialogs
                     // add a typed parameter named after their field.
                     if (!(f.FieldEdit is ILangContextControl))
                     {
-                        @params.Add(f.FieldConfig.FieldName, f.FieldEdit.EditTypeCode.TypeCodeToDataType(),
+                        @params.Add(f.FieldConfig.FieldName, DataTypeUtils.TypeCodeToDataType(f.FieldEdit.EditTypeCode),
                             f.FieldEdit.EditValue);
                     }
                     else
@@ -215,7 +216,7 @@ namespace EasyWeb.Client.Dialogs
             else
             {
                 _Params.Clear();
-                _Params.AddFrom(@params);
+                _Params.AddFrom(@params.ToNamedParams());
             }
         }
 

@@ -4,6 +4,7 @@ using EasyWeb.Client.Properties;
 
 namespace EasyWeb.Client.Dialogs
 {
+  using Resources = EasyWeb.Client.Properties.Resources;
   public class DialogFileExist : DialogWhatToDo<DialogFileExistsResult>
   {
     private System.ComponentModel.IContainer components;

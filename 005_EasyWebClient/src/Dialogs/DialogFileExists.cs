@@ -6,7 +6,7 @@ namespace EasyWeb.Client.Dialogs
     using System.Collections.Generic;
     using System.ComponentModel;
     using System.Windows.Forms;
-    using Properties;
+    using Resources = Properties.Resources;
 
     public class DialogFileExists : DialogWhatToDo<DialogFileExistsResult>
     {

@@ -9,11 +9,6 @@ using DevExpress.XtraBars;
 namespace EasyWeb.Client.Dialogs
 {
     /// <summary>
-    /// The outcome the user picks when a path cannot be resolved.
-    /// </summary>
-    public enum DialogResolvePathResult { Continue, Back, UseOriginalOrDefault, Select, Create }
-
-    /// <summary>
     /// A choice dialog whose set of buttons is picked by a variant number (1 to 3) given at
     /// construction.
     /// </summary>

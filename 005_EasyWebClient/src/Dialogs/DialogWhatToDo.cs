@@ -16,6 +16,8 @@ using Encoding = System.Text.Encoding;
 
 namespace EasyWeb.Client.Dialogs
 {
+	using Resources = EasyWeb.Client.Properties.Resources;
+
 	/// <summary>
 	/// Modal dialog that shows a prompt above rows of buttons built from grouped actions; Result
 	/// holds the Tag of the clicked button, or the DefaultOnCloseByX action's result (else

@@ -411,7 +411,7 @@ namespace EasyWeb.Client.Forms
                         var userLevel = item.GetAttribute("UserLevel");
                         // Enum.Parse throws when UserLevel is missing or not an enum name; items
                         // the current user level does not allow are skipped.
-                        if (PermsHelper.UserLevelCheck((Interfaces.EasyWebUserLevel)Enum.Parse(typeof(EasyWeb.Interfaces.EasyWebUserLevel), userLevel)))
+                        if (PermsHelper.UserLevelCheck((EasyWeb.Interfaces.EasyWebUserLevel)Enum.Parse(typeof(EasyWeb.Interfaces.EasyWebUserLevel), userLevel)))
                         {
                             var folder = item.GetAttribute("Path");
                             TreeListNode treeNode = null;

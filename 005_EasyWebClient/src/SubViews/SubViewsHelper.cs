@@ -112,7 +112,7 @@ namespace EasyWeb.Client.SubViews
 
           // Add and Remove are skipped for prefixes with no clipboard ids; Clear runs with ids
           // left null.
-          if (!(action != RelatedListAction.Clear && EnumerableExtensions.IsNullOrEmpty(ids)))
+          if (!(action != RelatedListAction.Clear && Zenrilin.Utils.EnumerableExtensions.IsNullOrEmpty(ids)))
           {
             foreach (var ctrl in it.Value)
             {

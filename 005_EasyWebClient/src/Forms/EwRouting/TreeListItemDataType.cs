@@ -8,5 +8,8 @@ namespace EasyWeb.Client.Forms.EwRouting
         ,ContextGroupLang
         ,Route
         ,SubRoute
+        // older names of the route levels
+        ,Section = Route
+        ,Keyword = SubRoute
     }
 }

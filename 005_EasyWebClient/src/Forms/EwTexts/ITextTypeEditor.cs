@@ -1,6 +1,6 @@
 namespace EasyWeb.Client.Forms.EwTexts
 {
-    internal interface ITextTypeEditor
+    public interface ITextTypeEditor
     {
         string Content { get; set; }
     }

@@ -11,7 +11,7 @@ using EasyWeb.Client.Resources.Icons;
 
 namespace EasyWeb.Client.Forms.Languages
 {
-    [DetailEditor("ew_system:EwSysLanguage", typeof(Resources), "EwSysLanguage_DetailEwSysLanguage_DisplayName", "Id")]
+    [DetailEditor("ew_system:EwSysLanguage", typeof(Properties.Resources), "EwSysLanguage_DetailEwSysLanguage_DisplayName", "Id")]
     [PluginActionIcon("icon_languages", typeof(ResourceIcons))]
     [PluginForm(Singleton = true)]
     public partial class DetailEwSysLanguage : Tortadex.CentaurClient.DetailEditorFormValidation

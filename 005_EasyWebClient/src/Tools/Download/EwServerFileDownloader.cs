@@ -9,7 +9,7 @@ namespace EasyWeb.Client.Tools.Download {
 	using EasyWeb.Client.Dialogs;
 	using EasyWeb.Client.EwFiles;
 	using EasyWeb.Client.Tools.ProgressInfo;
-	using EasyWeb.Client.Properties;
+	using Resources = EasyWeb.Client.Properties.Resources;
 	using EasyWeb.Shared.EwFiles;
 	using Zenrilin.Utils;
 	using System.Linq;
@@ -182,7 +182,7 @@ namespace EasyWeb.Client.Tools.Download {
 														break;
 													case DialogFileExistsResult.RenameAutomagic:
 													case DialogFileExistsResult.RenameAutomagicAll: {
-															int? index = FileUtils.ResolveNextFileIndex(filePath, preferFirstIndex: true);
+															int? index = FileUtils.ResolveNextFileIndex(filePath, firstAvailable: true);
 															string dir = Path.GetDirectoryName(filePath);
 															string fileNameWithoutExt = Path.GetFileNameWithoutExtension(filePath);
 															// fileName here becomes a full path, since dir is
