@@ -1,5 +1,4 @@
 using System;
-using EasyWeb.Interfaces.Project;
 
 namespace EasyWeb.Client
 {

@@ -1,14 +1,8 @@
-using Centaur.Client.Core.QxQueryModule;
-using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Repository;
 using EasyWeb.Client.Properties;
 using EasyWeb.Interfaces;
 using Tortadex.Application;
-using Tortadex.CentaurClient.Central;
-using Tortadex.CentaurClient.Central.CentralProjectRest;
-using Tortadex.CentaurClient.Udu;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -16,8 +10,6 @@ using System.Text;
 using System.Windows;
 using System.Windows.Forms;
 using Zenrilin;
-using Zenrilin.UserInterface;
-using Zenrilin.UserInterface.Forms;
 using Zenrilin.Utils;
 using Zenrilin.Windows.Forms.DevExpress;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using Centaur.Data;
-using Centaur.Data.Qx;
 using EasyWeb.Interfaces;
 using Zenrilin.Windows.Forms;
 

@@ -10,9 +10,6 @@ using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList.ViewInfo;
 using EasyWeb.Interfaces;
 using JetBrains.Annotations;
-using Tortadex.Client.Entity;
-using FrwApp = Tortadex.Client.Entity.Application;
-using Tortadex.Client.SharedItems;
 using EasyWeb.Client.Properties;
 
 namespace EasyWeb.Client

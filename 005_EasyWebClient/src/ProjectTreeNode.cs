@@ -8,7 +8,6 @@ using EasyWeb.Client.Properties;
 using EasyWeb.Interfaces;
 using Zenrilin;
 using Zenrilin.Data;
-using Zenrilin.DataStructures;
 using Zenrilin.Windows.Forms;
 
 namespace EasyWeb.Client

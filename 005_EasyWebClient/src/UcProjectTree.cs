@@ -9,7 +9,6 @@ using Hyperion;
 using Tortadex.CentaurClient;
 using Centaur.Client;
 using Centaur.Data;
-using Zenrilin.Classes.Helpers;
 using Zenrilin.Windows.Forms;
 using Zenrilin.Windows.Forms.DevExpress;
 using BarManager = Zenrilin.Windows.Forms.DevExpress.BarManager;

@@ -12,16 +12,12 @@ using Zenrilin.Data;
 using System.Globalization;
 using DevExpress.Utils;
 using DevExpress.Utils.Drawing;
-using Zenrilin.Resources;
 using Tortadex.SharedItems.FieldEditors;
 using Tortadex.CentaurClient;
 using Tortadex.SharedItems.Controls;
-using Zenrilin.Windows.Forms.GenericDataGridOnCollection;
 using System.Collections.Generic;
 using Zenrilin.Utils;
-using Zenrilin.Data.Commands;
 using Newtonsoft.Json;
-using Zenrilin.Windows.Forms.GenericDataGrid;
 using Zenrilin.Windows.Forms.DevExpress;
 using System.Drawing.Imaging;
 

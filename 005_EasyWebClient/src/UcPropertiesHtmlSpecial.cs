@@ -1,22 +1,14 @@
 #region "Imports"
 using System; using System.Linq; using System.Xml.Linq; using System.Collections.Generic; using System.Data; using System.Xml; using System.IO; using System.Diagnostics; using System.Reflection; using System.ComponentModel;  using System.Threading; using System.Drawing; using System.Windows.Forms;  using Centaur;
 using Zenrilin;
-using Zenrilin.Localize;
 using Zenrilin.Data;
-using Zenrilin.DataModeling;
-using Zenrilin.DevExpress;
-using Zenrilin.Drawing.Imaging;
 using Zenrilin.IO;
-using Zenrilin.Localize;
-using Zenrilin.Localize.Recoding;
-using Zenrilin.Security;
 using Zenrilin.Windows.Forms;
 using Zenrilin.Xml;
 using EasyWeb.Interfaces;
 using EasyWeb.Client;
 using EasyWeb.Client.Components;
 using EasyWeb.Client.Components.Edits;
-using EasyWeb.Client.Components.Forms;
 #endregion
 
 namespace EasyWeb.Client

@@ -9,9 +9,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 
 using Zenrilin;
-using Zenrilin.Drawing;
 using Zenrilin.Windows.Forms;
-using Tortadex.Client.Shared;
 using DevExpress.XtraBars;
 using Tortadex.Application;
 using EasyWeb.Interfaces;

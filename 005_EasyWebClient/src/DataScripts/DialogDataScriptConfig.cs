@@ -3,12 +3,7 @@ using System.Windows.Forms;
 using Newtonsoft.Json;
 using Zenrilin;
 using Zenrilin.IO;
-using Zenrilin.Data.Storage;
-using Zenrilin.UserInterface;
-using Zenrilin.UserInterface.WinForms;
-using Zenrilin.Forms;
 using DevExpress.XtraEditors.Controls;
-using Centaur.Forms;
 using Centaur.Data;
 using Tortadex.CentaurClient;
 

@@ -1,7 +1,6 @@
 namespace EasyWeb.Client.DataScripts
 {
     using EasyWeb.Client.Properties;
-    using EasyWeb.Client.Shared;
     
     
     partial class DialogSelectDataScript

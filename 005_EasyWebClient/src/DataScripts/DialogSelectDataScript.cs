@@ -2,18 +2,13 @@ namespace EasyWeb.Client.DataScripts
 {
     using Centaur.Client;
     using Centaur.Client.Qx;
-    using Centaur.Data.Linq;
-    using Centaur.Data.Linq.Serialization;
     using DevExpress.XtraGrid.Views.Grid.ViewInfo;
     using EasyWeb.Client.Properties;
     using EasyWeb.Client.Resources.Icons;
-    using EasyWeb.Client.Shared;
-    using Hyperion.Core.Data;
     using Tortadex.Application;
     using System;
     using System.Data;
     using Zenrilin.Data;
-    using Zenrilin.Xml.Linq;
 
     [PluginForm(Singleton = true)]
     [PluginActionIcon("icon_data_scripts", typeof(ResourceIcons), MainIcon = true)]

@@ -1,8 +1,6 @@
-using Zenrilin.Resources;
 using Zenrilin.Windows.Forms;
 using Tortadex.Application;
 using Newtonsoft.Json.Linq;
-using EasyWeb.Client.EwProjectExplorer;
 namespace EasyWeb.Client.Dialogs
 {
   partial class DialogCustomActionHtml

@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using EasyWeb.Client.EwObjects;
 using Zenrilin.Web;
 using System.Runtime.InteropServices;
-using Zenrilin.Linq;
 using System.Drawing;
 using Newtonsoft.Json.Linq;
 using System.Security.Permissions;

@@ -28,9 +28,9 @@ namespace EasyWeb.Client.Dialogs
             this.btnOk = new Zenrilin.Windows.Forms.DevExpress.SimpleButton();
             this.label1 = new System.Windows.Forms.Label();
             this.edit_Section = new DevExpress.XtraEditors.LookUpEdit();
-            this.sharedData_SelectSecion = new EasyWeb.Client.Dialogs.SharedDataSelectSecion();
+            this.sharedData_SelectSecion = new EasyWeb.Client.SharedDataSelectSecion();
             this.edit_Lang = new DevExpress.XtraEditors.LookUpEdit();
-            this.sd_SelectLang = new EasyWeb.Client.Dialogs.SharedDataSelectLanguage();
+            this.sd_SelectLang = new EasyWeb.Client.SharedDataSelectLanguage();
             this.label_Lang = new System.Windows.Forms.Label();
             ((System.ComponentModel.ISupportInitialize)(this.edit_Section.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.edit_Lang.Properties)).BeginInit();

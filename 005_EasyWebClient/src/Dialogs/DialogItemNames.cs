@@ -4,13 +4,11 @@ using System.Linq;
 using System.Windows.Forms;
 
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.Container;
 using DevExpress.XtraEditors.Mask;
 using DevExpress.XtraEditors.Registrator;
 
 using Tortadex.Application;
 
-using Zenrilin.Remoting;
 using Zenrilin.Utils;
 using Zenrilin.Windows.Forms;
 

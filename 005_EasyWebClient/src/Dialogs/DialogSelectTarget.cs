@@ -10,14 +10,10 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using EasyWeb.Client.Components.FieldEditors;
 using Tortadex.Application;
-using Tortadex.Application.Executions;
-using Tortadex.Client.Application.Executions;
 using Tortadex.SharedItems.Controls;
 using Tortadex.SharedItems.FieldEditors;
 using Zenrilin;
-using Zenrilin.Extra;
 using Zenrilin.Utils;
-using Zenrilin.Windows.Forms.Utils;
 
 namespace EasyWeb.Client.Dialogs
 {

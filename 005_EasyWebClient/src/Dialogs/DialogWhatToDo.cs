@@ -10,6 +10,7 @@ using EasyWeb.Interfaces;
 using Tortadex.Application;
 using Zenrilin;
 using Zenrilin.Windows.Forms;
+using Zenrilin.Utils;
 using Convert = System.Convert;
 using DevExpress.XtraEditors;
 using Encoding = System.Text.Encoding;

@@ -5,7 +5,6 @@ using System.Linq;
 using DevExpress.XtraTreeList.Nodes;
 using Zenrilin;
 using System.Xml.Linq;
-using Zenrilin.Generic;
 using Zenrilin.Xml;
 
 namespace EasyWeb.Client.Forms

@@ -1,4 +1,5 @@
 using System.IO;
+using Centaur.Client;
 using Centaur.Data;
 using EasyWeb.Interfaces;
 

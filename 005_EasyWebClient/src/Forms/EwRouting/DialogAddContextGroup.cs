@@ -8,7 +8,6 @@ using System.Linq;
 using System.Windows.Forms;
 
 using EasyWeb.Interfaces;
-using Zenrilin.DataControls;
 using EasyWeb.Client.Resources.Icons;
 
 namespace EasyWeb.Client.Forms.EwRouting
@@ -108,7 +107,7 @@ namespace EasyWeb.Client.Forms.EwRouting
         // Each editor is docked Top, so the last one added shows topmost. Reversing keeps the
         // providers' order from top to bottom, and counting the tab index down from 999 gives the
         // first provider the lowest tab index.
-        foreach (var provider in providers.Reverse())
+        foreach (var provider in Enumerable.Reverse(providers))
         {
           var paramEdit = new ContextParamEdit();
           paramEdit.Dock = DockStyle.Top;

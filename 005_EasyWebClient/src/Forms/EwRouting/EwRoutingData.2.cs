@@ -82,7 +82,7 @@ namespace EasyWeb.Client.Forms.EwRouting
 
       // Params is always written, even when empty, unlike ContextGroups below.
       var xelModuleParams = new XElement("Params");
-      Params.NamedParamsSaveStrings(xelModuleParams);
+      xelModuleParams.NamedParamsSaveStrings(Params);
       xelModule.Add(xelModuleParams);
 
       // An empty ContextGroups element is never written; the reader treats a missing one as no
@@ -258,7 +258,7 @@ namespace EasyWeb.Client.Forms.EwRouting
       xelRoute.SetAttributeValue("Status", Status);
 
       var xelParams = new XElement("Params");
-      Params.NamedParamsSaveStrings(xelParams);
+      xelParams.NamedParamsSaveStrings(Params);
       xelRoute.Add(xelParams);
 
       // Like ContextGroups in the module, SubRoutes is left out when there are none.

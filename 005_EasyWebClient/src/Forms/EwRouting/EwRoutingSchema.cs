@@ -4,7 +4,6 @@ using System.Linq;
 using System.Xml.Linq;
 using Centaur.Client;
 using Zenrilin.Data;
-using Zenrilin.Data.Xml.Linq;
 using Zenrilin.Utils;
 using Zenrilin.Xml;
 

@@ -16,7 +16,6 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraTab;
 using EasyWeb.Client.Components.Shared;
-using EasyWeb.Client.Forms.EwArticle;
 using EasyWeb.Client.Resources.Icons;
 using EasyWeb.Interfaces;
 using Tortadex.Application;

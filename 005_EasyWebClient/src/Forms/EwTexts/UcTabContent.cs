@@ -8,7 +8,6 @@ using DevExpress.XtraBars;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 
-using EasyWeb.Client.Resources.Forms;
 
 using Tortadex.Application;
 

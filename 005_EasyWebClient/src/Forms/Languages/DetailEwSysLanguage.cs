@@ -4,7 +4,6 @@ using Zenrilin;
 using Zenrilin.Data;
 using Tortadex.Application;
 using EasyWeb.Client.Properties;
-using Centaur.Data.Conversion;
 using Tortadex.Application.DetailEditors;
 using Centaur.Client.Qx;
 using EasyWeb.Client.Resources.Icons;

@@ -1,12 +1,7 @@
-using EasyWeb.Extensions;
 using Zenrilin;
 using Zenrilin.Data;
 using Centaur.Client.Qx;
 using Centaur.Data;
-using Centaur.Data.Queries;
-using Zenrilin.Drawing.Imaging;
-using Zenrilin.Enums;
-using Zenrilin.Windows.Forms.DetailEditors;
 using EasyWeb.Client.Resources.Icons;
 using DevExpress.XtraEditors;
 using Tortadex.Application;
@@ -16,7 +11,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Zenrilin.Windows.Forms.Extensions;
 
 namespace EasyWeb.Client.Forms.Sections
 {

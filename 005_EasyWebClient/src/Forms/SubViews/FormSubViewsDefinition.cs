@@ -2,18 +2,13 @@ using EasyWeb.Client.Components.SubViews;
 using Zenrilin;
 using Centaur.Client.Qx;
 using Centaur.Data;
-using Zenrilin.Drawing.Imaging;
-using Zenrilin.Windows.Forms.DetailEditors;
-using EasyWeb.Extensions;
 using EasyWeb.Client.Resources.Icons;
 using Tortadex.Application;
 using System.ComponentModel;
 using System.Windows.Forms;
-using EasyWeb.Enums;
 using EasyWeb.Interfaces;
 using Tortadex.Application.DetailEditors;
 using Tortadex.CentaurClient;
-using Zenrilin.Enums;
 
 namespace EasyWeb.Client.Forms.SubViews
 {

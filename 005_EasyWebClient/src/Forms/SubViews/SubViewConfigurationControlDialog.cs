@@ -1,23 +1,14 @@
 using Tortadex.Application;
 using EasyWeb.Client.Interfaces.SubViews;
 using Zenrilin;
-using EasyWeb.Extensions;
-using Tortadex.Client.UsersManager.FormViews;
-using Tortadex.Client.UsersManager.Models;
 using Centaur.Data;
-using Centaur.Data.Queries;
-using Zenrilin.Drawing.Imaging;
-using Zenrilin.Enums;
-using Zenrilin.Windows.Forms.DetailEditors;
 using EasyWeb.Client.Components.Configuration;
 using Tortadex.Application.DetailEditors;
 using Tortadex.CentaurClient;
 using Tortadex.SharedItems;
-using Tortadex.SharedItems.FormViewUtilities;
 using System;
 using System.Windows.Forms;
 using Centaur.Client.Qx;
-using Zenrilin.IO.FileSharing;
 
 namespace EasyWeb.Client.Forms.SubViews
 {

@@ -16,7 +16,6 @@ namespace EasyWeb.Client.Tools.Download {
 	using Zenrilin.IO;
 	using System;
 	using System.Runtime.InteropServices;
-	using Zenrilin.Drawing;
 	using Zenrilin;
 
 	internal class EwServerFileDownloader {

@@ -115,7 +115,7 @@ namespace EasyWeb.Client.User.Configuration
          this.components = new System.ComponentModel.Container();
          System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(UcUserConfigurationMain));
          this.edit_UserLanguage = new DevExpress.XtraEditors.LookUpEdit();
-         this.sd_SelectLanguage = new EasyWeb.Client.User.Configuration.SharedDataSelectLanguage(this.components);
+         this.sd_SelectLanguage = new EasyWeb.Client.SharedDataSelectLanguage(this.components);
          this.moduleIndex = new EasyWeb.Client.ModuleIndex();
          this.lblUserLanguage = new Zenrilin.Windows.Forms.EditLabel();
          this.localizable = new Zenrilin.Windows.Forms.LocalizableStringsControl();

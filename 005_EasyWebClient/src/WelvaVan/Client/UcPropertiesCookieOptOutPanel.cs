@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Centaur.Core;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using EasyWeb.Client.Components;
