@@ -9,7 +9,6 @@ using Hyperion;
 using Tortadex.CentaurClient;
 using Centaur.Client;
 using Centaur.Data;
-using Zenrilin.Classes.Helpers;
 using Zenrilin.Windows.Forms;
 using Zenrilin.Windows.Forms.DevExpress;
 using BarManager = Zenrilin.Windows.Forms.DevExpress.BarManager;
@@ -165,7 +164,7 @@ namespace EasyWeb.Client
     /// With no subscriber, a default single-node payload is attached. A subscriber takes over the
     /// job of filling the data object.
     /// </summary>
-    private void DoProjectTreeDragStart(DataObject aDataObject, IProjectTreeNode aNode)
+    private void DoProjectTreeDragStart(System.Windows.Forms.DataObject aDataObject, IProjectTreeNode aNode)
     {
       if (ProjectTreeDragStart != null)
         ProjectTreeDragStart(this, aDataObject, aNode);

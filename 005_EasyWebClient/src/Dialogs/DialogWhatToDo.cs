@@ -10,12 +10,15 @@ using EasyWeb.Interfaces;
 using Tortadex.Application;
 using Zenrilin;
 using Zenrilin.Windows.Forms;
+using Zenrilin.Utils;
 using Convert = System.Convert;
 using DevExpress.XtraEditors;
 using Encoding = System.Text.Encoding;
 
 namespace EasyWeb.Client.Dialogs
 {
+	using Resources = EasyWeb.Client.Properties.Resources;
+
 	/// <summary>
 	/// Modal dialog that shows a prompt above rows of buttons built from grouped actions; Result
 	/// holds the Tag of the clicked button, or the DefaultOnCloseByX action's result (else

@@ -5,7 +5,6 @@ using System.Linq;
 using DevExpress.XtraTreeList.Nodes;
 using Zenrilin;
 using System.Xml.Linq;
-using Zenrilin.Generic;
 using Zenrilin.Xml;
 
 namespace EasyWeb.Client.Forms
@@ -411,7 +410,7 @@ namespace EasyWeb.Client.Forms
                         var userLevel = item.GetAttribute("UserLevel");
                         // Enum.Parse throws when UserLevel is missing or not an enum name; items
                         // the current user level does not allow are skipped.
-                        if (PermsHelper.UserLevelCheck((Interfaces.EasyWebUserLevel)Enum.Parse(typeof(EasyWeb.Interfaces.EasyWebUserLevel), userLevel)))
+                        if (PermsHelper.UserLevelCheck((EasyWeb.Interfaces.EasyWebUserLevel)Enum.Parse(typeof(EasyWeb.Interfaces.EasyWebUserLevel), userLevel)))
                         {
                             var folder = item.GetAttribute("Path");
                             TreeListNode treeNode = null;

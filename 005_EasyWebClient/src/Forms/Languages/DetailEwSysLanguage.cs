@@ -4,14 +4,13 @@ using Zenrilin;
 using Zenrilin.Data;
 using Tortadex.Application;
 using EasyWeb.Client.Properties;
-using Centaur.Data.Conversion;
 using Tortadex.Application.DetailEditors;
 using Centaur.Client.Qx;
 using EasyWeb.Client.Icons;
 
 namespace EasyWeb.Client.Forms.Languages
 {
-    [DetailEditor("ew_system:EwSysLanguage", typeof(Resources), "EwSysLanguage_DetailEwSysLanguage_DisplayName", "Id")]
+    [DetailEditor("ew_system:EwSysLanguage", typeof(Properties.Resources), "EwSysLanguage_DetailEwSysLanguage_DisplayName", "Id")]
     [PluginActionIcon("icon_languages", typeof(ResourceIcons))]
     [PluginForm(Singleton = true)]
     public partial class DetailEwSysLanguage : Tortadex.CentaurClient.DetailEditorFormValidation
