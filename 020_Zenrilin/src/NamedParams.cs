@@ -74,5 +74,13 @@ namespace Zenrilin {
 			this.AddFrom(aSource);
 		}
 
+		/// <summary>
+		/// Appends one &lt;Param Name=".." Value=".."/&gt; child per pair to the element (see
+		/// XmlLinqExtensions.NamedParamsSaveStrings).
+		/// </summary>
+		public void NamedParamsSaveStrings(System.Xml.Linq.XElement aParamsElement) {
+			Zenrilin.Xml.XmlLinqExtensions.NamedParamsSaveStrings(aParamsElement, this);
+		}
+
 	}//class NamedParams
 }

@@ -9,7 +9,7 @@ namespace Zenrilin.Utils
         /// Moves each channel toward black by aFactor (0 keeps the colour, 1 gives black); alpha is
         /// kept.
         /// </summary>
-        public static Color Darker(Color aColor, float aFactor)
+        public static Color Darker(this Color aColor, float aFactor)
         {
             float f = 1f - Clamp01(aFactor);
             return Color.FromArgb(aColor.A, (int)Math.Round(aColor.R * f), (int)Math.Round(aColor.G * f), (int)Math.Round(aColor.B * f));
@@ -19,7 +19,7 @@ namespace Zenrilin.Utils
         /// Moves each channel toward white by aFactor (0 keeps the colour, 1 gives white); alpha is
         /// kept.
         /// </summary>
-        public static Color Lighter(Color aColor, float aFactor)
+        public static Color Lighter(this Color aColor, float aFactor)
         {
             float f = Clamp01(aFactor);
             return Color.FromArgb(aColor.A,

@@ -19,5 +19,11 @@ namespace Zenrilin.Utils
         {
             return string.IsNullOrEmpty(aText);
         }
+
+        [ContractAnnotation("null=>true")]
+        public static bool IsNullOrWhiteSpace([CanBeNull] this string aText)
+        {
+            return string.IsNullOrWhiteSpace(aText);
+        }
     }
 }

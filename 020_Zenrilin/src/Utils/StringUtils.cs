@@ -200,5 +200,48 @@ namespace Zenrilin.Utils
             }
             return result;
         }
+
+        /// <summary>
+        /// The rows as one text table, one line per row joined by new lines: every column is as
+        /// wide as its widest cell, a positive width right-aligns and a negative one left-aligns,
+        /// aAdjustSizes may change the widths first; cells are joined by aColumnSeparator (one
+        /// space when null) and missing or null cells are empty.
+        /// </summary>
+        [NotNull]
+        public static string ToTableLikeRows([NotNull] this IList<IList<string>> aRows, [CanBeNull] Action<int[]> aAdjustSizes, [CanBeNull] string aColumnSeparator)
+        {
+            int columns = aRows.Count == 0 ? 0 : aRows.Max(r => r == null ? 0 : r.Count);
+            var sizes = new int[columns];
+            foreach (IList<string> row in aRows)
+                for (int i = 0; i < columns; i++)
+                    sizes[i] = Math.Max(sizes[i], ((row != null && i < row.Count ? row[i] : null) ?? string.Empty).Length);
+            if (aAdjustSizes != null)
+                aAdjustSizes(sizes);
+
+            var lines = new List<string>();
+            foreach (IList<string> row in aRows)
+            {
+                var cells = new string[columns];
+                for (int i = 0; i < columns; i++)
+                {
+                    string cell = (row != null && i < row.Count ? row[i] : null) ?? string.Empty;
+                    int width = Math.Abs(sizes[i]);
+                    cells[i] = sizes[i] < 0 ? cell.PadRight(width) : cell.PadLeft(width);
+                }
+                lines.Add(string.Join(aColumnSeparator ?? " ", cells).TrimEnd());
+            }
+            return string.Join(Environment.NewLine, lines);
+        }
+
+        /// <summary>
+        /// Every line break (CR LF, lone LF or lone CR) written as CR LF; null gives null.
+        /// </summary>
+        [ContractAnnotation("null=>null")]
+        public static string NormalizeLineBreaksToCrLf([CanBeNull] this string aText)
+        {
+            if (aText == null)
+                return null;
+            return aText.Replace("\r\n", "\n").Replace("\r", "\n").Replace("\n", "\r\n");
+        }
     }
 }
