@@ -7,7 +7,7 @@ namespace Zenrilin.Windows.Forms
         /// <summary>
         /// Контрол відображено у режимі дизайнера Visual Studio
         /// </summary>
-        public static bool ComponentInDesignMode(IComponent aComponent)
+        public static bool ComponentInDesignMode(this IComponent aComponent)
         {
             var r = false;
             // A component with no site, such as one created in code, counts as runtime; a null
@@ -21,7 +21,7 @@ namespace Zenrilin.Windows.Forms
         /// <summary>
         /// Контрол відображено не у режимі дизайнера Visual Studio
         /// </summary>
-        public static bool ComponentInRuntimeMode(IComponent aComponent)
+        public static bool ComponentInRuntimeMode(this IComponent aComponent)
         {
             return !ComponentInDesignMode(aComponent);
         }

@@ -18,7 +18,10 @@ namespace Zenrilin.Windows.Forms
 
         IPopupMenuItem CreateItem(string aText, OnPopupItemActionHandler aOnExecute, object aTag);
 
-        IPopupMenuItem CreateItem(string aText, OnPopupItemActionHandler aOnExecute, object aTag, Image aGlyph);
+        /// <summary>
+        /// Tag and glyph may be left out, the action given by name (onItemAction: ...).
+        /// </summary>
+        IPopupMenuItem CreateItem(string aText, OnPopupItemActionHandler onItemAction, object aTag = null, Image aGlyph = null);
 
         [JetBrains.Annotations.NotNull]
         IPopupMenuItem CreateDivider();
