@@ -17,7 +17,11 @@ namespace Zenrilin.Windows.Forms.Html.HtmlEditor
 
 		private readonly Stack<UndoState> _UndoStack = new Stack<UndoState>();
 		private readonly Stack<UndoState> _RedoStack = new Stack<UndoState>();
+		private UndoState _LastState;
 		private int _UndoUnitDepth;
+		private bool _Gathering;
+		private bool _GatheredChange;
+		private bool _Restoring;
 
 		/// <summary>
 		/// False: commands and typing change nothing.
@@ -26,20 +30,71 @@ namespace Zenrilin.Windows.Forms.Html.HtmlEditor
 
 		#region undo
 
-		/// <summary>
-		/// Remembers the document as it is, as the state the next Undo goes back to; inside an
-		/// undo unit only its start is remembered.
-		/// </summary>
-		internal void SaveUndoState()
+		// Every change of the document, however it was made (a command, typing, the element
+		// interfaces), is one step of the undo history: the state before it is kept. Changes inside
+		// an undo unit, or typed in one go, make one step together.
+
+		private UndoState Capture()
 		{
-			if (_UndoUnitDepth > 0) return;
-			PushUndo();
+			return new UndoState { Html = DocumentHtml, Anchor = LinearOf(_Anchor), Focus = LinearOf(_Focus) };
 		}
 
-		private void PushUndo()
+		private void ResetUndo()
 		{
-			_UndoStack.Push(new UndoState { Html = DocumentHtml, Anchor = LinearOf(_Anchor), Focus = LinearOf(_Focus) });
+			_UndoStack.Clear();
 			_RedoStack.Clear();
+			_UndoUnitDepth = 0;
+			_Gathering = _GatheredChange = false;
+			_LastState = Capture();
+		}
+
+		/// <summary>
+		/// Called after each change: it becomes an undo step, or part of the open one.
+		/// </summary>
+		private void ChangedForUndo()
+		{
+			if (_Restoring || _LastState == null) return;
+			if (_UndoUnitDepth > 0 || _Gathering)
+			{
+				_GatheredChange = true;
+				return;
+			}
+			CommitUndoStep();
+		}
+
+		/// <summary>
+		/// While no change is pending, the caret kept with the last state follows the selection, so
+		/// that Undo puts the caret back where the undone change was made.
+		/// </summary>
+		private void SelectionMovedForUndo()
+		{
+			if (_LastState == null || _Restoring || _GatheredChange || _UndoUnitDepth > 0 || _ChangeSuspend > 0 || _ChangedWhileSuspended) return;
+			if (_Anchor == null || _Focus == null || !IsValid(_Anchor) || !IsValid(_Focus)) return;
+			_LastState.Anchor = LinearOf(_Anchor);
+			_LastState.Focus = LinearOf(_Focus);
+		}
+
+		private void CommitUndoStep()
+		{
+			_GatheredChange = false;
+			_UndoStack.Push(_LastState);
+			_RedoStack.Clear();
+			_LastState = Capture();
+		}
+
+		/// <summary>
+		/// Changes from here until EndGathering (typed characters) make one undo step.
+		/// </summary>
+		internal void BeginGathering()
+		{
+			_Gathering = true;
+		}
+
+		internal void EndGathering()
+		{
+			if (!_Gathering) return;
+			_Gathering = false;
+			if (_GatheredChange && _UndoUnitDepth == 0) CommitUndoStep();
 		}
 
 		/// <summary>
@@ -47,31 +102,35 @@ namespace Zenrilin.Windows.Forms.Html.HtmlEditor
 		/// </summary>
 		internal void StartUndoUnit()
 		{
-			if (_UndoUnitDepth++ == 0) PushUndo();
+			EndGathering();
+			_UndoUnitDepth++;
 		}
 
 		internal void EndUndoUnit()
 		{
-			if (_UndoUnitDepth > 0) _UndoUnitDepth--;
+			if (_UndoUnitDepth == 0) return;
+			if (--_UndoUnitDepth == 0 && _GatheredChange && !_Gathering) CommitUndoStep();
 		}
 
-		internal bool CanUndo { get { return _UndoStack.Count > 0; } }
+		internal bool CanUndo { get { return _UndoStack.Count > 0 || _GatheredChange; } }
 
 		internal bool CanRedo { get { return _RedoStack.Count > 0; } }
 
 		internal void Undo()
 		{
+			EndGathering();
 			if (_UndoStack.Count == 0) return;
 			UndoState state = _UndoStack.Pop();
-			_RedoStack.Push(new UndoState { Html = DocumentHtml, Anchor = LinearOf(_Anchor), Focus = LinearOf(_Focus) });
+			_RedoStack.Push(Capture());
 			Restore(state);
 		}
 
 		internal void Redo()
 		{
+			EndGathering();
 			if (_RedoStack.Count == 0) return;
 			UndoState state = _RedoStack.Pop();
-			_UndoStack.Push(new UndoState { Html = DocumentHtml, Anchor = LinearOf(_Anchor), Focus = LinearOf(_Focus) });
+			_UndoStack.Push(Capture());
 			Restore(state);
 		}
 
@@ -79,11 +138,21 @@ namespace Zenrilin.Windows.Forms.Html.HtmlEditor
 		{
 			var undo = _UndoStack.ToArray();
 			var redo = _RedoStack.ToArray();
-			string url = _Url;
-			Load(aState.Html, url);
+			_Restoring = true;
+			try
+			{
+				Load(aState.Html, _Url);
+			}
+			finally
+			{
+				_Restoring = false;
+			}
+			_UndoStack.Clear();
+			_RedoStack.Clear();
 			foreach (UndoState s in undo.Reverse()) _UndoStack.Push(s);
 			foreach (UndoState s in redo.Reverse()) _RedoStack.Push(s);
 			SetSelection(PointOfLinear(aState.Anchor), PointOfLinear(aState.Focus));
+			_LastState = Capture();
 		}
 
 		#endregion
@@ -174,7 +243,7 @@ namespace Zenrilin.Windows.Forms.Html.HtmlEditor
 			if (command == "redo") { Redo(); return true; }
 			if (!QueryCommandEnabled(cmdID)) return false;
 
-			SaveUndoState();
+			EndGathering();
 			BeginChange();
 			try
 			{

@@ -93,6 +93,7 @@ namespace Zenrilin.Windows.Forms.Html.HtmlEditor
 
 		private void RaiseSelectionChanged()
 		{
+			SelectionMovedForUndo();
 			if (SelectionChanged != null)
 				SelectionChanged(this, EventArgs.Empty);
 		}

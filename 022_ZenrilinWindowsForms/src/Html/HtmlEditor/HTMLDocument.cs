@@ -90,13 +90,11 @@ namespace Zenrilin.Windows.Forms.Html.HtmlEditor
 			BodyNode = body;
 			_Wrappers.Clear();
 			_Url = string.IsNullOrEmpty(aUrl) ? "about:blank" : aUrl;
-			_UndoStack.Clear();
-			_RedoStack.Clear();
-			_UndoUnitDepth = 0;
 			_Anchor = _Focus = FirstPoint();
 			_Control = null;
 			_ReadyState = "complete";
 			RaiseChanged();
+			if (!_Restoring) ResetUndo();
 			RaiseSelectionChanged();
 		}
 
@@ -220,6 +218,7 @@ namespace Zenrilin.Windows.Forms.Html.HtmlEditor
 		{
 			_OrderVersion++;
 			ValidateSelection();
+			ChangedForUndo();
 			if (Changed != null)
 				Changed(this, EventArgs.Empty);
 		}

@@ -407,6 +407,7 @@ namespace Zenrilin.Windows.Forms.Html.HtmlEditor
 				default: return;
 			}
 			e.Handled = true;
+			_Editor.EndTypingBurst();
 			if (target == null) return;
 			if ((e.KeyCode == Keys.Up || e.KeyCode == Keys.Down) && _PreferredX < 0 && current != null) _PreferredX = current.X;
 			if (e.Shift)

@@ -30,7 +30,6 @@ namespace Zenrilin.Windows.Forms.Html.HtmlEditor
 		private bool _ReadOnly;
 		private bool _ShowSource;
 		private bool _Loading;
-		private bool _Typing;
 		private object _External;
 
 		public HtmlEditor()
@@ -48,6 +47,7 @@ namespace Zenrilin.Windows.Forms.Html.HtmlEditor
 			_Document.SelectionChanged += Document_SelectionChanged;
 			_Document.RuntimeStyleChanged += (s, e) => _Surface.InvalidateLayout();
 			UpdateEditable();
+			IsContextMenuEnabled = true;
 		}
 
 		#region events
@@ -106,7 +106,7 @@ namespace Zenrilin.Windows.Forms.Html.HtmlEditor
 
 		internal void RaiseSurfaceMouse(MouseEventArgs e, bool aDown)
 		{
-			_Typing = false;
+			EndTypingBurst();
 			if (aDown) OnMouseDown(e); else OnMouseUp(e);
 		}
 
@@ -199,7 +199,7 @@ namespace Zenrilin.Windows.Forms.Html.HtmlEditor
 					_SourceBox.Text = _Document.body.innerHTML;
 				else if (_SourceBox.Text != _Document.body.innerHTML)
 				{
-					_Document.SaveUndoState();
+					_Document.EndGathering();
 					_Document.body.innerHTML = _SourceBox.Text;
 				}
 				_ShowSource = value;
@@ -368,7 +368,7 @@ namespace Zenrilin.Windows.Forms.Html.HtmlEditor
 		{
 			if (_Loading || !_Document.Editable || _Document.IsCollapsed || _Document.ControlNode != null) return;
 			string html = "<span style=\"" + aProperty + ": " + (aValue ?? "inherit") + ";\">" + _Document.RangeHtml(_Document.SelectionStart, _Document.SelectionEnd) + "</span>";
-			_Document.SaveUndoState();
+			_Document.EndGathering();
 			_Document.ReplaceSelection(html);
 		}
 
@@ -635,7 +635,7 @@ namespace Zenrilin.Windows.Forms.Html.HtmlEditor
 			if (aElement == null) return;
 			HtmlNode node = HTMLDocument.NodeOf(aElement);
 			if (!_Document.IsAttached(node)) return;
-			_Typing = false;
+			EndTypingBurst();
 			if (aAsControl || HtmlDomUtils.IsAtom(node))
 				_Document.SelectControl(node);
 			else
@@ -669,14 +669,24 @@ namespace Zenrilin.Windows.Forms.Html.HtmlEditor
 		#region editing
 
 		/// <summary>
-		/// Runs an edit when the document may be edited: remembered for Undo (typed characters in
-		/// one go), then the caret is scrolled into view.
+		/// Runs an edit when the document may be edited (typed characters in one go make one undo
+		/// step), then the caret is scrolled into view.
 		/// </summary>
+		/// <summary>
+		/// Characters typed after this start a new undo step.
+		/// </summary>
+		internal void EndTypingBurst()
+		{
+			_Document.EndGathering();
+		}
+
 		internal void EditAction(Action aAction, bool aSeparateUndoStep)
 		{
 			if (!_Document.Editable) return;
-			if (aSeparateUndoStep || !_Typing) _Document.SaveUndoState();
-			_Typing = !aSeparateUndoStep;
+			if (aSeparateUndoStep)
+				_Document.EndGathering();
+			else
+				_Document.BeginGathering();
 			aAction();
 			_Surface.ScrollToCaret();
 		}
@@ -690,11 +700,11 @@ namespace Zenrilin.Windows.Forms.Html.HtmlEditor
 			{
 				switch (e.KeyCode)
 				{
-					case Keys.B: _Typing = false; return _Document.ExecCommand("Bold");
-					case Keys.I: _Typing = false; return _Document.ExecCommand("Italic");
-					case Keys.U: _Typing = false; return _Document.ExecCommand("Underline");
-					case Keys.Z: _Typing = false; Undo(); return true;
-					case Keys.Y: _Typing = false; _Document.Redo(); return true;
+					case Keys.B: EndTypingBurst(); return _Document.ExecCommand("Bold");
+					case Keys.I: EndTypingBurst(); return _Document.ExecCommand("Italic");
+					case Keys.U: EndTypingBurst(); return _Document.ExecCommand("Underline");
+					case Keys.Z: EndTypingBurst(); Undo(); return true;
+					case Keys.Y: EndTypingBurst(); _Document.Redo(); return true;
 					case Keys.A: _Document.SelectAll(); return true;
 					case Keys.C: case Keys.Insert: Copy(); return true;
 					case Keys.X: Copy(); DeleteSelection(); return true;
@@ -744,7 +754,7 @@ namespace Zenrilin.Windows.Forms.Html.HtmlEditor
 		/// </summary>
 		public void StartUndoUnit(string aName)
 		{
-			_Typing = false;
+			EndTypingBurst();
 			_Document.StartUndoUnit();
 		}
 
@@ -755,7 +765,7 @@ namespace Zenrilin.Windows.Forms.Html.HtmlEditor
 
 		public void Undo()
 		{
-			_Typing = false;
+			EndTypingBurst();
 			_Document.Undo();
 		}
 

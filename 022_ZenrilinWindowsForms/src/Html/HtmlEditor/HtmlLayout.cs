@@ -114,6 +114,7 @@ namespace Zenrilin.Windows.Forms.Html.HtmlEditor
 
 		public void Dispose()
 		{
+			foreach (Font font in _Fonts.Values) font.Dispose();
 			_Graphics.Dispose();
 			_Bitmap.Dispose();
 		}

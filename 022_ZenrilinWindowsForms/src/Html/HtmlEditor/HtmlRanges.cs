@@ -76,7 +76,7 @@ namespace Zenrilin.Windows.Forms.Html.HtmlEditor
 
 		private void Replace(string aHtml)
 		{
-			_Document.SaveUndoState();
+			_Document.EndGathering();
 			_Document.BeginChange();
 			try
 			{
@@ -152,7 +152,7 @@ namespace Zenrilin.Windows.Forms.Html.HtmlEditor
 			if (string.Equals(cmdID, "Delete", StringComparison.OrdinalIgnoreCase))
 			{
 				if (!_Document.Editable) return false;
-				_Document.SaveUndoState();
+				_Document.EndGathering();
 				_Document.DeleteSelection();
 				return true;
 			}
