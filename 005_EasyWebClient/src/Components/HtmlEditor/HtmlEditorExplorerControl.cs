@@ -231,7 +231,7 @@ namespace EasyWeb.Client.Components.HtmlEditor
 
 			// Content copied by this editor carries a ClipboardRecognizer marker and is pasted
 			// unchanged, without offering the cleaner dialog.
-			if (ClipboardRecognizer.ContainsEwData())
+			if (ClipboardHelper.ContainsEwData())
 			{
 				htmlEditor.InsertText(htmlFormat, string.Empty, true);
 				return;
