@@ -3,6 +3,7 @@ using System.ComponentModel;
 using Centaur.Client;
 using Centaur.Client.Qx;
 
+using Tortadex.Application;
 using Tortadex.CentaurClient;
 using Tortadex.SharedItems;
 
@@ -15,7 +16,7 @@ namespace EasyWeb.Client
     /// server module "ew_system" and the shared resources, as references for the designers.
     /// </summary>
     [ProvideClassReferences()]
-    public class ModuleIndex : Component
+    public class ModuleIndex : Component, IIcarusPluginIndexObject
     {
         /// <summary>
         /// The server module that both providers call.
@@ -40,6 +41,14 @@ namespace EasyWeb.Client
             if (_QxModule.Connection == null)
                 _QxModule.Connection = CentaurProvider.Connection;
             return _QxModule;
+        }
+
+        /// <summary>
+        /// The module index is the plug-in's index object; it implements no further interfaces.
+        /// </summary>
+        public T GetInterfaceImpl<T>() where T : class
+        {
+            return this as T;
         }
 
         #region --- References ---
