@@ -4,23 +4,11 @@ using System.Data.SqlClient;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
-using EasyWeb.Client.Core.WithUX;
-using Tortadex.Client.Core;
-using Tortadex.Client.UI;
-using Tortadex.Client.UX;
-using Icarus.Common.Unchanging;
-using Tortadex.SharedItems.Resources.Commands;
-using Tortadex.SharedItems.Resources.Images;
-using Tortadex.SharedItems.Unchanging;
-using Icarus.Tools;
-using Icarus.UX.QxSelects;
 using Tortadex.Application;
 using Tortadex.Client;
 
 using Zenrilin.Windows.Forms;
 using Zenrilin.Windows.Forms.DevExpress;
-using Zenrilin.Windows.Forms.Html.SmallCms;
-using Zenrilin.Windows.Forms.Zl;
 using Zenrilin.Windows.Forms.TextEditor;
 using EasyWeb.Client.EwComponents.Editors;
 

@@ -5,7 +5,6 @@ using System.Text;
 using System.Xml.Linq;
 using EasyWeb.Client.Components.HtmlEditor;
 using EasyWeb.Interfaces.EwComponents;
-using Hyperion.Core;
 using Zenrilin.Windows.Forms.Html.HtmlEditor;
 using EasyWeb.Interfaces;
 using EasyWeb.Client.Properties;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using EasyWeb.Interfaces;
-using EasyWeb.Client.HtmlBrowse.Help;
 using Tortadex.Application;
 using DevExpress.XtraBars;
 

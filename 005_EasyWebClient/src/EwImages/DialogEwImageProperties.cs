@@ -4,11 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using EasyWeb.Client.Components.Edits;
-using EasyWeb.Client.Hyperlinks.Link;
 using Tortadex.Application;
-using EasyWeb.Interfaces.ManagerUsers;
-using EasyWeb.Interfaces.Hyperlink;
-using EasyWeb.Client.Hyperlinks.Description;
 using Zenrilin;
 
 namespace EasyWeb.Client.EwImages

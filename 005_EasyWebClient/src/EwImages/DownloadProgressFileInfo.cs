@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using EasyWeb.Client.Tools;
 
-namespace EasyWeb.Client.EwImages
+namespace EasyWeb.Client.Tools.Download
 {
   /// <summary>
   /// Progress entry for one file download; only the file name part of FileName is shown as the
@@ -11,6 +11,10 @@ namespace EasyWeb.Client.EwImages
   public class DownloadProgressFileInfo:ProgressInfo.ProgressInfoItem
   {
     public string FileName{get;set;}
+    /// <summary>
+    /// Full path of the local file the download is written to (FileName is the name shown).
+    /// </summary>
+    public string FilePath{get;set;}
     public long FileSize{get;set;}
     public Guid Guid{get;set;}
     public override string ActionName

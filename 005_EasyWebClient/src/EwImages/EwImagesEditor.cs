@@ -190,9 +190,9 @@ namespace EasyWeb.Client.EwImages
 				{
 					// No drag took place: a plain click keeps only this item selected, and
 					// Ctrl+click removes it from the selection.
-					if (Keyboard.Modifiers == ModifierKeys.None)
+					if (Keyboard.Modifiers == System.Windows.Input.ModifierKeys.None)
 						EwImagesHelper.UnselectAllExcept(list.ImagesList, selectedItem);
-					else if (Keyboard.Modifiers == ModifierKeys.Control)
+					else if (Keyboard.Modifiers == System.Windows.Input.ModifierKeys.Control)
 						EwImagesHelper.Unselect(list.ImagesList, selectedItem);
 				}
 			}
@@ -231,7 +231,7 @@ namespace EasyWeb.Client.EwImages
 				{
 					// DoDragDrop blocks until the drop ends; the payload is only a bool, which
 					// drop handlers use to recognise an internal reorder.
-					DragDrop.DoDragDrop(list, true, DragDropEffects.All);
+					System.Windows.DragDrop.DoDragDrop(list, true, DragDropEffects.All);
 					_Hi = null;
 				}
 
@@ -1225,7 +1225,7 @@ namespace EasyWeb.Client.EwImages
 
 		private void btn_AddImage_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			HandleAddImage_ItemClick(Keyboard.Modifiers == ModifierKeys.Control);
+			HandleAddImage_ItemClick(Keyboard.Modifiers == System.Windows.Input.ModifierKeys.Control);
 		}
 
 		private void but_AddImageMaxRes_ItemClick(object sender, ItemClickEventArgs e)
@@ -1243,7 +1243,7 @@ namespace EasyWeb.Client.EwImages
 
 		private void btn_ReplaceImage_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			HandleReplaceImage_ItemClick(Keyboard.Modifiers == ModifierKeys.Control);
+			HandleReplaceImage_ItemClick(Keyboard.Modifiers == System.Windows.Input.ModifierKeys.Control);
 		}
 
 		private void but_ReplaceImageMaxRes_ItemClick(object sender, ItemClickEventArgs e)

@@ -39,7 +39,7 @@ namespace EasyWeb.Client.EwImages {
         /// Registers the image record and returns its Guid; the file content is sent afterwards
         /// with UploadImage.
         /// </summary>
-        public Guid CreateImage(EwObjectIdentifier parentObject, string fileName, string title, string comment, string userData1, string userData2) {
+        public Guid CreateImage(EwObjectIdentifier parentObject, string fileName, string title = null, string comment = null, string userData1 = null, string userData2 = null) {
             RpcServiceClient.WriteRequestDelegate operation = writer => {
                 writer.WriteSerializable(parentObject);
                 writer.WriteString(fileName);

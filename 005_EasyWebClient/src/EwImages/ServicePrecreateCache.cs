@@ -1,5 +1,5 @@
-using Centaur.Client.Wcf;
-using EasyWeb.Client.ImagesService;
+using System;
+using System.Net;
 using Tortadex.CentaurClient;
 
 namespace EasyWeb.Client.EwImages
@@ -25,19 +25,11 @@ namespace EasyWeb.Client.EwImages
 
     private static void TouchService()
     {
-      // The summed hash is never read; it only touches the channel factory of each opened client.
-      int hash=0;
-      // Opens and closes three clients after a connect, so the first real image call does not pay
-      // the setup cost.
-      for(int i=0;i<3;i++)
-      {
-        using(var helper=EwImagesHelper.CreateImagesService())
-        {
-          helper.Client.Open();
-          hash+=helper.Client.ChannelFactory.GetHashCode();
-          helper.Client.Close();
-        }
-      }
+      // The RPC client (EwImagesService) holds no channel to open; what its first call pays for is
+      // the set-up of web requests to the server host it talks to (the proxy lookup and the host's
+      // service point), so that is done here after a connect.
+      Uri serviceHost=new Uri(new Uri(CentaurProvider.Connection.CentaurWebUrlBase).GetLeftPart(UriPartial.Authority));
+      ServicePointManager.FindServicePoint(serviceHost, WebRequest.DefaultWebProxy);
     }
   }
 }

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Centaur.Client;
-using CsvHelper;
 using EasyWeb.Client.Dialogs;
 using EasyWeb.Client.Properties;
 using EasyWeb.Client.Tools;
@@ -25,7 +24,6 @@ using System.IO;
 using Zenrilin;
 using Zenrilin.Xml;
 using System.Xml.Linq;
-using Zenrilin.Net;
 
 namespace EasyWeb.Client.EwObjects
 {

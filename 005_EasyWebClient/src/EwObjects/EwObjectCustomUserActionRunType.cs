@@ -5,5 +5,6 @@ namespace EasyWeb.Client.EwObjects
         ScriptSimple
         ,ScriptWithReport
         ,HtmlDialog
+        ,WebScript = ScriptSimple
     }
 }

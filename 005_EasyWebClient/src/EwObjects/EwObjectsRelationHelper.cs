@@ -5,7 +5,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using EasyWeb.Client.Components;
 using EasyWeb.Client.Components.CustomFields;
-using EasyWeb.Client.EwObjects.Module;
 using EasyWeb.Client.Properties;
 using EasyWeb.Interfaces;
 using Centaur.Data;

@@ -31,7 +31,6 @@ using Tortadex.SharedItems.FieldEditors;
 
 using Zenrilin;
 using Zenrilin.Data;
-using Zenrilin.UserWeb;
 using Zenrilin.Utils;
 using Zenrilin.Windows.Forms;
 using Zenrilin.Windows.Forms.DevExpress;

@@ -2,7 +2,6 @@ using DevExpress.XtraEditors;
 using System.Windows.Forms;
 using Zenrilin.Windows.Forms;
 using EasyWeb.Client.EwObjects;
-using EasyWeb.Client.ControlsLibrary;
 using EasyWeb.Client.Components.Edits;
 using EasyWeb.Client.Properties;
 using EasyWeb.Interfaces;

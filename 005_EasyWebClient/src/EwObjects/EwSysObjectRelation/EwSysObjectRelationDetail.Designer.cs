@@ -1,5 +1,4 @@
 using Tortadex.SharedItems.Controls;
-using Tortadex.Client.UsersManager.Controls;
 using Zenrilin.Windows.Forms;
 using Zenrilin.Windows.Forms.DevExpress;
 

@@ -3,8 +3,6 @@ namespace EasyWeb.Client.EwObjects.EwSysObjectRelation
     using Centaur.Client;
     using Centaur.Client.Qx;
     using Centaur.Data;
-    using Centaur.Data.comm;
-    using Centaur.MetaData;
     using DevExpress.Data;
     using DevExpress.Utils;
     using DevExpress.XtraBars;
@@ -19,10 +17,8 @@ namespace EasyWeb.Client.EwObjects.EwSysObjectRelation
     using EasyWeb.Client.SubViews;
     using EasyWeb.Interfaces;
     using EasyWeb.Client.Interfaces.SubViews;
-    using Hyperion.Core.WinFormsCross;
     using Tortadex.Application;
     using Tortadex.CentaurClient;
-    using Tortadex.SharedItems.Properties;
     using System;
     using System.Collections.Generic;
     using System.Data;
@@ -34,13 +30,9 @@ namespace EasyWeb.Client.EwObjects.EwSysObjectRelation
     using Zenrilin.Windows.Forms;
     using DataSet = System.Data.DataSet;
     using static EasyWeb.Client.SubViews.SubViewsHelper;
-    using Zenrilin.Properties;
     using DevExpress.XtraBars;
     using EasyWeb.Client.Components.Edits;
     using Zenrilin.Windows.Forms.DevExpress;
-    using EasyWeb.Client.Components.Grids;
-    using EasyWeb.Client.Components.Lang;
-    using EasyWeb.Client.Components.TagsGrid;
 
     public abstract partial class EwSysObjectRelationSubViewControlGrid : SubViewControlRelationBase, ISelectedContextSubViewControl, ISubViewDataControl, IDetailEditorSubViewControl
     {

@@ -7,7 +7,6 @@ using System.ComponentModel.DataAnnotations;
 using Zenrilin.PropertyBag;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.Utils;
-using Zenrilin.Drawing.Design;
 using EasyWeb.Client.Properties;
 
 namespace EasyWeb.Client.EwObjects.EwSysObjectRelation

@@ -13,7 +13,7 @@ using Zenrilin.Utils;
 
 namespace EasyWeb.Client.EwImages
 {
-	public class DialogEwImageFullSizeViewEx : PluginForm
+	public partial class DialogEwImageFullSizeViewEx : PluginForm
 	{
 		#region Fields & props
 

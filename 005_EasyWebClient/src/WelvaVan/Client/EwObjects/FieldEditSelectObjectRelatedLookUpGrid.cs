@@ -22,7 +22,6 @@ using Tortadex.Client.UsersManager;
 using Tortadex.CentaurClient;
 using Tortadex.SharedItems;
 using Tortadex.SharedItems.FieldEditors;
-using Tortadex.SharedItems.Helpers;
 using Centaur.Client.Qx;
 using Centaur.Client.Qx.XtraGrid;
 using System;

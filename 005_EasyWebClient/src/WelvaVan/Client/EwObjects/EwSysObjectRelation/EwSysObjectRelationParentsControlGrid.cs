@@ -12,7 +12,6 @@ using DevExpress.XtraBars;
 
 using Tortadex.Application;
 using Tortadex.CentaurClient;
-using Tortadex.CentaurClient.UserControls;
 
 using Centaur.Client;
 using Centaur.Data;
@@ -26,7 +25,6 @@ using EasyWeb.Interfaces;
 using EasyWeb.Client.Components.Edits;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Base;
-using Tortadex.CentaurClient.Explorer;
 
 using Zenrilin.Utils;
 using Zenrilin.Windows.Forms;
