@@ -64,7 +64,7 @@ namespace EasyWeb.Client.EwComponents
         // up on top; tab indexes count down from 1000 so the first panel also gets the highest
         // one.
         int tab = 1000;
-        foreach (IEwComponentEditorControl componentEditorControl in aComponentEditorControls.Reverse())
+        foreach (IEwComponentEditorControl componentEditorControl in aComponentEditorControls.AsEnumerable().Reverse())
         {
           if (componentEditorControl is System.Windows.Forms.UserControl)
           {

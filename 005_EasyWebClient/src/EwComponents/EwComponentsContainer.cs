@@ -115,7 +115,7 @@ namespace EasyWeb.Client.EwComponents
                 case EwComponentsList.SelectedType.Component:
                     if (this.ComponentsManager != null)
                     {
-                        Interfaces.EwComponents.EwComponentData cd = this.ewComponentsList.SelectedComponentData;
+                        EasyWeb.Interfaces.EwComponents.EwComponentData cd = this.ewComponentsList.SelectedComponentData;
 
                         EwComponentsManager.InstanceInfo iinfo = this.ComponentsManager.GetComponentDataInstanceInfo(cd.Guid);
                         if (iinfo != null)
@@ -163,7 +163,7 @@ namespace EasyWeb.Client.EwComponents
                 EwComponentEditorFlags.OfferNewContainer);
             if (cinfo != null)
             {
-                Interfaces.EwComponents.EwComponentData cd = cinfo.Editor.CreateNewDefaultInstance(false);
+                EasyWeb.Interfaces.EwComponents.EwComponentData cd = cinfo.Editor.CreateNewDefaultInstance(false);
                 if (cd != null)
                 {
                     cd.ContainerIdentifier = aContainerIdentifier;
@@ -246,7 +246,7 @@ namespace EasyWeb.Client.EwComponents
             _ComponentsManager.AfterComponentDelete += new EwComponentsManager.AfterComponentChangeHandler(ComponentsManagerAfterComponentDelete);
             _ComponentsManager.AfterComponentChange +=new EwComponentsManager.AfterComponentChangeHandler(ComponentsManagerAfterComponentChange);
 
-            foreach (Interfaces.EwComponents.EwComponentData cd in _ComponentsManager.ComponentsData)
+            foreach (EasyWeb.Interfaces.EwComponents.EwComponentData cd in _ComponentsManager.ComponentsData)
             {
                 if (!cd.IsInplaceComponent)
                 {
@@ -299,7 +299,7 @@ namespace EasyWeb.Client.EwComponents
         /// The component goes into the manager's data first, so the manager sees it before the list
         /// shows it. The list then creates the container row if it is missing.
         /// </summary>
-        private void AddNewComponent(Interfaces.EwComponents.EwComponentData aComponent)
+        private void AddNewComponent(EasyWeb.Interfaces.EwComponents.EwComponentData aComponent)
         {
             this.ComponentsManager.ComponentsData.Add(aComponent);
             this.ewComponentsList.AddComponent(aComponent);

@@ -18,7 +18,6 @@ using EasyWeb.Interfaces;
 using EasyWeb.Shared.EwImages;
 using Tortadex.Application;
 using Tortadex.CentaurClient;
-using Zenrilin.Drawing.Imaging;
 using Zenrilin.IO;
 using Zenrilin.Utils;
 using Zenrilin.Windows.Forms;

@@ -32,7 +32,7 @@ namespace EasyWeb.Client.EwObjects
 		/// <para>V seznamu nemusí jít vždy o stejný typ objektu (aplikace pak nemusí vždy znát přesný 'Tag' objektu tj. jejich qxConnectParams.ProviderIdentifier)</para>
 		/// <para>Metoda nezajišťuje automaticky contraints relací (používaných v systémových pojmových slovnících), jedná se pouze o přidání vztahu, metoda oznámí kolik nebylo vytvořeno z implementačních důvodů (s rozdílem stejných identifikátorů objektů a typu relace), navíc oznámí problémy při hodnotě 'errorOccured == true'.</para>
 		/// </summary>
-		public static int[] AddRelatedItems(string[] parentObjectIds, EwObjectIdentifier[] relatedItemEwoids, string relationTypeIdentifier, bool showStatsAfter)
+		public static int[] AddRelatedItems(string[] parentObjectIds, EwObjectIdentifier[] relatedItemEwoids, string relationTypeIdentifier, bool showStatsAfter = false)
 		{
 			int[] result = null;
 			// Both lists must hold at least one item; an empty list throws instead of sending a
@@ -138,7 +138,7 @@ namespace EasyWeb.Client.EwObjects
 		/// <para>Metoda nezajišťuje automaticky contraints relací (používaných v systémových pojmových slovnících), jedná se pouze o přidání vztahu.</para>
 		/// <para>V případě že uživatel chce odebrat ze spisu všechny relace ignorujíc posilující prvek jejich existence - typ relace nebudiž-li uveden pak stačí identifikátor pro mazání, každý identifikátor relace pak smaže všechny relace mezi objekty ignorujíc jejich typ.</para>
 		/// </summary>
-		public static bool RemoveRelatedItems(string[] parentObjectIds, EwObjectIdentifier[] relatedItemEwoids, string relationTypeIdentifier, bool allowNullOrEmptyRelatedEwoids, string recordTypeName = null)
+		public static bool RemoveRelatedItems(string[] parentObjectIds, EwObjectIdentifier[] relatedItemEwoids, string relationTypeIdentifier, bool allowNullOrEmptyRelatedEwoids = false, string recordTypeName = null)
 		{
 			if (parentObjectIds == null || parentObjectIds.Length == 0)
 				throw new CentaurClientException(Resources.EwObjectsRelationHelper_SuperiorObjectsIdentifiersListUndefined_Message);

@@ -921,7 +921,7 @@ namespace EasyWeb.Client.EwObjects
             get
             {
                 var selectedId = ConvertToEwObject(SelectedId);
-                return selectedId ?? DBNull.Value;
+                return (object)selectedId ?? DBNull.Value;
             }
             set
             {

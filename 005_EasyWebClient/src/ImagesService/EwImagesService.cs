@@ -1,6 +1,7 @@
 using System;
 using System.ServiceModel;
 using EasyWeb.Interfaces;
+using EasyWeb.Shared.EwImages;
 
 namespace EasyWeb.Client.ImagesService
 {

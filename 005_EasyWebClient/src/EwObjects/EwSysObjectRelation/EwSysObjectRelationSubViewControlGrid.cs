@@ -581,7 +581,7 @@ namespace EasyWeb.Client.EwObjects.EwSysObjectRelation
 
             var ParamsService = new CentaurParamsService();
             ParamsService.Connection = qxQuery.GetConnection();
-            ParamsService.ErrorHandling = CentaurErrorHandling.RAISE_EXCEPTION;
+            ParamsService.ErrorHandling = Centaur.Client.CentaurErrorHandling.RAISE_EXCEPTION;
             ParamsService.Action = "qx_system:qx_query_refresh_row";
             ParamsService.LinesCollection.Add(qxQuery.QxObjectIdentifierFull);
 
@@ -610,7 +610,7 @@ namespace EasyWeb.Client.EwObjects.EwSysObjectRelation
                 // parameters matching table columns are copied, and any others are ignored.
                 if (ParamsService.Response.Lines[0] == "true")
                 {
-                    foreach (var param in ParamsService.Response.Params)
+                    foreach (Param param in ParamsService.Response.Params)
                     {
                         if (qxQuery.OutDataTable.Columns.Contains(param.ParamName))
                         {

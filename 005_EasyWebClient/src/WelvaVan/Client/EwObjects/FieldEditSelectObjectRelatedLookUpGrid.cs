@@ -268,7 +268,7 @@ using Zenrilin.Windows.Forms.DevExpress;
     {
       get
       {
-        var value = ConvertToEwObject(SelectedId);
+        var value = (object)ConvertToEwObject(SelectedId);
         // An unparseable or empty SelectedId reads back as DBNull.Value rather than null, so
         // bindings always see the database null marker.
         if (value == null) value = DBNull.Value;

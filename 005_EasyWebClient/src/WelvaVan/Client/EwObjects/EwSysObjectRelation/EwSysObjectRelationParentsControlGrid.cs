@@ -44,7 +44,7 @@ namespace EasyWeb.Client.EwObjects.EwSysObjectRelation {
                 if(!TortadexApplication.DesignMode) {
                     this.tableViewManager.QxQuery.Params["Lang"] = this.Lang;
                     if(this.tableViewManager.IsLoaded) {
-                        this.tableViewManager.ReloadData( refresh: true );
+                        this.tableViewManager.ReloadData();
                     }
                 }
             }
@@ -267,7 +267,7 @@ namespace EasyWeb.Client.EwObjects.EwSysObjectRelation {
             parms.Add( "Command", DataType.String, aCommand );
             EwObjectsRelationHelper.ExecuteBatchCommand( parms );
             // aktualizácia náhľadu
-            this.tableViewManager.ReloadData( refresh: true );
+            this.tableViewManager.ReloadData();
         }
 
         private Params GetNoteParams() {
@@ -336,7 +336,7 @@ namespace EasyWeb.Client.EwObjects.EwSysObjectRelation {
             if(e.Column.Equals( colRelationTags )) {
                 // Tags are stored in database form and shown converted, without a leading
                 // separator.
-                e.DisplayText = TagsHelper.ConvertTagsFromDbValue( Convert.ToString( e.Value ), addStartingTagSeparator: false );
+                e.DisplayText = TagsHelper.ConvertTagsFromDbValue( Convert.ToString( e.Value ) );
             }
         }
 
@@ -384,7 +384,7 @@ namespace EasyWeb.Client.EwObjects.EwSysObjectRelation {
             var row = e.DataRow;
             // Asks the server for fresh values of one row, keyed by the query's key fields
             // together with the current query parameters.
-            var qSvc = new CentaurParamsService() { Connection = this.qxQuery.GetConnection(), ErrorHandling = CentaurErrorHandling.ThrowAndShowErrorMessage, Action = "qx_system:qx_query_refresh_row" };
+            var qSvc = new CentaurParamsService() { Connection = this.qxQuery.GetConnection(), ErrorHandling = Centaur.Client.CentaurErrorHandling.ThrowAndShowErrorMessage, Action = "qx_system:qx_query_refresh_row" };
             qSvc.LinesCollection.Add(this.qxQuery.QxObjectIdentifierFull);
             qSvc.Params.AssignFrom( this.qxQuery.Params );
             foreach(var key in this.qxQuery.GetKeyFields()) {
@@ -398,7 +398,7 @@ namespace EasyWeb.Client.EwObjects.EwSysObjectRelation {
                 // Only a "true" first response line updates the row, and only columns present in
                 // the output table are copied.
                 if(qSvc.Response.Lines[0] == "true") {
-                    foreach(var param in qSvc.Response.Params) {
+                    foreach(Param param in qSvc.Response.Params) {
                         if(this.qxQuery.OutDataTable.Columns.Contains( param.ParamName )) {
                             row[param.ParamName] = param.Value;
                         }
