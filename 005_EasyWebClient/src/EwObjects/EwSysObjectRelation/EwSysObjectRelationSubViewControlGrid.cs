@@ -823,7 +823,7 @@ namespace EasyWeb.Client.EwObjects.EwSysObjectRelation
             {
                 var relatedObjects = GetSelectedRelatedObjects();
 
-                ClipboardHelper.SetClipboardEwObjectIdentifierList(relatedObjects);
+                EasyWeb.Client.ClipboardHelper.SetClipboardEwObjectIdentifierList(relatedObjects);
             }
         }
 
