@@ -8,7 +8,7 @@ namespace EasyWeb.Client.EwImages
   /// Progress entry for one file download; only the file name part of FileName is shown as the
   /// action.
   /// </summary>
-  public class DownloadProgressFileInfo:ProgressInfo.ProgressInfoItem
+  public class DownloadProgressFileInfo:Tools.ProgressInfo.ProgressInfoItem
   {
     public string FileName{get;set;}
     public long FileSize{get;set;}

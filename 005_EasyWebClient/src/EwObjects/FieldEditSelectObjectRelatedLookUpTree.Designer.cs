@@ -31,7 +31,6 @@ using Tortadex.SharedItems.FieldEditors;
 
 using Zenrilin;
 using Zenrilin.Data;
-using Zenrilin.UserWeb;
 using Zenrilin.Utils;
 using Zenrilin.Windows.Forms;
 using Zenrilin.Windows.Forms.DevExpress;
@@ -922,7 +921,7 @@ namespace EasyWeb.Client.EwObjects
             get
             {
                 var selectedId = ConvertToEwObject(SelectedId);
-                return selectedId ?? DBNull.Value;
+                return (object)selectedId ?? DBNull.Value;
             }
             set
             {

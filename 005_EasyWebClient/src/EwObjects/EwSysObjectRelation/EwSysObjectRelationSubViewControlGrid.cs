@@ -3,8 +3,6 @@ namespace EasyWeb.Client.EwObjects.EwSysObjectRelation
     using Centaur.Client;
     using Centaur.Client.Qx;
     using Centaur.Data;
-    using Centaur.Data.comm;
-    using Centaur.MetaData;
     using DevExpress.Data;
     using DevExpress.Utils;
     using DevExpress.XtraBars;
@@ -19,10 +17,8 @@ namespace EasyWeb.Client.EwObjects.EwSysObjectRelation
     using EasyWeb.Client.SubViews;
     using EasyWeb.Interfaces;
     using EasyWeb.Client.Interfaces.SubViews;
-    using Hyperion.Core.WinFormsCross;
     using Tortadex.Application;
     using Tortadex.CentaurClient;
-    using Tortadex.SharedItems.Properties;
     using System;
     using System.Collections.Generic;
     using System.Data;
@@ -34,13 +30,9 @@ namespace EasyWeb.Client.EwObjects.EwSysObjectRelation
     using Zenrilin.Windows.Forms;
     using DataSet = System.Data.DataSet;
     using static EasyWeb.Client.SubViews.SubViewsHelper;
-    using Zenrilin.Properties;
     using DevExpress.XtraBars;
     using EasyWeb.Client.Components.Edits;
     using Zenrilin.Windows.Forms.DevExpress;
-    using EasyWeb.Client.Components.Grids;
-    using EasyWeb.Client.Components.Lang;
-    using EasyWeb.Client.Components.TagsGrid;
 
     public abstract partial class EwSysObjectRelationSubViewControlGrid : SubViewControlRelationBase, ISelectedContextSubViewControl, ISubViewDataControl, IDetailEditorSubViewControl
     {
@@ -589,7 +581,7 @@ namespace EasyWeb.Client.EwObjects.EwSysObjectRelation
 
             var ParamsService = new CentaurParamsService();
             ParamsService.Connection = qxQuery.GetConnection();
-            ParamsService.ErrorHandling = CentaurErrorHandling.RAISE_EXCEPTION;
+            ParamsService.ErrorHandling = Centaur.Client.CentaurErrorHandling.RAISE_EXCEPTION;
             ParamsService.Action = "qx_system:qx_query_refresh_row";
             ParamsService.LinesCollection.Add(qxQuery.QxObjectIdentifierFull);
 
@@ -618,7 +610,7 @@ namespace EasyWeb.Client.EwObjects.EwSysObjectRelation
                 // parameters matching table columns are copied, and any others are ignored.
                 if (ParamsService.Response.Lines[0] == "true")
                 {
-                    foreach (var param in ParamsService.Response.Params)
+                    foreach (Param param in ParamsService.Response.Params)
                     {
                         if (qxQuery.OutDataTable.Columns.Contains(param.ParamName))
                         {
@@ -831,7 +823,7 @@ namespace EasyWeb.Client.EwObjects.EwSysObjectRelation
             {
                 var relatedObjects = GetSelectedRelatedObjects();
 
-                ClipboardHelper.SetClipboardEwObjectIdentifierList(relatedObjects);
+                EasyWeb.Client.ClipboardHelper.SetClipboardEwObjectIdentifierList(relatedObjects);
             }
         }
 

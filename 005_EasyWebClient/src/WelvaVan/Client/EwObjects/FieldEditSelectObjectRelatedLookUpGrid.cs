@@ -8,7 +8,6 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Scrolling;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
@@ -22,7 +21,6 @@ using Tortadex.Client.UsersManager;
 using Tortadex.CentaurClient;
 using Tortadex.SharedItems;
 using Tortadex.SharedItems.FieldEditors;
-using Tortadex.SharedItems.Helpers;
 using Centaur.Client.Qx;
 using Centaur.Client.Qx.XtraGrid;
 using System;
@@ -269,7 +267,7 @@ using Zenrilin.Windows.Forms.DevExpress;
     {
       get
       {
-        var value = ConvertToEwObject(SelectedId);
+        var value = (object)ConvertToEwObject(SelectedId);
         // An unparseable or empty SelectedId reads back as DBNull.Value rather than null, so
         // bindings always see the database null marker.
         if (value == null) value = DBNull.Value;
