@@ -35,7 +35,7 @@ namespace Zenrilin.Data
         /// <summary>
         /// Unboxing requires the exact type: a boxed int asked for as long gives null, not 100.
         /// </summary>
-        public static T? GetNullable<T>(object aValue) where T : struct
+        public static T? GetNullable<T>(this object aValue) where T : struct
         {
             if (aValue == null || (aValue is DBNull))
                 return null;

@@ -111,7 +111,7 @@ namespace EasyWeb.Client.Components.CustomFields
     {
       base.SaveToConfigItem(aConfigItem);
       aConfigItem.SetPropertyEnum<FieldConfigDateTimeDefaultValueType>("DefaultValueType", this["DefaultValueType"]);
-      aConfigItem.SetProperty<int>("DefaultValueOffset", this["DefaultValueOffset"]);
+      aConfigItem.SetProperty<int>("DefaultValueOffset", Convert.ToInt32(this["DefaultValueOffset"]));
       aConfigItem.NextProperties["EditType"] = Convert.ToString(EditType);
       aConfigItem.NextProperties["FormatString"] = FormatString;
     }
