@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using EasyWeb.Interfaces;
+using EasyWeb.Client.EwImages;
 
 namespace EasyWeb.Shared.EwImages
 {
