@@ -2,18 +2,18 @@ using System.Drawing;
 using System.Globalization;
 using System.Resources;
 
-namespace EasyWeb.Client.Resources.Actions {
+namespace EasyWeb.Client.Icons {
   /// <summary>
   /// Glyphs of the common actions (tree, menu and bar buttons) of EasyWeb and the modules built on it
-  /// (resource "EasyWeb.Client.Resources.Actions.Images").
+  /// (resource "EasyWeb.Client.Icons.ActionImages").
   /// </summary>
-  public static class Images {
+  public static class ActionImages {
     private static ResourceManager _ResourceManager;
 
     internal static ResourceManager ResourceManager {
       get {
         if (_ResourceManager == null)
-          _ResourceManager = new ResourceManager("EasyWeb.Client.Resources.Actions.Images", typeof(Images).Assembly);
+          _ResourceManager = new ResourceManager("EasyWeb.Client.Icons.ActionImages", typeof(ActionImages).Assembly);
         return _ResourceManager;
       }
     }
