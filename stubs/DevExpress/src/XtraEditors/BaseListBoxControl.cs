@@ -29,6 +29,12 @@ namespace DevExpress.XtraEditors
             _List.DrawItem += ListDrawItem;
             _List.SelectedIndexChanged += delegate { OnSelectedIndexChanged(EventArgs.Empty); };
             _List.MouseClick += delegate(object s, MouseEventArgs e) { OnItemMouseClick(e); };
+            _List.MouseDown += delegate(object s, MouseEventArgs e) { OnMouseDown(e); };
+            _List.MouseUp += delegate(object s, MouseEventArgs e) { OnMouseUp(e); };
+            _List.MouseMove += delegate(object s, MouseEventArgs e) { OnMouseMove(e); };
+            _List.MouseWheel += delegate(object s, MouseEventArgs e) { OnMouseWheel(e); };
+            _List.MouseLeave += delegate { OnMouseLeave(EventArgs.Empty); };
+            _List.DoubleClick += delegate { OnDoubleClick(EventArgs.Empty); };
             _List.KeyDown += delegate(object s, KeyEventArgs e) { OnKeyDown(e); };
             _Items = new ListBoxItemCollection(_List);
             Controls.Add(_List);
@@ -37,6 +43,12 @@ namespace DevExpress.XtraEditors
         public ListBoxItemCollection Items
         {
             get { return _Items; }
+        }
+
+        /// <summary>The Windows Forms list box that shows the rows.</summary>
+        protected ListBox InnerList
+        {
+            get { return _List; }
         }
 
         [Browsable(false)]
@@ -131,9 +143,22 @@ namespace DevExpress.XtraEditors
 
         void ListDrawItem(object sender, DrawItemEventArgs e)
         {
+            OnDrawListItem(e);
+        }
+
+        /// <summary>Draws a row of the inner list box.</summary>
+        protected virtual void OnDrawListItem(DrawItemEventArgs e)
+        {
             if (e.Index < 0 || e.Index >= _List.Items.Count) return;
             BaseListBoxViewInfo.ItemInfo info = ListViewInfo.CreateItemInfoCore(e.Bounds, _List.Items[e.Index], GetItemText(e.Index), e.Index);
             DrawItem(e.Graphics, info, (e.State & DrawItemState.Selected) != 0);
+        }
+
+        /// <summary>Repaints the rows with the control.</summary>
+        protected override void OnInvalidated(InvalidateEventArgs e)
+        {
+            base.OnInvalidated(e);
+            _List.Invalidate();
         }
 
         /// <summary>Draws one row from its item info.</summary>

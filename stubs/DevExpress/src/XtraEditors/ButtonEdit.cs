@@ -108,7 +108,7 @@ namespace DevExpress.XtraEditors
                         b.Image = eb.Image;
                         b.Enabled = eb.Enabled && Enabled;
                         b.TabStop = false;
-                        b.FlatStyle = FlatStyle.Flat;
+                        b.FlatStyle = p.ButtonsStyle == BorderStyles.Style3D ? FlatStyle.Standard : FlatStyle.Flat;
                         b.FlatAppearance.BorderSize = 0;
                         b.Margin = Padding.Empty;
                         b.Padding = Padding.Empty;

@@ -15,7 +15,7 @@ namespace DevExpress.XtraEditors
     public class CheckEdit : CheckBox, BaseEdit
     {
         readonly RepositoryItemCheckEdit _Properties = new RepositoryItemCheckEdit();
-        StyleController _StyleController;
+        IStyleController _StyleController;
         object _EditValue = false;
         int _SyncLock;
 
@@ -71,7 +71,7 @@ namespace DevExpress.XtraEditors
 
         /// <summary>Shared appearance the check box takes over.</summary>
         [DefaultValue(null)]
-        public StyleController StyleController
+        public IStyleController StyleController
         {
             get { return _StyleController; }
             set
@@ -123,6 +123,12 @@ namespace DevExpress.XtraEditors
             Text = _Properties.Caption;
             ThreeState = _Properties.AllowGrayed;
             AutoCheck = !_Properties.ReadOnly;
+            switch (_Properties.GlyphAlignment)
+            {
+                case DevExpress.Utils.HorzAlignment.Center: CheckAlign = System.Drawing.ContentAlignment.MiddleCenter; break;
+                case DevExpress.Utils.HorzAlignment.Far: CheckAlign = System.Drawing.ContentAlignment.MiddleRight; break;
+                default: CheckAlign = System.Drawing.ContentAlignment.MiddleLeft; break;
+            }
         }
     }
 }

@@ -44,6 +44,7 @@ namespace DevExpress.XtraEditors
             if (p == null) return;
             WordWrap = p.WordWrap;
             ScrollBars = p.ScrollBars;
+            AcceptsReturn = p.AcceptsReturn;
         }
     }
 }

@@ -51,6 +51,9 @@ namespace DevExpress.XtraEditors
 
         public event CancelEventHandler QueryPopUp;
 
+        /// <summary>Raised before the drop-down closes taking its value; Cancel keeps it open.</summary>
+        public event CancelEventHandler QueryCloseUp;
+
         public event EventHandler Popup;
 
         public event CloseUpEventHandler CloseUp;
@@ -77,24 +80,38 @@ namespace DevExpress.XtraEditors
             Properties.RaisePopup(this);
         }
 
-        /// <summary>Closes the drop-down and takes its value.</summary>
+        /// <summary>Closes the drop-down and takes its value (unless a QueryCloseUp handler keeps it open).</summary>
         public void ClosePopup()
         {
-            ClosePopupCore(true);
+            ClosePopup(PopupCloseMode.Normal);
         }
 
         /// <summary>Closes the drop-down and keeps the old value.</summary>
         public void CancelPopup()
         {
-            ClosePopupCore(false);
+            ClosePopup(PopupCloseMode.Cancel);
         }
 
-        protected virtual void ClosePopupCore(bool acceptValue)
+        /// <summary>Closes the drop-down; every mode but Cancel takes its value.</summary>
+        public void ClosePopup(PopupCloseMode closeMode)
+        {
+            if (!IsPopupOpen) return;
+            if (closeMode != PopupCloseMode.Cancel && QueryCloseUp != null)
+            {
+                CancelEventArgs query = new CancelEventArgs();
+                QueryCloseUp(this, query);
+                if (query.Cancel) return;
+            }
+            ClosePopupCore(closeMode);
+        }
+
+        protected virtual void ClosePopupCore(PopupCloseMode closeMode)
         {
             if (!IsPopupOpen) return;
             IsPopupOpen = false;
             _ClosedAt = DateTime.Now;
-            CloseUpEventArgs e = new CloseUpEventArgs(_PopupForm.ResultValue, acceptValue);
+            bool accept = closeMode != PopupCloseMode.Cancel;
+            CloseUpEventArgs e = new CloseUpEventArgs(accept ? _PopupForm.ResultValue : EditValue, accept, closeMode);
             if (CloseUp != null) CloseUp(this, e);
             Properties.RaiseCloseUp(this, e);
             _PopupForm.HidePopupForm();

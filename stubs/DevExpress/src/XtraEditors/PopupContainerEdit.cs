@@ -2,6 +2,7 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Popup;
 using DevExpress.XtraEditors.Repository;
 
@@ -45,15 +46,27 @@ namespace DevExpress.XtraEditors
             get { return base.CanShowPopup && Properties.PopupControl != null; }
         }
 
+        /// <summary>Raised when the drop-down closes, for the value it gives the editor.</summary>
+        public event QueryResultValueEventHandler QueryResultValue;
+
         protected override PopupBaseForm CreatePopupForm()
         {
             return new PopupContainerForm(this);
+        }
+
+        /// <summary>The value the drop-down gives: the editor's own unless a QueryResultValue handler sets another.</summary>
+        protected internal virtual object GetPopupResultValue()
+        {
+            QueryResultValueEventArgs e = new QueryResultValueEventArgs(EditValue);
+            if (QueryResultValue != null) QueryResultValue(this, e);
+            Properties.RaiseQueryResultValue(this, e);
+            return e.Value;
         }
     }
 
     /// <summary>Hosts the PopupControl while the drop-down is open and gives it back to its parent when closed.</summary>
     [ToolboxItem(false)]
-    public class PopupContainerForm : PopupBaseSizeableForm
+    public class PopupContainerForm : CustomBlobPopupForm
     {
         Control _OldParent;
         Point _OldLocation;
@@ -62,6 +75,12 @@ namespace DevExpress.XtraEditors
         public PopupContainerForm(PopupContainerEdit ownerEdit)
             : base(ownerEdit)
         {
+            fCloseButtonStyle = ownerEdit.Properties != null && ownerEdit.Properties.ShowPopupCloseButton ? BlobCloseButtonStyle.Glyph : BlobCloseButtonStyle.None;
+        }
+
+        public override object ResultValue
+        {
+            get { return ((PopupContainerEdit)OwnerEdit).GetPopupResultValue(); }
         }
 
         PopupContainerControl Content

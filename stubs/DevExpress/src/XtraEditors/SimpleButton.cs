@@ -49,7 +49,7 @@ namespace DevExpress.XtraEditors
 
         /// <summary>Shared appearance the button takes over.</summary>
         [DefaultValue(null)]
-        public StyleController StyleController
+        public IStyleController StyleController
         {
             get { return _StyleController; }
             set
@@ -58,7 +58,7 @@ namespace DevExpress.XtraEditors
                 if (value != null) value.ApplyTo(this);
             }
         }
-        StyleController _StyleController;
+        IStyleController _StyleController;
 
         public AppearanceObject Appearance
         {

@@ -13,7 +13,7 @@ namespace DevExpress.XtraEditors
     /// font whose Options.Use... flag is on.
     /// </summary>
     [ToolboxItem(true)]
-    public class StyleController : Component, ISupportInitialize
+    public class StyleController : Component, ISupportInitialize, IStyleController
     {
         readonly AppearanceObject _Appearance = new AppearanceObject();
         readonly AppearanceObject _AppearanceDisabled = new AppearanceObject();

@@ -2,7 +2,10 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
+using DevExpress.Data.Mask;
+using DevExpress.Utils;
 using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Mask;
 using DevExpress.XtraEditors.Registrator;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors.ViewInfo;
@@ -77,7 +80,7 @@ namespace DevExpress.XtraEditors
         [Browsable(false)]
         public string DisplayText
         {
-            get { return _Properties.GetDisplayText(_Properties.DisplayFormat, EditValue); }
+            get { return FormatDisplayText(EditValue); }
         }
 
         [Browsable(false)]
@@ -87,9 +90,16 @@ namespace DevExpress.XtraEditors
 
         public event ChangingEventHandler EditValueChanging;
 
+        /// <summary>Raised for the text shown for the value; the handler may replace it.</summary>
+        public event CustomDisplayTextEventHandler CustomDisplayText;
+
+        /// <summary>A tooltip of several lines, shown over the editor (before ToolTip).</summary>
+        [DefaultValue(null)]
+        public SuperToolTip SuperTip { get; set; }
+
         /// <summary>Shared appearance the editor takes over.</summary>
         [DefaultValue(null)]
-        public StyleController StyleController
+        public IStyleController StyleController
         {
             get { return _StyleController; }
             set
@@ -98,7 +108,7 @@ namespace DevExpress.XtraEditors
                 if (value != null) value.ApplyTo(this);
             }
         }
-        StyleController _StyleController;
+        IStyleController _StyleController;
 
         /// <summary>Hint shown over the editor.</summary>
         [DefaultValue(null)]
@@ -114,6 +124,8 @@ namespace DevExpress.XtraEditors
         }
         string _ToolTip;
         System.Windows.Forms.ToolTip _ToolTipWindow;
+        MaskManager _MaskManager;
+        bool _MaskManagerMade;
 
         /// <summary>An error shown by an icon beside the editor; empty removes it.</summary>
         [DefaultValue("")]
@@ -141,6 +153,54 @@ namespace DevExpress.XtraEditors
             EditorClassInfo info = EditorRegistrationInfo.Default.Editors[EditorTypeName];
             RepositoryItem item = info != null ? info.CreateRepositoryItem() : null;
             return item ?? new RepositoryItemTextEdit();
+        }
+
+        /// <summary>
+        /// Makes the manager that typed text goes through for the mask: a plain-text manager for a
+        /// Custom mask, none for the other kinds (a RegEx mask is checked as the text changes).
+        /// </summary>
+        protected virtual MaskManager CreateMaskManager(MaskProperties mask)
+        {
+            return mask != null && mask.MaskType == MaskType.Custom ? new MaskManagerPlainText() : null;
+        }
+
+        MaskManager CurrentMaskManager
+        {
+            get
+            {
+                if (!_MaskManagerMade && Properties != null)
+                {
+                    _MaskManager = CreateMaskManager(Properties.Mask);
+                    _MaskManagerMade = true;
+                }
+                return _MaskManager;
+            }
+        }
+
+        /// <summary>Puts the text in place of the selection through the mask manager; false when there is none.</summary>
+        bool InsertThroughMask(string insertion)
+        {
+            MaskManager manager = CurrentMaskManager;
+            if (manager == null || base.ReadOnly) return false;
+            manager.SetInitialState(Text, SelectionStart + SelectionLength, SelectionStart);
+            if (manager.Insert(insertion))
+            {
+                Text = manager.GetCurrentEditText();
+                int caret = manager.DisplayCursorPosition;
+                int anchor = manager.DisplaySelectionAnchor;
+                Select(Math.Min(caret, anchor), Math.Abs(caret - anchor));
+            }
+            return true;
+        }
+
+        /// <summary>The text shown for a value: the format's, then the CustomDisplayText handlers'.</summary>
+        string FormatDisplayText(object value)
+        {
+            string text = _Properties.RaiseCustomDisplayText(this, value, _Properties.GetDisplayText(_Properties.DisplayFormat, value));
+            if (CustomDisplayText == null) return text;
+            CustomDisplayTextEventArgs e = new CustomDisplayTextEventArgs(value, text);
+            CustomDisplayText(this, e);
+            return e.DisplayText;
         }
 
         /// <summary>Takes the value that parsing typed text gave.</summary>
@@ -195,7 +255,7 @@ namespace DevExpress.XtraEditors
 
         void UpdateDisplayText()
         {
-            string text = _Properties.GetDisplayText(_Properties.DisplayFormat, EditValue) ?? string.Empty;
+            string text = FormatDisplayText(EditValue) ?? string.Empty;
             if (Text == text) return;
             _TextLock++;
             try
@@ -225,6 +285,38 @@ namespace DevExpress.XtraEditors
             }
         }
 
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            base.OnKeyDown(e);
+            _Properties.RaiseKeyDown(this, e);
+            if (!e.Handled && e.Control && e.KeyCode == Keys.V && Clipboard.ContainsText() && InsertThroughMask(Clipboard.GetText()))
+            {
+                e.Handled = true;
+                e.SuppressKeyPress = true;
+            }
+        }
+
+        protected override void OnKeyPress(KeyPressEventArgs e)
+        {
+            base.OnKeyPress(e);
+            if (!e.Handled && !char.IsControl(e.KeyChar) && InsertThroughMask(e.KeyChar.ToString())) e.Handled = true;
+        }
+
+        protected override void OnDoubleClick(EventArgs e)
+        {
+            base.OnDoubleClick(e);
+            _Properties.RaiseDoubleClick(this, e);
+        }
+
+        protected override void OnMouseEnter(EventArgs e)
+        {
+            base.OnMouseEnter(e);
+            string tip = SuperTip != null ? SuperTip.ToString() : null;
+            if (string.IsNullOrEmpty(tip)) return;
+            if (_ToolTipWindow == null) _ToolTipWindow = new System.Windows.Forms.ToolTip();
+            _ToolTipWindow.SetToolTip(this, tip);
+        }
+
         protected override void OnValidated(EventArgs e)
         {
             base.OnValidated(e);
@@ -245,6 +337,7 @@ namespace DevExpress.XtraEditors
 
         void OnRepositoryItemChanged(object sender, EventArgs e)
         {
+            _MaskManagerMade = false;
             ApplyProperties();
             UpdateDisplayText();
             FireChanged();

@@ -52,13 +52,22 @@ namespace DevExpress.XtraEditors.Controls
     public class CloseUpEventArgs : EventArgs
     {
         public CloseUpEventArgs(object value, bool acceptValue)
+            : this(value, acceptValue, acceptValue ? PopupCloseMode.Normal : PopupCloseMode.Cancel)
+        {
+        }
+
+        public CloseUpEventArgs(object value, bool acceptValue, PopupCloseMode closeMode)
         {
             Value = value;
             AcceptValue = acceptValue;
+            CloseMode = closeMode;
         }
 
         public object Value { get; set; }
 
         public bool AcceptValue { get; set; }
+
+        /// <summary>Why the drop-down closed.</summary>
+        public PopupCloseMode CloseMode { get; private set; }
     }
 }

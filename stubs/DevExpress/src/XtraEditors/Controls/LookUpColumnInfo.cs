@@ -23,6 +23,11 @@ namespace DevExpress.XtraEditors.Controls
         {
         }
 
+        public LookUpColumnInfo(string fieldName, int width, string caption)
+            : this(fieldName, caption, width)
+        {
+        }
+
         public LookUpColumnInfo(string fieldName, string caption, int width)
             : this(fieldName, caption, width, FormatType.None, string.Empty, true, HorzAlignment.Default, ColumnSortOrder.None, DefaultBoolean.Default)
         {
@@ -78,6 +83,12 @@ namespace DevExpress.XtraEditors.Controls
         public LookUpColumnInfo this[string fieldName]
         {
             get { return _List.Find(c => c.FieldName == fieldName); }
+        }
+
+        /// <summary>A new column, not yet in the collection.</summary>
+        public LookUpColumnInfo CreateColumn()
+        {
+            return new LookUpColumnInfo();
         }
 
         public void Add(LookUpColumnInfo column)

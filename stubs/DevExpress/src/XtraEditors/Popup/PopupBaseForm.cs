@@ -178,7 +178,13 @@ namespace DevExpress.XtraEditors.Popup
             if (!_Placed) return;
             Control embedded = EmbeddedControl;
             if (embedded != null && embedded.Parent == this && embedded.Dock == DockStyle.None)
-                embedded.Bounds = DisplayRectangle;
+                embedded.Bounds = ContentBounds;
+        }
+
+        /// <summary>The area the embedded control fills: inside the border.</summary>
+        protected virtual Rectangle ContentBounds
+        {
+            get { return DisplayRectangle; }
         }
 
         protected override void OnResize(EventArgs e)

@@ -172,6 +172,15 @@ namespace DevExpress.XtraEditors.Repository
         /// <summary>Raised after any setting has changed (outside BeginUpdate/EndUpdate).</summary>
         public event EventHandler PropertiesChanged;
 
+        /// <summary>Raised when a key is pressed in the owning editor.</summary>
+        public event System.Windows.Forms.KeyEventHandler KeyDown;
+
+        /// <summary>Raised on a double-click in the owning editor.</summary>
+        public event EventHandler DoubleClick;
+
+        /// <summary>Raised for the text shown for a value; the handler may replace it.</summary>
+        public event CustomDisplayTextEventHandler CustomDisplayText;
+
         public void BeginUpdate()
         {
             _UpdateLock++;
@@ -263,9 +272,10 @@ namespace DevExpress.XtraEditors.Repository
             return (format ?? DisplayFormat).GetDisplayText(editValue);
         }
 
+        /// <summary>The text shown for a value, after the CustomDisplayText handlers.</summary>
         public string GetDisplayText(object editValue)
         {
-            return GetDisplayText(DisplayFormat, editValue);
+            return RaiseCustomDisplayText(OwnerEdit ?? (object)this, editValue, GetDisplayText(DisplayFormat, editValue));
         }
 
         /// <summary>Turns typed text into a value, through the ParseEditValue event.</summary>
@@ -312,6 +322,25 @@ namespace DevExpress.XtraEditors.Repository
         internal void RaiseEditValueChanged(object sender, EventArgs e)
         {
             if (EditValueChanged != null) EditValueChanged(sender, e);
+        }
+
+        internal void RaiseKeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
+        {
+            if (KeyDown != null) KeyDown(sender, e);
+        }
+
+        internal void RaiseDoubleClick(object sender, EventArgs e)
+        {
+            if (DoubleClick != null) DoubleClick(sender, e);
+        }
+
+        /// <summary>Passes the text through the CustomDisplayText handlers.</summary>
+        internal string RaiseCustomDisplayText(object sender, object value, string displayText)
+        {
+            if (CustomDisplayText == null) return displayText;
+            CustomDisplayTextEventArgs e = new CustomDisplayTextEventArgs(value, displayText);
+            CustomDisplayText(sender, e);
+            return e.DisplayText;
         }
     }
 }

@@ -26,6 +26,15 @@ namespace DevExpress.XtraEditors.Repository
             get { return _Buttons; }
         }
 
+        /// <summary>The frame of the buttons: Flat, HotFlat and UltraFlat draw them flat.</summary>
+        [DefaultValue(BorderStyles.Default)]
+        public BorderStyles ButtonsStyle
+        {
+            get { return _ButtonsStyle; }
+            set { _ButtonsStyle = value; OnPropertiesChanged(); }
+        }
+        BorderStyles _ButtonsStyle = BorderStyles.Default;
+
         [DefaultValue(TextEditStyles.Standard)]
         public TextEditStyles TextEditStyle
         {

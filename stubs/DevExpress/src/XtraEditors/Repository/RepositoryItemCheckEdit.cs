@@ -1,5 +1,6 @@
 // Stand-in for the DevExpress WinForms suite: RepositoryItemCheckEdit, the settings of a check box editor.
 using System.ComponentModel;
+using DevExpress.Utils;
 
 namespace DevExpress.XtraEditors.Repository
 {
@@ -52,6 +53,15 @@ namespace DevExpress.XtraEditors.Repository
         [DefaultValue(false)]
         public bool AllowGrayed { get; set; }
 
+        /// <summary>Where the check box stands: Near (left), Center or Far (right) of the editor.</summary>
+        [DefaultValue(HorzAlignment.Default)]
+        public HorzAlignment GlyphAlignment
+        {
+            get { return _GlyphAlignment; }
+            set { _GlyphAlignment = value; OnPropertiesChanged(); }
+        }
+        HorzAlignment _GlyphAlignment;
+
         public override void Assign(RepositoryItem item)
         {
             base.Assign(item);
@@ -62,6 +72,7 @@ namespace DevExpress.XtraEditors.Repository
             ValueUnchecked = source.ValueUnchecked;
             ValueGrayed = source.ValueGrayed;
             AllowGrayed = source.AllowGrayed;
+            _GlyphAlignment = source.GlyphAlignment;
         }
     }
 }

@@ -73,6 +73,17 @@ namespace DevExpress.XtraEditors.Repository
             return null;
         }
 
+        /// <summary>The key of the first row whose text is the given text (any case), or null.</summary>
+        public object GetKeyValueByDisplayText(string displayText)
+        {
+            IList rows = GetRows();
+            if (rows == null || string.IsNullOrEmpty(displayText)) return null;
+            foreach (object row in rows)
+                if (string.Equals(Convert.ToString(GetFieldValue(row, _DisplayMember)), displayText, StringComparison.CurrentCultureIgnoreCase))
+                    return GetFieldValue(row, _ValueMember);
+            return null;
+        }
+
         public object GetFieldValue(object row, string fieldName)
         {
             if (row == null) return null;
@@ -121,6 +132,14 @@ namespace DevExpress.XtraEditors.Repository
         [DefaultValue(7)]
         public int DropDownRows { get; set; }
 
+        /// <summary>Width of the drop-down; 0 for the editor's width or the columns' widths.</summary>
+        [DefaultValue(0)]
+        public int PopupWidth { get; set; }
+
+        /// <summary>Whether the drop-down sizes its columns to their texts.</summary>
+        [DefaultValue(BestFitMode.None)]
+        public BestFitMode BestFitMode { get; set; }
+
         public override void Assign(RepositoryItem item)
         {
             BeginUpdate();
@@ -134,6 +153,8 @@ namespace DevExpress.XtraEditors.Repository
                 ShowHeader = source.ShowHeader;
                 ShowFooter = source.ShowFooter;
                 DropDownRows = source.DropDownRows;
+                PopupWidth = source.PopupWidth;
+                BestFitMode = source.BestFitMode;
             }
             finally
             {

@@ -21,6 +21,15 @@ namespace DevExpress.XtraEditors.Repository
             set { _WordWrap = value; OnPropertiesChanged(); }
         }
 
+        /// <summary>Enter starts a new line (else it goes to the form's accept button).</summary>
+        [DefaultValue(true)]
+        public bool AcceptsReturn
+        {
+            get { return _AcceptsReturn; }
+            set { _AcceptsReturn = value; OnPropertiesChanged(); }
+        }
+        bool _AcceptsReturn = true;
+
         [DefaultValue(ScrollBars.Vertical)]
         public ScrollBars ScrollBars
         {
@@ -35,6 +44,7 @@ namespace DevExpress.XtraEditors.Repository
             if (source == null) return;
             _WordWrap = source.WordWrap;
             _ScrollBars = source.ScrollBars;
+            _AcceptsReturn = source.AcceptsReturn;
         }
     }
 }

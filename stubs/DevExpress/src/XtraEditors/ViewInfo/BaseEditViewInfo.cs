@@ -1,4 +1,4 @@
-// Stand-in for the DevExpress WinForms suite: the editor view infos (BaseEditViewInfo, TextEditViewInfo, ButtonEditViewInfo, ColorEditViewInfo).
+// Stand-in for the DevExpress WinForms suite: the editor view infos (BaseEditViewInfo, TextEditViewInfo, ButtonEditViewInfo, ColorEditViewInfo, PopupContainerEditViewInfo, LookUpEditBaseViewInfo, GridLookUpEditBaseViewInfo).
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.Utils;
@@ -113,6 +113,30 @@ namespace DevExpress.XtraEditors.ViewInfo
             base.OnEditValueChanged();
             RepositoryItemColorEdit item = Item as RepositoryItemColorEdit;
             fColor = item != null ? item.ConvertToColor(EditValue) : Color.Empty;
+        }
+    }
+
+    public class PopupContainerEditViewInfo : PopupBaseEditViewInfo
+    {
+        public PopupContainerEditViewInfo(RepositoryItem item)
+            : base(item)
+        {
+        }
+    }
+
+    public class LookUpEditBaseViewInfo : PopupBaseEditViewInfo
+    {
+        public LookUpEditBaseViewInfo(RepositoryItem item)
+            : base(item)
+        {
+        }
+    }
+
+    public class GridLookUpEditBaseViewInfo : LookUpEditBaseViewInfo
+    {
+        public GridLookUpEditBaseViewInfo(RepositoryItem item)
+            : base(item)
+        {
         }
     }
 }

@@ -2,9 +2,18 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
+using DevExpress.Data;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Repository;
+using UnboundColumnType = DevExpress.XtraTreeList.Data.UnboundColumnType;
 
 namespace DevExpress.XtraTreeList.Columns
 {
+    /// <summary>
+    /// A column shows, for each node, the value under FieldName: a field of the node's data
+    /// record when the tree list is bound and the column is Bound, else the value the node keeps
+    /// for the column. ColumnEdit (when set) turns the value into the text shown.
+    /// </summary>
     [ToolboxItem(false), DesignTimeVisible(false)]
     public class TreeListColumn : Component
     {
@@ -12,6 +21,12 @@ namespace DevExpress.XtraTreeList.Columns
         bool _Visible = true;
         int _VisibleIndex = -1;
         int _Width = 75;
+        int _MinWidth = 20;
+        ColumnSortOrder _SortOrder = ColumnSortOrder.None;
+        RepositoryItem _ColumnEdit;
+        readonly TreeListOptionsColumn _OptionsColumn = new TreeListOptionsColumn();
+        readonly TreeListOptionsColumnFilter _OptionsFilter = new TreeListOptionsColumnFilter();
+        readonly FormatInfo _Format = new FormatInfo();
 
         public TreeListColumn()
         {
@@ -45,7 +60,53 @@ namespace DevExpress.XtraTreeList.Columns
         public int Width
         {
             get { return _Width; }
-            set { _Width = value; OnChanged(); }
+            set { _Width = System.Math.Max(value, _MinWidth); OnChanged(); }
+        }
+
+        public int MinWidth
+        {
+            get { return _MinWidth; }
+            set { _MinWidth = value; if (_Width < value) Width = value; }
+        }
+
+        /// <summary>Bound, or the kind of value the nodes keep for the column.</summary>
+        [DefaultValue(UnboundColumnType.Bound)]
+        public UnboundColumnType UnboundType { get; set; }
+
+        /// <summary>The editor whose display text the cells show.</summary>
+        [DefaultValue(null)]
+        public RepositoryItem ColumnEdit
+        {
+            get { return _ColumnEdit; }
+            set { _ColumnEdit = value; OnRowsChanged(); }
+        }
+
+        /// <summary>The nodes are sorted among their siblings by this column's values.</summary>
+        [DefaultValue(ColumnSortOrder.None)]
+        public ColumnSortOrder SortOrder
+        {
+            get { return _SortOrder; }
+            set
+            {
+                _SortOrder = value;
+                if (TreeList != null) TreeList.SortNodes();
+            }
+        }
+
+        /// <summary>The format of the values shown, when no ColumnEdit is set.</summary>
+        public FormatInfo Format
+        {
+            get { return _Format; }
+        }
+
+        public TreeListOptionsColumn OptionsColumn
+        {
+            get { return _OptionsColumn; }
+        }
+
+        public TreeListOptionsColumnFilter OptionsFilter
+        {
+            get { return _OptionsFilter; }
         }
 
         /// <summary>Position in the tree list's Columns.</summary>
@@ -63,10 +124,70 @@ namespace DevExpress.XtraTreeList.Columns
             return string.IsNullOrEmpty(_Caption) ? FieldName : _Caption;
         }
 
+        /// <summary>The text a cell of this column shows for the value.</summary>
+        public string GetDisplayText(object value)
+        {
+            if (_ColumnEdit != null) return _ColumnEdit.GetDisplayText(value);
+            if (value == null || value is System.DBNull) return string.Empty;
+            return _Format.GetDisplayText(value);
+        }
+
         void OnChanged()
         {
             if (TreeList != null) TreeList.RefreshColumns();
         }
+
+        void OnRowsChanged()
+        {
+            if (TreeList != null) TreeList.RefreshRows();
+        }
+    }
+
+    /// <summary>What the user can do with a column (the stand-in's columns are neither moved nor edited in place; kept only).</summary>
+    public class TreeListOptionsColumn
+    {
+        public TreeListOptionsColumn()
+        {
+            AllowEdit = true;
+            AllowFocus = true;
+            AllowMove = true;
+            AllowMoveToCustomizationForm = true;
+            AllowSize = true;
+            AllowSort = true;
+            ShowInCustomizationForm = true;
+        }
+
+        public bool AllowEdit { get; set; }
+
+        public bool AllowFocus { get; set; }
+
+        public bool AllowMove { get; set; }
+
+        public bool AllowMoveToCustomizationForm { get; set; }
+
+        public bool AllowSize { get; set; }
+
+        public bool AllowSort { get; set; }
+
+        public bool FixedWidth { get; set; }
+
+        public bool ReadOnly { get; set; }
+
+        public bool ShowInCustomizationForm { get; set; }
+    }
+
+    /// <summary>Filtering by a column (kept only).</summary>
+    public class TreeListOptionsColumnFilter
+    {
+        public TreeListOptionsColumnFilter()
+        {
+            AllowAutoFilter = true;
+            AllowFilter = true;
+        }
+
+        public bool AllowAutoFilter { get; set; }
+
+        public bool AllowFilter { get; set; }
     }
 
     public class TreeListColumnCollection : IEnumerable<TreeListColumn>, IEnumerable
@@ -99,6 +220,11 @@ namespace DevExpress.XtraTreeList.Columns
             return _List.Find(c => c.FieldName == fieldName);
         }
 
+        public TreeListColumn ColumnByName(string name)
+        {
+            return _List.Find(c => c.Name == name);
+        }
+
         public TreeListColumn Add()
         {
             TreeListColumn column = new TreeListColumn();
@@ -122,6 +248,16 @@ namespace DevExpress.XtraTreeList.Columns
                 _List.Add(column);
             }
             _Owner.RefreshColumns();
+        }
+
+        /// <summary>Adds a shown column for the field, captioned with its name.</summary>
+        public TreeListColumn AddField(string fieldName)
+        {
+            TreeListColumn column = new TreeListColumn();
+            column.FieldName = fieldName;
+            column.Name = "col" + fieldName;
+            Add(column);
+            return column;
         }
 
         public void Remove(TreeListColumn column)

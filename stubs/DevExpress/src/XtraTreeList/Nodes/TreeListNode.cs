@@ -2,22 +2,38 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Windows.Forms;
 using DevExpress.XtraTreeList.Columns;
 
 namespace DevExpress.XtraTreeList.Nodes
 {
+    /// <summary>
+    /// A row of the tree. Its cell values come from its data record (bound tree list) or are kept
+    /// by the node; its state changes (expanded, checked, images) show at once in the tree list.
+    /// </summary>
     public class TreeListNode
     {
         readonly TreeListNodes _Nodes;
         readonly List<object> _Values = new List<object>();
+        Dictionary<string, object> _FieldValues;
         bool _Expanded;
+        bool _HasChildren;
+        bool _Visible = true;
+        CheckState _CheckState;
+        int _ImageIndex = -1;
+        int _SelectImageIndex = -1;
+        int _StateImageIndex = -1;
 
         public TreeListNode(TreeList treeList, TreeListNode parentNode)
         {
             TreeList = treeList;
             ParentNode = parentNode;
             _Nodes = new TreeListNodes(treeList, this);
+            Id = treeList != null ? treeList.NextNodeId() : -1;
         }
+
+        /// <summary>A number unique in the tree list, given when the node is made.</summary>
+        public int Id { get; private set; }
 
         public TreeList TreeList { get; private set; }
 
@@ -28,9 +44,18 @@ namespace DevExpress.XtraTreeList.Nodes
             get { return _Nodes; }
         }
 
+        /// <summary>The data source row the node shows (bound tree list), else null.</summary>
+        internal object DataRecord { get; set; }
+
+        /// <summary>True when the node has children, or was told it has some that are not loaded yet.</summary>
         public bool HasChildren
         {
-            get { return _Nodes.Count > 0; }
+            get { return _Nodes.Count > 0 || _HasChildren; }
+            set
+            {
+                _HasChildren = value;
+                Refresh();
+            }
         }
 
         /// <summary>Depth in the tree: 0 for a root node.</summary>
@@ -39,67 +64,221 @@ namespace DevExpress.XtraTreeList.Nodes
             get { return ParentNode == null ? 0 : ParentNode.Level + 1; }
         }
 
+        /// <summary>The collection the node is in.</summary>
+        public TreeListNodes OwnerCollection
+        {
+            get { return ParentNode != null ? ParentNode.Nodes : (TreeList != null ? TreeList.Nodes : null); }
+        }
+
+        public TreeListNode PrevNode
+        {
+            get
+            {
+                TreeListNodes owner = OwnerCollection;
+                int index = owner != null ? owner.IndexOf(this) : -1;
+                return index > 0 ? owner[index - 1] : null;
+            }
+        }
+
+        public TreeListNode NextNode
+        {
+            get
+            {
+                TreeListNodes owner = OwnerCollection;
+                int index = owner != null ? owner.IndexOf(this) : -1;
+                return index >= 0 && index < owner.Count - 1 ? owner[index + 1] : null;
+            }
+        }
+
         public object Tag { get; set; }
 
-        public bool Checked { get; set; }
+        public CheckState CheckState
+        {
+            get { return _CheckState; }
+            set
+            {
+                if (_CheckState == value) return;
+                _CheckState = value;
+                Refresh();
+            }
+        }
 
-        public bool Visible { get; set; }
+        public bool Checked
+        {
+            get { return _CheckState == CheckState.Checked; }
+            set { CheckState = value ? CheckState.Checked : CheckState.Unchecked; }
+        }
 
+        /// <summary>A hidden node and its children are not shown.</summary>
+        public bool Visible
+        {
+            get { return _Visible; }
+            set
+            {
+                if (_Visible == value) return;
+                _Visible = value;
+                if (TreeList != null) TreeList.RefreshRows();
+            }
+        }
+
+        /// <summary>Setting it asks the tree list first (BeforeExpand / BeforeCollapse), which may refuse.</summary>
         public bool Expanded
         {
             get { return _Expanded; }
             set
             {
                 if (_Expanded == value) return;
-                _Expanded = value;
-                if (TreeList != null) TreeList.RefreshRows();
+                if (TreeList != null)
+                    TreeList.ChangeExpanded(this, value);
+                else
+                    _Expanded = value;
             }
         }
 
-        /// <summary>The value of the column at the index in the tree list's Columns.</summary>
-        public object GetValue(int columnIndex)
+        /// <summary>Whether the node is among the tree list's selected nodes; setting adds or removes it.</summary>
+        public bool Selected
         {
-            return columnIndex >= 0 && columnIndex < _Values.Count ? _Values[columnIndex] : null;
+            get { return TreeList != null && TreeList.Selection.Contains(this); }
+            set
+            {
+                if (TreeList == null) return;
+                if (value)
+                {
+                    if (!TreeList.OptionsSelection.MultiSelect)
+                        TreeList.FocusedNode = this;
+                    else
+                        TreeList.Selection.Add(this);
+                }
+                else
+                    TreeList.Selection.Remove(this);
+            }
         }
 
-        public object GetValue(TreeListColumn column)
+        public bool Focused
         {
-            return column == null ? null : GetValue(column.AbsoluteIndex);
+            get { return TreeList != null && TreeList.FocusedNode == this; }
         }
 
-        public object GetValue(string fieldName)
+        /// <summary>Image from the tree list's SelectImageList while the node is not focused.</summary>
+        public int ImageIndex
         {
-            return TreeList == null ? null : GetValue(TreeList.Columns.ColumnByFieldName(fieldName));
+            get { return _ImageIndex; }
+            set { _ImageIndex = value; Refresh(); }
         }
 
-        public void SetValue(int columnIndex, object value)
+        /// <summary>Image from the tree list's SelectImageList while the node is focused.</summary>
+        public int SelectImageIndex
         {
-            if (columnIndex < 0) return;
-            while (_Values.Count <= columnIndex) _Values.Add(null);
-            _Values[columnIndex] = value;
-            if (TreeList != null) TreeList.RefreshRows();
+            get { return _SelectImageIndex; }
+            set { _SelectImageIndex = value; Refresh(); }
         }
 
-        public void SetValue(TreeListColumn column, object value)
+        /// <summary>Image from the tree list's StateImageList.</summary>
+        public int StateImageIndex
         {
-            if (column != null) SetValue(column.AbsoluteIndex, value);
+            get { return _StateImageIndex; }
+            set { _StateImageIndex = value; Refresh(); }
         }
 
-        public string GetDisplayText(int columnIndex)
+        internal void SetExpandedCore(bool value)
         {
-            return Convert.ToString(GetValue(columnIndex));
+            _Expanded = value;
         }
 
-        public string GetDisplayText(TreeListColumn column)
+        /// <summary>
+        /// The value of a cell: the column (a TreeListColumn, its index in Columns, or its field
+        /// name), or a field of the data record that no column shows.
+        /// </summary>
+        public object GetValue(object columnID)
         {
-            return Convert.ToString(GetValue(column));
+            TreeListColumn column = ResolveColumn(columnID);
+            if (column != null)
+            {
+                if (DataRecord != null && TreeList.IsBoundColumn(column)) return TreeList.GetRecordValue(DataRecord, column.FieldName);
+                int index = column.AbsoluteIndex;
+                return index < _Values.Count ? _Values[index] : null;
+            }
+            if (columnID is int)
+            {
+                int index = (int)columnID;
+                return index >= 0 && index < _Values.Count ? _Values[index] : null;
+            }
+            string field = columnID as string;
+            if (string.IsNullOrEmpty(field)) return null;
+            if (DataRecord != null && TreeList.HasRecordField(field)) return TreeList.GetRecordValue(DataRecord, field);
+            object value;
+            return _FieldValues != null && _FieldValues.TryGetValue(field, out value) ? value : null;
         }
 
+        /// <summary>Sets a cell value (into the data record for a bound column) and shows it.</summary>
+        public void SetValue(object columnID, object value)
+        {
+            TreeListColumn column = ResolveColumn(columnID);
+            if (column != null && DataRecord != null && TreeList.IsBoundColumn(column))
+                TreeList.SetRecordValue(DataRecord, column.FieldName, value);
+            else if (column != null || columnID is int)
+            {
+                int index = column != null ? column.AbsoluteIndex : (int)columnID;
+                if (index < 0) return;
+                while (_Values.Count <= index) _Values.Add(null);
+                _Values[index] = value;
+            }
+            else
+            {
+                string field = columnID as string;
+                if (string.IsNullOrEmpty(field)) return;
+                if (DataRecord != null && TreeList.HasRecordField(field))
+                    TreeList.SetRecordValue(DataRecord, field, value);
+                else
+                {
+                    if (_FieldValues == null) _FieldValues = new Dictionary<string, object>();
+                    _FieldValues[field] = value;
+                }
+            }
+            if (TreeList != null) TreeList.OnNodeValueChanged(this);
+        }
+
+        public string GetDisplayText(object columnID)
+        {
+            TreeListColumn column = ResolveColumn(columnID);
+            object value = GetValue(columnID);
+            return column != null ? column.GetDisplayText(value) : Convert.ToString(value);
+        }
+
+        /// <summary>Expands the node and all its descendants.</summary>
         public void ExpandAll()
         {
-            _Expanded = true;
-            foreach (TreeListNode child in _Nodes) child.ExpandAll();
-            if (TreeList != null) TreeList.RefreshRows();
+            if (TreeList != null) TreeList.BeginUpdate();
+            try
+            {
+                Expanded = true;
+                foreach (TreeListNode child in _Nodes.ToArray()) child.ExpandAll();
+            }
+            finally
+            {
+                if (TreeList != null) TreeList.EndUpdate();
+            }
+        }
+
+        /// <summary>Whether the node lies below the given node.</summary>
+        public bool HasAsParent(TreeListNode node)
+        {
+            for (TreeListNode parent = ParentNode; parent != null; parent = parent.ParentNode)
+                if (parent == node) return true;
+            return false;
+        }
+
+        TreeListColumn ResolveColumn(object columnID)
+        {
+            TreeListColumn column = columnID as TreeListColumn;
+            if (column != null || TreeList == null) return column;
+            if (columnID is int)
+            {
+                int index = (int)columnID;
+                return index >= 0 && index < TreeList.Columns.Count ? TreeList.Columns[index] : null;
+            }
+            string field = columnID as string;
+            return string.IsNullOrEmpty(field) ? null : TreeList.Columns.ColumnByFieldName(field);
         }
 
         internal void SetValues(object[] values)
@@ -107,8 +286,14 @@ namespace DevExpress.XtraTreeList.Nodes
             _Values.Clear();
             if (values != null) _Values.AddRange(values);
         }
+
+        void Refresh()
+        {
+            if (TreeList != null) TreeList.RefreshNode(this);
+        }
     }
 
+    /// <summary>The children of a node, or the root nodes of a tree list.</summary>
     public class TreeListNodes : IEnumerable<TreeListNode>, IEnumerable
     {
         readonly List<TreeListNode> _List = new List<TreeListNode>();
@@ -154,25 +339,57 @@ namespace DevExpress.XtraTreeList.Nodes
 
         internal void Add(TreeListNode node)
         {
+            Insert(_List.Count, node);
+        }
+
+        internal void Insert(int index, TreeListNode node)
+        {
             node.ParentNode = ParentNode;
-            _List.Add(node);
-            if (TreeList != null) TreeList.RefreshRows();
+            _List.Insert(Math.Max(0, Math.Min(index, _List.Count)), node);
+            if (TreeList != null) TreeList.OnNodesChanged(true);
         }
 
         public void Remove(TreeListNode node)
         {
-            if (_List.Remove(node) && TreeList != null) TreeList.RefreshRows();
+            if (!_List.Remove(node)) return;
+            if (TreeList != null) TreeList.OnNodeRemoved(node);
         }
 
         public void Clear()
         {
+            if (_List.Count == 0) return;
+            TreeListNode[] removed = _List.ToArray();
             _List.Clear();
-            if (TreeList != null) TreeList.RefreshRows();
+            if (TreeList != null) foreach (TreeListNode node in removed) TreeList.OnNodeRemoved(node);
         }
 
         public int IndexOf(TreeListNode node)
         {
             return _List.IndexOf(node);
+        }
+
+        public TreeListNode[] ToArray()
+        {
+            return _List.ToArray();
+        }
+
+        /// <summary>Puts the siblings in the order of the comparison (a stable sort).</summary>
+        internal void Sort(Comparison<TreeListNode> comparison)
+        {
+            List<KeyValuePair<int, TreeListNode>> items = new List<KeyValuePair<int, TreeListNode>>();
+            for (int i = 0; i < _List.Count; i++) items.Add(new KeyValuePair<int, TreeListNode>(i, _List[i]));
+            items.Sort((a, b) =>
+            {
+                int result = comparison(a.Value, b.Value);
+                return result != 0 ? result : a.Key.CompareTo(b.Key);
+            });
+            _List.Clear();
+            foreach (KeyValuePair<int, TreeListNode> item in items) _List.Add(item.Value);
+        }
+
+        internal void RemoveQuietly(TreeListNode node)
+        {
+            _List.Remove(node);
         }
 
         public IEnumerator<TreeListNode> GetEnumerator()
