@@ -30,5 +30,7 @@ namespace DevExpress.XtraEditors
         event EventHandler EditValueChanged;
 
         event ChangingEventHandler EditValueChanging;
+
+        event System.Windows.Forms.KeyEventHandler KeyDown;
     }
 }

@@ -65,6 +65,19 @@ namespace DevExpress.XtraEditors
             set { _List.SelectedItem = value; }
         }
 
+        /// <summary>Shared appearance the list takes over.</summary>
+        [DefaultValue(null)]
+        public IStyleController StyleController
+        {
+            get { return _StyleController; }
+            set
+            {
+                _StyleController = value;
+                if (value != null) value.ApplyTo(this);
+            }
+        }
+        IStyleController _StyleController;
+
         [DefaultValue(HighlightStyle.Default)]
         public HighlightStyle HighlightedItemStyle { get; set; }
 
@@ -152,6 +165,12 @@ namespace DevExpress.XtraEditors
             if (e.Index < 0 || e.Index >= _List.Items.Count) return;
             BaseListBoxViewInfo.ItemInfo info = ListViewInfo.CreateItemInfoCore(e.Bounds, _List.Items[e.Index], GetItemText(e.Index), e.Index);
             DrawItem(e.Graphics, info, (e.State & DrawItemState.Selected) != 0);
+        }
+
+        protected override void OnBackColorChanged(EventArgs e)
+        {
+            base.OnBackColorChanged(e);
+            _List.BackColor = BackColor;
         }
 
         /// <summary>Repaints the rows with the control.</summary>

@@ -123,6 +123,7 @@ namespace DevExpress.XtraEditors
             Text = _Properties.Caption;
             ThreeState = _Properties.AllowGrayed;
             AutoCheck = !_Properties.ReadOnly;
+            if (_Properties.AutoWidth) AutoSize = true;
             switch (_Properties.GlyphAlignment)
             {
                 case DevExpress.Utils.HorzAlignment.Center: CheckAlign = System.Drawing.ContentAlignment.MiddleCenter; break;

@@ -18,6 +18,15 @@ namespace DevExpress.XtraEditors
             get { return "ColorEdit"; }
         }
 
+        /// <summary>Raised when the colour changes.</summary>
+        public event System.EventHandler ColorChanged;
+
+        protected override void OnEditValueChanged()
+        {
+            base.OnEditValueChanged();
+            if (ColorChanged != null) ColorChanged(this, System.EventArgs.Empty);
+        }
+
         /// <summary>The colour of EditValue.</summary>
         [Browsable(false)]
         public Color Color

@@ -42,11 +42,46 @@ namespace DevExpress.XtraEditors
         /// <summary>Raised when EditValue moves to another item of the list (or off the list).</summary>
         public event System.EventHandler SelectedIndexChanged;
 
+        /// <summary>Raised after the value changed.</summary>
+        public event System.EventHandler SelectedValueChanged;
+
+        /// <summary>Raised before Up / Down (popup closed) or the mouse wheel steps to the previous or next item.</summary>
+        public event DevExpress.XtraEditors.Controls.SpinEventHandler Spin;
+
         int _LastSelectedIndex = -1;
+
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            if (!e.Handled && !IsPopupOpen && e.Modifiers == Keys.None && (e.KeyCode == Keys.Up || e.KeyCode == Keys.Down))
+            {
+                DoSpin(e.KeyCode == Keys.Up);
+                e.Handled = true;
+                return;
+            }
+            base.OnKeyDown(e);
+        }
+
+        protected override void OnMouseWheel(MouseEventArgs e)
+        {
+            base.OnMouseWheel(e);
+            if (Focused && !IsPopupOpen && e.Delta != 0) DoSpin(e.Delta > 0);
+        }
+
+        /// <summary>Raises Spin; unless a handler took it, steps to the previous (up) or next item.</summary>
+        void DoSpin(bool up)
+        {
+            DevExpress.XtraEditors.Controls.SpinEventArgs e = new DevExpress.XtraEditors.Controls.SpinEventArgs(up);
+            if (Spin != null) Spin(this, e);
+            if (e.Handled || Properties.ReadOnly || Properties.Items.Count == 0) return;
+            int index = SelectedIndex;
+            index = e.IsSpinUp ? (index < 0 ? Properties.Items.Count - 1 : System.Math.Max(0, index - 1)) : System.Math.Min(Properties.Items.Count - 1, index + 1);
+            SelectedIndex = index;
+        }
 
         protected override void OnEditValueChanged()
         {
             base.OnEditValueChanged();
+            if (SelectedValueChanged != null) SelectedValueChanged(this, System.EventArgs.Empty);
             int index = SelectedIndex;
             if (index == _LastSelectedIndex) return;
             _LastSelectedIndex = index;

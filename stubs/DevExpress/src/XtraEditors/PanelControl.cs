@@ -16,6 +16,10 @@ namespace DevExpress.XtraEditors
             SetStyle(ControlStyles.ContainerControl, true);
         }
 
+        /// <summary>Whether the panel scrolls the focused child into view (the panel does not scroll; kept only).</summary>
+        [DefaultValue(true)]
+        public bool AlwaysScrollActiveControlIntoView { get; set; } = true;
+
         /// <summary>The layout of the children waits until the designer has set everything up.</summary>
         public void BeginInit()
         {

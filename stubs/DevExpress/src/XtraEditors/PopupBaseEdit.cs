@@ -58,7 +58,17 @@ namespace DevExpress.XtraEditors
 
         public event CloseUpEventHandler CloseUp;
 
-        public event EventHandler Closed;
+        public event ClosedEventHandler Closed;
+
+        /// <summary>Called after the drop-down window has opened, before the Popup event.</summary>
+        protected virtual void OnPopupShown()
+        {
+        }
+
+        /// <summary>Called after the drop-down window has closed, before the Closed event.</summary>
+        protected virtual void OnPopupClosed(PopupCloseMode closeMode)
+        {
+        }
 
         /// <summary>Makes the drop-down window; an editor without one returns null.</summary>
         protected virtual PopupBaseForm CreatePopupForm()
@@ -76,6 +86,7 @@ namespace DevExpress.XtraEditors
             if (_PopupForm == null) return;
             IsPopupOpen = true;
             _PopupForm.ShowPopupForm();
+            OnPopupShown();
             if (Popup != null) Popup(this, EventArgs.Empty);
             Properties.RaisePopup(this);
         }
@@ -116,15 +127,20 @@ namespace DevExpress.XtraEditors
             Properties.RaiseCloseUp(this, e);
             _PopupForm.HidePopupForm();
             if (e.AcceptValue) EditValue = e.Value;
-            if (Closed != null) Closed(this, EventArgs.Empty);
-            Properties.RaiseClosed(this);
+            OnPopupClosed(closeMode);
+            ClosedEventArgs closed = new ClosedEventArgs(closeMode);
+            if (Closed != null) Closed(this, closed);
+            Properties.RaiseClosed(this, closed);
             if (CanFocus) Focus();
         }
 
         protected override void OnClickButton(EditorButton button)
         {
             base.OnClickButton(button);
-            if (button.Kind != ButtonPredefines.Combo && button.Kind != ButtonPredefines.DropDown) return;
+            int index = Properties.Buttons.IndexOf(button);
+            bool opens = button.Kind == ButtonPredefines.Combo || button.Kind == ButtonPredefines.DropDown
+                || (Properties.ActionButtonIndex > 0 && index == Properties.ActionButtonIndex);
+            if (!opens) return;
             if (IsPopupOpen)
                 ClosePopup();
             else if ((DateTime.Now - _ClosedAt).TotalMilliseconds > 300)

@@ -12,6 +12,20 @@ namespace DevExpress.XtraEditors
     [ToolboxItem(true)]
     public class PopupContainerControl : Panel, ISupportInitialize
     {
+        readonly DevExpress.Utils.AppearanceObject _Appearance = new DevExpress.Utils.AppearanceObject();
+
+        /// <summary>The colours of the panel; the back colour in use is taken when the panel is shown.</summary>
+        public DevExpress.Utils.AppearanceObject Appearance
+        {
+            get { return _Appearance; }
+        }
+
+        protected override void OnVisibleChanged(System.EventArgs e)
+        {
+            if (Visible && _Appearance.Options.UseBackColor && !_Appearance.BackColor.IsEmpty) BackColor = _Appearance.BackColor;
+            base.OnVisibleChanged(e);
+        }
+
         /// <summary>The editor whose drop-down shows the panel now.</summary>
         [Browsable(false)]
         public PopupContainerEdit OwnerEdit { get; internal set; }

@@ -196,6 +196,7 @@ namespace DevExpress.XtraEditors
         /// <summary>The text shown for a value: the format's, then the CustomDisplayText handlers'.</summary>
         string FormatDisplayText(object value)
         {
+            value = _Properties.RaiseFormatEditValue(this, value);
             string text = _Properties.RaiseCustomDisplayText(this, value, _Properties.GetDisplayText(_Properties.DisplayFormat, value));
             if (CustomDisplayText == null) return text;
             CustomDisplayTextEventArgs e = new CustomDisplayTextEventArgs(value, text);
@@ -234,8 +235,8 @@ namespace DevExpress.XtraEditors
                 return;
             }
             ChangingEventArgs changing = new ChangingEventArgs(fEditValue, value);
-            if (EditValueChanging != null) EditValueChanging(this, changing);
-            if (changing.Cancel || !_Properties.RaiseEditValueChanging(this, changing))
+            OnEditValueChanging(changing);
+            if (changing.Cancel)
             {
                 UpdateDisplayText();
                 return;
@@ -245,6 +246,13 @@ namespace DevExpress.XtraEditors
             if (_ViewInfo != null) _ViewInfo.EditValue = fEditValue;
             if (!_ParsingText) UpdateDisplayText();
             OnEditValueChanged();
+        }
+
+        /// <summary>Raises EditValueChanging on the editor and its Properties; Cancel keeps the old value.</summary>
+        protected virtual void OnEditValueChanging(ChangingEventArgs e)
+        {
+            if (EditValueChanging != null) EditValueChanging(this, e);
+            if (!e.Cancel) _Properties.RaiseEditValueChanging(this, e);
         }
 
         protected virtual void OnEditValueChanged()

@@ -47,10 +47,28 @@ namespace DevExpress.XtraEditors.Controls
         public bool Handled { get; set; }
     }
 
+    public delegate void ClosedEventHandler(object sender, ClosedEventArgs e);
+
+    /// <summary>The drop-down has closed; CloseMode says why.</summary>
+    public class ClosedEventArgs : EventArgs
+    {
+        public ClosedEventArgs(PopupCloseMode closeMode)
+        {
+            CloseMode = closeMode;
+        }
+
+        public PopupCloseMode CloseMode { get; private set; }
+    }
+
     public delegate void CloseUpEventHandler(object sender, CloseUpEventArgs e);
 
     public class CloseUpEventArgs : EventArgs
     {
+        public CloseUpEventArgs(object value)
+            : this(value, true)
+        {
+        }
+
         public CloseUpEventArgs(object value, bool acceptValue)
             : this(value, acceptValue, acceptValue ? PopupCloseMode.Normal : PopupCloseMode.Cancel)
         {

@@ -109,6 +109,12 @@ namespace DevExpress.XtraEditors.Controls
             set { CheckState = value ? CheckState.Checked : CheckState.Unchecked; }
         }
 
+        /// <summary>Checked becomes Unchecked; Unchecked and Indeterminate become Checked.</summary>
+        public void InvertCheckState()
+        {
+            CheckState = _CheckState == CheckState.Checked ? CheckState.Unchecked : CheckState.Checked;
+        }
+
         /// <summary>A disabled item is shown greyed and cannot be checked by the user.</summary>
         public bool Enabled
         {

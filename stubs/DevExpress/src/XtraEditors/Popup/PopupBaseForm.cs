@@ -195,13 +195,54 @@ namespace DevExpress.XtraEditors.Popup
         }
     }
 
-    /// <summary>A drop-down window that the user can resize.</summary>
+    /// <summary>A drop-down window that the user can resize by dragging its bottom right corner (when Properties.PopupSizeable).</summary>
     [ToolboxItem(false)]
     public class PopupBaseSizeableForm : PopupBaseForm
     {
+        const int GripSize = 12;
+        readonly Control _Grip;
+        Point _DragStart;
+        Size _SizeAtDragStart;
+        bool _Dragging;
+
         public PopupBaseSizeableForm(PopupBaseEdit ownerEdit)
             : base(ownerEdit)
         {
+            _Grip = new Control();
+            _Grip.Size = new Size(GripSize, GripSize);
+            _Grip.Cursor = Cursors.SizeNWSE;
+            _Grip.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+            _Grip.Paint += delegate(object s, PaintEventArgs e) { ControlPaint.DrawSizeGrip(e.Graphics, _Grip.BackColor, _Grip.ClientRectangle); };
+            _Grip.MouseDown += delegate(object s, MouseEventArgs e)
+            {
+                if (e.Button != MouseButtons.Left) return;
+                _Dragging = true;
+                _DragStart = Control.MousePosition;
+                _SizeAtDragStart = Size;
+                _Grip.Capture = true;
+            };
+            _Grip.MouseMove += delegate
+            {
+                if (!_Dragging) return;
+                Point now = Control.MousePosition;
+                Size min = MinFormSize;
+                Size = new Size(Math.Max(Math.Max(min.Width, 40), _SizeAtDragStart.Width + now.X - _DragStart.X),
+                    Math.Max(Math.Max(min.Height, 30), _SizeAtDragStart.Height + now.Y - _DragStart.Y));
+            };
+            _Grip.MouseUp += delegate
+            {
+                _Dragging = false;
+                _Grip.Capture = false;
+            };
+            Controls.Add(_Grip);
+        }
+
+        public override void ShowPopupForm()
+        {
+            base.ShowPopupForm();
+            _Grip.Visible = Properties == null || Properties.PopupSizeable;
+            _Grip.Location = new Point(ClientSize.Width - GripSize - Padding.Right, ClientSize.Height - GripSize - Padding.Bottom);
+            _Grip.BringToFront();
         }
 
         protected new PopupBaseSizeableFormViewInfo ViewInfo

@@ -169,6 +169,9 @@ namespace DevExpress.XtraEditors.Repository
         /// <summary>Raised when typed text is turned into a value; set Value and Handled to supply it.</summary>
         public event ConvertEditValueEventHandler ParseEditValue;
 
+        /// <summary>Raised when a value is turned into the value shown; set Value and Handled to supply it.</summary>
+        public event ConvertEditValueEventHandler FormatEditValue;
+
         /// <summary>Raised after any setting has changed (outside BeginUpdate/EndUpdate).</summary>
         public event EventHandler PropertiesChanged;
 
@@ -275,7 +278,9 @@ namespace DevExpress.XtraEditors.Repository
         /// <summary>The text shown for a value, after the CustomDisplayText handlers.</summary>
         public string GetDisplayText(object editValue)
         {
-            return RaiseCustomDisplayText(OwnerEdit ?? (object)this, editValue, GetDisplayText(DisplayFormat, editValue));
+            object sender = OwnerEdit ?? (object)this;
+            editValue = RaiseFormatEditValue(sender, editValue);
+            return RaiseCustomDisplayText(sender, editValue, GetDisplayText(DisplayFormat, editValue));
         }
 
         /// <summary>Turns typed text into a value, through the ParseEditValue event.</summary>
@@ -311,6 +316,12 @@ namespace DevExpress.XtraEditors.Repository
         internal void SetOwnerEdit(BaseEdit edit)
         {
             OwnerEdit = edit;
+            OnOwnerEditChanged();
+        }
+
+        /// <summary>Called when the item is given to its editor.</summary>
+        protected virtual void OnOwnerEditChanged()
+        {
         }
 
         internal bool RaiseEditValueChanging(object sender, ChangingEventArgs e)
@@ -332,6 +343,15 @@ namespace DevExpress.XtraEditors.Repository
         internal void RaiseDoubleClick(object sender, EventArgs e)
         {
             if (DoubleClick != null) DoubleClick(sender, e);
+        }
+
+        /// <summary>Passes the value through the FormatEditValue handlers: the value a handler set, when it set Handled.</summary>
+        internal object RaiseFormatEditValue(object sender, object value)
+        {
+            if (FormatEditValue == null) return value;
+            ConvertEditValueEventArgs e = new ConvertEditValueEventArgs(value);
+            FormatEditValue(sender, e);
+            return e.Handled ? e.Value : value;
         }
 
         /// <summary>Passes the text through the CustomDisplayText handlers.</summary>

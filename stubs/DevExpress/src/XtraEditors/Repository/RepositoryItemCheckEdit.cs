@@ -53,6 +53,15 @@ namespace DevExpress.XtraEditors.Repository
         [DefaultValue(false)]
         public bool AllowGrayed { get; set; }
 
+        /// <summary>The editor sizes its width to the caption.</summary>
+        [DefaultValue(false)]
+        public bool AutoWidth
+        {
+            get { return _AutoWidth; }
+            set { _AutoWidth = value; OnPropertiesChanged(); }
+        }
+        bool _AutoWidth;
+
         /// <summary>Where the check box stands: Near (left), Center or Far (right) of the editor.</summary>
         [DefaultValue(HorzAlignment.Default)]
         public HorzAlignment GlyphAlignment
@@ -73,6 +82,7 @@ namespace DevExpress.XtraEditors.Repository
             ValueGrayed = source.ValueGrayed;
             AllowGrayed = source.AllowGrayed;
             _GlyphAlignment = source.GlyphAlignment;
+            _AutoWidth = source.AutoWidth;
         }
     }
 }

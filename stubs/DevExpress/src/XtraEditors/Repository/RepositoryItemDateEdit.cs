@@ -53,6 +53,14 @@ namespace DevExpress.XtraEditors.Repository
             _VistaTimeProperties.Assign(source.VistaTimeProperties);
         }
 
+        /// <summary>The settings of the time part of the drop-down calendar (the stand-in's calendar picks dates only; kept).</summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+        public RepositoryItemTimeEdit CalendarTimeProperties
+        {
+            get { return _CalendarTimeProperties; }
+        }
+        readonly RepositoryItemTimeEdit _CalendarTimeProperties = new RepositoryItemTimeEdit();
+
         public override string GetDisplayText(FormatInfo format, object editValue)
         {
             if (editValue is DateTime && Mask.UseMaskAsDisplayFormat && !string.IsNullOrEmpty(Mask.EditMask))

@@ -18,6 +18,14 @@ namespace DevExpress.XtraEditors.Repository
 
         public Size PopupFormMinSize { get; set; }
 
+        /// <summary>The index of a button (other than the combo and drop-down buttons, which always do) that opens the drop-down; 0 for none more.</summary>
+        [DefaultValue(0)]
+        public int ActionButtonIndex { get; set; }
+
+        /// <summary>Whether the user can resize the drop-down window.</summary>
+        [DefaultValue(true)]
+        public bool PopupSizeable { get; set; } = true;
+
         /// <summary>Frame of the drop-down window (kept only).</summary>
         public PopupBorderStyles PopupBorderStyle { get; set; }
 
@@ -37,7 +45,7 @@ namespace DevExpress.XtraEditors.Repository
         public event CloseUpEventHandler CloseUp;
 
         /// <summary>Raised after the drop-down has closed.</summary>
-        public event EventHandler Closed;
+        public event ClosedEventHandler Closed;
 
         public override void CreateDefaultButton()
         {
@@ -78,9 +86,9 @@ namespace DevExpress.XtraEditors.Repository
             if (CloseUp != null) CloseUp(sender, e);
         }
 
-        internal void RaiseClosed(object sender)
+        internal void RaiseClosed(object sender, ClosedEventArgs e)
         {
-            if (Closed != null) Closed(sender, EventArgs.Empty);
+            if (Closed != null) Closed(sender, e);
         }
     }
 }
