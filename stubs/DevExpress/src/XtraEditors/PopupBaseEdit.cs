@@ -51,11 +51,24 @@ namespace DevExpress.XtraEditors
 
         public event CancelEventHandler QueryPopUp;
 
+        /// <summary>Raised before the drop-down closes taking its value; Cancel keeps it open.</summary>
+        public event CancelEventHandler QueryCloseUp;
+
         public event EventHandler Popup;
 
         public event CloseUpEventHandler CloseUp;
 
-        public event EventHandler Closed;
+        public event ClosedEventHandler Closed;
+
+        /// <summary>Called after the drop-down window has opened, before the Popup event.</summary>
+        protected virtual void OnPopupShown()
+        {
+        }
+
+        /// <summary>Called after the drop-down window has closed, before the Closed event.</summary>
+        protected virtual void OnPopupClosed(PopupCloseMode closeMode)
+        {
+        }
 
         /// <summary>Makes the drop-down window; an editor without one returns null.</summary>
         protected virtual PopupBaseForm CreatePopupForm()
@@ -73,41 +86,61 @@ namespace DevExpress.XtraEditors
             if (_PopupForm == null) return;
             IsPopupOpen = true;
             _PopupForm.ShowPopupForm();
+            OnPopupShown();
             if (Popup != null) Popup(this, EventArgs.Empty);
             Properties.RaisePopup(this);
         }
 
-        /// <summary>Closes the drop-down and takes its value.</summary>
+        /// <summary>Closes the drop-down and takes its value (unless a QueryCloseUp handler keeps it open).</summary>
         public void ClosePopup()
         {
-            ClosePopupCore(true);
+            ClosePopup(PopupCloseMode.Normal);
         }
 
         /// <summary>Closes the drop-down and keeps the old value.</summary>
         public void CancelPopup()
         {
-            ClosePopupCore(false);
+            ClosePopup(PopupCloseMode.Cancel);
         }
 
-        protected virtual void ClosePopupCore(bool acceptValue)
+        /// <summary>Closes the drop-down; every mode but Cancel takes its value.</summary>
+        public void ClosePopup(PopupCloseMode closeMode)
+        {
+            if (!IsPopupOpen) return;
+            if (closeMode != PopupCloseMode.Cancel && QueryCloseUp != null)
+            {
+                CancelEventArgs query = new CancelEventArgs();
+                QueryCloseUp(this, query);
+                if (query.Cancel) return;
+            }
+            ClosePopupCore(closeMode);
+        }
+
+        protected virtual void ClosePopupCore(PopupCloseMode closeMode)
         {
             if (!IsPopupOpen) return;
             IsPopupOpen = false;
             _ClosedAt = DateTime.Now;
-            CloseUpEventArgs e = new CloseUpEventArgs(_PopupForm.ResultValue, acceptValue);
+            bool accept = closeMode != PopupCloseMode.Cancel;
+            CloseUpEventArgs e = new CloseUpEventArgs(accept ? _PopupForm.ResultValue : EditValue, accept, closeMode);
             if (CloseUp != null) CloseUp(this, e);
             Properties.RaiseCloseUp(this, e);
             _PopupForm.HidePopupForm();
             if (e.AcceptValue) EditValue = e.Value;
-            if (Closed != null) Closed(this, EventArgs.Empty);
-            Properties.RaiseClosed(this);
+            OnPopupClosed(closeMode);
+            ClosedEventArgs closed = new ClosedEventArgs(closeMode);
+            if (Closed != null) Closed(this, closed);
+            Properties.RaiseClosed(this, closed);
             if (CanFocus) Focus();
         }
 
         protected override void OnClickButton(EditorButton button)
         {
             base.OnClickButton(button);
-            if (button.Kind != ButtonPredefines.Combo && button.Kind != ButtonPredefines.DropDown) return;
+            int index = Properties.Buttons.IndexOf(button);
+            bool opens = button.Kind == ButtonPredefines.Combo || button.Kind == ButtonPredefines.DropDown
+                || (Properties.ActionButtonIndex > 0 && index == Properties.ActionButtonIndex);
+            if (!opens) return;
             if (IsPopupOpen)
                 ClosePopup();
             else if ((DateTime.Now - _ClosedAt).TotalMilliseconds > 300)

@@ -169,8 +169,20 @@ namespace DevExpress.XtraEditors.Repository
         /// <summary>Raised when typed text is turned into a value; set Value and Handled to supply it.</summary>
         public event ConvertEditValueEventHandler ParseEditValue;
 
+        /// <summary>Raised when a value is turned into the value shown; set Value and Handled to supply it.</summary>
+        public event ConvertEditValueEventHandler FormatEditValue;
+
         /// <summary>Raised after any setting has changed (outside BeginUpdate/EndUpdate).</summary>
         public event EventHandler PropertiesChanged;
+
+        /// <summary>Raised when a key is pressed in the owning editor.</summary>
+        public event System.Windows.Forms.KeyEventHandler KeyDown;
+
+        /// <summary>Raised on a double-click in the owning editor.</summary>
+        public event EventHandler DoubleClick;
+
+        /// <summary>Raised for the text shown for a value; the handler may replace it.</summary>
+        public event CustomDisplayTextEventHandler CustomDisplayText;
 
         public void BeginUpdate()
         {
@@ -263,9 +275,12 @@ namespace DevExpress.XtraEditors.Repository
             return (format ?? DisplayFormat).GetDisplayText(editValue);
         }
 
+        /// <summary>The text shown for a value, after the CustomDisplayText handlers.</summary>
         public string GetDisplayText(object editValue)
         {
-            return GetDisplayText(DisplayFormat, editValue);
+            object sender = OwnerEdit ?? (object)this;
+            editValue = RaiseFormatEditValue(sender, editValue);
+            return RaiseCustomDisplayText(sender, editValue, GetDisplayText(DisplayFormat, editValue));
         }
 
         /// <summary>Turns typed text into a value, through the ParseEditValue event.</summary>
@@ -301,6 +316,12 @@ namespace DevExpress.XtraEditors.Repository
         internal void SetOwnerEdit(BaseEdit edit)
         {
             OwnerEdit = edit;
+            OnOwnerEditChanged();
+        }
+
+        /// <summary>Called when the item is given to its editor.</summary>
+        protected virtual void OnOwnerEditChanged()
+        {
         }
 
         internal bool RaiseEditValueChanging(object sender, ChangingEventArgs e)
@@ -312,6 +333,34 @@ namespace DevExpress.XtraEditors.Repository
         internal void RaiseEditValueChanged(object sender, EventArgs e)
         {
             if (EditValueChanged != null) EditValueChanged(sender, e);
+        }
+
+        internal void RaiseKeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
+        {
+            if (KeyDown != null) KeyDown(sender, e);
+        }
+
+        internal void RaiseDoubleClick(object sender, EventArgs e)
+        {
+            if (DoubleClick != null) DoubleClick(sender, e);
+        }
+
+        /// <summary>Passes the value through the FormatEditValue handlers: the value a handler set, when it set Handled.</summary>
+        internal object RaiseFormatEditValue(object sender, object value)
+        {
+            if (FormatEditValue == null) return value;
+            ConvertEditValueEventArgs e = new ConvertEditValueEventArgs(value);
+            FormatEditValue(sender, e);
+            return e.Handled ? e.Value : value;
+        }
+
+        /// <summary>Passes the text through the CustomDisplayText handlers.</summary>
+        internal string RaiseCustomDisplayText(object sender, object value, string displayText)
+        {
+            if (CustomDisplayText == null) return displayText;
+            CustomDisplayTextEventArgs e = new CustomDisplayTextEventArgs(value, displayText);
+            CustomDisplayText(sender, e);
+            return e.DisplayText;
         }
     }
 }
