@@ -6,7 +6,7 @@ namespace Zenrilin.Utils
 {
     public static class ConvertUtils
     {
-        public static T ConvertObject<T>(object aValue)
+        public static T ConvertObject<T>(this object aValue)
         {
             object result = ConvertObject(aValue, typeof(T));
             return result == null ? default(T) : (T)result;

@@ -21,6 +21,15 @@ namespace Zenrilin.Utils
         }
 
         /// <summary>
+        /// Runs the action for every item.
+        /// </summary>
+        public static void ForEach<T>([NotNull] this IEnumerable<T> aItems, [NotNull] Action<T> aAction)
+        {
+            foreach (T item in aItems)
+                aAction(item);
+        }
+
+        /// <summary>
         /// True for null or for a sequence with no item.
         /// </summary>
         [ContractAnnotation("null=>true")]

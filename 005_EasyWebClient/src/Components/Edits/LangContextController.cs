@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using System.Windows.Forms;
 using EasyWeb.Interfaces;
 using Zenrilin.Utils;
 
@@ -9,7 +10,7 @@ namespace EasyWeb.Client.Components.Edits
     /// hand the controller to their language edits. When the default ("any") language may not be
     /// chosen, setting it gives the project's default language instead, as the work tab header does.
     /// </summary>
-    public class LangContextController : Component, ILangContextController
+    public class LangContextController : Control, ILangContextController
     {
         private string _Lang = EwUtils.LangAnyIdentifier;
 

@@ -145,7 +145,7 @@ namespace EasyWeb.Client.Components.HtmlEditor
 				SetDesignBordersAll(false);
 				try
 				{
-					html = htmlEditor.GetBodyHtml() ?? string.Empty;
+					html = htmlEditor.HtmlDocument2.body.innerHTML ?? string.Empty;
 				}
 				finally
 				{

@@ -7,7 +7,7 @@ using Zenrilin.Windows.Forms;
 using EasyWeb.Interfaces;
 using System.Drawing;
 using System.Collections.Generic;
-using Zenrilin.Drawing.Imaging;
+using EasyWeb.Client.EwImages;
 
 namespace EasyWeb.Client.Components.Shared
 {

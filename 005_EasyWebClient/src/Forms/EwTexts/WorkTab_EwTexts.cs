@@ -16,7 +16,6 @@ using EasyWeb.Client.Icons;
 using System.Xml.Linq;
 using DevExpress.XtraBars;
 using Centaur.Data;
-using EasyWeb.Client.Resources;
 using System.Xml.XPath;
 using EasyWeb.Client.Components;
 using EasyWeb.Client.Components.HtmlEditor;

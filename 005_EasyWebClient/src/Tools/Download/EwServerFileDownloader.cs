@@ -69,7 +69,7 @@ namespace EasyWeb.Client.Tools.Download {
 					if (!targetDir.Exists) { throw new Exception(string.Format(Resources.EwServerFileDownloader_Exception_DirNotExists, targetDirPath)); }
 
 					var service = EwServerFilesHelper.CreateImagesService();
-					EwFileInfo[] infos = service.GetFilesInfos(token, fileNames.ToArray(), includeMetaData: true);
+					EwFileInfo[] infos = service.GetFilesInfos(token, fileNames.ToArray(), true);
 					if (infos.Length == 0) { return; }
 
 					downloadForm.SetActionInfo(string.Empty, fileNames.Count);

@@ -12,7 +12,7 @@ public static class EwUtils
   // lang utils
 
 
-  public static string LangCorrection(string aLang)
+  public static string LangCorrection(this string aLang)
   {
     // A culture code is cut to its first two letters, e.g. "de-CH" gives "de"; input shorter than
     // two characters gives an empty string.
@@ -47,7 +47,7 @@ public static class EwUtils
     return string.Empty;
   }
 
-  public static bool IsLangAny(string aLang) 
+  public static bool IsLangAny(this string aLang) 
   {
     return aLang.Length > 0 && aLang[0] == '*';
   }

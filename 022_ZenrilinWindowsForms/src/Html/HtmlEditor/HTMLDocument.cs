@@ -232,6 +232,15 @@ namespace Zenrilin.Windows.Forms.Html.HtmlEditor
 			get { return WrapElement(BodyNode); }
 		}
 
+		/// <summary>
+		/// The elements of the tag (case ignored) inside the body, in document order; a live list.
+		/// </summary>
+		public IHTMLElementCollection GetElementsByTagName(string eTag)
+		{
+			return new HtmlDomCollection(this, () => BodyNode.Descendants().Where(n => n.NodeType == HtmlNodeType.Element
+				&& string.Equals(n.Name, eTag, StringComparison.OrdinalIgnoreCase)));
+		}
+
 		public string readyState
 		{
 			get { return _ReadyState; }

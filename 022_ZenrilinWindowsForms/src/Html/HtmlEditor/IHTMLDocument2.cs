@@ -27,6 +27,8 @@ namespace Zenrilin.Windows.Forms.Html.HtmlEditor
 		/// </summary>
 		IHTMLElement CreateElement(string eTag);
 
+		IHTMLElementCollection GetElementsByTagName(string eTag);
+
 		bool ExecCommand(string cmdID, bool showUI = false, object value = null);
 
 		bool QueryCommandEnabled(string cmdID);

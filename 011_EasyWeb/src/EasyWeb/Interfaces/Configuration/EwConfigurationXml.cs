@@ -105,6 +105,17 @@ namespace EasyWeb.Interfaces.Configuration
         }
 
         /// <summary>
+        /// Loads this configuration from its XML text; an empty text leaves the defaults.
+        /// </summary>
+        public void Deserialize(string aXml)
+        {
+            if (string.IsNullOrEmpty(aXml))
+                SetDefaults();
+            else
+                Deserialize(XElement.Parse(aXml));
+        }
+
+        /// <summary>
         /// Throws when the text is not XML.
         /// </summary>
         public static T Deserialize<T>(string aXml) where T : EwConfigurationXml, new()

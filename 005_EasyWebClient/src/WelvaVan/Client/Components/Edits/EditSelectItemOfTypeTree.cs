@@ -3,7 +3,6 @@ using DevExpress.Utils.Win;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraTreeList;
-using Hyperion.Core.DataProviding;
 using Hyperion.WinFormsCross;
 using Hyperion.WinFormsImpl.Controls;
 using Tortadex.Application;
