@@ -1,6 +1,6 @@
 namespace Tortadex.SharedItems.Controls
 {
-    sealed partial class FieldEditBasicText
+    partial class FieldEditBasicText
     {
         /// <summary> 
         /// Required designer variable.

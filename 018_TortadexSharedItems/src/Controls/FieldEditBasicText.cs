@@ -12,7 +12,7 @@ namespace Tortadex.SharedItems.Controls
     /// on a DevExpress TextEdit. An empty text reads as null when Nullable, otherwise as an empty
     /// string.
     /// </summary>
-    public sealed partial class FieldEditBasicText : FieldEditBaseStringBindableValue, IFieldEditMetadataMaxLength
+    public partial class FieldEditBasicText : FieldEditBaseStringBindableValue, IFieldEditMetadataMaxLength
     {
         private bool _Nullable = true;
 

@@ -43,7 +43,7 @@ namespace EasyWeb.Client.Components.CustomFields
       {
          get
          {
-            return Resources.FieldConfigEwSysObjectRelation_FieldTypeName;
+            return Client.Properties.Resources.FieldConfigEwSysObjectRelation_FieldTypeName;
          }
       }
 
@@ -117,8 +117,8 @@ namespace EasyWeb.Client.Components.CustomFields
          base.CreateProperties();
          // Configuration is added before the provider; both share the relation group in the
          // property grid.
-         AddProperty(new PropertySpec("RelationProviderConfiguration", typeof (string), Resources.FieldConfigEwSysObjectRelation_CreateProperties_Group_Relation, Resources.FieldConfigEwSysObjectRelation_CreateProperties_RelationProviderConfiguration_Description, string.Empty, new EditorAttribute(typeof (UITypeEditorEwSysObjectRelationConfiguration), typeof (UITypeEditor)), new TypeConverterAttribute(typeof (UITypeEditorEwSysObjectRelationConfigurationTypeConverter))) { DisplayName = Resources.FieldConfigEwSysObjectRelation_CreateProperties_RelationProviderConfiguration_DisplayName }, true);
-         AddProperty(new PropertySpec("RelationProvider", typeof (string), Resources.FieldConfigEwSysObjectRelation_CreateProperties_Group_Relation, Resources.FieldConfigEwSysObjectRelation_CreateProperties_RelationProvider_Description, string.Empty, new EditorAttribute(typeof (UITypeEditorEwSysObjectRelation), typeof (UITypeEditor)), new TypeConverterAttribute(typeof (UITypeEditorEwSysObjectRelationTypeConverter))) { DisplayName = Resources.FieldConfigEwSysObjectRelation_CreateProperties_RelationProvider_DisplayName }, true);
+         AddProperty(new PropertySpec("RelationProviderConfiguration", typeof (string), Client.Properties.Resources.FieldConfigEwSysObjectRelation_CreateProperties_Group_Relation, Client.Properties.Resources.FieldConfigEwSysObjectRelation_CreateProperties_RelationProviderConfiguration_Description, string.Empty, new EditorAttribute(typeof (UITypeEditorEwSysObjectRelationConfiguration), typeof (UITypeEditor)), new TypeConverterAttribute(typeof (UITypeEditorEwSysObjectRelationConfigurationTypeConverter))) { DisplayName = Client.Properties.Resources.FieldConfigEwSysObjectRelation_CreateProperties_RelationProviderConfiguration_DisplayName }, true);
+         AddProperty(new PropertySpec("RelationProvider", typeof (string), Client.Properties.Resources.FieldConfigEwSysObjectRelation_CreateProperties_Group_Relation, Client.Properties.Resources.FieldConfigEwSysObjectRelation_CreateProperties_RelationProvider_Description, string.Empty, new EditorAttribute(typeof (UITypeEditorEwSysObjectRelation), typeof (UITypeEditor)), new TypeConverterAttribute(typeof (UITypeEditorEwSysObjectRelationTypeConverter))) { DisplayName = Client.Properties.Resources.FieldConfigEwSysObjectRelation_CreateProperties_RelationProvider_DisplayName }, true);
       }
 
       public override void ResetToDefault()

@@ -9,7 +9,7 @@ namespace EasyWeb.Client.Components.FieldEditors
     /// Поле ввода данных - Теги
     /// </summary>
     public class FieldEditTags :
-        FieldEditBasicTextBase
+        FieldEditBasicText
     {
         /// <summary>
         /// Значение поля
