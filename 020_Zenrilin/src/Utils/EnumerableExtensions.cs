@@ -30,6 +30,15 @@ namespace Zenrilin.Utils
         }
 
         /// <summary>
+        /// Adds every item to the list, in order.
+        /// </summary>
+        public static void AddRange([NotNull] this IList aList, [NotNull] IEnumerable aItems)
+        {
+            foreach (object item in aItems)
+                aList.Add(item);
+        }
+
+        /// <summary>
         /// True for null or for a sequence with no item.
         /// </summary>
         [ContractAnnotation("null=>true")]

@@ -21,7 +21,6 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using Hyperion;
 using Hyperion.WinFormsImpl.Controls;
-using Hyperion.WinFormsImpl.QxControls;
 using Tortadex.Application;
 using Tortadex.CentaurClient;
 using Tortadex.SharedItems;
