@@ -13,8 +13,8 @@ namespace CentaurServer.Handlers
 {
     /// <summary>
     /// Tables: EwSysItem (Id, ParentId, Name, ItemType, Created, Modified, EwSysSectionId, Lang),
-    /// EwSysItemVersion (Id, ItemId, Lang, Version, Created, Modified, IsActive, Note), EwSysSection
-    /// (Id, Identifier), ew_object_types (the item types the server knows) and ew_project_files
+    /// EwSysItemVersion (Id, EwSysItemId, Lang, Version, TsCreated, TsModified, IsActive, Note),
+    /// EwSysSection (Id, SectionIdentifier, Description), ew_object_types (the item types the server knows) and ew_project_files
     /// (DataName, Mime, Data: the project's data files; "properties" is the project's main XML).
     /// </summary>
     public class EasyWebProjectHandler
@@ -79,7 +79,7 @@ namespace CentaurServer.Handlers
                 DataRow section = row["EwSysSectionId"] is Guid sectionId ? context.Store.Table("EwSysSection").Rows.Find(sectionId) : null;
                 items.Rows.Add(row["Id"], row["ItemType"], row["Name"], row["Created"], row["Modified"],
                     Children(context, (Guid)row["Id"]).Count(), row["EwSysSectionId"],
-                    section == null ? null : section["Identifier"], row["Lang"], new string[0]);
+                    section == null ? null : section["SectionIdentifier"], row["Lang"], new string[0]);
             }
             var data = new DataSet("data");
             data.Tables.Add(items);
@@ -133,12 +133,12 @@ namespace CentaurServer.Handlers
             Guid id = Guid.NewGuid();
             AddItem(context, id, newParent, name, (string)source["ItemType"], source);
             DataTable versions = context.Store.Table("EwSysItemVersion");
-            foreach (DataRow version in versions.Select().Where(v => v["ItemId"].Equals(source["Id"])))
+            foreach (DataRow version in versions.Select().Where(v => v["EwSysItemId"].Equals(source["Id"])))
             {
                 DataRow copy = versions.NewRow();
                 copy.ItemArray = version.ItemArray;
                 copy["Id"] = Guid.NewGuid();
-                copy["ItemId"] = id;
+                copy["EwSysItemId"] = id;
                 versions.Rows.Add(copy);
             }
             var response = new BlockParamsObjects();
@@ -177,8 +177,8 @@ namespace CentaurServer.Handlers
             item["Id"] = newId;
             foreach (DataRow child in Children(context, oldId).ToArray())
                 child["ParentId"] = newId;
-            foreach (DataRow version in context.Store.Table("EwSysItemVersion").Select().Where(v => v["ItemId"].Equals(oldId)))
-                version["ItemId"] = newId;
+            foreach (DataRow version in context.Store.Table("EwSysItemVersion").Select().Where(v => v["EwSysItemId"].Equals(oldId)))
+                version["EwSysItemId"] = newId;
             context.WriteBlock(new BlockParamsObjects());
         }
 
@@ -223,8 +223,8 @@ namespace CentaurServer.Handlers
         private static void VersionList(RequestContext context)
         {
             Guid item = (Guid)context.ReadBlock().Params["GuidItem"];
-            Guid[] versions = context.Store.Table("EwSysItemVersion").Select().Where(v => v["ItemId"].Equals(item))
-                .OrderBy(v => (DateTime)v["Created"]).Select(v => (Guid)v["Id"]).ToArray();
+            Guid[] versions = context.Store.Table("EwSysItemVersion").Select().Where(v => v["EwSysItemId"].Equals(item))
+                .OrderBy(v => (DateTime)v["TsCreated"]).Select(v => (Guid)v["Id"]).ToArray();
             var response = new BlockParamsObjects();
             response.Params.Add("Result", DataType.Object, versions);
             context.WriteBlock(response);
@@ -234,11 +234,11 @@ namespace CentaurServer.Handlers
         {
             DataRow version = FindVersion(context, (Guid)context.ReadBlock().Params["GuidVersion"]);
             var response = new BlockParamsObjects();
-            response.Params.Add("GuidItem", DataType.Guid, version["ItemId"]);
+            response.Params.Add("GuidItem", DataType.Guid, version["EwSysItemId"]);
             response.Params.Add("Lang", DataType.String, version["Lang"]);
             response.Params.Add("Version", DataType.String, version["Version"]);
-            response.Params.Add("Created", DataType.DateTime, version["Created"]);
-            response.Params.Add("Modified", DataType.DateTime, version["Modified"] is DateTime modified ? (object)modified : null);
+            response.Params.Add("Created", DataType.DateTime, version["TsCreated"]);
+            response.Params.Add("Modified", DataType.DateTime, version["TsModified"] is DateTime modified ? (object)modified : null);
             response.Params.Add("IsActive", DataType.Bool, version["IsActive"]);
             response.Params.Add("Note", DataType.String, version["Note"]);
             context.WriteBlock(response);
@@ -259,11 +259,11 @@ namespace CentaurServer.Handlers
             if (active)
             {
                 foreach (DataRow other in context.Store.Table("EwSysItemVersion").Select()
-                    .Where(v => v["ItemId"].Equals(version["ItemId"]) && Equals(v["Lang"], version["Lang"])))
+                    .Where(v => v["EwSysItemId"].Equals(version["EwSysItemId"]) && Equals(v["Lang"], version["Lang"])))
                     other["IsActive"] = false;
             }
             version["IsActive"] = active;
-            version["Modified"] = DateTime.Now;
+            version["TsModified"] = DateTime.Now;
             context.WriteBlock(new BlockParamsObjects());
         }
 
@@ -332,7 +332,7 @@ namespace CentaurServer.Handlers
             Guid id = (Guid)item["Id"];
             foreach (DataRow child in Children(context, id).ToArray())
                 DeleteItem(context, child);
-            foreach (DataRow version in context.Store.Table("EwSysItemVersion").Select().Where(v => v["ItemId"].Equals(id)))
+            foreach (DataRow version in context.Store.Table("EwSysItemVersion").Select().Where(v => v["EwSysItemId"].Equals(id)))
                 version.Delete();
             item.Delete();
         }
