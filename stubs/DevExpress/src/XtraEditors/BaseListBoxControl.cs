@@ -170,7 +170,7 @@ namespace DevExpress.XtraEditors
         protected override void OnBackColorChanged(EventArgs e)
         {
             base.OnBackColorChanged(e);
-            _List.BackColor = BackColor;
+            if (_List != null) _List.BackColor = BackColor;
         }
 
         /// <summary>Repaints the rows with the control.</summary>

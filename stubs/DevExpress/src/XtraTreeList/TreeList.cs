@@ -23,19 +23,19 @@ using DevExpress.XtraTreeList.ViewInfo;
 namespace DevExpress.XtraTreeList
 {
     /// <summary>
-    /// A details ListView with one column per shown TreeListColumn and one row per node whose
-    /// parents are expanded; the first cell is indented by level and marked + (collapsed) or -
-    /// (expanded). A click on the mark, a double-click, Right / Left and + / - expand or collapse.
+    /// A details ListView, drawn by the control, with one column per shown TreeListColumn and one
+    /// row per node whose parents are expanded; the first cell is indented by level, with a + / -
+    /// button for parent nodes and the node's image before the text (CustomDrawNodeIndent and
+    /// CustomDrawNodeImages may draw those parts). A click on the button, a double-click, Right /
+    /// Left and + / - expand or collapse.
     /// With a DataSource the nodes are made from its rows: KeyFieldName identifies a row and
     /// ParentFieldName names the row's parent. Siblings are sorted by the column with a SortOrder,
     /// or by a CompareNodeValues handler.
     /// </summary>
     public class TreeList : ListView, ISupportInitialize
     {
-        const int IndentSpaces = 3;
-        const string ExpandedMark = "- ";
-        const string CollapsedMark = "+ ";
-        const string LeafMark = "  ";
+        const int LevelIndent = 16;
+        const int ButtonWidth = 16;
 
         readonly TreeListNodes _Nodes;
         readonly TreeListColumnCollection _Columns;
@@ -72,7 +72,6 @@ namespace DevExpress.XtraTreeList
         DateTime _SearchTime = DateTime.MinValue;
 
         object _DataSource;
-        string _DataMember = string.Empty;
         string _KeyFieldName = string.Empty;
         string _ParentFieldName = string.Empty;
         string _ImageIndexFieldName = string.Empty;
@@ -84,6 +83,7 @@ namespace DevExpress.XtraTreeList
         public TreeList()
         {
             View = System.Windows.Forms.View.Details;
+            OwnerDraw = true;
             FullRowSelect = true;
             HideSelection = false;
             base.MultiSelect = false;
@@ -280,17 +280,6 @@ namespace DevExpress.XtraTreeList
             }
         }
 
-        [DefaultValue("")]
-        public string DataMember
-        {
-            get { return _DataMember; }
-            set
-            {
-                _DataMember = value ?? string.Empty;
-                if (_DataSource != null) LoadFromDataSource();
-            }
-        }
-
         /// <summary>The field that identifies a data row (FindNodeByKeyID).</summary>
         [DefaultValue("")]
         public string KeyFieldName
@@ -327,21 +316,13 @@ namespace DevExpress.XtraTreeList
             }
         }
 
-        /// <summary>The parent value of the root rows (besides null).</summary>
-        [DefaultValue(null)]
-        public object RootValue { get; set; }
-
         public event FocusedNodeChangedEventHandler FocusedNodeChanged;
-
-        public event BeforeFocusNodeEventHandler BeforeFocusNode;
 
         public event EventHandler SelectionChanged;
 
         public event BeforeExpandEventHandler BeforeExpand;
 
         public event NodeEventHandler AfterExpand;
-
-        public event BeforeCollapseEventHandler BeforeCollapse;
 
         public event NodeEventHandler AfterCollapse;
 
@@ -354,6 +335,12 @@ namespace DevExpress.XtraTreeList
         public event GetCustomNodeCellStyleEventHandler NodeCellStyle;
 
         public event GetSelectImageEventHandler GetSelectImage;
+
+        /// <summary>Raised before the indent of a row is drawn; a handler may change its colour or draw it.</summary>
+        public event CustomDrawNodeIndentEventHandler CustomDrawNodeIndent;
+
+        /// <summary>Raised before the image of a row is drawn; a handler may draw under or instead of it.</summary>
+        public event CustomDrawNodeImagesEventHandler CustomDrawNodeImages;
 
         #region Nodes
 
@@ -413,11 +400,6 @@ namespace DevExpress.XtraTreeList
             return FindNode(_Nodes, node => Equals(GetNodeKey(node), keyID));
         }
 
-        public TreeListNode FindNodeByID(int nodeID)
-        {
-            return FindNode(_Nodes, node => node.Id == nodeID);
-        }
-
         /// <summary>The data source row of a node of a bound tree list, else null.</summary>
         public object GetDataRecordByNode(TreeListNode node)
         {
@@ -427,11 +409,6 @@ namespace DevExpress.XtraTreeList
         public int GetVisibleIndexByNode(TreeListNode node)
         {
             return node == null ? -1 : _Shown.IndexOf(node);
-        }
-
-        public TreeListNode GetNodeByVisibleIndex(int index)
-        {
-            return index >= 0 && index < _Shown.Count ? _Shown[index] : null;
         }
 
         /// <summary>Focuses the first row and returns its node.</summary>
@@ -480,7 +457,7 @@ namespace DevExpress.XtraTreeList
         /// <summary>Focuses the node; with MultiSelect off it also becomes the selection. BeforeFocusNode may refuse.</summary>
         public void SetFocusedNode(TreeListNode node)
         {
-            if (node == _FocusedNode || (node != null && node.TreeList != this)) return;
+            if (node == _FocusedNode || (node != null && !IsInTree(node))) return;
             if (!FocusCore(node))
             {
                 SyncViewSelection();
@@ -642,14 +619,13 @@ namespace DevExpress.XtraTreeList
             TreeListNode node = item.Tag as TreeListNode;
             TreeListColumn column = ColumnAtX(point.X);
             HitInfoType type = HitInfoType.Cell;
-            if (node != null && _ShownColumns.Count > 0 && column == _ShownColumns[0])
+            if (node != null && _ShownColumns.Count > 0 && column == _ShownColumns[0] && base.Columns.Count > 0)
             {
-                Rectangle label = item.GetBounds(ItemBoundsPortion.Label);
-                int indent = TextRenderer.MeasureText(new string(' ', node.Level * IndentSpaces) + "|", Font).Width - TextRenderer.MeasureText("|", Font).Width;
-                int mark = TextRenderer.MeasureText(CollapsedMark.Trim(), Font).Width + 4;
-                if (point.X < label.Left + indent)
+                Rectangle row = item.GetBounds(ItemBoundsPortion.Entire);
+                FirstCellLayout layout = new FirstCellLayout(this, node, new Rectangle(row.Left, row.Top, base.Columns[0].Width, row.Height));
+                if (layout.Indent.Contains(point))
                     type = HitInfoType.RowIndent;
-                else if (node.HasChildren && point.X < label.Left + indent + mark)
+                else if (node.HasChildren && layout.Button.Contains(point))
                     type = HitInfoType.Button;
             }
             return new TreeListHitInfo(point, node, column, type);
@@ -699,14 +675,9 @@ namespace DevExpress.XtraTreeList
             if (FocusedNodeChanged != null) FocusedNodeChanged(this, new FocusedNodeChangedEventArgs(oldNode, newNode));
         }
 
-        /// <summary>Raises BeforeFocusNode; canFocus false keeps the focus where it is.</summary>
+        /// <summary>Asked before the focus moves; setting canFocus false keeps the focus where it is.</summary>
         protected virtual void RaiseBeforeFocusNode(TreeListNode oldNode, TreeListNode node, ref bool canFocus)
         {
-            if (BeforeFocusNode == null) return;
-            BeforeFocusNodeEventArgs e = new BeforeFocusNodeEventArgs(oldNode, node);
-            e.CanFocus = canFocus;
-            BeforeFocusNode(this, e);
-            canFocus = e.CanFocus;
         }
 
         /// <summary>Raises SelectionChanged.</summary>
@@ -723,15 +694,6 @@ namespace DevExpress.XtraTreeList
             e.CanExpand = canExpand;
             BeforeExpand(this, e);
             canExpand = e.CanExpand;
-        }
-
-        protected virtual void RaiseBeforeCollapse(TreeListNode node, ref bool canCollapse)
-        {
-            if (BeforeCollapse == null) return;
-            BeforeCollapseEventArgs e = new BeforeCollapseEventArgs(node);
-            e.CanCollapse = canCollapse;
-            BeforeCollapse(this, e);
-            canCollapse = e.CanCollapse;
         }
 
         protected virtual void RaiseAfterExpand(TreeListNode node)
@@ -819,7 +781,7 @@ namespace DevExpress.XtraTreeList
         {
             foreach (TreeListNode node in nodes)
             {
-                table.AddRow(RowTexts(node, columns, false), node.Level);
+                table.AddRow(RowTexts(node, columns), node.Level);
                 AddExportRows(table, node.Nodes, columns);
             }
         }
@@ -891,12 +853,6 @@ namespace DevExpress.XtraTreeList
                 RaiseBeforeExpand(node, ref canExpand);
                 if (!canExpand) return;
             }
-            else
-            {
-                bool canCollapse = true;
-                RaiseBeforeCollapse(node, ref canCollapse);
-                if (!canCollapse) return;
-            }
             node.SetExpandedCore(expand);
             if (!expand && _FocusedNode != null && _FocusedNode.HasAsParent(node)) SetFocusedNode(node);
             RefreshRows();
@@ -915,7 +871,6 @@ namespace DevExpress.XtraTreeList
                 foreach (TreeListColumn c in _ShownColumns) base.Columns.Add(c.GetCaption(), c.Width);
                 HeaderStyle = _OptionsView.ShowColumns ? ColumnHeaderStyle.Nonclickable : ColumnHeaderStyle.None;
                 GridLines = _OptionsView.ShowHorzLines && _OptionsView.ShowVertLines;
-                CheckBoxes = _OptionsView.ShowCheckBoxes;
                 LayoutColumns();
             }
             finally
@@ -1005,19 +960,17 @@ namespace DevExpress.XtraTreeList
             return list;
         }
 
-        static string[] RowTexts(TreeListNode node, List<TreeListColumn> columns, bool marked)
+        static string[] RowTexts(TreeListNode node, List<TreeListColumn> columns)
         {
             string[] texts = new string[Math.Max(1, columns.Count)];
             for (int i = 0; i < columns.Count; i++) texts[i] = node.GetDisplayText(columns[i]) ?? string.Empty;
             if (texts[0] == null) texts[0] = string.Empty;
-            if (marked)
-                texts[0] = new string(' ', node.Level * IndentSpaces) + (node.HasChildren ? (node.Expanded ? ExpandedMark : CollapsedMark) : LeafMark) + texts[0];
             return texts;
         }
 
         void FillItem(ListViewItem item, TreeListNode node, int rowIndex)
         {
-            string[] texts = RowTexts(node, _ShownColumns, true);
+            string[] texts = RowTexts(node, _ShownColumns);
             item.Tag = node;
             item.UseItemStyleForSubItems = false;
             item.Text = texts[0];
@@ -1033,7 +986,6 @@ namespace DevExpress.XtraTreeList
                 if (appearance.Font != null) sub.Font = appearance.Font;
             }
             item.ImageIndex = NodeImageIndex(node);
-            if (CheckBoxes) item.Checked = node.Checked;
         }
 
         AppearanceObject CellAppearance(TreeListNode node, TreeListColumn column, int rowIndex)
@@ -1198,6 +1150,17 @@ namespace DevExpress.XtraTreeList
             return null;
         }
 
+        /// <summary>Whether the node is in this tree list (not removed, nor left from an earlier load).</summary>
+        bool IsInTree(TreeListNode node)
+        {
+            for (TreeListNode n = node; n != null; n = n.ParentNode)
+            {
+                TreeListNodes owner = n.TreeList == this ? n.OwnerCollection : null;
+                if (owner == null || owner.IndexOf(n) < 0) return false;
+            }
+            return true;
+        }
+
         static int CountNodes(TreeListNodes nodes)
         {
             int count = nodes.Count;
@@ -1266,6 +1229,115 @@ namespace DevExpress.XtraTreeList
 
         #endregion
 
+        #region Drawing
+
+        /// <summary>The parts of a first cell: the indent of the level, the expand button, the image and the text.</summary>
+        struct FirstCellLayout
+        {
+            public Rectangle Indent;
+            public Rectangle Button;
+            public Rectangle Image;
+            public Rectangle Text;
+
+            public FirstCellLayout(TreeList treeList, TreeListNode node, Rectangle cell)
+            {
+                int x = cell.Left;
+                Indent = new Rectangle(x, cell.Top, node.Level * LevelIndent, cell.Height);
+                x = Indent.Right;
+                Button = new Rectangle(x, cell.Top, ButtonWidth, cell.Height);
+                x = Button.Right;
+                ImageList images = treeList.SmallImageList;
+                int imageWidth = images != null && treeList.NodeImageIndex(node) >= 0 ? images.ImageSize.Width + 2 : 0;
+                Image = new Rectangle(x, cell.Top, imageWidth, cell.Height);
+                x = Image.Right;
+                Text = new Rectangle(x, cell.Top, Math.Max(0, cell.Right - x), cell.Height);
+            }
+        }
+
+        protected override void OnDrawColumnHeader(DrawListViewColumnHeaderEventArgs e)
+        {
+            e.DrawDefault = true;
+            base.OnDrawColumnHeader(e);
+        }
+
+        protected override void OnDrawItem(DrawListViewItemEventArgs e)
+        {
+            // The cells are drawn one by one in OnDrawSubItem.
+            e.DrawDefault = false;
+            base.OnDrawItem(e);
+        }
+
+        protected override void OnDrawSubItem(DrawListViewSubItemEventArgs e)
+        {
+            base.OnDrawSubItem(e);
+            TreeListNode node = e.Item.Tag as TreeListNode;
+            if (node == null)
+            {
+                e.DrawDefault = true;
+                return;
+            }
+            bool selected = e.Item.Selected && (Focused || !HideSelection);
+            Color back = selected ? SystemColors.Highlight : e.SubItem.BackColor;
+            Color fore = selected ? SystemColors.HighlightText : e.SubItem.ForeColor;
+            Font font = e.SubItem.Font ?? Font;
+            Rectangle cell = e.Bounds;
+            using (SolidBrush brush = new SolidBrush(back)) e.Graphics.FillRectangle(brush, cell);
+            Rectangle textBounds = cell;
+            if (e.ColumnIndex == 0)
+            {
+                FirstCellLayout layout = new FirstCellLayout(this, node, cell);
+                DrawIndent(e.Graphics, node, layout.Indent, e.SubItem.BackColor);
+                if (node.HasChildren) DrawButton(e.Graphics, layout.Button, node.Expanded, selected ? fore : SystemColors.ControlDarkDark);
+                DrawImage(e.Graphics, node, layout.Image);
+                textBounds = layout.Text;
+            }
+            TextRenderer.DrawText(e.Graphics, e.SubItem.Text, font, new Rectangle(textBounds.X + 2, textBounds.Y, Math.Max(0, textBounds.Width - 4), textBounds.Height), fore,
+                TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix | TextFormatFlags.SingleLine);
+            if (e.ColumnIndex == 0 && e.Item.Focused && Focused) ControlPaint.DrawFocusRectangle(e.Graphics, e.Item.Bounds);
+        }
+
+        void DrawIndent(Graphics graphics, TreeListNode node, Rectangle bounds, Color rowBack)
+        {
+            if (bounds.Width <= 0) return;
+            AppearanceObject appearance = new AppearanceObject();
+            appearance.BackColor = rowBack;
+            CustomDrawNodeIndentEventArgs e = new CustomDrawNodeIndentEventArgs(graphics, bounds, node, appearance);
+            if (CustomDrawNodeIndent != null) CustomDrawNodeIndent(this, e);
+            if (e.Handled) return;
+            using (SolidBrush brush = new SolidBrush(e.Appearance.BackColor)) graphics.FillRectangle(brush, bounds);
+        }
+
+        static void DrawButton(Graphics graphics, Rectangle bounds, bool expanded, Color color)
+        {
+            int size = 8;
+            Rectangle box = new Rectangle(bounds.X + (bounds.Width - size) / 2, bounds.Y + (bounds.Height - size) / 2, size, size);
+            using (Pen pen = new Pen(color))
+            {
+                graphics.DrawRectangle(pen, box);
+                int middle = box.Y + size / 2;
+                graphics.DrawLine(pen, box.X + 2, middle, box.Right - 2, middle);
+                if (!expanded)
+                {
+                    int center = box.X + size / 2;
+                    graphics.DrawLine(pen, center, box.Y + 2, center, box.Bottom - 2);
+                }
+            }
+        }
+
+        void DrawImage(Graphics graphics, TreeListNode node, Rectangle bounds)
+        {
+            ImageList images = SmallImageList;
+            int index = NodeImageIndex(node);
+            if (images == null || bounds.Width <= 0) return;
+            CustomDrawNodeImagesEventArgs e = new CustomDrawNodeImagesEventArgs(graphics, bounds, node, index, node.StateImageIndex);
+            if (CustomDrawNodeImages != null) CustomDrawNodeImages(this, e);
+            if (e.Handled || e.SelectImageIndex < 0 || e.SelectImageIndex >= images.Images.Count) return;
+            Size size = images.ImageSize;
+            graphics.DrawImage(images.Images[e.SelectImageIndex], bounds.X, bounds.Y + (bounds.Height - size.Height) / 2, size.Width, size.Height);
+        }
+
+        #endregion
+
         #region Data source
 
         /// <summary>Makes the nodes from the data source rows, keeping expanded and focused rows by their keys.</summary>
@@ -1286,8 +1358,8 @@ namespace DevExpress.XtraTreeList
             IList list = null;
             if (_DataSource != null)
             {
-                list = ListBindingHelper.GetList(_DataSource, _DataMember) as IList;
-                _RecordProperties = ListBindingHelper.GetListItemProperties(_DataSource, _DataMember, null);
+                list = ListBindingHelper.GetList(_DataSource) as IList;
+                if (list != null) _RecordProperties = ListBindingHelper.GetListItemProperties(list);
             }
             BeginUpdate();
             _LoadingData = true;
@@ -1350,7 +1422,7 @@ namespace DevExpress.XtraTreeList
                 if (!string.IsNullOrEmpty(_ParentFieldName))
                 {
                     object parentKey = GetRecordValue(node.DataRecord, _ParentFieldName);
-                    if (parentKey != null && !(parentKey is DBNull) && !Equals(parentKey, RootValue))
+                    if (parentKey != null && !(parentKey is DBNull))
                         byKey.TryGetValue(parentKey, out parent);
                     // A row that names itself or its own descendant as parent stays at the root.
                     for (TreeListNode check = parent; check != null; check = LookupParent(check, byKey))
@@ -1364,7 +1436,7 @@ namespace DevExpress.XtraTreeList
         {
             object parentKey = GetRecordValue(node.DataRecord, _ParentFieldName);
             TreeListNode parent = null;
-            if (parentKey != null && !(parentKey is DBNull) && !Equals(parentKey, RootValue)) byKey.TryGetValue(parentKey, out parent);
+            if (parentKey != null && !(parentKey is DBNull)) byKey.TryGetValue(parentKey, out parent);
             return parent != node ? parent : null;
         }
 
@@ -1401,14 +1473,6 @@ namespace DevExpress.XtraTreeList
         {
             base.OnSelectedIndexChanged(e);
             TakeViewSelection();
-        }
-
-        protected override void OnItemChecked(ItemCheckedEventArgs e)
-        {
-            base.OnItemChecked(e);
-            if (_SyncLock > 0) return;
-            TreeListNode node = e.Item.Tag as TreeListNode;
-            if (node != null && node.Checked != e.Item.Checked) node.Checked = e.Item.Checked;
         }
 
         protected override void OnMouseDown(MouseEventArgs e)
@@ -1483,7 +1547,7 @@ namespace DevExpress.XtraTreeList
             foreach (TreeListNode node in _Shown)
             {
                 if (_OptionsSelection.MultiSelect ? !_Selection.Contains(node) : node != _FocusedNode) continue;
-                text.AppendLine(string.Join("\t", RowTexts(node, _ShownColumns, false)));
+                text.AppendLine(string.Join("\t", RowTexts(node, _ShownColumns)));
             }
             if (text.Length > 0) Clipboard.SetText(text.ToString());
         }

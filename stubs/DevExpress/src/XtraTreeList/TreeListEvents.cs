@@ -1,4 +1,4 @@
-// Stand-in for the DevExpress WinForms suite: the event arguments and handlers of a tree list (focus, expand, node style, sorting, images).
+// Stand-in for the DevExpress WinForms suite: the event arguments and handlers of a tree list (focus, expand, node style, sorting, images, custom drawing).
 using System;
 using DevExpress.Data;
 using DevExpress.Utils;
@@ -47,34 +47,6 @@ namespace DevExpress.XtraTreeList
     }
 
     public delegate void BeforeExpandEventHandler(object sender, BeforeExpandEventArgs e);
-
-    /// <summary>Raised before a node collapses; CanCollapse false keeps it expanded.</summary>
-    public class BeforeCollapseEventArgs : NodeEventArgs
-    {
-        public BeforeCollapseEventArgs(TreeListNode node)
-            : base(node)
-        {
-            CanCollapse = true;
-        }
-
-        public bool CanCollapse { get; set; }
-    }
-
-    public delegate void BeforeCollapseEventHandler(object sender, BeforeCollapseEventArgs e);
-
-    /// <summary>Raised before the focus moves to Node; CanFocus false keeps it on OldNode.</summary>
-    public class BeforeFocusNodeEventArgs : FocusedNodeChangedEventArgs
-    {
-        public BeforeFocusNodeEventArgs(TreeListNode oldNode, TreeListNode node)
-            : base(oldNode, node)
-        {
-            CanFocus = true;
-        }
-
-        public bool CanFocus { get; set; }
-    }
-
-    public delegate void BeforeFocusNodeEventHandler(object sender, BeforeFocusNodeEventArgs e);
 
     /// <summary>
     /// Asks the colours of one cell: Appearance starts with the colours the row would have and the
@@ -147,4 +119,54 @@ namespace DevExpress.XtraTreeList
     }
 
     public delegate void GetSelectImageEventHandler(object sender, GetSelectImageEventArgs e);
+    /// <summary>The indent of a row is about to be drawn in Bounds with Appearance's back colour; Handled: the handler drew it.</summary>
+    public class CustomDrawNodeIndentEventArgs : EventArgs
+    {
+        public CustomDrawNodeIndentEventArgs(System.Drawing.Graphics graphics, System.Drawing.Rectangle bounds, TreeListNode node, AppearanceObject appearance)
+        {
+            Graphics = graphics;
+            Bounds = bounds;
+            Node = node;
+            Appearance = appearance;
+        }
+
+        public System.Drawing.Graphics Graphics { get; private set; }
+
+        public System.Drawing.Rectangle Bounds { get; private set; }
+
+        public TreeListNode Node { get; private set; }
+
+        public AppearanceObject Appearance { get; private set; }
+
+        public bool Handled { get; set; }
+    }
+
+    public delegate void CustomDrawNodeIndentEventHandler(object sender, CustomDrawNodeIndentEventArgs e);
+
+    /// <summary>The image of a row (SelectImageIndex of SelectImageList) is about to be drawn in Bounds; Handled: the handler drew it.</summary>
+    public class CustomDrawNodeImagesEventArgs : EventArgs
+    {
+        public CustomDrawNodeImagesEventArgs(System.Drawing.Graphics graphics, System.Drawing.Rectangle bounds, TreeListNode node, int selectImageIndex, int stateImageIndex)
+        {
+            Graphics = graphics;
+            Bounds = bounds;
+            Node = node;
+            SelectImageIndex = selectImageIndex;
+            StateImageIndex = stateImageIndex;
+        }
+
+        public System.Drawing.Graphics Graphics { get; private set; }
+
+        public System.Drawing.Rectangle Bounds { get; private set; }
+
+        public TreeListNode Node { get; private set; }
+
+        public int SelectImageIndex { get; set; }
+
+        public int StateImageIndex { get; set; }
+
+        public bool Handled { get; set; }
+    }
+
+    public delegate void CustomDrawNodeImagesEventHandler(object sender, CustomDrawNodeImagesEventArgs e);
 }

@@ -23,7 +23,6 @@ namespace DevExpress.XtraTreeList
         bool _AutoWidth = true;
         bool _EnableAppearanceEvenRow;
         bool _EnableAppearanceOddRow;
-        bool _ShowCheckBoxes;
 
         public TreeListOptionsView()
         {
@@ -73,13 +72,6 @@ namespace DevExpress.XtraTreeList
         {
             get { return _EnableAppearanceOddRow; }
             set { _EnableAppearanceOddRow = value; OnChanged(); }
-        }
-
-        /// <summary>Every node shows a check box for its Checked state.</summary>
-        public bool ShowCheckBoxes
-        {
-            get { return _ShowCheckBoxes; }
-            set { _ShowCheckBoxes = value; OnChanged(); }
         }
 
         /// <summary>The row indicator column (the stand-in draws none; kept only).</summary>

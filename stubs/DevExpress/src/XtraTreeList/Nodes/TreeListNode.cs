@@ -2,7 +2,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Windows.Forms;
 using DevExpress.XtraTreeList.Columns;
 
 namespace DevExpress.XtraTreeList.Nodes
@@ -19,7 +18,6 @@ namespace DevExpress.XtraTreeList.Nodes
         bool _Expanded;
         bool _HasChildren;
         bool _Visible = true;
-        CheckState _CheckState;
         int _ImageIndex = -1;
         int _SelectImageIndex = -1;
         int _StateImageIndex = -1;
@@ -65,49 +63,14 @@ namespace DevExpress.XtraTreeList.Nodes
         }
 
         /// <summary>The collection the node is in.</summary>
-        public TreeListNodes OwnerCollection
+        internal TreeListNodes OwnerCollection
         {
             get { return ParentNode != null ? ParentNode.Nodes : (TreeList != null ? TreeList.Nodes : null); }
         }
 
-        public TreeListNode PrevNode
-        {
-            get
-            {
-                TreeListNodes owner = OwnerCollection;
-                int index = owner != null ? owner.IndexOf(this) : -1;
-                return index > 0 ? owner[index - 1] : null;
-            }
-        }
-
-        public TreeListNode NextNode
-        {
-            get
-            {
-                TreeListNodes owner = OwnerCollection;
-                int index = owner != null ? owner.IndexOf(this) : -1;
-                return index >= 0 && index < owner.Count - 1 ? owner[index + 1] : null;
-            }
-        }
-
         public object Tag { get; set; }
 
-        public CheckState CheckState
-        {
-            get { return _CheckState; }
-            set
-            {
-                if (_CheckState == value) return;
-                _CheckState = value;
-                Refresh();
-            }
-        }
-
-        public bool Checked
-        {
-            get { return _CheckState == CheckState.Checked; }
-            set { CheckState = value ? CheckState.Checked : CheckState.Unchecked; }
-        }
+        public bool Checked { get; set; }
 
         /// <summary>A hidden node and its children are not shown.</summary>
         public bool Visible
@@ -261,7 +224,7 @@ namespace DevExpress.XtraTreeList.Nodes
         }
 
         /// <summary>Whether the node lies below the given node.</summary>
-        public bool HasAsParent(TreeListNode node)
+        internal bool HasAsParent(TreeListNode node)
         {
             for (TreeListNode parent = ParentNode; parent != null; parent = parent.ParentNode)
                 if (parent == node) return true;
