@@ -15,12 +15,11 @@ namespace DevExpress.XtraBars
     /// raised for a click on any item.
     /// </summary>
     [ToolboxItem(true)]
-    public class BarManager : Component, ISupportInitialize, DevExpress.Utils.Menu.IDXMenuManager
+    public class BarManager : DevExpress.XtraEditors.Container.ComponentEditorContainer, ISupportInitialize, DevExpress.Utils.Menu.IDXMenuManager
     {
         readonly Bars _Bars;
         readonly BarManagerItemsCollection _Items;
         readonly BarDockControls _DockControls;
-        readonly RepositoryItemCollection _RepositoryItems = new RepositoryItemCollection();
         readonly Dictionary<Bar, ToolStrip> _Strips = new Dictionary<Bar, ToolStrip>();
         Control _Form;
         int _InitLock;
@@ -67,11 +66,6 @@ namespace DevExpress.XtraBars
         public BarDockControls DockControls
         {
             get { return _DockControls; }
-        }
-
-        public RepositoryItemCollection RepositoryItems
-        {
-            get { return _RepositoryItems; }
         }
 
         [DefaultValue(null)]

@@ -376,5 +376,12 @@ namespace DevExpress.XtraEditors
     [ToolboxItem(true)]
     public class CheckedListBoxControl : BaseCheckedListBoxControl
     {
+        /// <summary>Ascending or descending: the items are kept sorted by their text.</summary>
+        [DefaultValue(System.Windows.Forms.SortOrder.None)]
+        public System.Windows.Forms.SortOrder SortOrder
+        {
+            get { return InnerList.Sorted ? System.Windows.Forms.SortOrder.Ascending : System.Windows.Forms.SortOrder.None; }
+            set { InnerList.Sorted = value != System.Windows.Forms.SortOrder.None; }
+        }
     }
 }

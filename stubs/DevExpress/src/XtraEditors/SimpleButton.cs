@@ -65,6 +65,44 @@ namespace DevExpress.XtraEditors
             get { return _Appearance; }
         }
 
+        /// <summary>Where the image is drawn; the text keeps the rest of the button.</summary>
+        [DefaultValue(ImageLocation.Default)]
+        public ImageLocation ImageLocation
+        {
+            get { return _ImageLocation; }
+            set
+            {
+                _ImageLocation = value;
+                if (value == ImageLocation.Default)
+                    return;
+                ImageAlign = (ContentAlignment)System.Enum.Parse(typeof(ContentAlignment), value.ToString());
+                TextImageRelation = TextImageRelation.Overlay;
+            }
+        }
+        ImageLocation _ImageLocation;
+
+        /// <summary>The text shown while the mouse rests on the button.</summary>
+        [DefaultValue(null)]
+        public string ToolTip
+        {
+            get { return _ToolTip; }
+            set
+            {
+                _ToolTip = value;
+                if (_ToolTipControl == null) _ToolTipControl = new System.Windows.Forms.ToolTip();
+                _ToolTipControl.SetToolTip(this, value);
+            }
+        }
+        string _ToolTip;
+        System.Windows.Forms.ToolTip _ToolTipControl;
+
+        /// <summary>How a layout control sizes the button; the stand-in has no layout control, the values are kept.</summary>
+        [DefaultValue(true)]
+        public bool AutoSizeInLayoutControl { get; set; } = true;
+
+        [DefaultValue(true)]
+        public bool AutoWidthInLayoutControl { get; set; } = true;
+
         void UpdateImage()
         {
             System.Windows.Forms.ImageList list = _ImageList as System.Windows.Forms.ImageList;

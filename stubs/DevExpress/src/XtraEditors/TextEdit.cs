@@ -41,6 +41,10 @@ namespace DevExpress.XtraEditors
         }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+        /// <summary>The bar manager whose menus the editor's context menu would use; the stand-in keeps the text box's own menu.</summary>
+        [DefaultValue(null)]
+        public DevExpress.Utils.Menu.IDXMenuManager MenuManager { get; set; }
+
         public RepositoryItemTextEdit Properties
         {
             get { return _Properties as RepositoryItemTextEdit; }

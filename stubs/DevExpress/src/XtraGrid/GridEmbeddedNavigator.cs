@@ -32,6 +32,8 @@ namespace DevExpress.XtraGrid
 
         public ImeMode ImeMode { get; set; }
 
+        public DevExpress.XtraEditors.NavigatorButtonsTextLocation TextLocation { get; set; }
+
         public Size MaximumSize { get; set; }
 
         public string ToolTip { get; set; }

@@ -17,6 +17,12 @@ namespace DevExpress.XtraEditors.Controls
             get { return _List.Count; }
         }
 
+        /// <summary>How many of the buttons are shown.</summary>
+        public int VisibleCount
+        {
+            get { return System.Linq.Enumerable.Count(_List, b => b.Visible); }
+        }
+
         public EditorButton this[int index]
         {
             get { return _List[index]; }

@@ -88,6 +88,10 @@ namespace DevExpress.XtraGrid.Columns
             set { _MinWidth = value; OnChanged(); }
         }
 
+        /// <summary>Bound: the column shows its FieldName of the data source; otherwise the kind of value it keeps itself.</summary>
+        [DefaultValue(DevExpress.Data.UnboundColumnType.Bound)]
+        public DevExpress.Data.UnboundColumnType UnboundType { get; set; }
+
         /// <summary>The tooltip of the column header.</summary>
         public string ToolTip
         {

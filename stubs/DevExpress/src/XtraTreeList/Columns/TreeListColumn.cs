@@ -93,6 +93,10 @@ namespace DevExpress.XtraTreeList.Columns
             }
         }
 
+        /// <summary>Custom: the tree list's CompareNodeValues handler decides the order (it is asked whenever one is attached).</summary>
+        [DefaultValue(DevExpress.XtraGrid.ColumnSortMode.Default)]
+        public DevExpress.XtraGrid.ColumnSortMode SortMode { get; set; }
+
         /// <summary>The format of the values shown, when no ColumnEdit is set.</summary>
         public FormatInfo Format
         {
