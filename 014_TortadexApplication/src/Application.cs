@@ -308,6 +308,21 @@ namespace Tortadex.Application
 
     public Assembly Assembly { get { return _Assembly; } }
 
+    /// <summary>
+    /// The module's exported types. Types that cannot load on this runtime (WPF screens where
+    /// PresentationFramework is missing, as under Mono) are logged and left out, so the others
+    /// still register.
+    /// </summary>
+    public Type[] GetExportedTypes() {
+      try {
+        return _Assembly.GetExportedTypes();
+      }
+      catch (ReflectionTypeLoadException e) {
+        Logger.Write(LogLevel.Warn, "Module " + _Name + ": " + e.Types.Count(t => t == null) + " types can't be loaded on this runtime and are left out.");
+        return e.Types.Where(t => t != null && t.IsVisible).ToArray();
+      }
+    }
+
     public string Name { get { return _Name; } }
 
     internal void DoPluginInitialize() {

@@ -21,7 +21,7 @@ namespace Tortadex.Application
         public void RegisterModule(PluginModule aPluginModule)
         {
             Assembly moduleAssembly = aPluginModule.Assembly;
-            Type[] types = moduleAssembly.GetExportedTypes();            
+            Type[] types = aPluginModule.GetExportedTypes();            
              foreach(Type aType in types)
              {
                  PluginActionAttribute pluginAction = Zenrilin.Utils.CustomAttributeProviderExtensions.GetCustomAttribute<PluginActionAttribute>(aType);

@@ -22,7 +22,7 @@ namespace Tortadex.Application.DetailEditors
 
 		public void RegisterModule(PluginModule aPluginModule)
 		{
-			var types = aPluginModule.Assembly.GetExportedTypes();
+			var types = aPluginModule.GetExportedTypes();
 			foreach (var type in types)
 			{
 				// Only exported types are scanned, and inherited attributes are ignored.
