@@ -32,7 +32,8 @@ namespace Zenrilin.Windows.Forms
         {
             get
             {
-                var shiftState = GetKeyState((int)Keys.ControlKey);
+                // Control.ModifierKeys reads the same key state, and works where user32 is missing (Mono).
+                var shiftState = (Control.ModifierKeys & Keys.Control) != 0 ? -1 : 0;
                 // GetKeyState sets the high bit while the key is down, so a pressed key reads as a
                 // negative short.
                 return shiftState < 0; // control is pressed
@@ -46,7 +47,8 @@ namespace Zenrilin.Windows.Forms
         {
             get
             {
-                var shiftState = GetKeyState((int)Keys.Menu);
+                // Control.ModifierKeys reads the same key state, and works where user32 is missing (Mono).
+                var shiftState = (Control.ModifierKeys & Keys.Alt) != 0 ? -1 : 0;
                 return shiftState < 0; // alt is pressed
             }
         }
@@ -58,7 +60,8 @@ namespace Zenrilin.Windows.Forms
         {
             get
             {
-                var shiftState = GetKeyState((int)Keys.ShiftKey);
+                // Control.ModifierKeys reads the same key state, and works where user32 is missing (Mono).
+                var shiftState = (Control.ModifierKeys & Keys.Shift) != 0 ? -1 : 0;
                 return shiftState < 0; // shift is pressed
             }
         }
