@@ -15,6 +15,7 @@ namespace CentaurServer
     /// The seed file holds, per table, its columns (name, Centaur data type as DataTypeUtils
     /// writes it, key flag) and its rows (one attribute per column):
     /// &lt;table name="accounts"&gt;&lt;column name="UID" type="string" key="true"/&gt;…&lt;row UID="u:1:main" …/&gt;&lt;/table&gt;
+    /// Modules keep their tables in seed.&lt;module&gt;.xml files of the same form.
     /// Once saved, the data file (a DataSet with its schema) is loaded instead of the seed; only a
     /// table that the data file lacks is still taken from the seed.
     /// </summary>
@@ -85,11 +86,15 @@ namespace CentaurServer
             Data.WriteXml(_FileName, XmlWriteMode.WriteSchema);
         }
 
+        /// <summary>
+        /// The seed file and the module seed files beside it (seed.&lt;module&gt;.xml), in name order.
+        /// </summary>
         private static DataSet LoadSeed(string seedFileName)
         {
             var data = new DataSet("centaur_data");
-            XDocument seed = XDocument.Load(seedFileName);
-            foreach (XElement tableXml in seed.Root.Elements("table"))
+            string[] moduleSeeds = Directory.GetFiles(Path.GetDirectoryName(Path.GetFullPath(seedFileName)), "seed.*.xml");
+            Array.Sort(moduleSeeds, StringComparer.Ordinal);
+            foreach (XElement tableXml in new[] { seedFileName }.Concat(moduleSeeds).SelectMany(f => XDocument.Load(f).Root.Elements("table")))
             {
                 var table = new DataTable((string)tableXml.Attribute("name"));
                 foreach (XElement columnXml in tableXml.Elements("column"))
