@@ -72,8 +72,8 @@ namespace DevExpress.XtraTreeList
         DateTime _SearchTime = DateTime.MinValue;
 
         object _DataSource;
-        string _KeyFieldName = string.Empty;
-        string _ParentFieldName = string.Empty;
+        string _KeyFieldName = "ID";
+        string _ParentFieldName = "ParentID";
         string _ImageIndexFieldName = string.Empty;
         IBindingList _BoundList;
         PropertyDescriptorCollection _RecordProperties;
@@ -280,8 +280,8 @@ namespace DevExpress.XtraTreeList
             }
         }
 
-        /// <summary>The field that identifies a data row (FindNodeByKeyID).</summary>
-        [DefaultValue("")]
+        /// <summary>The field that identifies a data row (FindNodeByKeyID); "ID" unless set.</summary>
+        [DefaultValue("ID")]
         public string KeyFieldName
         {
             get { return _KeyFieldName; }
@@ -292,8 +292,8 @@ namespace DevExpress.XtraTreeList
             }
         }
 
-        /// <summary>The field that holds the key of a data row's parent row.</summary>
-        [DefaultValue("")]
+        /// <summary>The field that holds the key of a data row's parent row; "ParentID" unless set.</summary>
+        [DefaultValue("ParentID")]
         public string ParentFieldName
         {
             get { return _ParentFieldName; }
