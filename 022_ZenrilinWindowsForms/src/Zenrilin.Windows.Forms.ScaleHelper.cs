@@ -26,7 +26,8 @@ namespace Zenrilin.Windows.Forms
 						x = b.HorizontalResolution;
 						y = b.VerticalResolution;
 					}
-					_CurrentSystemDpi = new SizeF(x, y);
+					// A new bitmap of libgdiplus (Mono) reports no resolution: the design-time DPI stands for it.
+					_CurrentSystemDpi = x > 0 && y > 0 ? new SizeF(x, y) : DesignTimeDpi;
 				}
 				return _CurrentSystemDpi.Value;
 			}

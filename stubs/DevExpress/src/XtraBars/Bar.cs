@@ -108,7 +108,13 @@ namespace DevExpress.XtraBars
         public bool Visible
         {
             get { return _Visible; }
-            set { _Visible = value; OnBarChanged(); }
+            set
+            {
+                // Only a change rebuilds the bars.
+                if (_Visible == value) return;
+                _Visible = value;
+                OnBarChanged();
+            }
         }
 
         public BarOptions OptionsBar
