@@ -147,7 +147,7 @@ namespace EasyWeb.Client
             {
                 foreach (var type in GetLoadableTypes(assembly))
                 {
-                    if (type.IsAbstract || type.IsInterface || !typeof(IItemEditorType).IsAssignableFrom(type))
+                    if (!IsItemEditorType(type))
                         continue;
                     var instanceProperty = type.GetProperty("Instance", BindingFlags.Public | BindingFlags.Static);
                     if (instanceProperty == null || !typeof(IItemEditorType).IsAssignableFrom(instanceProperty.PropertyType))
@@ -158,6 +158,21 @@ namespace EasyWeb.Client
                 }
             }
             return result;
+        }
+
+        /// <summary>
+        /// A type whose base types can't be loaded on this runtime (a WPF type under Mono) is none.
+        /// </summary>
+        private static bool IsItemEditorType(Type aType)
+        {
+            try
+            {
+                return !aType.IsAbstract && !aType.IsInterface && typeof(IItemEditorType).IsAssignableFrom(aType);
+            }
+            catch (TypeLoadException)
+            {
+                return false;
+            }
         }
 
         /// <summary>
