@@ -21,8 +21,9 @@ namespace EasyWeb.Client.ElraLor.StartScreen
 			this.panel1 = new System.Windows.Forms.Panel();
 			this.simpleButton1 = new DevExpress.XtraEditors.SimpleButton();
 			this.btn_News = new DevExpress.XtraEditors.SimpleButton();
-			this.elementHost2 = new System.Windows.Forms.Integration.ElementHost();
-			this.startScreen = new StartScreen();
+			// the WPF StartScreen is hosted through StartScreenView, which leaves it out where WPF can't load (Mono)
+			this.elementHost2 = new System.Windows.Forms.Panel();
+			this.startScreen = new StartScreenView();
 			this.panel2.SuspendLayout();
 			this.panel1.SuspendLayout();
 			this.SuspendLayout();
@@ -83,7 +84,7 @@ namespace EasyWeb.Client.ElraLor.StartScreen
 			// 
 			resources.ApplyResources(this.elementHost2, "elementHost2");
 			this.elementHost2.Name = "elementHost2";
-			this.elementHost2.Child = this.startScreen;
+			this.startScreen.HostIn(this.elementHost2);
 			// 
 			// WorkTabStartScreen
 			// 
@@ -102,8 +103,8 @@ namespace EasyWeb.Client.ElraLor.StartScreen
 
 		private System.Windows.Forms.Panel panel2;
 		private System.Windows.Forms.Label label2;
-		private System.Windows.Forms.Integration.ElementHost elementHost2;
-		private StartScreen startScreen;
+		private System.Windows.Forms.Panel elementHost2;
+		private StartScreenView startScreen;
 		private System.Windows.Forms.Panel panel1;
 		private DevExpress.XtraEditors.SimpleButton btn_News;
 		private DevExpress.XtraEditors.SimpleButton simpleButton1;

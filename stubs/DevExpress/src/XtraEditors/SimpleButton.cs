@@ -7,7 +7,7 @@ using DevExpress.Utils;
 
 namespace DevExpress.XtraEditors
 {
-    public class SimpleButton : BaseButton
+    public partial class SimpleButton : BaseButton
     {
         readonly UserLookAndFeel _LookAndFeel = new UserLookAndFeel();
         readonly AppearanceObject _Appearance = new AppearanceObject();
