@@ -35,6 +35,7 @@ namespace CentaurServer
             new EasyWebTextsHandler().Register(_Actions);
             new EasyWebRoutingHandler().Register(_Actions);
             new EasyWebSystemHandler().Register(_Actions);
+            new ElraLorHandler().Register(_Actions);
         }
 
         public ResponseLogin CentaurLogin(string userName, string password, InfoParam[] @params)
