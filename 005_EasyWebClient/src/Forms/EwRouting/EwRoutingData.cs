@@ -15,7 +15,7 @@ namespace EasyWeb.Client.Forms.EwRouting
   {
     #region fields
     private bool _loadedSuccessfully = false;
-    private Dictionary<string, EwRoutingDataModuleInfo> _modules;
+    private Dictionary<string, EwRoutingDataModuleInfo> _modules = new Dictionary<string, EwRoutingDataModuleInfo>(StringComparer.OrdinalIgnoreCase);
     private EwRoutingSchemaData _schema;
 
     /// <summary>
