@@ -25,6 +25,7 @@ namespace CentaurServer.Handlers
             actions[cModule + "ew_cookie_optout_statistics"] = CookieOptOutStatistics;
             actions[cModule + "update_subview_xmlconfig"] = UpdateSubViewXmlConfig;
             actions[cModule + "data_scripts:get_script_list"] = DataScriptList;
+            actions["qx_system:qx_script_execute"] = ExecuteScript;
         }
 
         /// <summary>
@@ -52,6 +53,39 @@ namespace CentaurServer.Handlers
                 throw ServerException.NotFound("No sub-view placement " + request["Id"] + ".");
             row["XmlConfig"] = Convert.ToString(request.GetNullable("XmlConfig"));
             context.WriteBlock(new BlockParamsObjects());
+        }
+
+        /// <summary>
+        /// Block (Lines = [full script identifier], Params). The script "ew_system:RunDataScript" runs
+        /// the data script named by the param Script. Answer: text_report, the script's report as
+        /// TextReport XML.
+        /// </summary>
+        private static void ExecuteScript(RequestContext context)
+        {
+            BlockParamsObjects request = context.ReadBlock();
+            string script = request.Lines.Count > 0 ? request.Lines[0] : string.Empty;
+            if (!string.Equals(script, cModule + "RunDataScript", StringComparison.OrdinalIgnoreCase))
+                throw ServerException.NotFound("Unknown script '" + script + "'.");
+            string dataScript = Convert.ToString(request.Params.GetNullable("Script"));
+            if (context.Store.Table("ew_data_scripts").Rows.Find(dataScript) == null)
+                throw ServerException.NotFound("Unknown data script '" + dataScript + "'.");
+
+            var report = new Zenrilin.TextReport.TextReportOutput(true);
+            report.SetTitle(dataScript);
+            // project_statistics: the project's items by type, with their versions.
+            DataRow[] items = context.Store.Table("EwSysItem").Select();
+            DataRow[] versions = context.Store.Table("EwSysItemVersion").Select();
+            foreach (IGrouping<string, DataRow> type in items.GroupBy(row => Convert.ToString(row["ItemType"])).OrderBy(g => g.Key))
+            {
+                int typeVersions = versions.Count(v => type.Any(item => item["Id"].Equals(v["EwSysItemId"])));
+                report.WriteLine("{0}: {1} items, {2} versions", type.Key, type.Count(), typeVersions);
+            }
+            report.WriteLine("Total: {0} items, {1} versions", items.Length, versions.Length);
+            report.ReportDone();
+
+            var response = new BlockParamsObjects();
+            response.Params.Add("text_report", DataType.Text, report.SaveToXml().ToString());
+            context.WriteBlock(response);
         }
 
         /// <summary>Answer: Data, the table of the data scripts (Script, Name, Description).</summary>
