@@ -3,12 +3,9 @@ using System.Windows.Forms;
 using Centaur;
 using Centaur.Client.Qx;
 using DevExpress.XtraTab;
-using Icarus;
 using Tortadex.Application;
 using Tortadex.Application.DetailEditors;
 using Tortadex.CentaurClient;
-using Icarus.ClientInterfaces;
-using Tortadex.CentaurClient.Security;
 using Zenrilin.Windows.Forms;
 
 namespace EasyWeb.Client.SiteMap

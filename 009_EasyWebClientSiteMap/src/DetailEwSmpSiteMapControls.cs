@@ -10,12 +10,10 @@ namespace EasyWeb.Client.SiteMap
     using System.Windows.Forms;
     using Zenrilin;
     using Zenrilin.Windows.Forms;
-    using Zenrilin.Resources;
     using Tortadex.Application;
     using Tortadex.CentaurClient;
     using Tortadex.Application.DetailEditors;
     using Tortadex.SharedItems;
-    using Icarus.ClientInterfaces;
     using System.Collections.Generic;
     using System.Text;
     using System.Resources;

@@ -1,6 +1,6 @@
 using Centaur;
 using Centaur.Client.Qx;
-using Icarus.ClientInterfaces;
+using Tortadex.Application;
 using Tortadex.CentaurClient;
 using System.ComponentModel;
 using Tortadex.SharedItems;
@@ -14,7 +14,7 @@ namespace EasyWeb.Client.SiteMap
     /// </summary>
     [ProvideClassReferences]
     [Designer("Icarus.CentaurClient.DesignConnections.ModuleIndexDesigner, Icarus.CentaurClient")]
-    public class ModuleIndex : System.ComponentModel.Component
+    public class ModuleIndex : System.ComponentModel.Component, IIcarusPluginIndexObject
     {
         /// <summary>
         /// Module name under which this module's records are requested; the editor attribute on the
@@ -31,6 +31,15 @@ namespace EasyWeb.Client.SiteMap
             if (_QxModule.Connection == null) _QxModule.Connection = CentaurProvider.Connection;
             return _QxModule;
         }
+
+        /// <summary>
+        /// The module index is the plug-in's index object; it implements no further interfaces.
+        /// </summary>
+        public T GetInterfaceImpl<T>() where T : class
+        {
+            return this as T;
+        }
+
         [ProvideReference, DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public CentaurProvider CentaurProvider { get { return CentaurProvider.Instance; } }
 

@@ -15,17 +15,14 @@ namespace EasyWeb.Client.SiteMap
 	using Centaur.Data;
 	using Centaur.Client;
 	using Centaur.Client.Qx;
-	using Centaur.Client.Qx.Params;
-	using Zenrilin.Windows.Forms.TreeViewAdvResourceManaging;
-	using Interfaces.CentaurEW.Prj;
 	using Zenrilin;
 	using Tortadex.Application.DetailEditors;
 	using Tortadex.Application;
-	using Icarus.Bars;
-	using Icarus.WFTasks;
 	using System.Linq;
-	using EasyWeb.Client.Resources;
 	using DevExpress.Utils.DragDrop;
+	using DataObject = System.Windows.Forms.DataObject;
+	using IDataObject = System.Windows.Forms.IDataObject;
+	using ItemFlags = EasyWeb.Interfaces.ItemTypeFlags;
 
 	public partial class UcSiteMapTree : RefsUserControl
 	{
@@ -909,26 +906,26 @@ namespace EasyWeb.Client.SiteMap
 					pi.ItemType = PopupMenuItemType.CheckBox;
 					pi.OnCheckSwitch += pi_OnCheckSwitched;
 				}
-				aItems.CreateItem(Properties.Resources.UcSiteMapTree_InternalPopupConstruct_CreateNewItem, pi_OnExecute_ItemManipulation, "create", Resources.Actions.Images.New2).DividerBefore = true;
-				aItems.CreateItem(Properties.Resources.UcSiteMapTree_InternalPopupConstruct_Edit, pi_OnExecute_ItemManipulation, "edit", Resources.Actions.Images.Edit);
+				aItems.CreateItem(Properties.Resources.UcSiteMapTree_InternalPopupConstruct_CreateNewItem, pi_OnExecute_ItemManipulation, "create", Icons.ActionImages.New2).DividerBefore = true;
+				aItems.CreateItem(Properties.Resources.UcSiteMapTree_InternalPopupConstruct_Edit, pi_OnExecute_ItemManipulation, "edit", Icons.ActionImages.Edit);
 				if (this.SelectedNode.SubNodes.Length == 0)
 				{
 					if (SelectedNode.ParentId != null)
 					{
-						aItems.CreateItem(Properties.Resources.UcSiteMapTree_InternalPopupConstruct_Delete, pi_OnExecute_ItemManipulation, "delete", Resources.Actions.Images.Delete).DividerBefore = true;
+						aItems.CreateItem(Properties.Resources.UcSiteMapTree_InternalPopupConstruct_Delete, pi_OnExecute_ItemManipulation, "delete", Icons.ActionImages.Delete).DividerBefore = true;
 					}
 				}
 				if (SelectedNode.EwItemId != null)
 				{
-					IProjectTreeNode ewi = EwProject.Instance[SelectedNode.EwItemId.Value];
+					IProjectTreeNode ewi = Project.Instance[SelectedNode.EwItemId.Value];
 					if (ewi != null)
 						if (ewi.ItemEditorType != null)
-							if ((ewi.ItemEditorType.ItemFlags & ItemFlags.UrlMapping) == ItemFlags.UrlMapping)
+							if ((ewi.ItemEditorType.ItemFlags & ItemFlags.SupportUrlMaps) == ItemFlags.SupportUrlMaps)
 							{
-								aItems.CreateItem(Properties.Resources.UcSiteMapTree_InternalPopupConstruct_UrlMapping, pi_OnExecute_ItemManipulation, "edit_url_maps", Resources.Actions.Images.Link).DividerBefore = true;
+								aItems.CreateItem(Properties.Resources.UcSiteMapTree_InternalPopupConstruct_UrlMapping, pi_OnExecute_ItemManipulation, "edit_url_maps", Icons.ActionImages.Link).DividerBefore = true;
 							}
 				}
-				aItems.CreateItem(Properties.Resources.UcSiteMapTree_InternalPopupConstruct_Update, pi_OnExecute_ItemManipulation, "refresh", Resources.Actions.Images.Refresh).DividerBefore = true;
+				aItems.CreateItem(Properties.Resources.UcSiteMapTree_InternalPopupConstruct_Update, pi_OnExecute_ItemManipulation, "refresh", Icons.ActionImages.Refresh).DividerBefore = true;
 				if (PermsHelper.CanCopyIdentifiers)
 					aItems.CreateItem(Properties.Resources.UcSiteMapTree_InternalPopupConstruct_CopyGuid, pi_OnExecute_ItemManipulation, "copy_guid_to_clipboard").DividerBefore = true;
 			}
@@ -976,11 +973,11 @@ namespace EasyWeb.Client.SiteMap
 				case "edit_url_maps":
 					if (SelectedNode != null && SelectedNode.EwItemId != null)
 						{
-							IProjectTreeNode ewi = EwProject.Instance[SelectedNode.EwItemId.Value];
+							IProjectTreeNode ewi = Project.Instance[SelectedNode.EwItemId.Value];
 							// ewi comes from EwProject without the null check done in the popup,
 							// so the F6 path depends on the item existing.
 							if (ewi.ItemEditorType != null)
-								if ((ewi.ItemEditorType.ItemFlags & ItemFlags.UrlMapping) == ItemFlags.UrlMapping)
+								if ((ewi.ItemEditorType.ItemFlags & ItemFlags.SupportUrlMaps) == ItemFlags.SupportUrlMaps)
 								{
 									FormItemUrlMapsEditorDialog.ExecuteUrlMapDialog(ewi, this._Lang);
 								}

@@ -40,7 +40,7 @@ namespace EasyWeb.Client.SiteMap
 
 			this.sd_SelectLang.DataControler.UseDataNow();
 			this.edit_Lang.Properties.DataSource = this.sd_SelectLang.Table;
-			if (EwProject.Instance.IsProjectMultilanguage)
+			if (Project.Instance.IsProjectMultilanguage)
 			{
 				this.edit_Lang.Visible = true;
 			}
@@ -51,7 +51,7 @@ namespace EasyWeb.Client.SiteMap
 
       // An empty or null user language falls back to the project default language.
       String lAct = EasyWeb.Client.User.Configuration.UserConfiguration.Instance.UserLanguage;
-      this.edit_Lang.EditValue = (lAct != null) && (lAct.Length > 0) ? lAct : EwProject.Instance.LangDefault;
+      this.edit_Lang.EditValue = (lAct != null) && (lAct.Length > 0) ? lAct : Project.Instance.LangDefault;
 		}
 		
     private void edit_Lang_EditValueChanged(object sender, EventArgs e)
@@ -105,7 +105,7 @@ namespace EasyWeb.Client.SiteMap
           lNiNewItem.OnExecute += new OnPopupItemActionHandler(this.ni_OnExecute);
         }
         {
-          PopupMenuItem lNiReload = lPopupMenu.CreateItem(Resources.WorkTabSiteMapBrowser_ConstructTopPopupMenu_Reload, EasyWeb.Client.Resources.Actions.Images.Refresh);
+          PopupMenuItem lNiReload = lPopupMenu.CreateItem(Resources.WorkTabSiteMapBrowser_ConstructTopPopupMenu_Reload, EasyWeb.Client.Icons.ActionImages.Refresh);
           lNiReload.Tag = "reload";
           lNiReload.OnExecute += new OnPopupItemActionHandler(this.ni_OnExecute);
         }
@@ -223,7 +223,7 @@ namespace EasyWeb.Client.SiteMap
         {
           // Any exception from loading or showing the item replaces the panel content with a
           // not-found message rather than propagating.
-          IProjectTreeNode lItemTree = EwProject.Instance.GetOrLoadItemTreeNode((Guid)lNode.EwItemId);
+          IProjectTreeNode lItemTree = Project.Instance.GetOrLoadItemTreeNode((Guid)lNode.EwItemId);
           this.ItemBrowser.SetView(lItemTree, this.GetSelectedContextLang());
           this.panelContent.Controls.Add(this.ItemBrowser);
         }
