@@ -994,13 +994,14 @@ namespace EasyWeb.Client.SiteMap
 
 		public void DoCreateNewDialog(Guid? aParentGuid)
 		{
+			// The editor reads its start values by the lower-cased field names.
 			NamedParams p = new NamedParams();
 			if (aParentGuid.HasValue)
-				p["ParentId"] = aParentGuid;
+				p["parentid"] = aParentGuid;
 			else
-				p["ParentId"] = null;
+				p["parentid"] = null;
 
-			p["Lang"] = Lang;
+			p["lang"] = Lang;
 
 			TortadexApplication.DetailEditors[cDetailDataClassName].Execute(DetailEditorAction.InsertNew, p);
 		}
@@ -1008,7 +1009,7 @@ namespace EasyWeb.Client.SiteMap
 		public void DoEditDialog(Guid aGuidItem)
 		{
 			NamedParams p = new NamedParams();
-			p["Id"] = aGuidItem;
+			p["id"] = aGuidItem;
 
 			TortadexApplication.DetailEditors[cDetailDataClassName].Execute(DetailEditorAction.Update, p);
 		}
