@@ -26,6 +26,23 @@ namespace CentaurServer.Handlers
             actions[cModule + "sitemap_items_move"] = ItemsMove;
             actions[cModule + "sitemap_set_active_flag"] = SetActiveFlag;
             actions[cModule + "sitemap_delete"] = Delete;
+            // A new entry (data record EwSmpSiteMap, done by qx_system) starts shown, first among
+            // its siblings: the table's columns get those defaults before the record is made.
+            foreach (string operation in new[] { "qx_system:qx_datarecord_init_new", "qx_system:qx_datarecord_insert" })
+            {
+                Action<RequestContext> recordOperation;
+                if (actions.TryGetValue(operation, out recordOperation))
+                    actions[operation] = context => { SetNewEntryDefaults(context.Store); recordOperation(context); };
+            }
+        }
+
+        private static void SetNewEntryDefaults(DataStore store)
+        {
+            DataTable table = store.Data.Tables[cTable];
+            if (table == null)
+                return;
+            table.Columns["Enabled"].DefaultValue = true;
+            table.Columns["Priority"].DefaultValue = 0;
         }
 
         /// <summary>
