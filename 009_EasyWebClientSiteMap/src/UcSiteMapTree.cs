@@ -249,6 +249,7 @@ namespace EasyWeb.Client.SiteMap
 
 		DragState _DragState = DragState.Cancel;
 		bool _DragBegin;
+		bool _DragRunning;
 		TreeListNode _DropTarget;
 
 		private void tvSiteMap_DragDrop(object sender, DragEventArgs e)
@@ -1141,7 +1142,9 @@ namespace EasyWeb.Client.SiteMap
 			// be too confusing to the user, because the highlighting would jump when entering different vertical parts of a node.
 			this.HotTrackNode = hit.HitInfoType == HitInfoType.Cell ? hit.Node : null;
 
-			if (this._DragBegin)
+			// Mono dispatches mouse moves to the tree while DoDragDrop runs; they must not start a
+			// second drag.
+			if (this._DragBegin && !this._DragRunning)
 			{
 				if ((!this.DragingEnabled) || (this.SelectedNodes == null) || (this.SelectedNodes.Length == 0) || _DragBox.Contains(e.X, e.Y))
 				{
@@ -1157,7 +1160,21 @@ namespace EasyWeb.Client.SiteMap
 				this.DoSiteMapTreeDragStart(dataObject, this.SelectedNode);
 				// DoDragDrop blocks until the drop ends, so _DragBegin stays true through DragOver
 				// and DragDrop.
-				this.tvSiteMap.DoDragDrop(dataObject, DragDropEffects.All);
+				// Mono's list also extends the selection while the button is held, so the pages
+				// dragged are kept as they were when the drag began and shown selected again after it.
+				var draggedNodes = this.SelectedNodesGuidPrivate;
+				this._DragRunning = true;
+				this._SelectionChangeTriggerEnabled = false;
+				try
+				{
+					this.tvSiteMap.DoDragDrop(dataObject, DragDropEffects.All);
+				}
+				finally
+				{
+					this._DragRunning = false;
+					this._SelectionChangeTriggerEnabled = true;
+				}
+				this.SelectNodes(draggedNodes);
 
 				this._DragBegin = false;
 			}
