@@ -15,17 +15,14 @@ namespace EasyWeb.Client.SiteMap
 	using Centaur.Data;
 	using Centaur.Client;
 	using Centaur.Client.Qx;
-	using Centaur.Client.Qx.Params;
-	using Zenrilin.Windows.Forms.TreeViewAdvResourceManaging;
-	using Interfaces.CentaurEW.Prj;
 	using Zenrilin;
 	using Tortadex.Application.DetailEditors;
 	using Tortadex.Application;
-	using Icarus.Bars;
-	using Icarus.WFTasks;
 	using System.Linq;
-	using EasyWeb.Client.Resources;
 	using DevExpress.Utils.DragDrop;
+	using DataObject = System.Windows.Forms.DataObject;
+	using IDataObject = System.Windows.Forms.IDataObject;
+	using ItemFlags = EasyWeb.Interfaces.ItemTypeFlags;
 
 	public partial class UcSiteMapTree : RefsUserControl
 	{
@@ -252,6 +249,7 @@ namespace EasyWeb.Client.SiteMap
 
 		DragState _DragState = DragState.Cancel;
 		bool _DragBegin;
+		bool _DragRunning;
 		TreeListNode _DropTarget;
 
 		private void tvSiteMap_DragDrop(object sender, DragEventArgs e)
@@ -909,26 +907,26 @@ namespace EasyWeb.Client.SiteMap
 					pi.ItemType = PopupMenuItemType.CheckBox;
 					pi.OnCheckSwitch += pi_OnCheckSwitched;
 				}
-				aItems.CreateItem(Properties.Resources.UcSiteMapTree_InternalPopupConstruct_CreateNewItem, pi_OnExecute_ItemManipulation, "create", Resources.Actions.Images.New2).DividerBefore = true;
-				aItems.CreateItem(Properties.Resources.UcSiteMapTree_InternalPopupConstruct_Edit, pi_OnExecute_ItemManipulation, "edit", Resources.Actions.Images.Edit);
+				aItems.CreateItem(Properties.Resources.UcSiteMapTree_InternalPopupConstruct_CreateNewItem, pi_OnExecute_ItemManipulation, "create", Icons.ActionImages.New2).DividerBefore = true;
+				aItems.CreateItem(Properties.Resources.UcSiteMapTree_InternalPopupConstruct_Edit, pi_OnExecute_ItemManipulation, "edit", Icons.ActionImages.Edit);
 				if (this.SelectedNode.SubNodes.Length == 0)
 				{
 					if (SelectedNode.ParentId != null)
 					{
-						aItems.CreateItem(Properties.Resources.UcSiteMapTree_InternalPopupConstruct_Delete, pi_OnExecute_ItemManipulation, "delete", Resources.Actions.Images.Delete).DividerBefore = true;
+						aItems.CreateItem(Properties.Resources.UcSiteMapTree_InternalPopupConstruct_Delete, pi_OnExecute_ItemManipulation, "delete", Icons.ActionImages.Delete).DividerBefore = true;
 					}
 				}
 				if (SelectedNode.EwItemId != null)
 				{
-					IProjectTreeNode ewi = EwProject.Instance[SelectedNode.EwItemId.Value];
+					IProjectTreeNode ewi = Project.Instance[SelectedNode.EwItemId.Value];
 					if (ewi != null)
 						if (ewi.ItemEditorType != null)
-							if ((ewi.ItemEditorType.ItemFlags & ItemFlags.UrlMapping) == ItemFlags.UrlMapping)
+							if ((ewi.ItemEditorType.ItemFlags & ItemFlags.SupportUrlMaps) == ItemFlags.SupportUrlMaps)
 							{
-								aItems.CreateItem(Properties.Resources.UcSiteMapTree_InternalPopupConstruct_UrlMapping, pi_OnExecute_ItemManipulation, "edit_url_maps", Resources.Actions.Images.Link).DividerBefore = true;
+								aItems.CreateItem(Properties.Resources.UcSiteMapTree_InternalPopupConstruct_UrlMapping, pi_OnExecute_ItemManipulation, "edit_url_maps", Icons.ActionImages.Link).DividerBefore = true;
 							}
 				}
-				aItems.CreateItem(Properties.Resources.UcSiteMapTree_InternalPopupConstruct_Update, pi_OnExecute_ItemManipulation, "refresh", Resources.Actions.Images.Refresh).DividerBefore = true;
+				aItems.CreateItem(Properties.Resources.UcSiteMapTree_InternalPopupConstruct_Update, pi_OnExecute_ItemManipulation, "refresh", Icons.ActionImages.Refresh).DividerBefore = true;
 				if (PermsHelper.CanCopyIdentifiers)
 					aItems.CreateItem(Properties.Resources.UcSiteMapTree_InternalPopupConstruct_CopyGuid, pi_OnExecute_ItemManipulation, "copy_guid_to_clipboard").DividerBefore = true;
 			}
@@ -976,11 +974,11 @@ namespace EasyWeb.Client.SiteMap
 				case "edit_url_maps":
 					if (SelectedNode != null && SelectedNode.EwItemId != null)
 						{
-							IProjectTreeNode ewi = EwProject.Instance[SelectedNode.EwItemId.Value];
+							IProjectTreeNode ewi = Project.Instance[SelectedNode.EwItemId.Value];
 							// ewi comes from EwProject without the null check done in the popup,
 							// so the F6 path depends on the item existing.
 							if (ewi.ItemEditorType != null)
-								if ((ewi.ItemEditorType.ItemFlags & ItemFlags.UrlMapping) == ItemFlags.UrlMapping)
+								if ((ewi.ItemEditorType.ItemFlags & ItemFlags.SupportUrlMaps) == ItemFlags.SupportUrlMaps)
 								{
 									FormItemUrlMapsEditorDialog.ExecuteUrlMapDialog(ewi, this._Lang);
 								}
@@ -997,13 +995,14 @@ namespace EasyWeb.Client.SiteMap
 
 		public void DoCreateNewDialog(Guid? aParentGuid)
 		{
+			// The editor reads its start values by the lower-cased field names.
 			NamedParams p = new NamedParams();
 			if (aParentGuid.HasValue)
-				p["ParentId"] = aParentGuid;
+				p["parentid"] = aParentGuid;
 			else
-				p["ParentId"] = null;
+				p["parentid"] = null;
 
-			p["Lang"] = Lang;
+			p["lang"] = Lang;
 
 			TortadexApplication.DetailEditors[cDetailDataClassName].Execute(DetailEditorAction.InsertNew, p);
 		}
@@ -1011,7 +1010,7 @@ namespace EasyWeb.Client.SiteMap
 		public void DoEditDialog(Guid aGuidItem)
 		{
 			NamedParams p = new NamedParams();
-			p["Id"] = aGuidItem;
+			p["id"] = aGuidItem;
 
 			TortadexApplication.DetailEditors[cDetailDataClassName].Execute(DetailEditorAction.Update, p);
 		}
@@ -1143,7 +1142,9 @@ namespace EasyWeb.Client.SiteMap
 			// be too confusing to the user, because the highlighting would jump when entering different vertical parts of a node.
 			this.HotTrackNode = hit.HitInfoType == HitInfoType.Cell ? hit.Node : null;
 
-			if (this._DragBegin)
+			// Mono dispatches mouse moves to the tree while DoDragDrop runs; they must not start a
+			// second drag.
+			if (this._DragBegin && !this._DragRunning)
 			{
 				if ((!this.DragingEnabled) || (this.SelectedNodes == null) || (this.SelectedNodes.Length == 0) || _DragBox.Contains(e.X, e.Y))
 				{
@@ -1159,7 +1160,21 @@ namespace EasyWeb.Client.SiteMap
 				this.DoSiteMapTreeDragStart(dataObject, this.SelectedNode);
 				// DoDragDrop blocks until the drop ends, so _DragBegin stays true through DragOver
 				// and DragDrop.
-				this.tvSiteMap.DoDragDrop(dataObject, DragDropEffects.All);
+				// Mono's list also extends the selection while the button is held, so the pages
+				// dragged are kept as they were when the drag began and shown selected again after it.
+				var draggedNodes = this.SelectedNodesGuidPrivate;
+				this._DragRunning = true;
+				this._SelectionChangeTriggerEnabled = false;
+				try
+				{
+					this.tvSiteMap.DoDragDrop(dataObject, DragDropEffects.All);
+				}
+				finally
+				{
+					this._DragRunning = false;
+					this._SelectionChangeTriggerEnabled = true;
+				}
+				this.SelectNodes(draggedNodes);
 
 				this._DragBegin = false;
 			}
