@@ -36,6 +36,7 @@ namespace CentaurServer
             new EasyWebRoutingHandler().Register(_Actions);
             new EasyWebSystemHandler().Register(_Actions);
             new ElraLorHandler().Register(_Actions);
+            new EasyWebSiteMapHandler().Register(_Actions);
         }
 
         public ResponseLogin CentaurLogin(string userName, string password, InfoParam[] @params)
