@@ -61,8 +61,7 @@ namespace EasyWeb.Client.Components
         /// </summary>
         public void LoadData()
         {
-            var table = new DataTable();
-            new QxQuery(ModuleIndex.GetQxModule(), cQueryIdentifier, table).ExecuteFillDataTable();
+            DataTable table = ModuleIndex.GetQxModule().ExecuteQxQueryTable(cQueryIdentifier);
 
             var items = new List<CookieOptOutDataItem>();
             foreach (DataRow row in table.Rows)
