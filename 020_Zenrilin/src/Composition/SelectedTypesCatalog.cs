@@ -54,7 +54,27 @@ namespace Zenrilin.Composition
             {
                 types = e.Types;
             }
-            return types.Where(t => t != null && t.IsClass && !t.IsAbstract).ToArray();
+            return types.Where(t => t != null && t.IsClass && !t.IsAbstract && CanReflect(t)).ToArray();
+        }
+
+        /// <summary>
+        /// False for a class whose members or attributes can't be set up on this runtime (types from
+        /// a missing assembly, such as WPF under Mono); the catalog leaves it out.
+        /// </summary>
+        private static bool CanReflect(Type aType)
+        {
+            try
+            {
+                // The catalog reads the attributes of the class and of all its members.
+                aType.GetCustomAttributes(true);
+                foreach (MemberInfo member in aType.GetMembers(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static))
+                    member.GetCustomAttributes(true);
+                return true;
+            }
+            catch (Exception e) when (e is TypeLoadException || e is System.IO.FileNotFoundException || e is System.IO.FileLoadException)
+            {
+                return false;
+            }
         }
 
         protected override void Dispose(bool disposing)
