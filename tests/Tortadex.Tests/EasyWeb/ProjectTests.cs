@@ -1,8 +1,12 @@
 using System;
 using System.Linq;
-using System.Text;
+using System.Xml.Linq;
 using Centaur;
+using Centaur.Client;
+using Centaur.Client.Qx;
+using Centaur.Data;
 using EasyWeb.Client;
+using EasyWeb.Client.Forms.EwRouting;
 using EasyWeb.Interfaces;
 using Tortadex.Tests.Server;
 using Tortadex.Tests.Tortadex;
@@ -68,6 +72,56 @@ namespace Tortadex.Tests.EasyWeb
 			Project.Instance.XmlPropertiesReload();
 			Assert.Equal("Test web", Project.Instance.XmlProperties["info/@project_name"]);
 			Assert.Null(Project.Instance.ProjectInfoDownloadData("no_such_file"));
+		}
+			[Fact]
+		public void RoutingIsSavedAndLoadedBack()
+		{
+			var routing = new EwRoutingData();
+			var module = routing.ModulesEnum.Single();
+			Assert.Equal("core", module.ModuleIdentifier);
+			Assert.Empty(module.ContextGroupsEnum);
+
+			// The routing work tab adds a context group through the server, then saves the routing.
+			var added = ModuleIndex.GetQxModule().ExecuteParams("ew_routing:routing_xml_meta_add_context", new Params
+			{
+				{ "ModuleIdentifier", DataType.Text, "core" },
+				{ "ContextGroupIdentifier", DataType.Text, "page" },
+				{ "ContextData", DataType.NamedParams, new global::Zenrilin.NamedParams { { "page_id", "home" } } },
+				{ "Lang", DataType.Text, "en" },
+				{ "xml", DataType.Text, routing.CreateXDocument().ToString() }
+			});
+			var withContext = new EwRoutingData(XDocument.Parse(Convert.ToString(added.Params["xml"])));
+			ModuleIndex.GetQxModule().ExecuteParams("ew_routing:routing_xml_meta_save", new Params { { "xml", withContext.CreateXDocument().ToString() } });
+
+			var group = new EwRoutingData().ModulesEnum.Single().ContextGroupsEnum.Single();
+			Assert.Equal("page", group.ContextGroupIdentifier);
+			Assert.Equal(new[] { "/{page}", "/print/{page}" }, group.RoutesEnum.Select(r => r.UrlTemplate).OrderBy(t => t).ToArray());
+			Assert.All(group.RoutesEnum, r => Assert.Equal("en", r.Lang));
+		}
+
+		[Fact]
+		public void DataScriptReportsTheProjectItems()
+		{
+			var script = new QxScript(ModuleIndex.GetQxModule(), "RunDataScript", true) { Params = { { "Script", DataType.String, "project_statistics" } } };
+			script.ExecuteScript();
+			Assert.Contains("std.htmlpage: 1 items, 2 versions", script.Report.GetOutputText());
+		}
+
+		[Fact]
+		public void UserLevelFollowsTheEasyWebPermissions()
+		{
+			Assert.True(PermsHelper.UserLevelCheck(EasyWebUserLevel.WebMaster));
+			try
+			{
+				_Server.ConnectApplication("editor", "tortadex");
+				Assert.True(PermsHelper.UserLevelCheck(EasyWebUserLevel.AdvancedUser));
+				Assert.False(PermsHelper.UserLevelCheck(EasyWebUserLevel.WebMaster));
+				Assert.False(PermsHelper.CanEditItemsTemplatesWithCode);
+			}
+			finally
+			{
+				_Server.ConnectApplication("admin", "tortadex");
+			}
 		}
 	}
 }
