@@ -265,6 +265,9 @@ namespace EasyWeb.Client.Components.HtmlEditor
 			htmlEditor.IsDesignMode = edit;
 			SetBtnEditorTypeToolTip();
 			RefreshActions();
+			// Content given before the editor was set up is loaded once it is.
+			if (!_DocumentLoaded && _SkipEditorChanges == 0)
+				LoadContentToEditor();
 		}
 
 		private void SetBtnEditorTypeToolTip()
