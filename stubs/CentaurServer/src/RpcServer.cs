@@ -1,5 +1,6 @@
 // Stand-in for the Centaur application server: the HTTP side of the rpc transport
-// (POST /centaur/rpc/Application/{CentaurLogin|CentaurLogout|CentaurRequest}, GET .../GetServerInfo).
+// (POST /centaur/rpc/Application/{CentaurLogin|CentaurLogout|CentaurRequest}, GET .../GetServerInfo,
+// and the other rpc services, POST /centaur/rpc/<Service>/<Method>).
 using System;
 using System.IO;
 using System.Net;
@@ -17,6 +18,7 @@ namespace CentaurServer
     public class RpcServer
     {
         private const string cServicePath = "/centaur/rpc/Application/";
+        private const string cRpcPath = "/centaur/rpc/";
 
         private readonly ICentaurApplicationInterface _Application;
         private readonly HttpListener _Listener = new HttpListener();
@@ -56,6 +58,11 @@ namespace CentaurServer
         {
             string path = context.Request.Url.AbsolutePath;
             string method = path.StartsWith(cServicePath, StringComparison.Ordinal) ? path.Substring(cServicePath.Length) : null;
+            if (method == null && path.StartsWith(cRpcPath, StringComparison.Ordinal))
+            {
+                HandleService(context, path.Substring(cRpcPath.Length).Trim('/').Replace('/', ':'));
+                return;
+            }
 
             var input = new MemoryStream();
             context.Request.InputStream.CopyTo(input);
@@ -98,6 +105,26 @@ namespace CentaurServer
                 writer.Flush();
                 Answer(context.Response, HttpStatusCode.OK, output.ToArray());
             }
+        }
+
+        /// <summary>
+        /// The other rpc services (POST /centaur/rpc/&lt;Service&gt;/&lt;Method&gt;, e.g. ImagesService of
+        /// 005's EwImagesService): the body goes as it is to the action "rpc:&lt;Service&gt;:&lt;Method&gt;"
+        /// of the session named by the header "Authorization: Centaur &lt;session&gt;", and the action's
+        /// output is the reply; a refusal is answered with its message and an HTTP error status.
+        /// </summary>
+        private void HandleService(HttpListenerContext context, string serviceMethod)
+        {
+            var input = new MemoryStream();
+            context.Request.InputStream.CopyTo(input);
+            string authorization = context.Request.Headers["Authorization"] ?? string.Empty;
+            string sessionId = authorization.StartsWith("Centaur ", StringComparison.Ordinal) ? authorization.Substring("Centaur ".Length).Trim() : null;
+            ResponseData response = _Application.CentaurRequest(sessionId, "rpc:" + serviceMethod, input.ToArray(), false);
+            HttpStatusCode status = response.RetCode == 0 ? HttpStatusCode.OK
+                : response.RetCode == ApplicationService.RetLoginError ? HttpStatusCode.Unauthorized
+                : response.RetCode == ApplicationService.RetMissingObject ? HttpStatusCode.NotFound
+                : HttpStatusCode.InternalServerError;
+            Answer(context.Response, status, status == HttpStatusCode.OK ? response.Data : Encoding.UTF8.GetBytes(response.Message ?? string.Empty));
         }
 
         private static void Answer(HttpListenerResponse response, HttpStatusCode status, byte[] body)
