@@ -35,6 +35,9 @@ namespace CentaurServer
             new EasyWebTextsHandler().Register(_Actions);
             new EasyWebRoutingHandler().Register(_Actions);
             new EasyWebSystemHandler().Register(_Actions);
+            new EasyWebObjectsHandler(filesPath).Register(_Actions);
+            new Services.ImagesService(filesPath).Register(_Actions);
+            new Services.FilesService(filesPath).Register(_Actions);
             new ElraLorHandler().Register(_Actions);
             new EasyWebSiteMapHandler().Register(_Actions);
         }
