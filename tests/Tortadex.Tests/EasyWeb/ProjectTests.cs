@@ -1,4 +1,6 @@
 using System;
+using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Xml.Linq;
 using Centaur;
@@ -6,6 +8,7 @@ using Centaur.Client;
 using Centaur.Client.Qx;
 using Centaur.Data;
 using EasyWeb.Client;
+using EasyWeb.Client.EwImages;
 using EasyWeb.Client.Forms.EwRouting;
 using EasyWeb.Interfaces;
 using Tortadex.Tests.Server;
@@ -122,6 +125,35 @@ namespace Tortadex.Tests.EasyWeb
 			{
 				_Server.ConnectApplication("admin", "tortadex");
 			}
+		}
+			[Fact]
+		public void ImageIsUploadedTurnedAndDownloaded()
+		{
+			// As the images editor makes it (EwImagesHelper.CreateImagesService): the Centaur web
+			// address and the session of the connection.
+			var service = new EwImagesService(new Uri(global::Tortadex.CentaurClient.CentaurProvider.Connection.CentaurWebUrlBase).GetLeftPart(UriPartial.Authority),
+				() => global::Tortadex.CentaurClient.CentaurProvider.Instance.SessionId);
+			var page = new EwObjectIdentifier(EwObjectIdentifier.GetEwItemObjectIdentifier(Welcome));
+			byte[] png;
+			using (var bitmap = new Bitmap(40, 20))
+			using (var stream = new MemoryStream())
+			{
+				bitmap.Save(stream, System.Drawing.Imaging.ImageFormat.Png);
+				png = stream.ToArray();
+			}
+
+			Guid image = service.CreateImage(page, "wide.png", "Wide");
+			service.UploadImage(image, 0, png, true, null);
+			service.TransformImages(new[] { image }, "r90");
+
+			Assert.Contains(service.GetImages(page), i => i.Id == image && i.Title == "Wide");
+			Guid? format;
+			byte[] turned = service.DownloadImage(out format, image, 0, int.MaxValue);
+			using (var result = Image.FromStream(new MemoryStream(turned)))
+				Assert.Equal(new Size(20, 40), result.Size);
+
+			service.DeleteImages(page, new[] { image });
+			Assert.DoesNotContain(service.GetImages(page), i => i.Id == image);
 		}
 	}
 }
