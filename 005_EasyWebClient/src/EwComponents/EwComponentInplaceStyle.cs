@@ -4,5 +4,7 @@ namespace EasyWeb.Client.EwComponents
     {
         Block
         ,Inline
+        // older name of the block style (010's gallery component)
+        ,FullData = Block
     }
 }

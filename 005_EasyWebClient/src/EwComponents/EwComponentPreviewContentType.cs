@@ -4,5 +4,7 @@ namespace EasyWeb.Client.EwComponents
     {
         FullHtml
         ,InfoText
+        // older name of the full HTML preview (010's gallery component)
+        ,Html = FullHtml
     }
 }

@@ -6,5 +6,7 @@ namespace EasyWeb.Client.EwComponents
         ,Overlay
         ,OverlayFullWidth
         ,Before
+        // older name of the overlay over the component area only (010's gallery component)
+        ,OnlyComponentAreaUsesPreview = Overlay
     }
 }

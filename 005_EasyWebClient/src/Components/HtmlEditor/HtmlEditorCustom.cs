@@ -23,6 +23,8 @@ namespace EasyWeb.Client.Components.HtmlEditor
 		Complex = 0,
 		LongText = 1,
 		SmallText = 2,
+		// older name of the full editor (010's static content component)
+		Full = Complex,
 		Normal = Complex
 	}
 }

@@ -2,6 +2,7 @@ using Centaur.Client;
 using EasyWeb.Client;
 using EasyWeb.Client.Standard.Properties;
 using EasyWeb.Client.Standard.UserObjectRelations;
+using Tortadex.Application;
 using Tortadex.CentaurClient;
 using Tortadex.SharedItems;
 using System.ComponentModel;
@@ -14,7 +15,7 @@ namespace EasyWeb.Client.Standard
     /// the ProvideReference properties.
     /// </summary>
     [ProvideClassReferences]
-    public class ModuleIndex : Component
+    public class ModuleIndex : Component, IIcarusPluginIndexObject
     {
         public const string cModuleName = "ew_standard";
 
@@ -32,6 +33,14 @@ namespace EasyWeb.Client.Standard
             }
 
             return _Module;
+        }
+
+        /// <summary>
+        /// The module index is the plug-in's index object; it implements no further interfaces.
+        /// </summary>
+        public T GetInterfaceImpl<T>() where T : class
+        {
+            return this as T;
         }
 
         [ProvideReference]

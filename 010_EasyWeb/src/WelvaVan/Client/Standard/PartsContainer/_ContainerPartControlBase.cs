@@ -1,7 +1,7 @@
 using Centaur.Interfaces;
 using Tortadex.SharedItems.Params;
 
-namespace WelvaVan.Client.Standard.PartsContainer
+namespace EasyWeb.Client.Standard.PartsContainer
 {
 	/// <summary>
 	/// Passes the part control that was removed.

@@ -3,8 +3,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Tortadex.Application;
-using Zenrilin.UserInterface;
-using Zenrilin.UserInterface.WinForms;
 using Zenrilin.Windows.Forms.DevExpress;
 using DevExpress.XtraBars;
 using System.IO;
@@ -222,7 +220,7 @@ namespace EasyWeb.Client.Standard.Editors.HtmlStyleItem
 					// Convert.ToInt32 throws OverflowException for lengths over Int32.MaxValue.
 					FileStream.Read(ByteBuffer, 0, System.Convert.ToInt32(FileStream.Length));
 
-					EasyWeb.Client.EwProject.Instance.VersionUploadData(this.GuidVersion, new EasyWeb.Interfaces.NamedDataFile[] { new EasyWeb.Interfaces.NamedDataFile(string.Empty, ByteBuffer) });
+					EasyWeb.Client.Project.Instance.VersionUploadData(this.GuidVersion, new EasyWeb.Interfaces.NamedDataFile[] { new EasyWeb.Interfaces.NamedDataFile(string.Empty, ByteBuffer) });
 
 					this.SetPreviewHtml();
 				}

@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Tortadex.Application;
-using Tortadex.Application.Items;
 using Zenrilin;
-using Zenrilin.UserInterface;
 using EasyWeb.Client.Standard.Editors.HtmlStyleItem.EditorControl;
 
 namespace EasyWeb.Client.Standard.Editors.HtmlStyleItem
@@ -31,9 +29,9 @@ namespace EasyWeb.Client.Standard.Editors.HtmlStyleItem
     /// </summary>
     public override void ExecuteItemEditor(Guid aGuidVersion, string aLanguangeContextStart)
     {
-      VersionInfo _VersionInfo = EwProject.Instance.GetVersionInfo(aGuidVersion);
+      VersionInfo _VersionInfo = Project.Instance.GetVersionInfo(aGuidVersion);
       VersionEditContext EditContext = new VersionEditContext(this, typeof(Editor_HtmlStyle), _VersionInfo, EditorExecuteType.Standard, aLanguangeContextStart);
-      EwProject.Instance.ExecuteEditor(EditContext);
+      Project.Instance.ExecuteEditor(EditContext);
     }
 
     #endregion

@@ -8,7 +8,6 @@ using EasyWeb.Interfaces.EwComponents;
 using EasyWeb.Client.EwComponents;
 using EasyWeb.Client.Standard.EwComponents;
 using EasyWeb.Client.Standard.Editors;
-using Zenrilin.Compatibility;
 using Zenrilin.Utils;
 using Zenrilin.Web;
 using Zenrilin.Xml;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Xml.Linq;
 using System.Xml.XPath;
 using EasyWeb.Client.EwComponents;
-using EasyWeb.Client.Standard.Controls;
 using EasyWeb.Client.Standard.Editors;
 using EasyWeb.Client.Standard.Properties;
 using EasyWeb.Interfaces.EwComponents;

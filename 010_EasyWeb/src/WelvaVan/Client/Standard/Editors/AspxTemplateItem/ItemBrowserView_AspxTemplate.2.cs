@@ -1,7 +1,7 @@
 using System.ComponentModel;
 
 #pragma warning disable 1591
-namespace WelvaVan.Client.Standard.Editors.AspxTemplateItem
+namespace EasyWeb.Client.Standard.Editors.AspxTemplateItem
 {
 	partial class ItemBrowserView_AspxTemplate
 	{
@@ -18,7 +18,7 @@ namespace WelvaVan.Client.Standard.Editors.AspxTemplateItem
 		private DevExpress.XtraBars.Bar barTop;
 		private DevExpress.XtraBars.BarButtonItem btn_Refresh;
 		private System.Windows.Forms.OpenFileDialog ofd_TextImport;
-		private WelvaVan.Client.Components.HtmlView.HtmlViewControl htmlViewControl;
+		private EasyWeb.Client.Components.HtmlView.HtmlViewControl htmlViewControl;
 
 		/// <summary> 
 		/// Clean up any resources being used.
@@ -50,7 +50,7 @@ namespace WelvaVan.Client.Standard.Editors.AspxTemplateItem
             this.barDockControlLeft = new DevExpress.XtraBars.BarDockControl();
             this.barDockControlRight = new DevExpress.XtraBars.BarDockControl();
             this.ofd_TextImport = new System.Windows.Forms.OpenFileDialog();
-            this.htmlViewControl = new WelvaVan.Client.Components.HtmlView.HtmlViewControl();
+            this.htmlViewControl = new EasyWeb.Client.Components.HtmlView.HtmlViewControl();
             ((global::System.ComponentModel.ISupportInitialize)(this.barManager)).BeginInit();
             this.SuspendLayout();
             // 

@@ -1,9 +1,9 @@
 using DevExpress.XtraBars;
 using Tortadex.SharedItems;
 using Tortadex.Application;
-using WelvaVan.Client.Components.HtmlView;
+using EasyWeb.Client.Components.HtmlView;
 
-namespace WelvaVan.Client.Standard.Editors.AspxTemplateItem
+namespace EasyWeb.Client.Standard.Editors.AspxTemplateItem
 {
     public partial class ItemBrowserView_AspxTemplate : ItemBrowserViewControl
     {

@@ -1,9 +1,8 @@
 using System;
-using Centaur.Interfaces;
 using DevExpress.XtraEditors;
 using Tortadex.SharedItems;
 
-namespace WelvaVan.Client.Standard.Editors.AspxTemplateItem
+namespace EasyWeb.Client.Standard.Editors.AspxTemplateItem
 {
     /// <summary>
     /// Editor for the template item type: supplies the preview control and opens the work-tab
@@ -25,12 +24,12 @@ namespace WelvaVan.Client.Standard.Editors.AspxTemplateItem
         /// </summary>
         public override void ExecuteItemEditor(Guid aGuidVersion, string aLanguangeContextStart)
         {
-            var versionInfo = EwProject.Instance.GetVersionInfo(aGuidVersion);
+            var versionInfo = Project.Instance.GetVersionInfo(aGuidVersion);
 
             var editorContext = new VersionEditContext(this, typeof (EditorWorkTab.Editor_AspxTemplate), versionInfo,
                 EditorExecuteType.Standard, aLanguangeContextStart);
 
-            EwProject.Instance.ExecuteEditor(editorContext);
+            Project.Instance.ExecuteEditor(editorContext);
         }
     }
 }

@@ -4,17 +4,17 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
-using WelvaVan.Client.Components.HtmlView;
+using EasyWeb.Client.Components.HtmlView;
 using Zenrilin.Windows.Forms;
-using WelvaVan.Client.EwObjects;
-using WelvaVan.Interfaces;
-using WelvaVan.Client.Dialogs;
+using EasyWeb.Client.EwObjects;
+using EasyWeb.Interfaces;
+using EasyWeb.Client.Dialogs;
 using Tortadex.Application;
 using Tortadex.SharedItems;
 using Zenrilin.IO;
 using Zenrilin.Utils;
 
-namespace WelvaVan.Client.Standard.Editors.ImageFileItem
+namespace EasyWeb.Client.Standard.Editors.ImageFileItem
 {
   /// <summary>
   /// Основная панель редактора, отображающая предпросмотр картинки и позволяющая загрузить или сохранить картинку.
@@ -58,13 +58,13 @@ namespace WelvaVan.Client.Standard.Editors.ImageFileItem
       {
         // Stores the chosen file as the version's data under the same empty name the download and
         // the existence check use. InitView then updates the save button and reloads the preview.
-        EwProject.Instance.VersionUploadData(GuidVersion, new NamedDataFile[] { NamedDataFile.FromFileWithoutLoading(string.Empty, vFileName) });
+        Project.Instance.VersionUploadData(GuidVersion, new NamedDataFile[] { NamedDataFile.FromFileWithoutLoading(string.Empty, vFileName) });
         InitView();
       }
     }
     private void btn_DownImage_ItemClick(object sender, ItemClickEventArgs e)
     {
-      NamedDataFile vDataFile = EwProject.Instance.VersionDownloadData(GuidVersion, "");
+      NamedDataFile vDataFile = Project.Instance.VersionDownloadData(GuidVersion, "");
 
       // With no stored data there is nothing to save, so the button is disabled to match.
       if (vDataFile == null)
@@ -198,7 +198,7 @@ namespace WelvaVan.Client.Standard.Editors.ImageFileItem
       this.Lang_SaveFileFilterSpecificFormat = new Zenrilin.Windows.Forms.LocalizableString();
       this.Lang_FileExists = new Zenrilin.Windows.Forms.LocalizableString();
       this.Lang_FileExistsAction = new Zenrilin.Windows.Forms.LocalizableString();
-      this.htmlViewControl = new WelvaVan.Client.Components.HtmlView.HtmlViewControl();
+      this.htmlViewControl = new EasyWeb.Client.Components.HtmlView.HtmlViewControl();
       ((System.ComponentModel.ISupportInitialize)(this.barManager)).BeginInit();
       this.SuspendLayout();
       // 

@@ -1,6 +1,6 @@
 using System.Xml.Linq;
 
-namespace WelvaVan.Client.Standard.Editors.ImageFilterItem
+namespace EasyWeb.Client.Standard.Editors.ImageFilterItem
 {
     /// <summary>
     /// Gets and sets the item content as one XML element.

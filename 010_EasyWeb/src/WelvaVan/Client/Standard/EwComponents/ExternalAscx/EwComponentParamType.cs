@@ -1,15 +1,10 @@
 using System;
-using Centaur.Interfaces;
-using Centaur.Xml.Serialization;
 using DevExpress.XtraEditors;
 using Tortadex.Application;
 using Tortadex.SharedItems;
-using Tortadex.SharedItems.Params;
 using Zenrilin.Windows.Forms;
-using Zenrilin.Windows.Forms.Buttons;
-using Zenrilin.Windows.Forms.PropertyGrids;
 
-namespace WelvaVan.Client.Standard.EwComponents.ExternalAscx
+namespace EasyWeb.Client.Standard.EwComponents.ExternalAscx
 {
     #region Common
 

@@ -3,13 +3,10 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Centaur;
-using Centaur.Application;
-using Centaur.Application.Composition;
 using Tortadex.Application;
 using Tortadex.SharedItems;
 using EasyWeb.Client.Components;
 using EasyWeb.Client;
-using EasyWeb.Common;
 using EasyWeb.Client.Panels;
 using EasyWeb.Client.EwComponents;
 
@@ -182,7 +179,7 @@ namespace EasyWeb.Client.Standard.Editors.HtmlPageItem.EditorControl
 		protected override void StateActive()
 		{
 			// Tool panels exist only while the editor is active and are cleared on deactivation.
-			EwProject.Instance.ConstructEditorToolPanels(panelsContainer, new string[] {"projectBrowser"});
+			Project.Instance.ConstructEditorToolPanels(panelsContainer, new string[] {"projectBrowser"});
 		}
 
 		protected override void StateInactive()
@@ -288,7 +285,7 @@ namespace EasyWeb.Client.Standard.Editors.HtmlPageItem.EditorControl
 			this.label9 = new System.Windows.Forms.Label();
 			this.label8 = new Zenrilin.Windows.Forms.EditLabel();
 			this.edit_HtmlTitle = new DevExpress.XtraEditors.TextEdit();
-			this.moduleIndex = new EasyWeb.Client.Standard.Editors.HtmlPageItem.EditorControl.ModuleIndex();
+			this.moduleIndex = new EasyWeb.Client.Standard.ModuleIndex();
 			this.edit_PageDescription = new DevExpress.XtraEditors.MemoEdit();
 			this.label7 = new Zenrilin.Windows.Forms.EditLabel();
 			this.edit_KeyWords = new DevExpress.XtraEditors.MemoEdit();
@@ -579,7 +576,7 @@ namespace EasyWeb.Client.Standard.Editors.HtmlPageItem.EditorControl
 		private DevExpress.XtraEditors.MemoEdit edit_KeyWords;
 		private Zenrilin.Windows.Forms.EditLabel label6;
 		private DevExpress.XtraTab.XtraTabPage tabPage_Containers;
-		private EwComponents.EwComponentsContainer ewComponentsContainer;
+		private EasyWeb.Client.EwComponents.EwComponentsContainer ewComponentsContainer;
 		private Zenrilin.Windows.Forms.EditLabel label8;
 		private System.Windows.Forms.Label label9;
 		private DevExpress.XtraEditors.TextEdit edit_HtmlTitle;

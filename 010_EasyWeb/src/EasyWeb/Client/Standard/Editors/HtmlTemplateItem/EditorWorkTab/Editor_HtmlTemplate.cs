@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Tortadex.Application;
-using Zenrilin.UserInterface;
-using Zenrilin.UserInterface.WinForms;
 using DevExpress.XtraEditors;
 using EasyWeb.Interfaces;
 using EasyWeb.Client.Components.Edits;

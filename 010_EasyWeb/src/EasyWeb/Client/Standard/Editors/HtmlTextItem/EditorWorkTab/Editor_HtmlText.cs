@@ -54,7 +54,7 @@ namespace EasyWeb.Client.Standard.Editors.HtmlTextItem.EditorWorkTab
 
         protected override void StateActive()
         {
-            EwProject.Instance.ConstructEditorToolPanels(panelsContainer, new string[]{"projectBrowser"});
+            Project.Instance.ConstructEditorToolPanels(panelsContainer, new string[]{"projectBrowser"});
         }
 
         protected override void StateInactive()

@@ -3,14 +3,12 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTab;
-using WelvaVan.Client.Components;
-using WelvaVan.Client.EwComponents;
+using EasyWeb.Client.Components;
+using EasyWeb.Client.EwComponents;
 using Zenrilin.Windows.Forms;
-using Zenrilin.Windows.Forms.Buttons;
-using Zenrilin.Windows.Forms.TextBoxes;
 
 #pragma warning disable 1591
-namespace WelvaVan.Client.Standard.Editors.AspxTemplateItem.EditorWorkTab
+namespace EasyWeb.Client.Standard.Editors.AspxTemplateItem.EditorWorkTab
 {
 	partial class Editor_AspxTemplate
 	{
@@ -18,22 +16,22 @@ namespace WelvaVan.Client.Standard.Editors.AspxTemplateItem.EditorWorkTab
 
 		
 		private Panel panelRightBrowser;
-		private WelvaVan.Client.Components.TextEditor.TextEditorControl editorAspxTemplate;
+		private EasyWeb.Client.Components.TextEditor.TextEditorControl editorAspxTemplate;
 		private Zenrilin.Windows.Forms.EditLabel label3;
 		private XtraTabControl tabControl;
 		private XtraTabPage tabPage_NestedMasterTemplate;
 		private XtraTabPage tabPage_Properties;
 		private ModuleIndex moduleIndex;		
 		private Zenrilin.Windows.Forms.EditLabel label2;
-		private WelvaVan.Client.Components.Edits.EditSelectItemOfTypeTree depItem_Generator;
+		private EasyWeb.Client.Components.Edits.EditSelectItemOfTypeTree depItem_Generator;
 		private Zenrilin.Windows.Forms.EditLabel label4;
-		private WelvaVan.Client.Components.Edits.EditSelectItemOfTypeTree depItem_Style;
+		private EasyWeb.Client.Components.Edits.EditSelectItemOfTypeTree depItem_Style;
 		private Zenrilin.Windows.Forms.EditLabel label1;
-		private WelvaVan.Client.Components.Edits.EditSelectItemOfTypeTree depItem_Menu;
+		private EasyWeb.Client.Components.Edits.EditSelectItemOfTypeTree depItem_Menu;
 		private XtraTabPage tabPage_Containers;
 		private EwComponentsContainer ewComponentsContainer;
 		private XtraTabPage tabPage_Script;
-		private WelvaVan.Client.Components.TextEditor.TextEditorControl editorPageScript;
+		private EasyWeb.Client.Components.TextEditor.TextEditorControl editorPageScript;
         private Panel panelTopProperties;
 		private TextEdit edit_MasterPage;
 
@@ -58,24 +56,24 @@ namespace WelvaVan.Client.Standard.Editors.AspxTemplateItem.EditorWorkTab
 		{
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Editor_AspxTemplate));
             this.panelRightBrowser = new System.Windows.Forms.Panel();
-            this.editorAspxTemplate = new WelvaVan.Client.Components.TextEditor.TextEditorControl();
+            this.editorAspxTemplate = new EasyWeb.Client.Components.TextEditor.TextEditorControl();
             this.tabControl = new DevExpress.XtraTab.XtraTabControl();
             this.tabPage_NestedMasterTemplate = new DevExpress.XtraTab.XtraTabPage();
             this.panelTopProperties = new System.Windows.Forms.Panel();
             this.edit_MasterPage = new DevExpress.XtraEditors.TextEdit();
-            this.moduleIndex = new WelvaVan.Client.Standard.Editors.AspxTemplateItem.EditorWorkTab.ModuleIndex();
+            this.moduleIndex = new EasyWeb.Client.Standard.ModuleIndex();
             this.label3 = new Zenrilin.Windows.Forms.EditLabel();
             this.tabPage_Script = new DevExpress.XtraTab.XtraTabPage();
-            this.editorPageScript = new WelvaVan.Client.Components.TextEditor.TextEditorControl();
+            this.editorPageScript = new EasyWeb.Client.Components.TextEditor.TextEditorControl();
             this.tabPage_Properties = new DevExpress.XtraTab.XtraTabPage();
             this.label4 = new Zenrilin.Windows.Forms.EditLabel();
-            this.depItem_Style = new WelvaVan.Client.Components.Edits.EditSelectItemOfTypeTree();
+            this.depItem_Style = new EasyWeb.Client.Components.Edits.EditSelectItemOfTypeTree();
             this.label1 = new Zenrilin.Windows.Forms.EditLabel();
-            this.depItem_Menu = new WelvaVan.Client.Components.Edits.EditSelectItemOfTypeTree();
+            this.depItem_Menu = new EasyWeb.Client.Components.Edits.EditSelectItemOfTypeTree();
             this.label2 = new Zenrilin.Windows.Forms.EditLabel();
-            this.depItem_Generator = new WelvaVan.Client.Components.Edits.EditSelectItemOfTypeTree();
+            this.depItem_Generator = new EasyWeb.Client.Components.Edits.EditSelectItemOfTypeTree();
             this.tabPage_Containers = new DevExpress.XtraTab.XtraTabPage();
-            this.ewComponentsContainer = new WelvaVan.Client.EwComponents.EwComponentsContainer();
+            this.ewComponentsContainer = new EasyWeb.Client.EwComponents.EwComponentsContainer();
             ((global::System.ComponentModel.ISupportInitialize)(this.editorAspxTemplate)).BeginInit();
             ((global::System.ComponentModel.ISupportInitialize)(this.tabControl)).BeginInit();
             this.tabControl.SuspendLayout();

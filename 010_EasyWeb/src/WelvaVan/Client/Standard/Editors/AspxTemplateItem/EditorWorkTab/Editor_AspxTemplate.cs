@@ -1,19 +1,14 @@
 using System;
-using Centaur.Interfaces;
-using Centaur.Managers;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTab;
-using DevExpress.XtraTab.Buttons;
-using Icarus.ResourceManager;
 using Tortadex.SharedItems;
-using Tortadex.SharedItems.Params;
 using Zenrilin;
-using WelvaVan.Client.Components;
-using WelvaVan.Client.EwComponents;
-using WelvaVan.Interfaces;
+using EasyWeb.Client.Components;
+using EasyWeb.Client.EwComponents;
+using EasyWeb.Interfaces;
 using Tortadex.Application;
 
-namespace WelvaVan.Client.Standard.Editors.AspxTemplateItem.EditorWorkTab
+namespace EasyWeb.Client.Standard.Editors.AspxTemplateItem.EditorWorkTab
 {
     public partial class Editor_AspxTemplate : EditorControlProjectItemBase
     {

@@ -8,7 +8,7 @@ using DevExpress.XtraBars;
 
 #endregion
 
-namespace WelvaVan.Client.Standard.Editors.ImageFilterItem.EditorWorkTab
+namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab
 {
 	[DebuggerStepThrough()]
 	partial class Editor_ImageFilter

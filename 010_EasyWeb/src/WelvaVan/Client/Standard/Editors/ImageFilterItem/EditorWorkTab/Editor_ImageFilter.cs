@@ -1,10 +1,10 @@
 #region Using directives
 
 using DevExpress.XtraBars;
-using WelvaVan.Client.Components;
-using WelvaVan.Client.Components.TextEditor;
-using WelvaVan.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts;
-using WelvaVan.Interfaces;
+using EasyWeb.Client.Components;
+using EasyWeb.Client.Components.TextEditor;
+using EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts;
+using EasyWeb.Interfaces;
 using Tortadex.Application;
 using Tortadex.SharedItems;
 using Tortadex.SharedItems.TextReports;
@@ -22,7 +22,7 @@ using Timer = System.Timers.Timer;
 
 #endregion
 
-namespace WelvaVan.Client.Standard.Editors.ImageFilterItem.EditorWorkTab
+namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab
 {
     public partial class Editor_ImageFilter : EditorControlProjectItemBase
     {
@@ -344,7 +344,7 @@ namespace WelvaVan.Client.Standard.Editors.ImageFilterItem.EditorWorkTab
                 var uploadedFile = new NamedDataFile(string.Empty, content, mime);
 
                 /* Провести запрошенную генерацию на основании тестовых данных с переданными загружаемыми/редактируемыми данными. */
-                var testResult = new NamedDataFiles(EwProject.Instance.VersionUploadDataTest(VersionEditContext.GuidVersion, new[] {uploadedFile}, new[] {"thumbnail", "info"}));
+                var testResult = new NamedDataFiles(Project.Instance.VersionUploadDataTest(VersionEditContext.GuidVersion, new[] {uploadedFile}, new[] {"thumbnail", "info"}));
                 // After cancellation the server answer is dropped without touching any control,
                 // since the handle may already be gone.
                 if (_TestFilterThreadCancelled)

@@ -2,10 +2,10 @@ using System;
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
-using WelvaVan.Client.Standard.Properties;
+using EasyWeb.Client.Standard.Properties;
 using DevExpress.XtraEditors;
 
-namespace WelvaVan.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.CommonControls
+namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.CommonControls
 {
   [SuppressMessage("Microsoft.Maintainability", "CA1506:AvoidExcessiveClassCoupling", Justification = "XtraTrackBarControlViewInfo(XtraTrackBarControl) cса, but it's OK here.")]
   public static class MemberExtensions

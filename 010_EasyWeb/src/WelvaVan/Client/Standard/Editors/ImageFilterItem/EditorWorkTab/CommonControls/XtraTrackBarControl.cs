@@ -9,7 +9,7 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors.ViewInfo;
 using System.Drawing;
 
-namespace WelvaVan.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.CommonControls
+namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.CommonControls
 {
   /// <summary>
   /// Track bar whose skinned painter places the track line itself, and which reports orientation

@@ -2,7 +2,7 @@ using System.Reflection;
 using WelvaVan.Imaging.Transform.Parameters;
 using Tortadex.SharedItems;
 
-namespace WelvaVan.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.CommonControls
+namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.CommonControls
 {
     /// <summary>
     /// Carries the reflected property that changed.

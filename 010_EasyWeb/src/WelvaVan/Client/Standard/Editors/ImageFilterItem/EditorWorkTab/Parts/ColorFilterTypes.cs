@@ -2,12 +2,12 @@ using Icarus.ResourceManager;
 using WelvaVan.Imaging.Transform.Parameters;
 using System.ComponentModel;
 
-namespace WelvaVan.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts
+namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts
 {
 	/// <summary>
 	/// Members take implicit values 0 to 6, so reordering them changes each value.
 	/// </summary>
-	[TypeConverter(typeof(global::WelvaVan.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts.ColorFilterTypesResourceConverter))]
+	[TypeConverter(typeof(global::EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts.ColorFilterTypesResourceConverter))]
 	public enum ColorFilterTypes
 	{
         Grayscale,

@@ -11,7 +11,7 @@ using System.Diagnostics;
 using System.Globalization;
 using System.Resources;
 
-namespace WelvaVan.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts
+namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts
 {
     public class ImageAdjustTypesResourceConverter : EnumResourceConverter
     {

@@ -11,9 +11,9 @@ using Tortadex.SharedItems;
 
 using System.Xml.Linq;
 
-using WelvaVan.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.CommonControls;
+using EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.CommonControls;
 
-namespace WelvaVan.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts
+namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts
 {
     /// <summary>
     /// Panel for the complex frame filter; it edits no values, so SetControlValues reads nothing
@@ -102,7 +102,7 @@ namespace WelvaVan.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FrameComplex));
             this.labelToDo = new DevExpress.XtraEditors.LabelControl();
-            this.txtTest = new WelvaVan.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.CommonControls.XtraNumberTextBox();
+            this.txtTest = new EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.CommonControls.XtraNumberTextBox();
             ((System.ComponentModel.ISupportInitialize)(this.txtTest.Properties)).BeginInit();
             this.SuspendLayout();
             // 

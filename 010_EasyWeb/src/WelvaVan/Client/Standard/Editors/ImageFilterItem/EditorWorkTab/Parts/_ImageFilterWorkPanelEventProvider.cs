@@ -7,7 +7,7 @@ using Zenrilin.Windows.Forms.ExtendedControls;
 using Centaur.Managers;
 
 
-namespace WelvaVan.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts
+namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts
 {
     /// <summary>
     /// Handlers receive whether the image is to be refreshed too.

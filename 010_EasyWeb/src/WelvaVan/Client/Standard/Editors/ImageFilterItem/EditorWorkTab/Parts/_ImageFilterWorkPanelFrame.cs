@@ -1,13 +1,13 @@
 using System.ComponentModel;
 using Icarus.ResourceManager;
 
-namespace WelvaVan.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts
+namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts
 {
 	/// <summary>
 	/// Explicit values 0 to 3 keep each kind's number fixed if members move. Names shown to users
 	/// come from the resource converter.
 	/// </summary>
-	[TypeConverter(typeof(global::WelvaVan.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts.FrameKindsResourceConverter))]
+	[TypeConverter(typeof(global::EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts.FrameKindsResourceConverter))]
 	public enum FrameKinds
 	{
         /// <summary>
@@ -31,7 +31,7 @@ namespace WelvaVan.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts
 	/// <summary>
 	/// Outset is 0, so it is the default value.
 	/// </summary>
-	[TypeConverter(typeof(global::WelvaVan.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts.FrameTypesResourceConverter))]
+	[TypeConverter(typeof(global::EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts.FrameTypesResourceConverter))]
 	public enum FrameTypes
 	{
         Outset = 0,

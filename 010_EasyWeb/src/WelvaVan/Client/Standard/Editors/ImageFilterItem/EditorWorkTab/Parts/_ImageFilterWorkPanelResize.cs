@@ -4,19 +4,19 @@ using WelvaVan.Imaging.Transform.Parameters;
 using System.ComponentModel;
 using Icarus.ResourceManager;
 
-namespace WelvaVan.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts
+namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts
 {
 	/// <summary>
 	/// Original is 0 in both enums, so it is their default value.
 	/// </summary>
-	[TypeConverter(typeof(global::WelvaVan.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts.ImageAdjustTypesResourceConverter))]
+	[TypeConverter(typeof(global::EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts.ImageAdjustTypesResourceConverter))]
 	public enum ImageAdjustTypes
 	{
 		Original,
 		Fill
 	}
 
-	[TypeConverter(typeof(global::WelvaVan.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts.ImageOutputFormatTypesResourceConverter))]
+	[TypeConverter(typeof(global::EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts.ImageOutputFormatTypesResourceConverter))]
 	public enum ImageOutputFormatTypes
 	{
 		Original,
