@@ -147,6 +147,8 @@ namespace EasyWeb.Client
             {
                 foreach (var type in GetLoadableTypes(assembly))
                 {
+                    if (!IsItemEditorType(type))
+                        continue;
                     if (type.IsAbstract || type.IsInterface || !typeof(IItemEditorType).IsAssignableFrom(type))
                         continue;
                     var instanceProperty = type.GetProperty("Instance", BindingFlags.Public | BindingFlags.Static);
@@ -158,6 +160,23 @@ namespace EasyWeb.Client
                 }
             }
             return result;
+        }
+
+        /// <summary>
+        /// Whether the type implements IItemEditorType. A type with a field of a type that can't load
+        /// here (a WPF control under Mono) is listed by GetTypes but throws on this check; it is no
+        /// item type.
+        /// </summary>
+        private static bool IsItemEditorType(Type aType)
+        {
+            try
+            {
+                return typeof(IItemEditorType).IsAssignableFrom(aType);
+            }
+            catch (TypeLoadException)
+            {
+                return false;
+            }
         }
 
         /// <summary>
