@@ -1,5 +1,3 @@
-using Centaur.Interfaces;
-using Tortadex.SharedItems.Params;
 
 namespace EasyWeb.Client.Standard.PartsContainer
 {

@@ -1,5 +1,4 @@
 using System.Reflection;
-using WelvaVan.Imaging.Transform.Parameters;
 using Tortadex.SharedItems;
 
 namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.CommonControls

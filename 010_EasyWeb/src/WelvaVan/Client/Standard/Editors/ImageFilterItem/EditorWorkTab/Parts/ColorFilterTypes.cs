@@ -1,5 +1,3 @@
-using Icarus.ResourceManager;
-using WelvaVan.Imaging.Transform.Parameters;
 using System.ComponentModel;
 
 namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Text;
 using Zenrilin.Localization;
 using System.Drawing;
-using WelvaVan.Imaging;
+using EasyWeb.Imaging;
 using System.CodeDom.Compiler;
 using System.ComponentModel;
 using System.Diagnostics;

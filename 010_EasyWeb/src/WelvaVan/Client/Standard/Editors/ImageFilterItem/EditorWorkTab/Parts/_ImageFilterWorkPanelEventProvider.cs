@@ -1,4 +1,4 @@
-using WelvaVan.Imaging;
+using EasyWeb.Imaging;
 using Zenrilin.Windows.Forms.TextBoxes;
 using Zenrilin.Windows.Forms.ListViews;
 using Zenrilin.Windows.Forms.GroupBoxes;

@@ -1,5 +1,4 @@
 using System.ComponentModel;
-using Icarus.ResourceManager;
 
 namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts
 {

@@ -1,4 +1,4 @@
-using WelvaVan.Imaging;
+using EasyWeb.Imaging;
 using Zenrilin.Windows.Forms.Buttons;
 using WelvaVan.Imaging.Transform.Parameters;
 using System.ComponentModel;
