@@ -83,7 +83,7 @@ namespace DevExpress.XtraBars
     }
 
     /// <summary>The designer's list of links; turned into item links once, when first needed.</summary>
-    public class LinksInfo : IEnumerable<LinkPersistInfo>, IEnumerable
+    public partial class LinksInfo : IEnumerable<LinkPersistInfo>, IEnumerable
     {
         readonly List<LinkPersistInfo> _List = new List<LinkPersistInfo>();
         int _Created;
@@ -117,6 +117,7 @@ namespace DevExpress.XtraBars
         /// <summary>Adds a link for each entry not yet turned into one.</summary>
         internal void CreateLinks(BarItemLinkCollection links)
         {
+            _Links = links;
             for (; _Created < _List.Count; _Created++)
                 if (_List[_Created].Item != null) _List[_Created].CreateLink(links);
         }

@@ -18,7 +18,7 @@ namespace DevExpress.XtraEditors
     /// value typed.
     /// </summary>
     [ToolboxItem(true)]
-    public class TextEdit : TextBox, BaseEdit
+    public partial class TextEdit : TextBox, BaseEdit
     {
         /// <summary>The current value.</summary>
         protected object fEditValue;

@@ -13,6 +13,7 @@ using Tortadex.Application;
 using Tortadex.SharedItems;
 using Zenrilin.IO;
 using Zenrilin.Utils;
+using MimeTypes;
 
 namespace EasyWeb.Client.Standard.Editors.ImageFileItem
 {
@@ -116,10 +117,10 @@ namespace EasyWeb.Client.Standard.Editors.ImageFileItem
         {
           case DialogFileExistsResult.Cancel:
             return;
-          case DialogFileExistsResult.Replace:
+          case DialogFileExistsResult.Overwrite:
             File.Delete(vFileName);
             break;
-          case DialogFileExistsResult.KeepBoth:
+          case DialogFileExistsResult.RenameAutomagic:
             int? vFileIndex = FileUtils.ResolveNextFileIndex(vFileName, true);
             // Inserts the index before the extension, so "photo.png" with index 2 becomes "photo
             // (2).png". A null index leaves the name unchanged.

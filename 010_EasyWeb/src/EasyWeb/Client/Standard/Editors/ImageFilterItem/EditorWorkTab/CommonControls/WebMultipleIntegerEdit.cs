@@ -338,7 +338,6 @@ namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.CommonCo
             OnValueChanged(this);
         }
 
-        public delegate void ValueChangedDelegate(Control sender);
         public event ValueChangedDelegate ValueChanged;
         void OnValueChanged(Control sender)
         {

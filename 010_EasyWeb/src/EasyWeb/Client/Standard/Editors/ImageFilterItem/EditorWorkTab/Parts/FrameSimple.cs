@@ -47,7 +47,7 @@ namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts
         /// <summary>
         /// Gets the Name of the parameter type used in `styl rámečku` category.
         /// </summary>
-        protected override string ProcessorTypeName => !string.IsNullOrEmpty(this._ProcessorTypeName) ? this._ProcessorTypeName : (this._ProcessorTypeName = nameof (FilterFrameSimple));
+        protected override string ProcessorTypeName => !string.IsNullOrEmpty(this._ProcessorTypeName) ? this._ProcessorTypeName : (this._ProcessorTypeName = "FilterFrameSimple");
 
         protected override int GetPriority() => 1;
 

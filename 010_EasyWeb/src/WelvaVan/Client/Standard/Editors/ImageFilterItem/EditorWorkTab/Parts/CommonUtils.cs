@@ -5,6 +5,7 @@ using System.Text;
 using Zenrilin.Localization;
 using System.Drawing;
 using EasyWeb.Imaging;
+using EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts.Types;
 using System.CodeDom.Compiler;
 using System.ComponentModel;
 using System.Diagnostics;
@@ -765,6 +766,38 @@ namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts
             get
             {
                 return ResourceManager.GetString("ResizeImageType_NoChange", resourceCulture);
+            }
+        }
+
+        internal static string SwitchBoxPage_lblColorTopLeft
+        {
+            get
+            {
+                return ResourceManager.GetString("SwitchBoxPage_lblColorTopLeft", resourceCulture);
+            }
+        }
+
+        internal static string SwitchBoxPage_lblColorTopRight
+        {
+            get
+            {
+                return ResourceManager.GetString("SwitchBoxPage_lblColorTopRight", resourceCulture);
+            }
+        }
+
+        internal static string SwitchBoxPage_lblColorValuesBegin
+        {
+            get
+            {
+                return ResourceManager.GetString("SwitchBoxPage_lblColorValuesBegin", resourceCulture);
+            }
+        }
+
+        internal static string SwitchBoxPage_lblColorValuesEnd
+        {
+            get
+            {
+                return ResourceManager.GetString("SwitchBoxPage_lblColorValuesEnd", resourceCulture);
             }
         }
     }

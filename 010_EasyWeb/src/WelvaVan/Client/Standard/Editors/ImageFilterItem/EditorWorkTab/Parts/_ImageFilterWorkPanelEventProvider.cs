@@ -1,10 +1,5 @@
 using EasyWeb.Imaging;
-using Zenrilin.Windows.Forms.TextBoxes;
-using Zenrilin.Windows.Forms.ListViews;
-using Zenrilin.Windows.Forms.GroupBoxes;
 using Zenrilin.Windows.Forms;
-using Zenrilin.Windows.Forms.ExtendedControls;
-using Centaur.Managers;
 
 
 namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts

@@ -1,6 +1,6 @@
 using System.ComponentModel;
 
-namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts
+namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts.Types
 {
 	/// <summary>
 	/// Explicit values 0 to 3 keep each kind's number fixed if members move. Names shown to users

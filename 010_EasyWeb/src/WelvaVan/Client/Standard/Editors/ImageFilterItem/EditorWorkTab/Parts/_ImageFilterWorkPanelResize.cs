@@ -1,8 +1,5 @@
 using EasyWeb.Imaging;
-using Zenrilin.Windows.Forms.Buttons;
-using WelvaVan.Imaging.Transform.Parameters;
 using System.ComponentModel;
-using Icarus.ResourceManager;
 
 namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts
 {
