@@ -40,6 +40,7 @@ namespace CentaurServer
             new Services.FilesService(filesPath).Register(_Actions);
             new ElraLorHandler().Register(_Actions);
             new EasyWebSiteMapHandler().Register(_Actions);
+            new EasyWebStandardHandler().Register(_Actions);
         }
 
         public ResponseLogin CentaurLogin(string userName, string password, InfoParam[] @params)

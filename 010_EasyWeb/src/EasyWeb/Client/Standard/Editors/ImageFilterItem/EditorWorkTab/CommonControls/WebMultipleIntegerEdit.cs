@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Utils;
-using DevExpress.Utils.Serializing;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Drawing;
 using DevExpress.XtraEditors.Registrator;
@@ -339,7 +338,6 @@ namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.CommonCo
             OnValueChanged(this);
         }
 
-        public delegate void ValueChangedDelegate(Control sender);
         public event ValueChangedDelegate ValueChanged;
         void OnValueChanged(Control sender)
         {
