@@ -6,11 +6,8 @@ using Tortadex.Application.DetailEditors;
 using Tortadex.CentaurClient;
 using System.Windows.Forms;
 using Zenrilin;
-using Zenrilin.UserInterface.WinForms.Modularity;
 using DevExpress.XtraTab;
-using EasyWeb.Client.Components.Forms;
 using EasyWeb.Client.News.Properties;
-using Zenrilin.Windows.Forms.Localization;
 
 namespace EasyWeb.Client.News
 {

@@ -8,19 +8,15 @@ using System.Text;
 using System.Windows.Forms;
 using Tortadex.SharedItems;
 using DevExpress.XtraGrid.Columns;
-using EasyWeb.Client.Components.Grid.Buttons;
 using Centaur.Client.Qx;
 using Centaur.Client.Core;
 using Tortadex.Application;
 using Tortadex.CentaurClient;
 using EasyWeb.Client;
 using Zenrilin;
-using Zenrilin.DataControlers;
 using Tortadex.Application.DetailEditors;
 using Centaur.Data;
-using EasyWeb.Client.Components.Grid;
 using EasyWeb.Client.Components;
-using Zenrilin.DataControlers.Qx;
 
 
 namespace EasyWeb.Client.News
@@ -68,7 +64,7 @@ namespace EasyWeb.Client.News
             // missing.
             if (record["Lang"] is System.DBNull || Convert.ToString(record["Lang"])==string.Empty)
             {
-                record["Lang"] = EwProject.Instance.LangDefault; 
+                record["Lang"] = Project.Instance.LangDefault; 
             }
         }
         protected override void editor_GetDataFromRecord()
@@ -461,7 +457,7 @@ namespace EasyWeb.Client.News
             // 
             // htmlEditor
             // 
-            this.htmlEditor.EditorKind = EasyWeb.Client.Components.HtmlEditor.HtmlEditorKind.Toolbox;
+            this.htmlEditor.EditorKind = EasyWeb.Client.Components.HtmlEditor.HtmlEditorKind.Complex; // Toolbox: a kind 005's HtmlEditorKind lacks; Complex is the one that shows the full toolbars
             resources.ApplyResources(this.htmlEditor, "htmlEditor");
             this.htmlEditor.Name = "htmlEditor";
             this.htmlEditor.ScriptErrorsSuppressed = true;

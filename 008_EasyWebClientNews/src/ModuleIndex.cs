@@ -14,7 +14,7 @@ namespace EasyWeb.Client.News
 {
     [ProvideClassReferences()]
     [Designer("Icarus.CentaurClient.DesignConnections.ModuleIndexDesigner, Icarus.CentaurClient")]
-    public class ModuleIndex : Component
+    public class ModuleIndex : Component, IIcarusPluginIndexObject
     {
         /// <summary>
         ///  moudle will connects to QX module with this name
@@ -34,6 +34,14 @@ namespace EasyWeb.Client.News
                 _QxModule.Connection = CentaurProvider.Connection;
 
             return _QxModule;
+        }
+
+        /// <summary>
+        /// The module index is the plug-in's index object; it implements no further interfaces.
+        /// </summary>
+        public T GetInterfaceImpl<T>() where T : class
+        {
+            return this as T;
         }
 
         #region --- References ---

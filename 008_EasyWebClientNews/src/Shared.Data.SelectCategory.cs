@@ -9,7 +9,6 @@ using Tortadex.Application.Data;
 using Zenrilin;
 using Zenrilin.Windows.Forms;
 
-using Centaur.Core;
 using Centaur.Client.Qx;
 using DevExpress.XtraEditors;
 using EasyWeb.Client;

@@ -9,15 +9,11 @@ using DevExpress.XtraEditors.Controls;
 
 using Tortadex.Application;
 using Tortadex.CentaurClient;
-using Tortadex.SharedItems.WorkTabView;
 using Zenrilin.Windows.Forms.DevExpress;
 
 using Zenrilin.Utils;
 
-using EasyWeb.Components;
-using EasyWeb.PropertyEditors;
 using EasyWeb.Client.News.Properties;
-using EasyWeb.TabEditors;
 using Centaur.Client;
 using Centaur.Data;
 
@@ -131,7 +127,7 @@ namespace EasyWeb.Client.News
 
         private void TestWorkTab_Load(object sender, EventArgs e)
         {
-            menu_UrlMapsDialog.Glyph = EasyWeb.Client.Resources.Actions.Images.Link;
+            menu_UrlMapsDialog.Glyph = EasyWeb.Client.Icons.ActionImages.Link;
 
             // barManager Controller
             barManager.Controller = moduleIndex.SharedResources.BarAndDockingControllerMain;
@@ -192,7 +188,7 @@ namespace EasyWeb.Client.News
                 Guid wNewsGuid = (Guid)wRow["Id"];
 
                 Params wParams;
-                if (EwProject.Instance.ItemExists(wNewsGuid, out wParams))
+                if (Project.Instance.ItemExists(wNewsGuid, out wParams))
                 {
                     wExecuteEditor = true;
                 }
@@ -214,7 +210,7 @@ namespace EasyWeb.Client.News
                 //
                 if (wExecuteEditor)
                 {
-                    IProjectTreeNode wProjectTreeNode = EwProject.Instance.GetOrLoadItemTreeNode(wNewsGuid);
+                    IProjectTreeNode wProjectTreeNode = Project.Instance.GetOrLoadItemTreeNode(wNewsGuid);
                     if (wProjectTreeNode != null)
                     {
                         Guid[] wVersionGuidList = wProjectTreeNode.GetVersionGuidList();
@@ -222,7 +218,7 @@ namespace EasyWeb.Client.News
                         // no versions nothing opens.
                         if (wVersionGuidList.Length > 0)
                         {
-                            EwProject.Instance.ExecuteEditor(wNewsGuid, wVersionGuidList[0], Convert.ToString(wRow["Lang"]));
+                            Project.Instance.ExecuteEditor(wNewsGuid, wVersionGuidList[0], Convert.ToString(wRow["Lang"]));
                         }
                     }
                 }
@@ -413,7 +409,7 @@ namespace EasyWeb.Client.News
                 Guid wNewsGuid = (Guid)wRow["Id"];
 
                 Params wParams;
-                wDetailExists = EwProject.Instance.ItemExists(wNewsGuid, out wParams);
+                wDetailExists = Project.Instance.ItemExists(wNewsGuid, out wParams);
             }
             // URL mapping needs an existing detail, so the menu item is enabled only once
             // ItemExists confirms one.
@@ -430,9 +426,9 @@ namespace EasyWeb.Client.News
 
                 Params wParams;
                 // Checked again on click because the detail can change between popup and click.
-                if (EwProject.Instance.ItemExists(wNewsGuid, out wParams))
+                if (Project.Instance.ItemExists(wNewsGuid, out wParams))
                 {
-                    IProjectTreeNode wProjectTreeNode = EwProject.Instance.GetOrLoadItemTreeNode(wNewsGuid);
+                    IProjectTreeNode wProjectTreeNode = Project.Instance.GetOrLoadItemTreeNode(wNewsGuid);
 
                     if (wProjectTreeNode != null)
                     {

@@ -8,7 +8,6 @@ using Tortadex.Application;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
-using DevExpress.Utils.Serializing;
 using DevExpress.XtraBars;
 using System.Windows.Forms;
 

@@ -41,5 +41,10 @@ namespace EasyWeb.Client.News.Editors
 				return _Instance;
 			}
 		}
+
+		public override IItemEditor CreateItemEditor(IProjectTreeNode aNode)
+		{
+			return new NewsCategoryItem.ItemEditor(aNode);
+		}//(IProjectTreeNode aNode)
 	}
 }

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using EasyWeb.Client.News.Editors.NewsListItem;
 using EasyWeb.Client.News.Properties;
 using EasyWeb.Interfaces;
-using Tortadex.Application.Spi;
 using Tortadex.Application;
 
 namespace EasyWeb.Client.News.Editors

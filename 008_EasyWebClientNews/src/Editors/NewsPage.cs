@@ -1,14 +1,11 @@
 using Centaur;
 using DevExpress.XtraEditors;
-using EasyWeb.Client.News.Editors.NewsPageItem.EditorWorkTab;
+using EasyWeb.Client.News.Editors.NewsPageItem.EditorControl;
 using EasyWeb.Client.News.Editors.NewsPageStyleItem;
 using EasyWeb.Client.News.Properties;
 using EasyWeb.Interfaces;
-using EasyWeb.Searches.Wizards;
 using Tortadex.Application;
-using Tortadex.Application.Spi;
 using System.Drawing;
-using EasyWeb.Client.Standard;
 
 namespace EasyWeb.Client.News.Editors
 {

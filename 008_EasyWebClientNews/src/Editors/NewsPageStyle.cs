@@ -3,7 +3,6 @@ using EasyWeb.Client.News.Editors.NewsPageStyleItem;
 using EasyWeb.Client.News.Properties;
 using EasyWeb.Interfaces;
 using Tortadex.Application;
-using Tortadex.Application.Spi;
 
 namespace EasyWeb.Client.News.Editors
 {

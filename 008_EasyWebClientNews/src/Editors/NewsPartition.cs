@@ -30,7 +30,7 @@ namespace EasyWeb.Client.News.Editors
 			CanCreateByUser = false;
 			// Tree visibility comes from the ew_news permission and is fixed when this singleton
 			// is first created.
-			IsVisibleInProject = EwProject.Instance.CheckEasyWebPermSystem("ew_news", "show_in_project_tree");
+			IsVisibleInProject = Project.Instance.CheckEasyWebPermSystem("ew_news", "show_in_project_tree");
 
 			ContentType = ItemContentType.Php;
 			ItemFlags = ItemTypeFlags.CanHaveChildren | ItemTypeFlags.CanPaste;
@@ -43,5 +43,14 @@ namespace EasyWeb.Client.News.Editors
 				return _Instance;
 			}
 		}
+
+		/// <summary>
+		/// A partition is a folder of categories with no content of its own, so it has no item
+		/// editor; the project tree and the item browser pass over a node without one.
+		/// </summary>
+		public override IItemEditor CreateItemEditor(IProjectTreeNode aNode)
+		{
+			return null;
+		}//(IProjectTreeNode aNode)
 	}
 }

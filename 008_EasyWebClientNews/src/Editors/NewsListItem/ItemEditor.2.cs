@@ -21,10 +21,10 @@ namespace EasyWeb.Client.News.Editors.NewsListItem
 
     public override void ExecuteItemEditor(Guid aGuidVersion, string aLanguangeContextStart)
     {
-      VersionInfo item = EwProject.Instance.GetVersionInfo(aGuidVersion);
+      VersionInfo item = Project.Instance.GetVersionInfo(aGuidVersion);
       // Opens the news list editor in normal mode, starting in the given language context.
       VersionEditContext context = new VersionEditContext(this, typeof(EditorControl.Editor_NewsList), item, EditorExecuteType.NormalExecute, aLanguangeContextStart);
-      EwProject.Instance.ExecuteEditor(context);
+      Project.Instance.ExecuteEditor(context);
     }
 
     #endregion

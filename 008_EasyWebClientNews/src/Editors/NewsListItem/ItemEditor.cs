@@ -33,13 +33,13 @@ namespace EasyWeb.Client.News.Editors.NewsListItem
         public override void ExecuteItemEditor(Guid aGuidVersion, string aLanguangeContextStart)
         {
 			// подготовим информацию о версии
-			VersionInfo lVersionInfo = EwProject.Instance.GetVersionInfo(aGuidVersion);
+			VersionInfo lVersionInfo = Project.Instance.GetVersionInfo(aGuidVersion);
 
 			// подготовим контекст, для версионного редактора
 			VersionEditContext lVersionEditContext = new VersionEditContext(this, typeof(EditorWorkTab.Editor_NewsList), lVersionInfo, EditorExecuteType.Default, aLanguangeContextStart);
 
 			// выполняем редактор
-			EwProject.Instance.ExecuteEditor(lVersionEditContext);
+			Project.Instance.ExecuteEditor(lVersionEditContext);
         }//(Guid aGuidVersion, string aLanguangeContextStart)
     }//class ItemEditor
 

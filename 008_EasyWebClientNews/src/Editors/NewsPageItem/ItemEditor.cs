@@ -1,20 +1,12 @@
 using Centaur;
-using EasyWeb.Client.Standard;
 using EasyWeb.Client.News.Properties;
 using EasyWeb.Interfaces;
 using Tortadex.Application;
-using Tortadex.Application.Spi;
 using System;
 using EasyWeb.Client.News.EwComponents.NewsList;
-using EasyWeb.Explorers.ItemLinksSearch;
 using EasyWeb.Interfaces.EwComponents;
-using EasyWeb.Searches.SpecializedWizards.Lite;
-using EasyWeb.Searches.Wizards;
-using Tortadex.Application.Sdi;
-using Icarus.Tasks;
 using Zenrilin;
 using Zenrilin.Xml;
-using Zenrilin.Xml.Tree;
 
 namespace EasyWeb.Client.News.Editors.NewsPageItem
 {
@@ -41,13 +33,13 @@ namespace EasyWeb.Client.News.Editors.NewsPageItem
         public override void ExecuteItemEditor(Guid aGuidVersion, string aLanguangeContextStart)
         {
 			// подготовим информацию о версии
-			VersionInfo lVersionInfo = EwProject.Instance.GetVersionInfo(aGuidVersion);
+			VersionInfo lVersionInfo = Project.Instance.GetVersionInfo(aGuidVersion);
 
 			// подготовим контекст, для версионного редактора
-			VersionEditContext lVersionEditContext = new VersionEditContext(this, typeof(EditorWorkTab.Editor_NewsPage), lVersionInfo, EditorExecuteType.Default, aLanguangeContextStart);
+			VersionEditContext lVersionEditContext = new VersionEditContext(this, typeof(EditorControl.Editor_NewsPage), lVersionInfo, EditorExecuteType.Default, aLanguangeContextStart);
 
 			// выполняем редактор
-			EwProject.Instance.ExecuteEditor(lVersionEditContext);
+			Project.Instance.ExecuteEditor(lVersionEditContext);
         }//(Guid aGuidVersion, string aLanguangeContextStart)
 
     }//class ItemEditor

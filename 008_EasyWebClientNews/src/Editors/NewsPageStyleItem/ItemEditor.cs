@@ -1,11 +1,8 @@
 using System;
 using Centaur;
 using EasyWeb.Client.News.Editors.NewsPageStyleItem.EditorWorkTab;
-using EasyWeb.Explorers.ItemLinksSearch;
 using EasyWeb.Interfaces;
-using EasyWeb.Searches.Wizards;
 using Tortadex.Application;
-using Tortadex.Application.Spi;
 
 namespace EasyWeb.Client.News.Editors.NewsPageStyleItem
 {
@@ -31,13 +28,13 @@ namespace EasyWeb.Client.News.Editors.NewsPageStyleItem
         public override void ExecuteItemEditor(Guid aGuidVersion, string aLanguangeContextStart)
         {
 			// подготовим информацию о версии
-			VersionInfo lVersionInfo = EwProject.Instance.GetVersionInfo(aGuidVersion);
+			VersionInfo lVersionInfo = Project.Instance.GetVersionInfo(aGuidVersion);
 
 			// подготовим контекст, для версионного редактора
 			VersionEditContext lVersionEditContext = new VersionEditContext(this, typeof(Editor_NewsPageStyle), lVersionInfo, EditorExecuteType.Default, aLanguangeContextStart);
 
 			// выполняем редактор
-			EwProject.Instance.ExecuteEditor(lVersionEditContext);
+			Project.Instance.ExecuteEditor(lVersionEditContext);
         }//(Guid aGuidVersion, string aLanguangeContextStart)
     }//class ItemEditor
 

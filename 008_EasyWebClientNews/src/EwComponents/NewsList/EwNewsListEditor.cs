@@ -1,12 +1,10 @@
 using EasyWeb.Client.EwComponents;
-using EasyWeb.Client.EwComponents.PropertiesControls;
 using EasyWeb.Client.News.Properties;
 using EasyWeb.Interfaces.EwComponents;
 using System;
 using System.Collections.Generic;
 using System.Xml.Linq;
 using System.Xml.XPath;
-using EasyWeb.Client.EwComponents.Designer;
 using Zenrilin.Xml;
 
 namespace EasyWeb.Client.News.EwComponents.NewsList
@@ -21,7 +19,8 @@ namespace EasyWeb.Client.News.EwComponents.NewsList
         {
             CanEditByEditorControl = true;
             Icon = Editors.NewsList.Instance.Icon;
-            Flags = EwComponentEditorFlags.CanEditLinks | EwComponentEditorFlags.CanEditText;
+            // CanEditLinks | CanEditText: flags 005's EwComponentEditorFlags lacks (nothing there reads them)
+            Flags = EwComponentEditorFlags.None;
         }//()
 
         public override EwComponentPreviewData CreateWysiwygPreview(EwComponentData aComponentData, EditLinksTranslator aEditLinksTranslator)

@@ -5,17 +5,8 @@ namespace EasyWeb.Client.News.Editors.NewsListItem.EditorControl
     using System.Windows.Forms;
     using DevExpress.XtraEditors;
     using DevExpress.XtraEditors.Controls;
-    using EasyWeb.Client.Standard.Applications;
-    using EasyWeb.Client.Standard.Editors;
-    using Zenrilin.UserInterface;
-    using Zenrilin.UserInterface.WizardFramework;
     using Zenrilin;
-    using Zenrilin.UserInterface.ClientFramework;
-    using Zenrilin.Globalization;
     using System.Drawing.Design;
-    using Zenrilin.UserInterface.DataEditing;
-    using Zenrilin.Net;
-    using Zenrilin.FieldCategory;
 
     public class Editor_NewsList : EditorControlProjectItemBase
     {
@@ -293,9 +284,9 @@ namespace EasyWeb.Client.News.Editors.NewsListItem.EditorControl
             this.label5 = new System.Windows.Forms.Label();
             this.edit_MaxCount = new DevExpress.XtraEditors.SpinEdit();
             this.edit_EwNwsCategory = new DevExpress.XtraEditors.LookUpEdit();
-            this.sd_SelectCategory = new EasyWeb.Client.News.Editors.NewsListItem.EditorControl.SharedDataSelectCategory();
+            this.sd_SelectCategory = new EasyWeb.Client.News.SharedDataSelectCategory();
             this.edit_Lang = new DevExpress.XtraEditors.LookUpEdit();
-            this.sd_SelectLang = new EasyWeb.Client.News.Editors.NewsListItem.EditorControl.SharedDataSelectLanguage();
+            this.sd_SelectLang = new EasyWeb.Client.SharedDataSelectLanguage();
             this.label11 = new System.Windows.Forms.Label();
             this.label1 = new System.Windows.Forms.Label();
             this.label7 = new System.Windows.Forms.Label();

@@ -36,7 +36,7 @@ namespace EasyWeb.Client.News.Editors.NewsPageItem.EditorControl
       this.label9 = new System.Windows.Forms.Label();
       this.label10 = new System.Windows.Forms.Label();
       this.edit_HtmlTitle = new DevExpress.XtraEditors.TextEdit();
-      this.moduleIndex = new EasyWeb.Client.Standard.ModuleIndex();
+      this.moduleIndex = new EasyWeb.Client.News.ModuleIndex();
       this.edit_PageDescription = new DevExpress.XtraEditors.MemoEdit();
       this.label7 = new System.Windows.Forms.Label();
       this.edit_KeyWords = new DevExpress.XtraEditors.MemoEdit();
@@ -413,7 +413,7 @@ namespace EasyWeb.Client.News.Editors.NewsPageItem.EditorControl
     private DevExpress.XtraTab.XtraTabControl tabControl;
     private DevExpress.XtraTab.XtraTabPage tabPage_Content;
     private DevExpress.XtraTab.XtraTabPage tabPage_Properties;
-    private EasyWeb.Client.Standard.ModuleIndex moduleIndex;
+    private EasyWeb.Client.News.ModuleIndex moduleIndex;
     private DevExpress.XtraEditors.TextEdit edit_Title;
     private System.Windows.Forms.Label label3;
     private EasyWeb.Client.Components.Edits.EditSelectItemOfTypeTree depItem_Template;

@@ -2,11 +2,9 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using Centaur.Application;
 using Centaur.Data;
 using EasyWeb.Client.Components;
 using Tortadex.Application;
-using Icarus.SharedResources;
 
 using DevExpress.XtraEditors;
 
@@ -212,7 +210,7 @@ namespace EasyWeb.Client.News.Editors.NewsPageItem.EditorControl
     protected override void StateActive()
     {
       // Standardní postup
-      EasyWeb.Client.EwProject.Instance.ConstructEditorToolPanels(this.panelsContainer, new string[] { "projectBrowser" });
+      EasyWeb.Client.Project.Instance.ConstructEditorToolPanels(this.panelsContainer, new string[] { "projectBrowser" });
     }
     /// <summary>
     /// Zavedení oken v režimu Neaktivní
