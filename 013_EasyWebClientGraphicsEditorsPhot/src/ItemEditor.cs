@@ -21,9 +21,9 @@ namespace EasyWeb.Client.Graphics.Editors.PhotoPictureItem
 
 		public override void ExecuteItemEditor(Guid aGuidVersion, string aLanguangeContextStart)
 		{
-			VersionInfo version = EwProject.Instance.GetVersionInfo(aGuidVersion);
+			VersionInfo version = Project.Instance.GetVersionInfo(aGuidVersion);
 			VersionEditContext editorContext = new VersionEditContext(this, typeof(EditorControl.Editor_PhotoPicture), version, EditorExecuteType.InEditor, aLanguangeContextStart);
-			EwProject.Instance.ExecuteEditor(editorContext);
+			Project.Instance.ExecuteEditor(editorContext);
 		}
 
 		public override List<PasteVariant> GetPasteVariants(PasteTargetType aTargetType)

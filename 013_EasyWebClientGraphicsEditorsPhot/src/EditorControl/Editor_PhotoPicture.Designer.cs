@@ -125,7 +125,7 @@ namespace EasyWeb.Client.Graphics.Editors.PhotoPictureItem.EditorControl
 			// edit_Title
 			// 
 			resources.ApplyResources(this.edit_Title, "edit_Title");
-			this.edit_Title.EditType = EasyWeb.Client.Components.Edits.EditLangContext.LangContextEditType.Text;
+			this.edit_Title.EditType = EasyWeb.Client.Components.Edits.EditLangContext.LangContextEditType.TextEdit;
 			this.edit_Title.EditValue = "";
 			this.edit_Title.Mask = null;
 			this.edit_Title.MaxLength = 0;

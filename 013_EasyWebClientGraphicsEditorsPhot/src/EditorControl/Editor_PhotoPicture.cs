@@ -1,8 +1,6 @@
 using System;
 using System.Xml;
-using EasyWeb.Client.Graphics.EwComponents.PhotoPicture;
 using Tortadex.CentaurClient;
-using Tortadex.CentaurClient.Texts;
 using Tortadex.SharedItems;
 using Tortadex.SharedItems.FieldEditors;
 using System.Windows.Forms;
