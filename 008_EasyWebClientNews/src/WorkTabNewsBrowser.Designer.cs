@@ -136,11 +136,6 @@ namespace EasyWeb.Client.News
             this.gridControl.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] {
             this.gridViewMain});
             // 
-            // bsData
-            // 
-            this.bsData.DataMember = "TableGrid";
-            this.bsData.DataSource = this.dataSet;
-            // 
             // dataSet
             // 
             this.dataSet.DataSetName = "DataSet";
@@ -191,6 +186,7 @@ namespace EasyWeb.Client.News
             // tableGrid_EwNwsCategoryId
             // 
             this.tableGrid_EwNwsCategoryId.ColumnName = "EwNwsCategoryId";
+            this.tableGrid_EwNwsCategoryId.DataType = typeof(System.Guid);
             // 
             // tableGrid_Title
             // 
@@ -293,6 +289,11 @@ namespace EasyWeb.Client.News
             // dataColumn1
             // 
             this.dataColumn1.ColumnName = "TextStripped";
+            // 
+            // bsData (after the table it shows is in the data set: a data member the source lacks is dropped)
+            // 
+            this.bsData.DataSource = this.dataSet;
+            this.bsData.DataMember = "TableGrid";
             // 
             // gridViewMain
             // 
@@ -733,10 +734,10 @@ namespace EasyWeb.Client.News
             this.Load += new System.EventHandler(this.TestWorkTab_Load);
             this.OnStateRead += new Tortadex.Application.OnStateReadHandler(this.WorkTab_NewsBrowser_OnStateRead);
             this.OnStateWrite += new Tortadex.Application.OnStateWriteHandler(this.WorkTab_NewsBrowser_OnStateWrite);
-            ((System.ComponentModel.ISupportInitialize)(this.gridControl)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.bsData)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.dataSet)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.tableGrid)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dataSet)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.bsData)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gridControl)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.gridViewMain)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.standardCheck)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.tableViewManager)).EndInit();
