@@ -41,6 +41,7 @@ namespace CentaurServer
             new ElraLorHandler().Register(_Actions);
             new EasyWebSiteMapHandler().Register(_Actions);
             new EasyWebStandardHandler().Register(_Actions);
+            new NewsHandler().Register(_Actions);
         }
 
         public ResponseLogin CentaurLogin(string userName, string password, InfoParam[] @params)
