@@ -35,7 +35,9 @@ namespace DevExpress.XtraEditors
         [Browsable(false)]
         public object SelectedItem
         {
-            get { return SelectedIndex >= 0 ? EditValue : null; }
+            // The item of the list (which may differ from EditValue while it equals it, as a
+            // localized enum item equals its bare value).
+            get { int index = SelectedIndex; return index >= 0 ? Properties.Items[index] : null; }
             set { EditValue = value; }
         }
 

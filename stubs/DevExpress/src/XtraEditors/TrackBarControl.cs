@@ -44,6 +44,13 @@ namespace DevExpress.XtraEditors
             get { return "TrackBarControl"; }
         }
 
+        /// <summary>The position; a value outside Minimum..Maximum is brought to the nearest bound.</summary>
+        public new int Value
+        {
+            get { return base.Value; }
+            set { base.Value = Math.Max(Minimum, Math.Min(Maximum, value)); }
+        }
+
         [Bindable(true)]
         public object EditValue
         {

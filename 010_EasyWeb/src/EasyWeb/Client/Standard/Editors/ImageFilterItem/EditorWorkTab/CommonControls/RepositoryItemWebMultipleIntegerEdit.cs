@@ -569,6 +569,15 @@ namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.CommonCo
                 .ToString() : string.Empty;
         }
 
+        /// <summary>
+        /// A value given in code (a Size or Point, a number, text) is kept in the form typed text
+        /// is parsed to: the delimiter-joined integers.
+        /// </summary>
+        protected override object ConvertToEditValue(object aValue)
+        {
+            return DoParseEditValue(aValue).Value;
+        }
+
         protected override ConvertEditValueEventArgs DoParseEditValue(object aValue)
         {
             if (aValue != null)

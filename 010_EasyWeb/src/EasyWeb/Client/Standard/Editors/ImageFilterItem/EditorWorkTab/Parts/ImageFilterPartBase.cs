@@ -137,7 +137,7 @@ namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts
 
             // A missing Skip attribute is read as false here, so the part stays enabled;
             // GetXContent writes Skip as !Enabled, so the value round-trips.
-            this.Enabled = !aElement.GetAttributeBoolean("Skip");
+            this.Enabled = !aElement.GetAttributeBoolean("Skip", false);
             this.SetControlValues(aElement);
         }
 
