@@ -8,10 +8,13 @@ using System.Linq;
 using System.Xml.Linq;
 using Centaur.Data;
 using Centaur.TransportProtocol;
+using EasyWeb.Interfaces;
 
 namespace CentaurServer.Handlers
 {
     /// <summary>
+    /// Also the object function "resolve_relations" of the content versions (ResolveRelations),
+    /// for the ew_objects:function call of module ew_system.
     /// Table: ew_custom_components (Path of the control in the web, PropertiesXml: its editable
     /// properties, &lt;Properties&gt; holding Item and Group elements as the component editor reads
     /// them).
@@ -69,6 +72,33 @@ namespace CentaurServer.Handlers
                 }
             }
             context.WriteBlock(response);
+        }
+
+        /// <summary>
+        /// Object function "resolve_relations" of a page version (010's page editor asks it for the
+        /// style its HTML is edited with). Params lang, style, menu, template: the item ids the
+        /// editor has chosen, empty when none. Answer: style, the style item (the chosen one), and
+        /// style_version, its active version in lang or else its active version for any language
+        /// (none when it has neither).
+        /// </summary>
+        public static Params ResolveRelations(DataStore store, Params parameters)
+        {
+            var result = new Params();
+            Guid style;
+            if (!parameters.Contains("style") || !Guid.TryParse(Convert.ToString(parameters["style"]), out style)
+                || store.Table("EwSysItem").Rows.Find(style) == null)
+                return result;
+            result.Add("style", DataType.String, style.ToString());
+
+            string lang = parameters.Contains("lang") ? Convert.ToString(parameters["lang"]) : string.Empty;
+            DataRow version = store.Table("EwSysItemVersion").Rows.Cast<DataRow>()
+                .Where(row => row["EwSysItemId"].Equals(style) && row["IsActive"] is bool active && active)
+                .OrderBy(row => string.Equals(Convert.ToString(row["Lang"]), lang, StringComparison.OrdinalIgnoreCase) ? 0 : 1)
+                .FirstOrDefault(row => string.Equals(Convert.ToString(row["Lang"]), lang, StringComparison.OrdinalIgnoreCase)
+                    || Convert.ToString(row["Lang"]) == EwUtils.LangAnyIdentifier);
+            if (version != null)
+                result.Add("style_version", DataType.String, version["Id"].ToString());
+            return result;
         }
     }
 }
