@@ -17,8 +17,7 @@ namespace EasyWeb.Client.EwComponents
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(EwComponentsContainer));
-            this.elementHostComponentsList = new System.Windows.Forms.Integration.ElementHost();
-            this.ewComponentsList = new EwComponentsList();
+            this.elementHostComponentsList = CreateComponentsListHost();
             this.barDockControlLeft = new DevExpress.XtraBars.BarDockControl();
             this.barDockControlRight = new DevExpress.XtraBars.BarDockControl();
             this.barDockControlBottom = new DevExpress.XtraBars.BarDockControl();
@@ -50,7 +49,6 @@ namespace EasyWeb.Client.EwComponents
             this.elementHostComponentsList.Controls.Add(this.barDockControlTop);
             resources.ApplyResources(this.elementHostComponentsList, "elementHostComponentsList");
             this.elementHostComponentsList.Name = "elementHostComponentsList";
-            this.elementHostComponentsList.Child = this.ewComponentsList;
             // 
             // barDockControlLeft
             // 

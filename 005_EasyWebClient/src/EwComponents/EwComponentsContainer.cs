@@ -22,8 +22,7 @@ namespace EasyWeb.Client.EwComponents
         /// </summary>
         private EwComponentsManager _ComponentsManager;
 
-        private System.Windows.Forms.Integration.ElementHost elementHostComponentsList;
-        private EwComponentsList ewComponentsList;
+        private System.Windows.Forms.Control elementHostComponentsList;
         private ModuleIndex moduleIndex;
 
         private BarButtonItem btn_Close;
@@ -51,9 +50,6 @@ namespace EasyWeb.Client.EwComponents
         public EwComponentsContainer()
         {
             InitializeComponent();
-            this.ewComponentsList.DoubleClick += new EventHandler(this.ewComponentsList_DoubleClick);
-            this.ewComponentsList.ShowPopupMenu += new EventHandler(this.ewComponentsList_ShowPopupMenu);
-            this.ewComponentsList.HotKey += new Tortadex.Application.HotKeyEventHandler(this.ewComponentsList_HotKey);
         }
 
         /// <summary>

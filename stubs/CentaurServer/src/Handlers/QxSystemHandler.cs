@@ -40,7 +40,8 @@ namespace CentaurServer.Handlers
         /// <summary>
         /// Block (Lines = [full id], Params = query params), bool hasConditions, [string
         /// &lt;QueryConditions&gt; xml, Params of the fval_N values]. Answer: the table format of
-        /// DataTransportUtils. A query param that names a column keeps the rows with that value.
+        /// DataTransportUtils. A query param that names a column (or that the query's PARAM_COLUMNS
+        /// maps to one) keeps the rows with that value.
         /// </summary>
         private static void QuerySelect(RequestContext context)
         {
@@ -57,9 +58,14 @@ namespace CentaurServer.Handlers
             DataRow query = FindDefinition(context, "qx_queries", request);
             DataTable table = context.Store.Table((string)query["TABLE_NAME"]);
             IEnumerable<DataRow> rows = table.Rows.Cast<DataRow>().Where(row => row.RowState != DataRowState.Deleted);
+            // PARAM_COLUMNS "param=column;…" names the column a param of another name filters.
+            Dictionary<string, string> paramColumns = Convert.ToString(query.Table.Columns.Contains("PARAM_COLUMNS") ? query["PARAM_COLUMNS"] : null)
+                .Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries).Select(pair => pair.Split('='))
+                .ToDictionary(pair => pair[0].Trim(), pair => pair[1].Trim(), StringComparer.OrdinalIgnoreCase);
             foreach (Param param in request.Params)
             {
-                DataColumn column = table.Columns[param.ParamName];
+                string columnName;
+                DataColumn column = table.Columns[paramColumns.TryGetValue(param.ParamName, out columnName) ? columnName : param.ParamName];
                 object value = param.Value;
                 if (column != null && value != null && !(value is DBNull))
                     rows = rows.Where(row => TableUtils.ValuesEqual(row[column], value)).ToList();
