@@ -20,6 +20,16 @@ namespace EasyWeb.Client.EwComponents
             get { return (EwComponentsList)_ComponentsList; }
         }
 
+        /// <summary>
+        /// Runs the action on the list when there is one; the list's type is named only inside the
+        /// action, so the caller runs where WPF can't.
+        /// </summary>
+        private void ComponentsList(Action<object> aAction)
+        {
+            if (_ComponentsList != null)
+                aAction(_ComponentsList);
+        }
+
         private Control CreateComponentsListHost()
         {
             try

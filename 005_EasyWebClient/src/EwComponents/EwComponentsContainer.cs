@@ -246,7 +246,7 @@ namespace EasyWeb.Client.EwComponents
             {
                 if (!cd.IsInplaceComponent)
                 {
-                    this.ewComponentsList.AddComponent(cd);
+                    ComponentsList(list => ((EwComponentsList)list).AddComponent(cd));
                 }
             }
 
@@ -260,7 +260,7 @@ namespace EasyWeb.Client.EwComponents
         {
             if (!aInstanceInfo.ComponentData.IsInplaceComponent)
             {
-                this.ewComponentsList.UpdateComponentInfoAfterEdit(aInstanceInfo.ComponentData);
+                ComponentsList(list => ((EwComponentsList)list).UpdateComponentInfoAfterEdit(aInstanceInfo.ComponentData));
             }
         }
 
@@ -268,7 +268,7 @@ namespace EasyWeb.Client.EwComponents
         {
             if (!aInstanceInfo.ComponentData.IsInplaceComponent)
             {
-                this.ewComponentsList.RemoveComponent(aInstanceInfo.ComponentData);
+                ComponentsList(list => ((EwComponentsList)list).RemoveComponent(aInstanceInfo.ComponentData));
             }
         }
 
