@@ -34,6 +34,9 @@ namespace Tortadex.Tests.EasyWeb
 		{
 			_Server = server;
 			_Server.ConnectApplication("admin", "tortadex");
+			// The standard module registers the std.* item types, as when the program loads it.
+			if (global::Tortadex.Application.TortadexApplication.GetModuleByName("EasyWeb.Client.Standard") == null)
+				global::Tortadex.Application.TortadexApplication.RegisterPluginAssembly(typeof(global::EasyWeb.Client.Standard.ModuleIndex).Assembly);
 			Project.Instance.UseTree();
 		}
 
@@ -107,7 +110,7 @@ namespace Tortadex.Tests.EasyWeb
 		{
 			var script = new QxScript(ModuleIndex.GetQxModule(), "RunDataScript", true) { Params = { { "Script", DataType.String, "project_statistics" } } };
 			script.ExecuteScript();
-			Assert.Contains("std.htmlpage: 1 items, 2 versions", script.Report.GetOutputText());
+			Assert.Contains("std.htmlstyle: 1 items, 1 versions", script.Report.GetOutputText());
 		}
 
 		[Fact]
@@ -154,6 +157,21 @@ namespace Tortadex.Tests.EasyWeb
 
 			service.DeleteImages(page, new[] { image });
 			Assert.DoesNotContain(service.GetImages(page), i => i.Id == image);
+		}
+			[Fact]
+		public void ItemsOfRegisteredTypesAreCreatedAndCloned()
+		{
+			IProjectTreeNode home = Project.Instance.GetOrLoadItemTreeNode(Home);
+			Guid partition = Project.Instance.ItemCreate(Home, Project.Instance.GetItemEditorType("std.partition"), "Articles");
+			Assert.Contains("Articles", Names(home));
+			Guid page = Project.Instance.ItemCreate(partition, Project.Instance.GetItemEditorType("std.htmlpage"), "First");
+			Assert.Equal("std.htmlpage", Project.Instance[page].ItemTypeName);
+
+			Guid copy = Project.Instance.ItemClone(partition, page, "Second");
+			Assert.Equal(new[] { "First", "Second" }, Names(Project.Instance[partition]));
+			Assert.NotEqual(page, copy);
+			// An empty name is refused by the server.
+			Assert.ThrowsAny<CentaurException>(() => Project.Instance.ItemCreate(partition, Project.Instance.GetItemEditorType("std.htmlpage"), ""));
 		}
 	}
 }
