@@ -41,6 +41,21 @@ namespace CentaurServer.Handlers
             actions[cModule + "project_item_version_set_active_flag"] = VersionSetActiveFlag;
             actions[cModule + "project_info_download"] = InfoDownload;
             actions[cModule + "project_info_upload"] = InfoUpload;
+            actions[cModule + "ew_components_load_types"] = ComponentTypes;
+        }
+
+        /// <summary>
+        /// Answer: ComponentTypes, the page component types (ComponentType, EditorClass — the client
+        /// class that edits them, "Type, Assembly" —, Name, BaseName, Description, Category).
+        /// </summary>
+        private static void ComponentTypes(RequestContext context)
+        {
+            context.ReadBlock();
+            DataTable types = context.Store.Table("ew_component_types").Copy();
+            types.TableName = "ComponentTypes";
+            var response = new BlockParamsObjects();
+            response.Params.Add("ComponentTypes", DataType.Object, types);
+            context.WriteBlock(response);
         }
 
         /// <summary>Answer: data (DataSet with "object_types") and properties (the main XML) when stored.</summary>
