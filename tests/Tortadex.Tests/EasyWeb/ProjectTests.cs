@@ -8,6 +8,7 @@ using Centaur.Client;
 using Centaur.Client.Qx;
 using Centaur.Data;
 using EasyWeb.Client;
+using EasyWeb.Client.EwComponents;
 using EasyWeb.Client.EwImages;
 using EasyWeb.Client.Forms.EwRouting;
 using EasyWeb.Interfaces;
@@ -172,6 +173,12 @@ namespace Tortadex.Tests.EasyWeb
 			Assert.NotEqual(page, copy);
 			// An empty name is refused by the server.
 			Assert.ThrowsAny<CentaurException>(() => Project.Instance.ItemCreate(partition, Project.Instance.GetItemEditorType("std.htmlpage"), ""));
+		}
+			[Fact]
+		public void PageComponentGetsTheEditorItsTypeNames()
+		{
+			Assert.IsType<global::EasyWeb.Client.Standard.EwComponents.StaticContent.StaticContentEditor>(EwComponentsTypesRegister.FindComponentEditor("StaticContent"));
+			Assert.Null(EwComponentsTypesRegister.FindComponentEditor("NoSuchComponent"));
 		}
 	}
 }
