@@ -42,6 +42,37 @@ namespace CentaurServer.Handlers
             actions[cModule + "project_info_download"] = InfoDownload;
             actions[cModule + "project_info_upload"] = InfoUpload;
             actions[cModule + "ew_components_load_types"] = ComponentTypes;
+            actions[cModule + "url_maps_set_item_url"] = UrlMapsSetItemUrl;
+        }
+
+        /// <summary>
+        /// Params ObjectIdentifier, Lang, UrlPath: the address of the object in the language (an
+        /// empty path removes it). Answer: ExistsAlready when another object has the path; then
+        /// nothing is changed.
+        /// </summary>
+        private static void UrlMapsSetItemUrl(RequestContext context)
+        {
+            Params request = context.ReadBlock().Params;
+            string objectIdentifier = Convert.ToString(request["ObjectIdentifier"]);
+            string lang = Convert.ToString(request.GetNullable("Lang"));
+            string urlPath = Convert.ToString(request.GetNullable("UrlPath")).Trim();
+            DataTable maps = context.Store.Table("EwSysUrlMap");
+            bool existsAlready = urlPath.Length > 0 && maps.Select().Any(row => string.Equals((string)row["UrlPath"], urlPath, StringComparison.OrdinalIgnoreCase)
+                && !string.Equals((string)row["ObjectIdentifier"], objectIdentifier, StringComparison.OrdinalIgnoreCase));
+            if (!existsAlready)
+            {
+                DataRow row = maps.Select().FirstOrDefault(r => string.Equals((string)r["ObjectIdentifier"], objectIdentifier, StringComparison.OrdinalIgnoreCase)
+                    && string.Equals(Convert.ToString(r["Lang"]), lang, StringComparison.OrdinalIgnoreCase));
+                if (urlPath.Length == 0)
+                    row?.Delete();
+                else if (row == null)
+                    maps.Rows.Add(Guid.NewGuid(), objectIdentifier, lang, urlPath);
+                else
+                    row["UrlPath"] = urlPath;
+            }
+            var response = new BlockParamsObjects();
+            response.Params.Add("ExistsAlready", DataType.Bool, existsAlready);
+            context.WriteBlock(response);
         }
 
         /// <summary>
