@@ -35,9 +35,9 @@ namespace Tortadex.Tests.EasyWeb
 		{
 			_Server = server;
 			_Server.ConnectApplication("admin", "tortadex");
-			// The standard module registers the std.* item types, as when the program loads it.
-			if (global::Tortadex.Application.TortadexApplication.GetModuleByName("EasyWeb.Client.Standard") == null)
-				global::Tortadex.Application.TortadexApplication.RegisterPluginAssembly(typeof(global::EasyWeb.Client.Standard.ModuleIndex).Assembly);
+			// The standard module (its std.* item types) is registered as when the program loads it;
+			// registering a module twice does nothing.
+			global::Tortadex.Application.TortadexApplication.RegisterPluginAssembly(typeof(global::EasyWeb.Client.Standard.ModuleIndex).Assembly);
 			Project.Instance.UseTree();
 		}
 
@@ -179,6 +179,18 @@ namespace Tortadex.Tests.EasyWeb
 		{
 			Assert.IsType<global::EasyWeb.Client.Standard.EwComponents.StaticContent.StaticContentEditor>(EwComponentsTypesRegister.FindComponentEditor("StaticContent"));
 			Assert.Null(EwComponentsTypesRegister.FindComponentEditor("NoSuchComponent"));
+		}
+			[Fact]
+		public void FieldEditorsAreFoundByTheNamesTheModuleRegisters()
+		{
+			// The init class the module names runs when the program loads it.
+			global::EasyWeb.Client.Components.FieldEditors.PluginFieldEditors.PluginInitialize();
+			var tags = global::Tortadex.SharedItems.FieldEditors.FieldEditorsRegister.Create("EasyWeb.Tags");
+			Assert.IsType<global::EasyWeb.Client.Components.FieldEditors.FieldEditTags>(tags);
+			Assert.IsType<global::EasyWeb.Client.Components.Edits.EditSelectItemOfTypeTree>(global::Tortadex.SharedItems.FieldEditors.FieldEditorsRegister.Create("EasyWeb.ProjectItemOfTypeTree"));
+			// The tags editor keeps the tags in their stored form.
+			tags.EditValue = TagsHelper.ConvertTagsToDbValue("red, blue", false);
+			Assert.Equal(TagsHelper.ConvertTagsToDbValue("red, blue", false), tags.EditValue);
 		}
 	}
 }
