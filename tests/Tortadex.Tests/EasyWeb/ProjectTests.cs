@@ -192,5 +192,24 @@ namespace Tortadex.Tests.EasyWeb
 			tags.EditValue = TagsHelper.ConvertTagsToDbValue("red, blue", false);
 			Assert.Equal(TagsHelper.ConvertTagsToDbValue("red, blue", false), tags.EditValue);
 		}
+			[Fact]
+		public void CustomFieldsConfigurationIsWrittenToXmlAndReadBack()
+		{
+			var fields = new global::EasyWeb.Client.Components.CustomFields.CustomFieldsConfig();
+			var note = new global::EasyWeb.Client.Components.CustomFields.FieldConfigText("Note", "Note", 200);
+			fields.AddField(note);
+			note.Enabled = true;
+			note.Caption = "Remark";
+			note.PosIndex = 3;
+			string xml = fields.SaveToConfigurationObject().SerializeToString();
+
+			var loaded = new global::EasyWeb.Client.Components.CustomFields.CustomFieldsConfig();
+			var loadedNote = new global::EasyWeb.Client.Components.CustomFields.FieldConfigText("Note", "Note", 200);
+			loaded.AddField(loadedNote);
+			loaded.CreateByConfigurationObject(global::EasyWeb.Interfaces.Configuration.EwConfigurationXml.Deserialize<global::EasyWeb.Interfaces.Configuration.CustomFields.CustomFieldsConfiguration>(xml));
+			Assert.True(loadedNote.Enabled);
+			Assert.Equal("Remark", loadedNote.Caption);
+			Assert.Equal(3, loadedNote.PosIndex);
+		}
 	}
 }
