@@ -10,19 +10,23 @@ namespace Zenrilin {
 	[Serializable()]
 	public class NamedParams : Dictionary<String, Object>, INamedValueArrayProvider {
 
-		public NamedParams() { }
+		/// <summary>
+		/// Names are matched ignoring case: the detail editors look keys up lower-cased, the lists hand
+		/// them over in their column names.
+		/// </summary>
+		public NamedParams() : base(StringComparer.OrdinalIgnoreCase) { }
 
 		/// <summary>
 		/// Copies the pairs; a later pair with the same name replaces an earlier one.
 		/// </summary>
-		public NamedParams(IEnumerable<KeyValuePair<String, Object>> aSource) {
+		public NamedParams(IEnumerable<KeyValuePair<String, Object>> aSource) : this() {
 			this.AddFrom(aSource);
 		}
 
 		/// <summary>
 		/// Takes every column of the row by its column name.
 		/// </summary>
-		public NamedParams(DataRow aDataRow) {
+		public NamedParams(DataRow aDataRow) : this() {
 			if (aDataRow != null) {
 				foreach (DataColumn col in aDataRow.Table.Columns) { this[col.ColumnName] = aDataRow[col]; }
 			}
@@ -31,7 +35,7 @@ namespace Zenrilin {
 		/// <summary>
 		/// Pairs given inline: name, value, name, value, ...
 		/// </summary>
-		public NamedParams(params Object[] aNamesAndValues) {
+		public NamedParams(params Object[] aNamesAndValues) : this() {
 			if (aNamesAndValues == null) { return; }
 			if (aNamesAndValues.Length % 2 != 0) { throw new ArgumentException("NamedParams: names and values have to be given in pairs !", "aNamesAndValues"); }
 			for (int i = 0; i < aNamesAndValues.Length; i += 2) {
