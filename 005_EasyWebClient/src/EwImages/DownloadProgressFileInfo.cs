@@ -11,6 +11,7 @@ namespace EasyWeb.Client.EwImages
   public class DownloadProgressFileInfo:Tools.ProgressInfo.ProgressInfoItem
   {
     public string FileName{get;set;}
+    public string FilePath{get;set;}
     public long FileSize{get;set;}
     public Guid Guid{get;set;}
     public override string ActionName

@@ -8,6 +8,7 @@ namespace EasyWeb.Client.Tools.Download {
 
 	using EasyWeb.Client.Dialogs;
 	using EasyWeb.Client.EwFiles;
+	using EasyWeb.Client.EwImages;
 	using EasyWeb.Client.Tools.ProgressInfo;
 	using Resources = EasyWeb.Client.Properties.Resources;
 	using EasyWeb.Shared.EwFiles;
