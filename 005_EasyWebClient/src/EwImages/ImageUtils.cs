@@ -49,7 +49,11 @@ namespace EasyWeb.Client.EwImages {
         /// </summary>
         public static Image ResizeImage(Image image, Size size, bool opaqueBackground) {
             Bitmap result = new Bitmap(size.Width, size.Height, opaqueBackground ? PixelFormat.Format24bppRgb : PixelFormat.Format32bppArgb);
-            result.SetResolution(image.HorizontalResolution, image.VerticalResolution);
+            // A bitmap made in memory or copied from a loaded image may have no resolution (0 under
+            // Mono's GDI+), which SetResolution refuses; the result then keeps its own.
+            if(image.HorizontalResolution > 0 && image.VerticalResolution > 0) {
+                result.SetResolution(image.HorizontalResolution, image.VerticalResolution);
+            }
             using(Graphics graphics = Graphics.FromImage(result)) {
                 graphics.Clear(opaqueBackground ? Color.White : Color.Transparent);
                 graphics.CompositingQuality = CompositingQuality.HighQuality;

@@ -1,6 +1,9 @@
 namespace EasyWeb.Client.Hyper
 {
+    using System;
     using System.Drawing;
+    using System.IO;
+    using Tortadex.Application;
     using Hyperion.WinFormsImpl;
     using Hyperion;
 
@@ -22,5 +25,22 @@ namespace EasyWeb.Client.Hyper
 				HyperionApplication.FindResourceGlobal<Hyperion.Schema.IImageResource>( "ew_system:" + iconIdentifier ), size, new Size(size, size), false );
 		}
 
+		/// <summary>
+		/// The type of a WPF form of the module (a data class's detail form), or null where WPF
+		/// can't load (Mono): the data class then has no detail form and still registers, so its
+		/// data sources run their queries for the WinForms editors.
+		/// </summary>
+		public static Type GetWpfFormType( Func<Type> formType )
+		{
+			try
+			{
+				return formType();
+			}
+			catch( Exception e ) when( e is FileNotFoundException || e is FileLoadException || e is TypeLoadException )
+			{
+				Logger.Write( LogLevel.Warn, "EasyWeb: WPF not available, a data class has no detail form.", e );
+				return null;
+			}
+		}
 	}
 }

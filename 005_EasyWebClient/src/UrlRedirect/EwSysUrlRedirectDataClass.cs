@@ -19,7 +19,7 @@ namespace EasyWeb.Client.UrlRedirect
             this.DisplayName = Client.Properties.Resources.EwSysUrlRedirectDataClass_EwSysUrlRedirectDataClass_DisplayName;
             // Links this data class to its detail form, so opening a record shows
             // FormDetailEwSysUrlRedirect.
-            this.FormDetailDataType = typeof(FormDetailEwSysUrlRedirect);
+            this.FormDetailDataType = EasyWeb.Client.Hyper.HyperionGate.GetWpfFormType(() => typeof(FormDetailEwSysUrlRedirect));
         }
     }
 }

@@ -17,7 +17,7 @@ namespace EasyWeb.Client.Hyper.Forms
         {
             this.DisplayName = global::EasyWeb.Client.Properties.Resources.EwSysWebUserRoleDataClass_EwSysWebUserRoleDataClass_DisplayName;
             // Detail form type that opens for a single role record of this class.
-            this.FormDetailDataType = typeof(FormDetailEwSysWebUserRole);
+            this.FormDetailDataType = EasyWeb.Client.Hyper.HyperionGate.GetWpfFormType(() => typeof(FormDetailEwSysWebUserRole));
         }
 
     }
