@@ -130,15 +130,22 @@ namespace Tortadex.Tests.EasyWeb
 		[Fact]
 		public void ObjectDataFilesAreUploadedAndDownloaded()
 		{
-			// A file over 16 KB is sent ahead in fragments, a small one with the upload itself.
+			// Files over 16 KB (in memory, or a local file not loaded) are sent ahead in fragments,
+			// a small one with the upload itself.
 			byte[] large = Enumerable.Range(0, 40000).Select(i => (byte)(i * 7)).ToArray();
 			var attachment = new NamedDataFile("attachment", large, "application/octet-stream");
-			EwObjectsManager.ObjectUploadData(WelcomeId, new[] { attachment, new NamedDataFile("note", "A note", "text/plain") });
+			string path = Path.GetTempFileName();
+			byte[] other = large.Select(b => (byte)~b).ToArray();
+			File.WriteAllBytes(path, other);
+			var local = NamedDataFile.FromFileWithoutLoading("local", path);
+			EwObjectsManager.ObjectUploadData(WelcomeId, new[] { attachment, local, new NamedDataFile("note", "A note", "text/plain") });
+			File.Delete(path);
 			// The caller's files keep their data; only the copies sent are emptied.
 			Assert.Same(large, attachment.RawData);
 
-			NamedDataFile[] files = EwObjectsManager.ObjectDownloadData(WelcomeId, new[] { "attachment", "note" });
+			NamedDataFile[] files = EwObjectsManager.ObjectDownloadData(WelcomeId, new[] { "attachment", "local", "note" });
 			Assert.Equal(large, files.Single(f => f.DataName == "attachment").RawData);
+			Assert.Equal(other, files.Single(f => f.DataName == "local").RawData);
 			Assert.Equal("text/plain", files.Single(f => f.DataName == "note").Mime);
 
 			EwObjectsManager.ObjectDeleteData(WelcomeId, new[] { "note" });
