@@ -80,7 +80,8 @@ namespace Tortadex.Tests.EasyWeb
 			Assert.Equal("Test web", Project.Instance.XmlProperties["info/@project_name"]);
 			Assert.Null(Project.Instance.ProjectInfoDownloadData("no_such_file"));
 		}
-			[Fact]
+
+		[Fact]
 		public void RoutingIsSavedAndLoadedBack()
 		{
 			var routing = new EwRoutingData();
@@ -130,7 +131,8 @@ namespace Tortadex.Tests.EasyWeb
 				_Server.ConnectApplication("admin", "tortadex");
 			}
 		}
-			[Fact]
+
+		[Fact]
 		public void ImageIsUploadedTurnedAndDownloaded()
 		{
 			// As the images editor makes it (EwImagesHelper.CreateImagesService): the Centaur web
@@ -159,7 +161,8 @@ namespace Tortadex.Tests.EasyWeb
 			service.DeleteImages(page, new[] { image });
 			Assert.DoesNotContain(service.GetImages(page), i => i.Id == image);
 		}
-			[Fact]
+
+		[Fact]
 		public void ItemsOfRegisteredTypesAreCreatedAndCloned()
 		{
 			IProjectTreeNode home = Project.Instance.GetOrLoadItemTreeNode(Home);
@@ -174,13 +177,15 @@ namespace Tortadex.Tests.EasyWeb
 			// An empty name is refused by the server.
 			Assert.ThrowsAny<CentaurException>(() => Project.Instance.ItemCreate(partition, Project.Instance.GetItemEditorType("std.htmlpage"), ""));
 		}
-			[Fact]
+
+		[Fact]
 		public void PageComponentGetsTheEditorItsTypeNames()
 		{
 			Assert.IsType<global::EasyWeb.Client.Standard.EwComponents.StaticContent.StaticContentEditor>(EwComponentsTypesRegister.FindComponentEditor("StaticContent"));
 			Assert.Null(EwComponentsTypesRegister.FindComponentEditor("NoSuchComponent"));
 		}
-			[Fact]
+
+		[Fact]
 		public void FieldEditorsAreFoundByTheNamesTheModuleRegisters()
 		{
 			// The init class the module names runs when the program loads it.
@@ -188,11 +193,13 @@ namespace Tortadex.Tests.EasyWeb
 			var tags = global::Tortadex.SharedItems.FieldEditors.FieldEditorsRegister.Create("EasyWeb.Tags");
 			Assert.IsType<global::EasyWeb.Client.Components.FieldEditors.FieldEditTags>(tags);
 			Assert.IsType<global::EasyWeb.Client.Components.Edits.EditSelectItemOfTypeTree>(global::Tortadex.SharedItems.FieldEditors.FieldEditorsRegister.Create("EasyWeb.ProjectItemOfTypeTree"));
+			Assert.IsType<global::EasyWeb.Client.Components.FieldEditors.FieldEditWebUserRole>(global::Tortadex.SharedItems.FieldEditors.FieldEditorsRegister.Create("EasyWeb.WebUserRole"));
 			// The tags editor keeps the tags in their stored form.
 			tags.EditValue = TagsHelper.ConvertTagsToDbValue("red, blue", false);
 			Assert.Equal(TagsHelper.ConvertTagsToDbValue("red, blue", false), tags.EditValue);
 		}
-			[Fact]
+
+		[Fact]
 		public void CustomFieldsConfigurationIsWrittenToXmlAndReadBack()
 		{
 			var fields = new global::EasyWeb.Client.Components.CustomFields.CustomFieldsConfig();

@@ -326,10 +326,11 @@ namespace EasyWeb.Interfaces
 				// The cast throws if a parameter under this prefix holds a value that is not a
 				// string.
 				string value = (string)pair.Value;
-				if (key.StartsWith(prefix))
+				if (key.StartsWith(prefix) && key != prefix + "default")
 				{
 					string lang = key.Substring(prefix.Length);
-					// A key that LangCorrection turns into an empty string is skipped. A null
+					// The default text, read above, is no language; a key that LangCorrection turns
+					// into an empty string is skipped. A null
 					// value marks the language undefined rather than storing null.
 					lang = EwUtils.LangCorrection(lang);
 					if (!String.IsNullOrEmpty(lang))

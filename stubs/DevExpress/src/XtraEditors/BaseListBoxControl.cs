@@ -13,10 +13,18 @@ namespace DevExpress.XtraEditors
     /// laid out by the view info's CreateItemInfo and drawn by DrawItem.
     /// </summary>
     [ToolboxItem(false)]
-    public class BaseListBoxControl : BaseStyleControl
+    public class BaseListBoxControl : BaseStyleControl, ISupportInitialize
     {
         readonly ListBox _List;
         readonly ListBoxItemCollection _Items;
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
 
         public BaseListBoxControl()
         {
