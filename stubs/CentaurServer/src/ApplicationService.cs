@@ -28,6 +28,7 @@ namespace CentaurServer
             new IcarusHandler().Register(_Actions);
             new QxSystemHandler().Register(_Actions);
             new QxDataHandler().Register(_Actions);
+            new EasyWebVersionRecordHandler().Register(_Actions);
             new StorageHandler(filesPath).Register(_Actions);
             new UsersManagerHandler(_Sessions).Register(_Actions);
             new HostingHandler().Register(_Actions);
@@ -97,6 +98,17 @@ namespace CentaurServer
             catch (ServerException e)
             {
                 _Store.RejectChanges();
+                if (e.UserParams != null)
+                {
+                    // The client reads the user error's params from the blob "user_params".
+                    var userParams = new RequestContext(session, _Store, new byte[0]);
+                    e.UserParams.Serialize(userParams.Writer);
+                    var userError = new RequestContext(session, _Store, new byte[0]);
+                    new Centaur.Data.Params { { "user_params", Centaur.Data.DataType.Blob, userParams.GetOutput() } }.Serialize(userError.Writer);
+                    Log(action + " -> " + e.RetCode + " " + e.Message);
+                    byte[] userData = userError.GetOutput();
+                    return new ResponseData(e.RetCode, e.Message, compressed ? filter.BlockEncode(userData) : userData, compressed);
+                }
                 return Refuse(action, e.RetCode, e.Message, compressed);
             }
             catch (Exception e)
