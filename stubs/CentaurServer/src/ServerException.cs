@@ -16,6 +16,12 @@ namespace CentaurServer
 
         public int RetCode { get; private set; }
 
+        /// <summary>
+        /// The params of a user error (RetCode 10000–19999), sent as the answer's data (in the blob user_params): user_type
+        /// ("validation") and what the client reads for it (validation, the fields' messages).
+        /// </summary>
+        public Centaur.Data.Params UserParams { get; set; }
+
         public static ServerException NotFound(string message)
         {
             return new ServerException(ApplicationService.RetMissingObject, message);

@@ -34,6 +34,9 @@ namespace CentaurServer.Handlers
         /// <summary>A request refused for its content; the client shows the message.</summary>
         private const int cRetRefused = 400;
 
+        /// <summary>A user error (10000–19999): its params reach the client with the refusal.</summary>
+        private const int cRetUserError = 10000;
+
         private static readonly string[] _Statuses = { "new", "to_publish", "published", "inactive" };
 
         public void Register(IDictionary<string, Action<RequestContext>> actions)
@@ -215,7 +218,8 @@ namespace CentaurServer.Handlers
         #region The news record
 
         /// <summary>
-        /// qx_datarecord_insert/update of ew_news:EwNwsNewsItem: refused without a title; a new item
+        /// qx_datarecord_insert/update of ew_news:EwNwsNewsItem: refused without a title (a validation
+        /// error of the field Title); a new item
         /// belongs to the caller and starts as "new"; the year follows the item's date and the
         /// published flag its status. The record is then saved as every record is.
         /// </summary>
@@ -226,7 +230,19 @@ namespace CentaurServer.Handlers
                 return false;
             Params data = envelope.GetNullable("Data") as Params ?? new Params();
             if (string.IsNullOrWhiteSpace(Convert.ToString(data.GetNullable("Title"))))
-                throw new ServerException(cRetRefused, "The news item has no title: give it one.");
+            {
+                // Refused as a validation error of the field, which the record's editor marks.
+                const string message = "The news item has no title: give it one.";
+                throw new ServerException(cRetUserError, message)
+                {
+                    UserParams = new Params
+                    {
+                        { "user_type", DataType.String, "validation" },
+                        { "validation", DataType.String, new XElement("validation", new XElement("item",
+                            new XAttribute("field", "Title"), new XAttribute("status", "error"), new XAttribute("message", message))).ToString() }
+                    }
+                };
+            }
 
             if (insert)
             {
