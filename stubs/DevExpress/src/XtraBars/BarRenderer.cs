@@ -68,6 +68,21 @@ namespace DevExpress.XtraBars
             if (sub == null && edit == null && !(item is BarStaticItem))
                 result.Click += delegate { item.PerformClick(link); };
             EventHandler changed = delegate { Apply(result, link, inMenu); };
+            if (edit != null)
+            {
+                // An item given another editor after it was shown gets a new host for it.
+                DevExpress.XtraEditors.Repository.RepositoryItem shown = edit.Edit;
+                changed = delegate
+                {
+                    ToolStrip owner = result.Owner;
+                    if (edit.Edit == shown || owner == null) { Apply(result, link, inMenu); return; }
+                    int index = owner.Items.IndexOf(result);
+                    item.ItemChanged -= changed;
+                    owner.Items.Remove(result);
+                    result.Dispose();
+                    owner.Items.Insert(index, CreateItem(link, inMenu));
+                };
+            }
             item.ItemChanged += changed;
             result.Disposed += delegate { item.ItemChanged -= changed; };
             return result;
@@ -96,10 +111,23 @@ namespace DevExpress.XtraBars
                 finally { syncing = false; }
             };
             item.EditValueChanged += itemValueChanged;
-            ToolStripControlHost host = new ToolStripControlHost(control);
+            ToolStripControlHost host = new EditorHost(control);
             host.Disposed += delegate { item.EditValueChanged -= itemValueChanged; };
             if (item.AutoFillWidth) FillWidth(host, control.Width);
+            else { host.AutoSize = false; host.Width = control.Width; }
             return host;
+        }
+
+        /// <summary>A host that keeps the width it is given: Mono's strip lays every item out at its
+        /// preferred size, which for an editor is only as wide as its frame.</summary>
+        sealed class EditorHost : ToolStripControlHost
+        {
+            public EditorHost(Control control) : base(control) { }
+
+            public override Size GetPreferredSize(Size constrainingSize)
+            {
+                return AutoSize ? base.GetPreferredSize(constrainingSize) : Size;
+            }
         }
 
         /// <summary>Keeps the host as wide as its strip has room for beside the other items (at least minWidth).</summary>
