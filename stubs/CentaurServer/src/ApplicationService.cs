@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using Centaur.BlockFilters;
+using Centaur.Data;
 using Centaur.Rpc;
 using CentaurServer.Handlers;
 
@@ -35,6 +36,7 @@ namespace CentaurServer
             new EasyWebTextsHandler().Register(_Actions);
             new EasyWebRoutingHandler().Register(_Actions);
             new EasyWebSystemHandler().Register(_Actions);
+            new EasyWebServerFilesHandler().Register(_Actions);
             new EasyWebObjectsHandler(filesPath).Register(_Actions);
             new Services.ImagesService(filesPath).Register(_Actions);
             new Services.FilesService(filesPath).Register(_Actions);
@@ -97,7 +99,7 @@ namespace CentaurServer
             catch (ServerException e)
             {
                 _Store.RejectChanges();
-                return Refuse(action, e.RetCode, e.Message, compressed);
+                return Refuse(action, e.RetCode, e.Message, compressed, (e as ServerUserException)?.AnswerParams());
             }
             catch (Exception e)
             {
@@ -117,10 +119,12 @@ namespace CentaurServer
             return new ResponseServerInfo("Centaur application server stand-in", string.Empty, typeof(ApplicationService).Assembly.GetName().Version.ToString());
         }
 
-        private static ResponseData Refuse(string action, int retCode, string message, bool compressed)
+        private static ResponseData Refuse(string action, int retCode, string message, bool compressed, Params userParams = null)
         {
             Log(action + " -> " + retCode + " " + message);
-            return new ResponseData(retCode, message, new byte[0], compressed);
+            // A user error carries its params, which the client reads as the answer's data.
+            byte[] data = userParams == null ? new byte[0] : userParams.Serialize();
+            return new ResponseData(retCode, message, compressed && data.Length > 0 ? new BlockFilterZip().BlockEncode(data) : data, compressed);
         }
 
         private static void Log(string message)

@@ -190,7 +190,7 @@ namespace CentaurServer.Handlers
 
             DataTable table = context.Store.Table((string)record["TABLE_NAME"]);
             string[] keyFields = TableUtils.KeyFields(table, record["KEY_FIELDS"]);
-            Params data = envelope.GetNullable("Data") as Params ?? new Params();
+            Params data = QxRecordRules.ToColumns(context, identifier, envelope.GetNullable("Data") as Params ?? new Params());
             string[] fieldNamesReturn = envelope.GetNullable("FieldNamesReturn") as string[];
             DataRow row = null;
             bool success = true;
@@ -207,12 +207,15 @@ namespace CentaurServer.Handlers
                     break;
                 case "insert":
                     row = InsertRow(table, keyFields, data);
+                    QxRecordRules.ApplyDefaults(context, identifier, row);
+                    QxRecordRules.Validate(context, identifier, row);
                     break;
                 case "update":
                     row = TableUtils.FindRows(table, keyFields, data).FirstOrDefault();
                     if (row == null)
                         throw ServerException.NotFound("No record '" + identifier + "' has that key.");
                     TableUtils.AssignFromParams(row, data);
+                    QxRecordRules.Validate(context, identifier, row);
                     break;
                 case "delete":
                     DataRow[] rows = TableUtils.FindRows(table, keyFields, data);
@@ -224,7 +227,7 @@ namespace CentaurServer.Handlers
 
             var response = new BlockParamsObjects();
             if (row != null)
-                response.Params["Data"] = TableUtils.RowToParams(row, fieldNamesReturn);
+                response.Params["Data"] = QxRecordRules.ToFields(context, identifier, TableUtils.RowToParams(row, fieldNamesReturn));
             response.Params.Add("Success", DataType.Bool, success);
             if (envelope.GetNullable("GetXmlDefinition") is bool getXml && getXml)
                 response.Params.Add("XmlDefinition", DataType.Text, DefinitionXml(context, "datarecord", record).ToString(SaveOptions.DisableFormatting));
