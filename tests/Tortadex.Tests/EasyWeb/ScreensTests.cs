@@ -1,0 +1,208 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using Centaur.Client;
+using Centaur.Client.Qx;
+using Centaur.Data;
+using DevExpress.XtraEditors;
+using EasyWeb.Client;
+using EasyWeb.Client.Components;
+using EasyWeb.Client.Dialogs;
+using EasyWeb.Client.User.Configuration;
+using Tortadex.Application;
+using Tortadex.Application.DetailEditors;
+using Tortadex.SysMain;
+using Tortadex.Tests.Server;
+using Tortadex.Tests.Tortadex;
+using Xunit;
+using Zenrilin;
+
+namespace Tortadex.Tests.EasyWeb
+{
+	/// <summary>
+	/// The EasyWeb client's screens (005) against the server stand-in: web texts, cookie
+	/// statistics, user settings, sub-view configuration and a detail editor of the ew_system
+	/// lists, driven as their screens drive them.
+	/// </summary>
+	[Collection("application")]
+	public class ScreensTests : IClassFixture<ServerFixture>
+	{
+		private static readonly Guid Pdf = new Guid("d4e2f9a5-0b74-4ebf-9d3b-000000000001");
+
+		public ScreensTests(ApplicationFixture application, ServerFixture server)
+		{
+			server.ConnectApplication("admin", "tortadex");
+			// A logged-in user's profile keeps the forms' state and the user settings.
+			TortadexApplication.Profiles.CreateProfile("screens");
+			TortadexApplication.SetActiveProfile("screens");
+			// The main form is the workbench the module's forms open in.
+			FormMain.InstanceInit();
+			TortadexApplication.SetWorkbench(FormMain.Instance);
+			// The module's detail editors are registered as when the program loads it; registering
+			// a module twice does nothing.
+			if (TortadexApplication.DetailEditors.FindDetailEditorInfo("ew_system:EwSysImportMime") == null)
+			{
+				TortadexApplication.BeginCompositionCatalogueRecompose();
+				try
+				{
+					TortadexApplication.RegisterPluginAssembly(typeof(ModuleIndex).Assembly);
+				}
+				catch (TortadexException)
+				{
+					// A sample action of the navigator tests holds the GUID of the module's sub-views
+					// action, so its actions stop there; the detail editors are registered alone.
+					TortadexApplication.DetailEditors.RegisterModule(TortadexApplication.GetModules().Single(m => m.Assembly == typeof(ModuleIndex).Assembly));
+				}
+				finally
+				{
+					TortadexApplication.EndCompositionCatalogueRecompose();
+				}
+			}
+		}
+
+		private static T Find<T>(Control parent, string name) where T : Control
+		{
+			return (T) parent.Controls.Find(name, true)[0];
+		}
+
+		/// <summary>A value entered in an editor of a form, written to what it is bound to as leaving the field does.</summary>
+		private static void Enter(Control aForm, string aName, object aValue)
+		{
+			var edit = Find<Control>(aForm, aName);
+			((BaseEdit) edit).EditValue = aValue;
+			foreach (Binding binding in edit.DataBindings)
+				binding.WriteValue();
+		}
+
+		/// <summary>
+		/// Runs aAct on the form of type T once it is shown (the detail editors and the settings
+		/// form are modal, so the test acts from the message loop the dialog runs).
+		/// </summary>
+		private static void WhenShown<T>(Action<T> aAct) where T : Form
+		{
+			EventHandler handler = null;
+			handler = (sender, e) =>
+			{
+				T form = System.Windows.Forms.Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+				if (form == null)
+					return;
+				System.Windows.Forms.Application.Idle -= handler;
+				aAct(form);
+			};
+			System.Windows.Forms.Application.Idle += handler;
+		}
+
+		private static DataTable Mimes()
+		{
+			return ModuleIndex.GetQxModule().ExecuteQxQueryTable("EwSysImportMime_select");
+		}
+
+		[Fact]
+		public void TextIsSetAndReadBack()
+		{
+			var qx = ModuleIndex.GetQxModule();
+			qx.ExecuteParams("ew_texts:set_text_value", new Params
+			{
+				{ "TextsModuleIdentifier", DataType.String, "core" }, { "TextIdentifier", DataType.String, "footer" },
+				{ "Lang", DataType.String, "cs" }, { "TextValue", DataType.String, "<p>Všechna práva vyhrazena.</p>" }
+			});
+
+			var values = qx.ExecuteParams("ew_texts:get_text_value", new Params
+			{
+				{ "TextsModuleIdentifier", DataType.String, "core" }, { "TextIdentifier", DataType.String, "footer" },
+				{ "Lang", DataType.String, "cs" }
+			}).Params;
+			Assert.Equal("<p>Všechna práva vyhrazena.</p>", values["TextValueCustom"]);
+			Assert.Equal("<p>All rights reserved.</p>", values["TextValueDefault"]);
+		}
+
+		[Fact]
+		public void CookieStatisticsCountTheVisitorsAnswers()
+		{
+			using (var tab = new WorkTabCookieOptOutStatistics())
+			{
+				Find<UcEwCookieOptOutView>(tab, "ucEwCookieOptOutView").LoadData();
+				// Eight seeded answers: six granted ad storage, all eight security storage.
+				Assert.StartsWith("6 (", Find<TextEdit>(tab, "edit_AdStorage").Text);
+				Assert.StartsWith("3 (", Find<TextEdit>(tab, "edit_AnalyticsStorage").Text);
+				Assert.StartsWith("8 (", Find<TextEdit>(tab, "edit_SecurityStorage").Text);
+				Assert.StartsWith("4 (", Find<TextEdit>(tab, "edit_AdUserData").Text);
+			}
+		}
+
+		[Fact]
+		public void UserSettingsAreSavedAndReadBack()
+		{
+			WhenShown<FormUserConfiguration>(form =>
+			{
+				Enter(form, "edit_UserLanguage", "de");
+				Find<Button>(form, "btnOk").PerformClick();
+			});
+			using (var form = new FormUserConfiguration())
+				Assert.True(form.Execute(new NamedParams()));
+
+			// As at the next start: the settings are read from the profile's file again.
+			UserConfiguration.Instance.XmlPropertiesReload();
+			Assert.Equal("de", UserConfiguration.Instance.UserLanguage);
+		}
+
+		[Fact]
+		public void SubViewConfigurationIsStored()
+		{
+			// As the sub-view definitions list stores what its configuration dialog returns.
+			var qx = ModuleIndex.GetQxModule();
+			qx.ExecuteParams("update_subview_xmlconfig", new Params { { "Id", 1 }, { "XmlConfig", "<config columns=\"2\" />" } });
+
+			DataRow placement = qx.ExecuteQxQueryTable("EwSysSubViewPlacementBaseView").Rows.Cast<DataRow>().Single(r => Convert.ToInt32(r["Id"]) == 1);
+			Assert.Equal("<config columns=\"2\" />", placement["XmlConfig"]);
+		}
+
+		[Fact]
+		public void DetailEditorInsertsUpdatesAndDeletesAMime()
+		{
+			DetailEditorInfo editor = TortadexApplication.DetailEditors["ew_system:EwSysImportMime"];
+			WhenShown<DetailEwSysImportMime>(form =>
+			{
+				Enter(form, "edit_Extension", "svg");
+				Enter(form, "edit_MIME", "image/svg+xml");
+				Enter(form, "edit_Name", "SVG image");
+				Find<Button>(form, "btnOk").PerformClick();
+			});
+			Assert.True(editor.Execute(DetailEditorAction.New, DetailEditorFormExecuteType.Dialog, new NamedParams()));
+			DataRow svg = Mimes().Rows.Cast<DataRow>().Single(r => (string) r["Extension"] == "svg");
+			Assert.Equal("SVG image", svg["Name"]);
+
+			object loaded = null;
+			WhenShown<DetailEwSysImportMime>(form =>
+			{
+				loaded = Find<TextEdit>(form, "edit_Extension").EditValue;
+				Enter(form, "edit_Name", "PDF file");
+				Find<Button>(form, "btnOk").PerformClick();
+			});
+			Assert.True(editor.Execute(DetailEditorAction.Edit, DetailEditorFormExecuteType.Dialog, new NamedParams { { "Id", Pdf } }));
+			Assert.Equal("pdf", loaded);
+			Assert.Equal("PDF file", Mimes().Rows.Cast<DataRow>().Single(r => (Guid) r["Id"] == Pdf)["Name"]);
+
+			Assert.True(editor.Delete(new NamedParams { { "Id", svg["Id"] } }));
+			Assert.DoesNotContain(Mimes().Rows.Cast<DataRow>(), r => (string) r["Extension"] == "svg");
+		}
+
+		[Fact]
+		public void RequiredFieldLeftEmptyIsRefusedByTheField()
+		{
+			string message = null;
+			WhenShown<DetailEwSysImportMime>(form =>
+			{
+				Enter(form, "edit_Extension", "webp");
+				Find<Button>(form, "btnOk").PerformClick();
+				// The form stays open with the server's message by the empty field.
+				message = ((DetailEwSysImportMime) form).ValidationProvider.ValidationGetMessage("Name");
+				Find<Button>(form, "btnCancel").PerformClick();
+			});
+			Assert.False(TortadexApplication.DetailEditors["ew_system:EwSysImportMime"].Execute(DetailEditorAction.New, DetailEditorFormExecuteType.Dialog, new NamedParams()));
+			Assert.Equal("The name of the MIME type must be filled in.", message);
+			Assert.DoesNotContain(Mimes().Rows.Cast<DataRow>(), r => (string) r["Extension"] == "webp");
+		}
+	}
+}
