@@ -40,6 +40,13 @@ namespace CentaurServer.Handlers
                 .ToDictionary(rule => (string)rule["COLUMN_NAME"], rule => (string)rule["FIELD"], StringComparer.OrdinalIgnoreCase));
         }
 
+        /// <summary>The record's name of a table column.</summary>
+        public static string FieldName(RequestContext context, string identifier, string columnName)
+        {
+            DataRow rule = Rules(context, identifier).FirstOrDefault(r => string.Equals(r["COLUMN_NAME"] as string, columnName, StringComparison.OrdinalIgnoreCase));
+            return rule != null ? (string)rule["FIELD"] : columnName;
+        }
+
         private static Params Rename(Params data, Dictionary<string, string> names)
         {
             var result = new Params();

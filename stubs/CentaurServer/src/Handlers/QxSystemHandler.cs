@@ -282,7 +282,7 @@ namespace CentaurServer.Handlers
             {
                 bool key = keyFields.Contains(column.ColumnName, StringComparer.OrdinalIgnoreCase);
                 fields.Add(new XElement("field",
-                    new XAttribute("name", column.ColumnName),
+                    new XAttribute("name", rootName == "datarecord" ? QxRecordRules.FieldName(context, (string)definition["IDENTIFIER"], column.ColumnName) : column.ColumnName),
                     new XAttribute("type", DataTypeUtils.DataTypeToString(DataTypeUtils.SystemDataTypeToDataType(column.DataType))),
                     new XAttribute("key", XmlConvert.ToString(key)),
                     new XAttribute("size", XmlConvert.ToString(column.MaxLength)),
