@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using Centaur.BlockFilters;
+using Centaur.Data;
 using Centaur.Rpc;
 using CentaurServer.Handlers;
 
@@ -28,7 +29,6 @@ namespace CentaurServer
             new IcarusHandler().Register(_Actions);
             new QxSystemHandler().Register(_Actions);
             new QxDataHandler().Register(_Actions);
-            new EasyWebVersionRecordHandler().Register(_Actions);
             new StorageHandler(filesPath).Register(_Actions);
             new UsersManagerHandler(_Sessions).Register(_Actions);
             new HostingHandler().Register(_Actions);
@@ -36,6 +36,7 @@ namespace CentaurServer
             new EasyWebTextsHandler().Register(_Actions);
             new EasyWebRoutingHandler().Register(_Actions);
             new EasyWebSystemHandler().Register(_Actions);
+            new EasyWebServerFilesHandler().Register(_Actions);
             new EasyWebObjectsHandler(filesPath).Register(_Actions);
             new Services.ImagesService(filesPath).Register(_Actions);
             new Services.FilesService(filesPath).Register(_Actions);
@@ -98,18 +99,7 @@ namespace CentaurServer
             catch (ServerException e)
             {
                 _Store.RejectChanges();
-                if (e.UserParams != null)
-                {
-                    // The client reads the user error's params from the blob "user_params".
-                    var userParams = new RequestContext(session, _Store, new byte[0]);
-                    e.UserParams.Serialize(userParams.Writer);
-                    var userError = new RequestContext(session, _Store, new byte[0]);
-                    new Centaur.Data.Params { { "user_params", Centaur.Data.DataType.Blob, userParams.GetOutput() } }.Serialize(userError.Writer);
-                    Log(action + " -> " + e.RetCode + " " + e.Message);
-                    byte[] userData = userError.GetOutput();
-                    return new ResponseData(e.RetCode, e.Message, compressed ? filter.BlockEncode(userData) : userData, compressed);
-                }
-                return Refuse(action, e.RetCode, e.Message, compressed);
+                return Refuse(action, e.RetCode, e.Message, compressed, (e as ServerUserException)?.AnswerParams());
             }
             catch (Exception e)
             {
@@ -129,10 +119,12 @@ namespace CentaurServer
             return new ResponseServerInfo("Centaur application server stand-in", string.Empty, typeof(ApplicationService).Assembly.GetName().Version.ToString());
         }
 
-        private static ResponseData Refuse(string action, int retCode, string message, bool compressed)
+        private static ResponseData Refuse(string action, int retCode, string message, bool compressed, Params userParams = null)
         {
             Log(action + " -> " + retCode + " " + message);
-            return new ResponseData(retCode, message, new byte[0], compressed);
+            // A user error carries its params, which the client reads as the answer's data.
+            byte[] data = userParams == null ? new byte[0] : userParams.Serialize();
+            return new ResponseData(retCode, message, compressed && data.Length > 0 ? new BlockFilterZip().BlockEncode(data) : data, compressed);
         }
 
         private static void Log(string message)

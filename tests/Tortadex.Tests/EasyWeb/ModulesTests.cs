@@ -230,6 +230,7 @@ namespace Tortadex.Tests.EasyWeb
 				version.InitNew();
 				version["EwSysItemId"] = photo;
 				version["Lang"] = "*";
+				version["Version"] = "1";
 				Assert.True(version.Insert());
 
 				IProjectTreeNode node = Project.Instance.GetOrLoadItemTreeNode(photo);

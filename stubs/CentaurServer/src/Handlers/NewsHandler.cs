@@ -34,9 +34,6 @@ namespace CentaurServer.Handlers
         /// <summary>A request refused for its content; the client shows the message.</summary>
         private const int cRetRefused = 400;
 
-        /// <summary>A user error (10000–19999): its params reach the client with the refusal.</summary>
-        private const int cRetUserError = 10000;
-
         private static readonly string[] _Statuses = { "new", "to_publish", "published", "inactive" };
 
         public void Register(IDictionary<string, Action<RequestContext>> actions)
@@ -233,15 +230,11 @@ namespace CentaurServer.Handlers
             {
                 // Refused as a validation error of the field, which the record's editor marks.
                 const string message = "The news item has no title: give it one.";
-                throw new ServerException(cRetUserError, message)
+                throw new ServerUserException("validation", message, new Params
                 {
-                    UserParams = new Params
-                    {
-                        { "user_type", DataType.String, "validation" },
-                        { "validation", DataType.String, new XElement("validation", new XElement("item",
-                            new XAttribute("field", "Title"), new XAttribute("status", "error"), new XAttribute("message", message))).ToString() }
-                    }
-                };
+                    { "validation", DataType.String, new XElement("validation", new XElement("item",
+                        new XAttribute("field", "Title"), new XAttribute("status", "error"), new XAttribute("message", message))).ToString() }
+                });
             }
 
             if (insert)
