@@ -44,6 +44,9 @@ namespace ICSharpCode.TextEditor.Document
 				try
 				{
 					textBox.Text = NormalizeLineEndings(value ?? string.Empty);
+					// The caret goes to the start with nothing selected, as in the library; the
+					// text box would otherwise select the whole text when it first gets the focus.
+					textBox.Select(0, 0);
 					TextBoxTextChanged(textBox, EventArgs.Empty);
 				}
 				finally

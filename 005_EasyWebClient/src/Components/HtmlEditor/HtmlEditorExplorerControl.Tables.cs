@@ -260,12 +260,14 @@ namespace EasyWeb.Client.Components.HtmlEditor
 
                 IHTMLTxtRange tr = (IHTMLTxtRange)s.createRange();
 
-
+                var tablesBefore = doc2.GetElementsByTagName("table").Cast<IHTMLElement>().ToList();
                 tr.pasteHTML(sb.ToString());
-                // The width is set again through the style API on the first child of the paste
-                // target's parent. This covers the case where the inline style attribute in the
-                // pasted markup was not applied as intended.
-                IHTMLElement e = ((IHTMLElementCollection)tr.parentElement().children).item(null, 0) as IHTMLElement;
+                // The width is set again through the style API on the pasted table, the one table
+                // that was not there before (a table pasted into a paragraph ends up beside it, so
+                // the first child of the paste target's parent is not always the table). This
+                // covers the case where the inline style attribute in the pasted markup was not
+                // applied as intended.
+                IHTMLElement e = doc2.GetElementsByTagName("table").Cast<IHTMLElement>().FirstOrDefault(t => !tablesBefore.Contains(t));
                 if (e != null)
                 { e.style.SetWidth(aTableWidth); }
             }

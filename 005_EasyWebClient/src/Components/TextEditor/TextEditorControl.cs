@@ -58,6 +58,9 @@ namespace EasyWeb.Client.Components.TextEditor
             _TextEdit.EnabledChanged += new EventHandler(this.TextEditorControl_EnabledChanged);
             _TextEdit.Dock = DockStyle.Fill;
             this.Controls.Add(_TextEdit);
+            // Added after the toolbars' dock controls: in front of them, it fills what they leave
+            // instead of lying under them (its first lines were hidden).
+            _TextEdit.BringToFront();
         }
 
         //-------------------------------------

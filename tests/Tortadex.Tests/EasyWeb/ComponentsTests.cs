@@ -1,0 +1,227 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using EasyWeb.Client.Components.Edits;
+using EasyWeb.Client.Components.HtmlEditor;
+using EasyWeb.Interfaces;
+using Tortadex.Tests.Server;
+using Tortadex.Tests.Tortadex;
+using Xunit;
+using Zenrilin.Windows.Forms;
+using Zenrilin.Windows.Forms.Html.HtmlEditor;
+
+namespace Tortadex.Tests.EasyWeb
+{
+	/// <summary>
+	/// The EasyWeb client's components (005): the HTML editor driven through its toolbar, dialogs
+	/// and table commands, and a multi-language edit switched by its language controller.
+	/// </summary>
+	[Collection("application")]
+	public class ComponentsTests : IClassFixture<ServerFixture>
+	{
+		public ComponentsTests(ApplicationFixture application, ServerFixture server)
+		{
+			server.ConnectApplication("admin", "tortadex");
+			// The project is loaded once, on first use, with the item types of the modules loaded
+			// by then: the standard module is registered first, as when the program loads it.
+			global::Tortadex.Application.TortadexApplication.BeginCompositionCatalogueRecompose();
+			global::Tortadex.Application.TortadexApplication.RegisterPluginAssembly(typeof(global::EasyWeb.Client.Standard.ModuleIndex).Assembly);
+			global::Tortadex.Application.TortadexApplication.EndCompositionCatalogueRecompose();
+			global::Tortadex.SysMain.FormMain.InstanceInit();
+			global::Tortadex.Application.TortadexApplication.SetWorkbench(global::Tortadex.SysMain.FormMain.Instance);
+			// The screens keep their state in the user's profile, which the program opens at login.
+			if (!global::Tortadex.Application.TortadexApplication.SetActiveProfile("admin"))
+			{
+				global::Tortadex.Application.TortadexApplication.Profiles.CreateProfile("admin");
+				global::Tortadex.Application.TortadexApplication.SetActiveProfile("admin");
+			}
+		}
+
+		private static IEnumerable<Control> AllControls(Control control)
+		{
+			yield return control;
+			foreach (Control child in control.Controls)
+				foreach (var inner in AllControls(child))
+					yield return inner;
+		}
+
+		private static T Find<T>(Control parent, string name) where T : Control
+		{
+			return (T) parent.Controls.Find(name, true)[0];
+		}
+
+		/// <summary>
+		/// Runs the step; the modal window it opens is filled in and confirmed with its OK button.
+		/// </summary>
+		private static void Modal(Action step, Action<Form> fill)
+		{
+			Exception failure = null;
+			var timer = new Timer { Interval = 50 };
+			timer.Tick += (s, e) =>
+			{
+				Form window = System.Windows.Forms.Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+				if (window == null)
+					return;
+				timer.Stop();
+				try
+				{
+					fill(window);
+					window.AcceptButton.PerformClick();
+				}
+				catch (Exception ex)
+				{
+					failure = ex;
+					window.Close();
+				}
+			};
+			timer.Start();
+			step();
+			timer.Dispose();
+			if (failure != null)
+				throw failure;
+		}
+
+		/// <summary>
+		/// The HTML editor as a screen shows it, loaded with the content.
+		/// </summary>
+		private static HtmlEditorExplorerControl OpenEditor(Form form, string content)
+		{
+			var explorer = new HtmlEditorExplorerControl { Dock = DockStyle.Fill };
+			form.Size = new Size(900, 600);
+			form.Controls.Add(explorer);
+			form.Show();
+			explorer.Content = content;
+			explorer.WaitForLoad(5);
+			return explorer;
+		}
+
+		private static HtmlEditor Editor(Control explorer)
+		{
+			return Find<HtmlEditor>(explorer, "htmlEditor");
+		}
+
+		private static void Click(Control explorer, string caption)
+		{
+			AllControls(explorer).OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).First(i => i.Text == caption).PerformClick();
+		}
+
+		private static IHTMLElement Element(HtmlEditor editor, string tag, int index = 0)
+		{
+			return (IHTMLElement) editor.HtmlDocument2.GetElementsByTagName(tag).item(null, index);
+		}
+
+		/// <summary>
+		/// A table command of the editor's context menu, as its item runs it.
+		/// </summary>
+		private static void TableMenuCommand(HtmlEditorExplorerControl explorer, string command)
+		{
+			typeof(HtmlEditorExplorerControl).GetMethod("pi_OnStandardActionExecuteTable", BindingFlags.Instance | BindingFlags.NonPublic)
+				.Invoke(explorer, new object[] { new PopupMenuItem(command) { Tag = command } });
+		}
+
+		[Fact]
+		public void BoldAndLinkAreAppliedToTheSelection()
+		{
+			using (var form = new Form())
+			{
+				var explorer = OpenEditor(form, "<p>Start <em>here</em> end</p>");
+				var editor = Editor(explorer);
+
+				editor.SelectElementContents(Element(editor, "em"));
+				Click(explorer, "Bold");
+				Assert.Equal("<p>Start <em><strong>here</strong></em> end</p>", explorer.Content);
+
+				editor.SelectElementContents(Element(editor, "strong"));
+				Modal(() => Click(explorer, "Anchor"), dialog => Find<EditLink>(dialog, "editLink").UrlValue = "http://example.com/");
+				Assert.Equal("<p>Start <em><strong><a href=\"http://example.com/\">here</a></strong></em> end</p>", explorer.Content);
+			}
+		}
+
+		[Fact]
+		public void TableIsInsertedAndItsCellsMergedAndSplit()
+		{
+			using (var form = new Form())
+			{
+				var explorer = OpenEditor(form, "<p>Text</p>");
+				var editor = Editor(explorer);
+				editor.SelectElementContents(Element(editor, "p"));
+				var caret = editor.GetTextRange();
+				caret.collapse(false);
+				caret.select();
+
+				Modal(() => Click(explorer, "Table create"), dialog =>
+				{
+					var counts = AllControls(dialog).OfType<NumericUpDown>().ToArray();
+					counts[0].Value = 2;
+					counts[1].Value = 3;
+					foreach (var header in AllControls(dialog).OfType<CheckBox>())
+						header.Checked = false;
+				});
+				// The width (25 a column when none is given) goes to the new table, not to the paragraph.
+				Assert.StartsWith("<p>Text</p>", explorer.Content);
+				Assert.Contains("<table style=\"width: 75px;\">", explorer.Content);
+				Assert.Equal(2, editor.HtmlDocument2.GetElementsByTagName("tr").length);
+				Assert.Equal(6, editor.HtmlDocument2.GetElementsByTagName("td").length);
+
+				Element(editor, "td", 0).innerHTML = "A";
+				Element(editor, "td", 1).innerHTML = "B";
+				editor.SelectElementContents(Element(editor, "td", 0));
+				TableMenuCommand(explorer, "table_cells_merge_right");
+				Assert.Equal(5, editor.HtmlDocument2.GetElementsByTagName("td").length);
+				Assert.Equal(2, ((IHTMLTableCell) Element(editor, "td", 0)).colSpan);
+				Assert.Equal("A B", Element(editor, "td", 0).innerHTML);
+
+				editor.SelectElementContents(Element(editor, "td", 0));
+				TableMenuCommand(explorer, "table_cell_split_right");
+				Assert.Equal(6, editor.HtmlDocument2.GetElementsByTagName("td").length);
+				Assert.Equal(1, ((IHTMLTableCell) Element(editor, "td", 0)).colSpan);
+				Assert.Contains("<tr><td>A B</td><td></td><td></td></tr>", Regex.Replace(explorer.Content, @"\s*\n\s*", ""));
+			}
+		}
+
+		[Fact]
+		public void CleanerCleansTheSelectedHtml()
+		{
+			using (var form = new Form())
+			{
+				var explorer = OpenEditor(form, "<div><span style=\"color: red\">Red</span> <b>bold</b></div>");
+				var editor = Editor(explorer);
+
+				editor.SelectElementContents(editor.HtmlDocument2.body);
+				Modal(() => Click(explorer, "Html clean"), dialog => AllControls(dialog).OfType<DevExpress.XtraEditors.ComboBoxEdit>().Single().SelectedIndex = 0);
+				// The full clean: styles dropped, the div made a paragraph, format tags taken off.
+				Assert.Equal("<p><span>Red</span> <span>bold</span></p>", Regex.Replace(explorer.Content, @"\s*\n\s*", ""));
+			}
+		}
+
+		[Fact]
+		public void LanguageTextsFollowTheControllerAndAreReadBack()
+		{
+			var controller = new LangContextController { CanSelectDefaultLang = true };
+			var edit = new EditLangContext { LangController = controller, PropertyPath = "title" };
+			edit.EndInit();
+
+			foreach (var (lang, text) in new[] { ("cs", "Ahoj"), ("en", "Hello") })
+			{
+				controller.Lang = lang;
+				// A language without a text of its own is enabled first, as its button does.
+				Find<DevExpress.XtraEditors.SimpleButton>(edit, "btn_EnabledChange").PerformClick();
+				edit.EditValue = text;
+			}
+			var properties = new XmlProperties();
+			edit.SaveToXmlProperties(properties);
+
+			var loaded = new EditLangContext { LangController = controller, PropertyPath = "title" };
+			loaded.EndInit();
+			loaded.LoadFromXmlProperties(properties);
+			Assert.Equal("Hello", loaded.EditValue);
+			controller.Lang = "cs";
+			Assert.Equal("Ahoj", loaded.EditValue);
+			Assert.Equal("Hello", loaded.GetTextForLanguage("en"));
+		}
+	}
+}
