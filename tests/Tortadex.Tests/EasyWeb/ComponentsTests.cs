@@ -202,8 +202,10 @@ namespace Tortadex.Tests.EasyWeb
 		public void LanguageTextsFollowTheControllerAndAreReadBack()
 		{
 			var controller = new LangContextController { CanSelectDefaultLang = true };
-			var edit = new EditLangContext { LangController = controller, PropertyPath = "title" };
+			var edit = new EditLangContext { LangController = controller, PropertyPath = "title", Size = new Size(300, 20) };
 			edit.EndInit();
+			// On a one-line field the text and the language buttons are all in view.
+			Assert.All(new[] { "edit_TextEdit", "panelButtons" }, name => Assert.True(Find<Control>(edit, name).Height > 0 && edit.ClientRectangle.Contains(Find<Control>(edit, name).Bounds), name));
 
 			foreach (var (lang, text) in new[] { ("cs", "Ahoj"), ("en", "Hello") })
 			{
