@@ -36,15 +36,23 @@ namespace Tortadex.Tests.EasyWeb
 		{
 			_Server = server;
 			_Server.ConnectApplication("admin", "tortadex");
-			// The modules are registered as the program loads them; registering a module twice does nothing.
+			RegisterModules();
+			// The EasyWeb module's init class: its data sources, which the photo's style picker reads.
+			global::EasyWeb.Client.Hyper.HyperionPlugin.PluginInitialize();
+			Project.Instance.UseTree();
+		}
+
+		/// <summary>
+		/// The modules registered as the program loads them, before the project is first loaded (it
+		/// keeps the item types known by then); registering a module twice does nothing.
+		/// </summary>
+		internal static void RegisterModules()
+		{
 			global::Tortadex.Application.TortadexApplication.BeginCompositionCatalogueRecompose();
 			foreach (Type module in new[] { typeof(global::EasyWeb.Client.Standard.ModuleIndex), typeof(global::EasyWeb.Client.News.ModuleIndex),
 				typeof(global::EasyWeb.Client.SiteMap.ModuleIndex), typeof(global::EasyWeb.Client.Graphics.Editors.PhotoPicture) })
 				global::Tortadex.Application.TortadexApplication.RegisterPluginAssembly(module.Assembly);
 			global::Tortadex.Application.TortadexApplication.EndCompositionCatalogueRecompose();
-			// The EasyWeb module's init class: its data sources, which the photo's style picker reads.
-			global::EasyWeb.Client.Hyper.HyperionPlugin.PluginInitialize();
-			Project.Instance.UseTree();
 		}
 
 		private static T Field<T>(object aOwner, string aName)

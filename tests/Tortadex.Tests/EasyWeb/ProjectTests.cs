@@ -35,9 +35,7 @@ namespace Tortadex.Tests.EasyWeb
 		{
 			_Server = server;
 			_Server.ConnectApplication("admin", "tortadex");
-			// The standard module (its std.* item types) is registered as when the program loads it;
-			// registering a module twice does nothing.
-			global::Tortadex.Application.TortadexApplication.RegisterPluginAssembly(typeof(global::EasyWeb.Client.Standard.ModuleIndex).Assembly);
+			ModulesTests.RegisterModules();
 			Project.Instance.UseTree();
 		}
 
