@@ -157,9 +157,9 @@ namespace EasyWeb.Client
                 string aPath = (string)aDataRowLang["UrlPath"];                
                 string aLangD = (string)aDataRowLang["Lang"];
 
-                // Every row is saved, unchanged and empty ones too. A false result means the path
+                // Every row is saved, unchanged and empty ones too. A true result means the path
                 // already exists, and that language and path are gathered for one message.
-                if (!Project.Instance.SetUrlMapsPath(_EwObjectIdentifier, aLangD, aPath))
+                if (Project.Instance.SetUrlMapsPath(_EwObjectIdentifier, aLangD, aPath))
                     aMapsErrors.Add(new Tuple<string, string>(aLangD, aPath));
             }
 

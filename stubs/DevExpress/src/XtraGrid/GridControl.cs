@@ -222,6 +222,14 @@ namespace DevExpress.XtraGrid
             }
         }
 
+        /// <summary>A column that allows no edit keeps its cells shut in an editable view.</summary>
+        protected override void OnCellBeginEdit(DataGridViewCellCancelEventArgs e)
+        {
+            GridColumn column = e.ColumnIndex >= 0 && e.ColumnIndex < Columns.Count ? Columns[e.ColumnIndex].Tag as GridColumn : null;
+            if (column != null && (!column.OptionsColumn.AllowEdit || column.OptionsColumn.ReadOnly)) e.Cancel = true;
+            base.OnCellBeginEdit(e);
+        }
+
         protected override void OnCellFormatting(DataGridViewCellFormattingEventArgs e)
         {
             base.OnCellFormatting(e);

@@ -260,6 +260,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (_HookedControl != null)
             {
                 _HookedControl.MultiSelect = OptionsSelection.MultiSelect;
+                _HookedControl.ReadOnly = !OptionsBehavior.Editable;
                 _HookedControl.MouseDown += GridControl_MouseDown;
                 _HookedControl.MouseMove += GridControl_MouseMove;
                 _HookedControl.KeyDown += GridControl_KeyDown;
