@@ -37,19 +37,6 @@ namespace Tortadex.Tests.EasyWeb
 			}
 		}
 
-		private static IEnumerable<Control> AllControls(Control control)
-		{
-			yield return control;
-			foreach (Control child in control.Controls)
-				foreach (var inner in AllControls(child))
-					yield return inner;
-		}
-
-		private static T Find<T>(Control parent, string name) where T : Control
-		{
-			return (T) parent.Controls.Find(name, true)[0];
-		}
-
 		/// <summary>
 		/// Runs the step; the modal window it opens is filled in and confirmed with its OK button.
 		/// </summary>
@@ -97,12 +84,12 @@ namespace Tortadex.Tests.EasyWeb
 
 		private static HtmlEditor Editor(Control explorer)
 		{
-			return Find<HtmlEditor>(explorer, "htmlEditor");
+			return UsersManagerTests.Find<HtmlEditor>(explorer, "htmlEditor");
 		}
 
 		private static void Click(Control explorer, string caption)
 		{
-			AllControls(explorer).OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).First(i => i.Text == caption).PerformClick();
+			UsersManagerTests.AllControls(explorer).OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).First(i => i.Text == caption).PerformClick();
 		}
 
 		private static IHTMLElement Element(HtmlEditor editor, string tag, int index = 0)
@@ -132,7 +119,7 @@ namespace Tortadex.Tests.EasyWeb
 				Assert.Equal("<p>Start <em><strong>here</strong></em> end</p>", explorer.Content);
 
 				editor.SelectElementContents(Element(editor, "strong"));
-				Modal(() => Click(explorer, "Anchor"), dialog => Find<EditLink>(dialog, "editLink").UrlValue = "http://example.com/");
+				Modal(() => Click(explorer, "Anchor"), dialog => UsersManagerTests.Find<EditLink>(dialog, "editLink").UrlValue = "http://example.com/");
 				Assert.Equal("<p>Start <em><strong><a href=\"http://example.com/\">here</a></strong></em> end</p>", explorer.Content);
 			}
 		}
@@ -151,10 +138,10 @@ namespace Tortadex.Tests.EasyWeb
 
 				Modal(() => Click(explorer, "Table create"), dialog =>
 				{
-					var counts = AllControls(dialog).OfType<NumericUpDown>().ToArray();
+					var counts = UsersManagerTests.AllControls(dialog).OfType<NumericUpDown>().ToArray();
 					counts[0].Value = 2;
 					counts[1].Value = 3;
-					foreach (var header in AllControls(dialog).OfType<CheckBox>())
+					foreach (var header in UsersManagerTests.AllControls(dialog).OfType<CheckBox>())
 						header.Checked = false;
 				});
 				// The width (25 a column when none is given) goes to the new table, not to the paragraph.
@@ -188,7 +175,7 @@ namespace Tortadex.Tests.EasyWeb
 				var editor = Editor(explorer);
 
 				editor.SelectElementContents(editor.HtmlDocument2.body);
-				Modal(() => Click(explorer, "Html clean"), dialog => AllControls(dialog).OfType<DevExpress.XtraEditors.ComboBoxEdit>().Single().SelectedIndex = 0);
+				Modal(() => Click(explorer, "Html clean"), dialog => UsersManagerTests.AllControls(dialog).OfType<DevExpress.XtraEditors.ComboBoxEdit>().Single().SelectedIndex = 0);
 				// The full clean: styles dropped, the div made a paragraph, format tags taken off.
 				Assert.Equal("<p><span>Red</span> <span>bold</span></p>", Regex.Replace(explorer.Content, @"\s*\n\s*", ""));
 			}
@@ -201,13 +188,13 @@ namespace Tortadex.Tests.EasyWeb
 			var edit = new EditLangContext { LangController = controller, PropertyPath = "title", Size = new Size(300, 20) };
 			edit.EndInit();
 			// On a one-line field the text and the language buttons are all in view.
-			Assert.All(new[] { "edit_TextEdit", "panelButtons" }, name => Assert.True(Find<Control>(edit, name).Height > 0 && edit.ClientRectangle.Contains(Find<Control>(edit, name).Bounds), name));
+			Assert.All(new[] { "edit_TextEdit", "panelButtons" }, name => Assert.True(UsersManagerTests.Find<Control>(edit, name).Height > 0 && edit.ClientRectangle.Contains(UsersManagerTests.Find<Control>(edit, name).Bounds), name));
 
 			foreach (var (lang, text) in new[] { ("cs", "Ahoj"), ("en", "Hello") })
 			{
 				controller.Lang = lang;
 				// A language without a text of its own is enabled first, as its button does.
-				Find<DevExpress.XtraEditors.SimpleButton>(edit, "btn_EnabledChange").PerformClick();
+				UsersManagerTests.Find<DevExpress.XtraEditors.SimpleButton>(edit, "btn_EnabledChange").PerformClick();
 				edit.EditValue = text;
 			}
 			var properties = new XmlProperties();

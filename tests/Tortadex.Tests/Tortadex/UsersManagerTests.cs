@@ -50,7 +50,7 @@ namespace Tortadex.Tests.Tortadex
 			return (window, texts);
 		}
 
-		private static IEnumerable<Control> AllControls(Control control)
+		internal static IEnumerable<Control> AllControls(Control control)
 		{
 			yield return control;
 			foreach (Control child in control.Controls)
@@ -58,7 +58,7 @@ namespace Tortadex.Tests.Tortadex
 					yield return inner;
 		}
 
-		private static T Find<T>(Control form, string name) where T : Control
+		internal static T Find<T>(Control form, string name) where T : Control
 		{
 			return (T) form.Controls.Find(name, true)[0];
 		}
