@@ -238,7 +238,7 @@ namespace Tortadex.Tests.EasyWeb
 				version.InitNew();
 				version["EwSysItemId"] = photo;
 				version["Lang"] = "*";
-				version["Version"] = "1";
+				version["Version"] = "1.0";
 				Assert.True(version.Insert());
 
 				IProjectTreeNode node = Project.Instance.GetOrLoadItemTreeNode(photo);
