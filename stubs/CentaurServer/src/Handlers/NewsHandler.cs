@@ -79,7 +79,7 @@ namespace CentaurServer.Handlers
                 version["Id"] = Guid.NewGuid();
                 version["EwSysItemId"] = id;
                 version["Lang"] = news["Lang"] is string lang && lang.Length > 0 ? lang : "cs";
-                version["Version"] = "1";
+                version["Version"] = "1.0";
                 version["TsCreated"] = DateTime.Now;
                 version["IsActive"] = true;
                 versions.Rows.Add(version);
