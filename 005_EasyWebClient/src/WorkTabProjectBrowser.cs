@@ -540,9 +540,9 @@ namespace EasyWeb.Client
 
       if (lItem != null)
       {
-        // DateTime.MinValue marks an item that was never modified, so its creation time is shown
+        // An item that was never modified (no date, or DateTime.MinValue) shows its creation time
         // instead.
-        if (lItem.Modified == DateTime.MinValue)
+        if (lItem.Modified.GetValueOrDefault() == DateTime.MinValue)
         {
           label_SelectedModified.Text = Convert.ToString(lItem.Created);
         }
