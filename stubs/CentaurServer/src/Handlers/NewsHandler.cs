@@ -215,10 +215,10 @@ namespace CentaurServer.Handlers
         #region The news record
 
         /// <summary>
-        /// qx_datarecord_insert/update of ew_news:EwNwsNewsItem: refused without a title (a validation
-        /// error of the field Title); a new item
-        /// belongs to the caller and starts as "new"; the year follows the item's date and the
-        /// published flag its status. The record is then saved as every record is.
+        /// qx_datarecord_insert/update of ew_news:EwNwsNewsItem (its title is required by the record
+        /// rules, data/seed.qx_records.xml): a new item belongs to the caller and starts as "new";
+        /// the year follows the item's date and the published flag its status. The record is then
+        /// saved as every record is.
         /// </summary>
         private static bool NewsRecordSave(RequestContext context, BlockParamsObjects request, Action<RequestContext> previous, bool insert)
         {
@@ -226,17 +226,6 @@ namespace CentaurServer.Handlers
             if (!string.Equals(Convert.ToString(envelope.GetNullable("RecordIdentifier")), cNewsRecord, StringComparison.OrdinalIgnoreCase))
                 return false;
             Params data = envelope.GetNullable("Data") as Params ?? new Params();
-            if (string.IsNullOrWhiteSpace(Convert.ToString(data.GetNullable("Title"))))
-            {
-                // Refused as a validation error of the field, which the record's editor marks.
-                const string message = "The news item has no title: give it one.";
-                throw new ServerUserException("validation", message, new Params
-                {
-                    { "validation", DataType.String, new XElement("validation", new XElement("item",
-                        new XAttribute("field", "Title"), new XAttribute("status", "error"), new XAttribute("message", message))).ToString() }
-                });
-            }
-
             if (insert)
             {
                 if (data.GetNullable("SysUserOwner") == null || data.GetNullable("SysUserOwner") is DBNull)
