@@ -61,15 +61,10 @@ namespace Tortadex.Tests.EasyWeb
 			}
 		}
 
-		private static T Find<T>(Control parent, string name) where T : Control
-		{
-			return (T) parent.Controls.Find(name, true)[0];
-		}
-
 		/// <summary>A value entered in an editor of a form, written to what it is bound to as leaving the field does.</summary>
 		private static void Enter(Control aForm, string aName, object aValue)
 		{
-			var edit = Find<Control>(aForm, aName);
+			var edit = UsersManagerTests.Find<Control>(aForm, aName);
 			((BaseEdit) edit).EditValue = aValue;
 			foreach (Binding binding in edit.DataBindings)
 				binding.WriteValue();
@@ -122,12 +117,12 @@ namespace Tortadex.Tests.EasyWeb
 		{
 			using (var tab = new WorkTabCookieOptOutStatistics())
 			{
-				Find<UcEwCookieOptOutView>(tab, "ucEwCookieOptOutView").LoadData();
+				UsersManagerTests.Find<UcEwCookieOptOutView>(tab, "ucEwCookieOptOutView").LoadData();
 				// Eight seeded answers: six granted ad storage, all eight security storage.
-				Assert.StartsWith("6 (", Find<TextEdit>(tab, "edit_AdStorage").Text);
-				Assert.StartsWith("3 (", Find<TextEdit>(tab, "edit_AnalyticsStorage").Text);
-				Assert.StartsWith("8 (", Find<TextEdit>(tab, "edit_SecurityStorage").Text);
-				Assert.StartsWith("4 (", Find<TextEdit>(tab, "edit_AdUserData").Text);
+				Assert.StartsWith("6 (", UsersManagerTests.Find<TextEdit>(tab, "edit_AdStorage").Text);
+				Assert.StartsWith("3 (", UsersManagerTests.Find<TextEdit>(tab, "edit_AnalyticsStorage").Text);
+				Assert.StartsWith("8 (", UsersManagerTests.Find<TextEdit>(tab, "edit_SecurityStorage").Text);
+				Assert.StartsWith("4 (", UsersManagerTests.Find<TextEdit>(tab, "edit_AdUserData").Text);
 			}
 		}
 
@@ -137,7 +132,7 @@ namespace Tortadex.Tests.EasyWeb
 			WhenShown<FormUserConfiguration>(form =>
 			{
 				Enter(form, "edit_UserLanguage", "de");
-				Find<Button>(form, "btnOk").PerformClick();
+				UsersManagerTests.Find<Button>(form, "btnOk").PerformClick();
 			});
 			using (var form = new FormUserConfiguration())
 				Assert.True(form.Execute(new NamedParams()));
@@ -167,7 +162,7 @@ namespace Tortadex.Tests.EasyWeb
 				Enter(form, "edit_Extension", "svg");
 				Enter(form, "edit_MIME", "image/svg+xml");
 				Enter(form, "edit_Name", "SVG image");
-				Find<Button>(form, "btnOk").PerformClick();
+				UsersManagerTests.Find<Button>(form, "btnOk").PerformClick();
 			});
 			Assert.True(editor.Execute(DetailEditorAction.New, DetailEditorFormExecuteType.Dialog, new NamedParams()));
 			DataRow svg = Mimes().Rows.Cast<DataRow>().Single(r => (string) r["Extension"] == "svg");
@@ -176,9 +171,9 @@ namespace Tortadex.Tests.EasyWeb
 			object loaded = null;
 			WhenShown<DetailEwSysImportMime>(form =>
 			{
-				loaded = Find<TextEdit>(form, "edit_Extension").EditValue;
+				loaded = UsersManagerTests.Find<TextEdit>(form, "edit_Extension").EditValue;
 				Enter(form, "edit_Name", "PDF file");
-				Find<Button>(form, "btnOk").PerformClick();
+				UsersManagerTests.Find<Button>(form, "btnOk").PerformClick();
 			});
 			Assert.True(editor.Execute(DetailEditorAction.Edit, DetailEditorFormExecuteType.Dialog, new NamedParams { { "Id", Pdf } }));
 			Assert.Equal("pdf", loaded);
@@ -195,10 +190,10 @@ namespace Tortadex.Tests.EasyWeb
 			WhenShown<DetailEwSysImportMime>(form =>
 			{
 				Enter(form, "edit_Extension", "webp");
-				Find<Button>(form, "btnOk").PerformClick();
+				UsersManagerTests.Find<Button>(form, "btnOk").PerformClick();
 				// The form stays open with the server's message by the empty field.
 				message = ((DetailEwSysImportMime) form).ValidationProvider.ValidationGetMessage("Name");
-				Find<Button>(form, "btnCancel").PerformClick();
+				UsersManagerTests.Find<Button>(form, "btnCancel").PerformClick();
 			});
 			Assert.False(TortadexApplication.DetailEditors["ew_system:EwSysImportMime"].Execute(DetailEditorAction.New, DetailEditorFormExecuteType.Dialog, new NamedParams()));
 			Assert.Equal("The name of the MIME type must be filled in.", message);

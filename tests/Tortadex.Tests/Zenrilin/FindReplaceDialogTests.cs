@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using ICSharpCode.TextEditor;
+using Tortadex.Tests.Tortadex;
 using Xunit;
 using Zenrilin.Windows.Forms.TextEditor.SearchAndReplace;
 
@@ -27,11 +28,6 @@ namespace Tortadex.Tests.Zenrilin
 			return editor;
 		}
 
-		private static T Find<T>(Form form, string name) where T : Control
-		{
-			return (T) form.Controls.Find(name, true)[0];
-		}
-
 		private static string Selected(TextEditorControl editor)
 		{
 			return editor.ActiveTextAreaControl.SelectionManager.SelectedText;
@@ -49,9 +45,9 @@ namespace Tortadex.Tests.Zenrilin
 			using (var form = new TextEditorFind())
 			{
 				form.Show();
-				Find<ComboBox>(form, "edit_TextFind").Text = "hello";
-				Find<CheckBox>(form, "chWholeWord").Checked = true;
-				var find = Find<Button>(form, "btn_Find");
+				UsersManagerTests.Find<ComboBox>(form, "edit_TextFind").Text = "hello";
+				UsersManagerTests.Find<CheckBox>(form, "chWholeWord").Checked = true;
+				var find = UsersManagerTests.Find<Button>(form, "btn_Find");
 				find.PerformClick();
 				Assert.Equal("Hello", Selected(editor));
 				Assert.Equal(0, SelectionOffset(editor));
@@ -61,7 +57,7 @@ namespace Tortadex.Tests.Zenrilin
 				Assert.Equal(0, SelectionOffset(editor));
 				Assert.Empty(_Messages);
 
-				Find<ComboBox>(form, "edit_TextFind").Text = "zzz";
+				UsersManagerTests.Find<ComboBox>(form, "edit_TextFind").Text = "zzz";
 				find.PerformClick();
 				Assert.Single(_Messages);
 				Assert.Contains("zzz", _Messages[0]);
@@ -75,11 +71,11 @@ namespace Tortadex.Tests.Zenrilin
 			using (var form = new TextEditorReplace())
 			{
 				form.Show();
-				Find<ComboBox>(form, "edit_TextFind").Text = "cat";
-				Find<ComboBox>(form, "edit_TextReplace").Text = "dog";
-				Find<CheckBox>(form, "chCase").Checked = true;
-				Find<CheckBox>(form, "chSelected").Checked = false;
-				Find<Button>(form, "btn_ReplaceAll").PerformClick();
+				UsersManagerTests.Find<ComboBox>(form, "edit_TextFind").Text = "cat";
+				UsersManagerTests.Find<ComboBox>(form, "edit_TextReplace").Text = "dog";
+				UsersManagerTests.Find<CheckBox>(form, "chCase").Checked = true;
+				UsersManagerTests.Find<CheckBox>(form, "chSelected").Checked = false;
+				UsersManagerTests.Find<Button>(form, "btn_ReplaceAll").PerformClick();
 				Assert.Equal("dog Cat dog dogalog", editor.Text);
 			}
 		}
