@@ -45,7 +45,14 @@ namespace EasyWeb.Client
 
 		public bool IsVisibleInProject { get; protected set; }
 
-		public abstract IItemEditor CreateItemEditor(IProjectTreeNode aNode);
+		/// <summary>
+		/// The item editor of a node; none (null) for a type without content of its own, which the
+		/// project tree shows without a browser view or version editor.
+		/// </summary>
+		public virtual IItemEditor CreateItemEditor(IProjectTreeNode aNode)
+		{
+			return null;
+		}
 
 		public string[] GetRelevantChildrenTypes()
 		{

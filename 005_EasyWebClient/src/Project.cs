@@ -38,7 +38,7 @@ namespace EasyWeb.Client
         private static Project _Instance;
         private bool _Initialized;
         private EasyWeb.Interfaces.XmlProperties _XmlProperties;
-        private readonly IDictionary _Objects = new Hashtable(StringComparer.OrdinalIgnoreCase);
+        private readonly IDictionary _Objects = new HashtableCaseInsensitive();
         private bool _PanelsInitialized;
         private EasyWeb.Client.Panels.ToolPanels _Panels;
 

@@ -995,14 +995,13 @@ namespace EasyWeb.Client.SiteMap
 
 		public void DoCreateNewDialog(Guid? aParentGuid)
 		{
-			// The editor reads its start values by the lower-cased field names.
 			NamedParams p = new NamedParams();
 			if (aParentGuid.HasValue)
-				p["parentid"] = aParentGuid;
+				p["ParentId"] = aParentGuid;
 			else
-				p["parentid"] = null;
+				p["ParentId"] = null;
 
-			p["lang"] = Lang;
+			p["Lang"] = Lang;
 
 			TortadexApplication.DetailEditors[cDetailDataClassName].Execute(DetailEditorAction.InsertNew, p);
 		}
@@ -1010,7 +1009,7 @@ namespace EasyWeb.Client.SiteMap
 		public void DoEditDialog(Guid aGuidItem)
 		{
 			NamedParams p = new NamedParams();
-			p["id"] = aGuidItem;
+			p["Id"] = aGuidItem;
 
 			TortadexApplication.DetailEditors[cDetailDataClassName].Execute(DetailEditorAction.Update, p);
 		}

@@ -4,7 +4,7 @@ using System.Data;
 
 namespace Zenrilin {
 	/// <summary>
-	/// Name to value dictionary (names are case sensitive). Its indexer returns null for a missing
+	/// Name to value dictionary (names are matched ignoring case). Its indexer returns null for a missing
 	/// name and its setter adds or replaces.
 	/// </summary>
 	[Serializable()]

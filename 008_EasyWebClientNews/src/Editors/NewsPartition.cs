@@ -43,14 +43,5 @@ namespace EasyWeb.Client.News.Editors
 				return _Instance;
 			}
 		}
-
-		/// <summary>
-		/// A partition is a folder of categories with no content of its own, so it has no item
-		/// editor; the project tree and the item browser pass over a node without one.
-		/// </summary>
-		public override IItemEditor CreateItemEditor(IProjectTreeNode aNode)
-		{
-			return null;
-		}//(IProjectTreeNode aNode)
 	}
 }

@@ -55,7 +55,7 @@ namespace Tortadex.Tests.EasyWeb
 			global::Tortadex.Application.TortadexApplication.EndCompositionCatalogueRecompose();
 		}
 
-		private static T Field<T>(object aOwner, string aName)
+		internal static T Field<T>(object aOwner, string aName)
 		{
 			return (T)aOwner.GetType().GetField(aName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(aOwner);
 		}

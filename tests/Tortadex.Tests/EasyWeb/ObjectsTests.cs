@@ -112,6 +112,10 @@ namespace Tortadex.Tests.EasyWeb
 			Guid? format;
 			using (Image stored = Image.FromStream(new MemoryStream(service.DownloadImage(out format, added, 0, int.MaxValue))))
 				Assert.Equal(new Size(2048, 50), stored.Size);
+			// Turned by the editor's rotate button (its tag names the transformation).
+			service.TransformImages(new[] { added }, "r90");
+			using (Image turned = Image.FromStream(new MemoryStream(service.DownloadImage(out format, added, 0, int.MaxValue))))
+				Assert.Equal(new Size(50, 2048), turned.Size);
 
 			// The texts as the properties dialog saves them: the file name, a default and language texts.
 			service.SetImageTexts(added, new Dictionary<string, string> { { "FileName", "wide picture" }, { "Title_default", "Wide" }, { "Title_en", "Wide" }, { "Title_cs", "Široký" } });

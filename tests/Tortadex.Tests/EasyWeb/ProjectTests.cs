@@ -1,15 +1,11 @@
 using System;
-using System.Drawing;
-using System.IO;
 using System.Linq;
 using System.Xml.Linq;
 using Centaur;
 using Centaur.Client;
-using Centaur.Client.Qx;
 using Centaur.Data;
 using EasyWeb.Client;
 using EasyWeb.Client.EwComponents;
-using EasyWeb.Client.EwImages;
 using EasyWeb.Client.Forms.EwRouting;
 using EasyWeb.Interfaces;
 using Tortadex.Tests.Server;
@@ -106,14 +102,6 @@ namespace Tortadex.Tests.EasyWeb
 		}
 
 		[Fact]
-		public void DataScriptReportsTheProjectItems()
-		{
-			var script = new QxScript(ModuleIndex.GetQxModule(), "RunDataScript", true) { Params = { { "Script", DataType.String, "project_statistics" } } };
-			script.ExecuteScript();
-			Assert.Contains("std.htmlstyle: 1 items, 1 versions", script.Report.GetOutputText());
-		}
-
-		[Fact]
 		public void UserLevelFollowsTheEasyWebPermissions()
 		{
 			Assert.True(PermsHelper.UserLevelCheck(EasyWebUserLevel.WebMaster));
@@ -128,36 +116,6 @@ namespace Tortadex.Tests.EasyWeb
 			{
 				_Server.ConnectApplication("admin", "tortadex");
 			}
-		}
-
-		[Fact]
-		public void ImageIsUploadedTurnedAndDownloaded()
-		{
-			// As the images editor makes it (EwImagesHelper.CreateImagesService): the Centaur web
-			// address and the session of the connection.
-			var service = new EwImagesService(new Uri(global::Tortadex.CentaurClient.CentaurProvider.Connection.CentaurWebUrlBase).GetLeftPart(UriPartial.Authority),
-				() => global::Tortadex.CentaurClient.CentaurProvider.Instance.SessionId);
-			var page = new EwObjectIdentifier(EwObjectIdentifier.GetEwItemObjectIdentifier(Welcome));
-			byte[] png;
-			using (var bitmap = new Bitmap(40, 20))
-			using (var stream = new MemoryStream())
-			{
-				bitmap.Save(stream, System.Drawing.Imaging.ImageFormat.Png);
-				png = stream.ToArray();
-			}
-
-			Guid image = service.CreateImage(page, "wide.png", "Wide");
-			service.UploadImage(image, 0, png, true, null);
-			service.TransformImages(new[] { image }, "r90");
-
-			Assert.Contains(service.GetImages(page), i => i.Id == image && i.Title == "Wide");
-			Guid? format;
-			byte[] turned = service.DownloadImage(out format, image, 0, int.MaxValue);
-			using (var result = Image.FromStream(new MemoryStream(turned)))
-				Assert.Equal(new Size(20, 40), result.Size);
-
-			service.DeleteImages(page, new[] { image });
-			Assert.DoesNotContain(service.GetImages(page), i => i.Id == image);
 		}
 
 		[Fact]

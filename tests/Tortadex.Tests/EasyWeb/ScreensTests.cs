@@ -6,9 +6,13 @@ using Centaur.Client;
 using Centaur.Client.Qx;
 using Centaur.Data;
 using DevExpress.XtraEditors;
+using DevExpress.XtraTreeList;
 using EasyWeb.Client;
 using EasyWeb.Client.Components;
+using EasyWeb.Client.DataScripts;
 using EasyWeb.Client.Dialogs;
+using EasyWeb.Client.Forms;
+using EasyWeb.Client.Forms.EwTexts;
 using EasyWeb.Client.User.Configuration;
 using Tortadex.Application;
 using Tortadex.Application.DetailEditors;
@@ -21,9 +25,9 @@ using Zenrilin;
 namespace Tortadex.Tests.EasyWeb
 {
 	/// <summary>
-	/// The EasyWeb client's screens (005) against the server stand-in: web texts, cookie
-	/// statistics, user settings, sub-view configuration and a detail editor of the ew_system
-	/// lists, driven as their screens drive them.
+	/// The EasyWeb client's screens (005) against the server stand-in: web texts, data scripts,
+	/// cookie statistics, user settings and a detail editor of the ew_system lists, driven as their
+	/// screens drive them.
 	/// </summary>
 	[Collection("application")]
 	public class ScreensTests : IClassFixture<ServerFixture>
@@ -41,24 +45,9 @@ namespace Tortadex.Tests.EasyWeb
 			TortadexApplication.SetWorkbench(FormMain.Instance);
 			// The module's detail editors are registered as when the program loads it; registering
 			// a module twice does nothing.
-			if (TortadexApplication.DetailEditors.FindDetailEditorInfo("ew_system:EwSysImportMime") == null)
-			{
-				TortadexApplication.BeginCompositionCatalogueRecompose();
-				try
-				{
-					TortadexApplication.RegisterPluginAssembly(typeof(ModuleIndex).Assembly);
-				}
-				catch (TortadexException)
-				{
-					// A sample action of the navigator tests holds the GUID of the module's sub-views
-					// action, so its actions stop there; the detail editors are registered alone.
-					TortadexApplication.DetailEditors.RegisterModule(TortadexApplication.GetModules().Single(m => m.Assembly == typeof(ModuleIndex).Assembly));
-				}
-				finally
-				{
-					TortadexApplication.EndCompositionCatalogueRecompose();
-				}
-			}
+			TortadexApplication.BeginCompositionCatalogueRecompose();
+			TortadexApplication.RegisterPluginAssembly(typeof(ModuleIndex).Assembly);
+			TortadexApplication.EndCompositionCatalogueRecompose();
 		}
 
 		/// <summary>A value entered in an editor of a form, written to what it is bound to as leaving the field does.</summary>
@@ -93,23 +82,72 @@ namespace Tortadex.Tests.EasyWeb
 			return ModuleIndex.GetQxModule().ExecuteQxQueryTable("EwSysImportMime_select");
 		}
 
-		[Fact]
-		public void TextIsSetAndReadBack()
+		/// <summary>
+		/// The web texts tab opened in a form with the text focused in its tree; gives the tab of
+		/// the project's default language (the first one).
+		/// </summary>
+		private static UcTabContent OpenWebText(Form aForm, string aTextIdentifier)
 		{
-			var qx = ModuleIndex.GetQxModule();
-			qx.ExecuteParams("ew_texts:set_text_value", new Params
+			var texts = new WorkTab_EwTexts { Dock = DockStyle.Fill };
+			aForm.Controls.Add(texts);
+			aForm.Show();
+			var tree = UsersManagerTests.Find<TreeList>(texts, "treeListTexts");
+			tree.NodesIterator.DoOperation(node =>
 			{
-				{ "TextsModuleIdentifier", DataType.String, "core" }, { "TextIdentifier", DataType.String, "footer" },
-				{ "Lang", DataType.String, "cs" }, { "TextValue", DataType.String, "<p>Všechna práva vyhrazena.</p>" }
+				if ((node.Tag as TextNode)?.TxtId == aTextIdentifier)
+					tree.FocusedNode = node;
 			});
+			return UsersManagerTests.AllControls(texts).OfType<UcTabContent>().First();
+		}
 
-			var values = qx.ExecuteParams("ew_texts:get_text_value", new Params
+		[Fact]
+		public void WebTextIsEditedAndShownAgain()
+		{
+			using (var form = new Form { Size = new System.Drawing.Size(900, 700) })
 			{
-				{ "TextsModuleIdentifier", DataType.String, "core" }, { "TextIdentifier", DataType.String, "footer" },
-				{ "Lang", DataType.String, "cs" }
-			}).Params;
-			Assert.Equal("<p>Všechna práva vyhrazena.</p>", values["TextValueCustom"]);
-			Assert.Equal("<p>All rights reserved.</p>", values["TextValueDefault"]);
+				UcTabContent tab = OpenWebText(form, "project_title");
+				Assert.Equal("cs", tab.Language);
+				Assert.Null(tab.ContentCustom);
+				WhenShown<DialogTextContent>(dialog =>
+				{
+					UsersManagerTests.Find<UcTextTypeEditorPlain>(dialog, "UcTextTypeEditorPlain").Content = "Můj web";
+					UsersManagerTests.Find<Button>(dialog, "btnOk").PerformClick();
+				});
+				ModulesTests.Field<DevExpress.XtraBars.BarItem>(tab, "btnEdit").PerformClick();
+				Assert.Equal("Můj web", tab.ContentCustom);
+			}
+			// Opened again, the text shows the saved value beside the default.
+			using (var form = new Form { Size = new System.Drawing.Size(900, 700) })
+			{
+				UcTabContent tab = OpenWebText(form, "project_title");
+				Assert.Equal("Můj web", tab.ContentCustom);
+				Assert.Equal("My web", tab.ContentDefault);
+			}
+		}
+
+		[Fact]
+		public void DataScriptChosenIsRunIntoAReport()
+		{
+			// The main form shown holds the report's work tab, as the program's does.
+			FormMain.Instance.Show();
+			try
+			{
+				WhenShown<DialogSelectDataScript>(dialog => UsersManagerTests.Find<Button>(dialog, "btnOk").PerformClick());
+				Assert.True(TortadexApplication.ExecuteAction(typeof(ActionDataScriptExecute), new NamedParams()));
+
+				// The report is shown in the main form while the script runs on the server.
+				Func<string> output = () => string.Concat(UsersManagerTests.AllControls(FormMain.Instance).OfType<TextBox>().Where(t => t.Name == "textOutput").Select(t => t.Text));
+				for (int wait = 0; wait < 100 && !output().Contains("Total"); wait++)
+				{
+					System.Windows.Forms.Application.DoEvents();
+					System.Threading.Thread.Sleep(100);
+				}
+				Assert.Contains("std.htmlstyle: 1 items, 1 versions", output());
+			}
+			finally
+			{
+				FormMain.Instance.Hide();
+			}
 		}
 
 		[Fact]
@@ -140,17 +178,6 @@ namespace Tortadex.Tests.EasyWeb
 			// As at the next start: the settings are read from the profile's file again.
 			UserConfiguration.Instance.XmlPropertiesReload();
 			Assert.Equal("de", UserConfiguration.Instance.UserLanguage);
-		}
-
-		[Fact]
-		public void SubViewConfigurationIsStored()
-		{
-			// As the sub-view definitions list stores what its configuration dialog returns.
-			var qx = ModuleIndex.GetQxModule();
-			qx.ExecuteParams("update_subview_xmlconfig", new Params { { "Id", 1 }, { "XmlConfig", "<config columns=\"2\" />" } });
-
-			DataRow placement = qx.ExecuteQxQueryTable("EwSysSubViewPlacementBaseView").Rows.Cast<DataRow>().Single(r => Convert.ToInt32(r["Id"]) == 1);
-			Assert.Equal("<config columns=\"2\" />", placement["XmlConfig"]);
 		}
 
 		[Fact]

@@ -37,7 +37,7 @@ namespace Tortadex.Tests.Tortadex
 				var local = listed.Single(o => o.Action == TortadexApplication.Actions.FindActionByClass(typeof(SampleAction)));
 				Assert.Equal("Tests/Sample action", local.MenuTreePath);
 				var granted = listed.Single(o => o.Action == TortadexApplication.Actions.FindActionByClass(typeof(GrantedServerAction)));
-				Assert.Equal("EasyWeb/Settings/Sub views", granted.MenuTreePath);
+				Assert.Equal("Hosting/Statistics", granted.MenuTreePath);
 				Assert.DoesNotContain(listed, o => o.Action == TortadexApplication.Actions.FindActionByClass(typeof(DeniedAction)));
 				Assert.False(TortadexApplication.Actions.IsActionPermited(typeof(DeniedAction).FullName));
 
@@ -47,8 +47,7 @@ namespace Tortadex.Tests.Tortadex
 					navigator.RefreshItems();
 					var tree = navigator.Controls.OfType<System.Windows.Forms.TreeView>().Single();
 					Assert.Equal("Sample action", tree.Nodes.Cast<System.Windows.Forms.TreeNode>().Single(n => n.Text == "Tests").Nodes[0].Text);
-					var settings = tree.Nodes.Cast<System.Windows.Forms.TreeNode>().Single(n => n.Text == "EasyWeb").Nodes[0];
-					Assert.Equal(new[] { "Settings", "Sub views" }, new[] { settings.Text, settings.Nodes[0].Text });
+					Assert.Equal("Statistics", tree.Nodes.Cast<System.Windows.Forms.TreeNode>().Single(n => n.Text == "Hosting").Nodes[0].Text);
 				}
 			}
 			finally
@@ -58,7 +57,11 @@ namespace Tortadex.Tests.Tortadex
 		}
 	}
 
-	[PluginActionServer("{0687A0DC-6B74-4B0A-BB5B-3FB8FBEB08D0}")]
+	/// <summary>
+	/// Holds the GUID of the hosting statistics action (007), which the server grants and no
+	/// module that the tests load declares.
+	/// </summary>
+	[PluginActionServer("{D91595C3-41F5-44e5-A093-4D675FEF9417}")]
 	public class GrantedServerAction
 	{
 		public static bool PluginActionExecute(NamedParams contextParams) { return true; }

@@ -83,14 +83,12 @@ namespace Tortadex.Tests.Tortadex
 		}
 
 		[Fact]
-		public void ModuleActionsAreRegisteredFromTheirAttributes()
+		public void ModuleActionsAreRegisteredAndRun()
 		{
 			TortadexApplication.BeginCompositionCatalogueRecompose();
 			TortadexApplication.RegisterPluginAssembly(typeof(SampleAction).Assembly);
 			TortadexApplication.EndCompositionCatalogueRecompose();
 
-			var action = TortadexApplication.Actions.FindActionByClass(typeof(SampleAction));
-			Assert.Equal("Tests/Sample action", ((PluginActionItem) action).MenuTreePath);
 			Assert.True(TortadexApplication.ExecuteAction(typeof(SampleAction), new NamedParams("item", 5)));
 			Assert.Equal(5, SampleAction.LastItem);
 

@@ -36,15 +36,6 @@ namespace EasyWeb.Client.Standard.Editors
         }
 
         /// <summary>
-        /// No item editor: the project tree keeps the null and shows the folder without a browser
-        /// view or version editor. (005's base declares the method abstract.)
-        /// </summary>
-        public override IItemEditor CreateItemEditor(IProjectTreeNode aNode)
-        {
-            return null;
-        }
-
-        /// <summary>
         /// Created on type initialization, before the first Instance read.
         /// </summary>
         private static IItemEditorType _Instance = new Folder();
