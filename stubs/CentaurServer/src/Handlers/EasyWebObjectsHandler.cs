@@ -622,13 +622,23 @@ namespace CentaurServer.Handlers
             string sourceIdentifier = Canonical(source), targetIdentifier = Canonical(target);
             if (string.Equals(sourceIdentifier, targetIdentifier, StringComparison.OrdinalIgnoreCase))
                 throw new ServerException(ApplicationService.RetInternalError, "An object's data can't be cloned onto itself.");
-            foreach (DataRow row in DataRows(context.Store, targetIdentifier))
-                row.Delete();
-            DataRow[] sourceRows = DataRows(context.Store, sourceIdentifier);
-            foreach (DataRow row in sourceRows)
-                StoreData(context.Store, targetIdentifier, (string)row["DataName"], Convert.ToString(row["Mime"]), (byte[])row["Data"]);
-            Log(context, "clone " + sourceIdentifier + " -> " + targetIdentifier + ": " + sourceRows.Length + " files");
+            int count = CopyData(context.Store, sourceIdentifier, targetIdentifier);
+            Log(context, "clone " + sourceIdentifier + " -> " + targetIdentifier + ": " + count + " files");
             context.WriteBlock(new BlockParamsObjects());
+        }
+
+        /// <summary>
+        /// The target's data files become copies of the source's (identifiers in their stored form,
+        /// see Canonical); returns how many were copied.
+        /// </summary>
+        public static int CopyData(DataStore store, string sourceIdentifier, string targetIdentifier)
+        {
+            foreach (DataRow row in DataRows(store, targetIdentifier))
+                row.Delete();
+            DataRow[] sourceRows = DataRows(store, sourceIdentifier);
+            foreach (DataRow row in sourceRows)
+                StoreData(store, targetIdentifier, (string)row["DataName"], Convert.ToString(row["Mime"]), (byte[])row["Data"]);
+            return sourceRows.Length;
         }
 
         /// <summary>Params ObjectIdentifier, DataNames (null: all the object's files).</summary>

@@ -13,7 +13,7 @@ namespace CentaurServer.Handlers
 {
     /// <summary>
     /// Tables: EwSysItem (Id, ParentId, Name, ItemType, Created, Modified, EwSysSectionId, Lang),
-    /// EwSysItemVersion (Id, EwSysItemId, Lang, Version, TsCreated, TsModified, IsActive, Note),
+    /// EwSysItemVersion (Id, EwSysItemId, Lang, Version, TsCreated, TsModified, IsActive, Note, CloneFrom: the version a clone was made from),
     /// EwSysSection (Id, SectionIdentifier, Description), ew_object_types (the item types the server knows) and ew_project_files
     /// (DataName, Mime, Data: the project's data files; "properties" is the project's main XML).
     /// </summary>
@@ -23,6 +23,15 @@ namespace CentaurServer.Handlers
 
         public void Register(IDictionary<string, Action<RequestContext>> actions)
         {
+            // An item version that qx_system's record insert adds naming CloneFrom (the version
+            // list's Clone) gets the content of that version.
+            Action<RequestContext> recordInsert = actions["qx_system:qx_datarecord_insert"];
+            actions["qx_system:qx_datarecord_insert"] = context =>
+            {
+                recordInsert(context);
+                foreach (DataRow version in context.Store.Table("EwSysItemVersion").Select("CloneFrom IS NOT NULL", null, DataViewRowState.Added))
+                    CloneContent(context, version);
+            };
             actions[cModule + "project_get_info"] = GetInfo;
             actions[cModule + "project_list_items"] = ListItems;
             actions[cModule + "project_item_path"] = ItemPath;
@@ -167,7 +176,7 @@ namespace CentaurServer.Handlers
             context.WriteBlock(response);
         }
 
-        /// <summary>Params GuidParent, GuidItem, NewName. The item is copied with its versions (not its sub-items). Answer: NewItemGuid.</summary>
+        /// <summary>Params GuidParent, GuidItem, NewName. The item is copied with its versions and their content (not its sub-items). Answer: NewItemGuid.</summary>
         private static void ItemClone(RequestContext context)
         {
             Params request = context.ReadBlock().Params;
@@ -185,7 +194,9 @@ namespace CentaurServer.Handlers
                 copy.ItemArray = version.ItemArray;
                 copy["Id"] = Guid.NewGuid();
                 copy["EwSysItemId"] = id;
+                copy["CloneFrom"] = version["Id"];
                 versions.Rows.Add(copy);
+                CloneContent(context, copy);
             }
             var response = new BlockParamsObjects();
             response.Params.Add("NewItemGuid", DataType.Guid, id);
@@ -228,12 +239,12 @@ namespace CentaurServer.Handlers
             context.WriteBlock(new BlockParamsObjects());
         }
 
-        /// <summary>Params GuidItemParent (Guid.Empty = top level), GuidItemCurrent, Name. Answer: result.</summary>
+        /// <summary>Params GuidItemParent (Guid.Empty = top level), GuidItemCurrent, Name. Answer: result, whether create and rename take the name.</summary>
         private static void ItemCanUseName(RequestContext context)
         {
             Params request = context.ReadBlock().Params;
             Guid parent = (Guid)request["GuidItemParent"];
-            bool result = NameFree(context, parent == Guid.Empty ? (Guid?)null : parent, Convert.ToString(request["Name"]), request.GetNullable<Guid>("GuidItemCurrent"));
+            bool result = NameRefusal(context, parent == Guid.Empty ? (Guid?)null : parent, Convert.ToString(request["Name"]), request.GetNullable<Guid>("GuidItemCurrent")) == null;
             var response = new BlockParamsObjects();
             response.Params.Add("result", DataType.Bool, result);
             context.WriteBlock(response);
@@ -350,12 +361,26 @@ namespace CentaurServer.Handlers
                 && !row["Id"].Equals(current));
         }
 
-        private static void CheckName(RequestContext context, Guid? parent, string name, Guid? current)
+        /// <summary>Why an item under parent can't have the name (null when it can): the rule of create, clone, rename and the name check.</summary>
+        private static string NameRefusal(RequestContext context, Guid? parent, string name, Guid? current)
         {
             if (string.IsNullOrWhiteSpace(name))
-                throw new ServerException(ApplicationService.RetInternalError, "The item name is empty.");
-            if (!NameFree(context, parent, name, current))
-                throw new ServerException(ApplicationService.RetInternalError, "The name '" + name + "' is used already.");
+                return "The item name is empty.";
+            return NameFree(context, parent, name, current) ? null : "The name '" + name + "' is used already.";
+        }
+
+        private static void CheckName(RequestContext context, Guid? parent, string name, Guid? current)
+        {
+            string refusal = NameRefusal(context, parent, name, current);
+            if (refusal != null)
+                throw new ServerException(ApplicationService.RetInternalError, refusal);
+        }
+
+        /// <summary>The version made as a clone gets the content (data files) of the version its CloneFrom names.</summary>
+        private static void CloneContent(RequestContext context, DataRow version)
+        {
+            EasyWebObjectsHandler.CopyData(context.Store, EwObjectIdentifier.GetEwVersionObjectIdentifier((Guid)version["CloneFrom"]),
+                EwObjectIdentifier.GetEwVersionObjectIdentifier((Guid)version["Id"]));
         }
 
         private static void AddItem(RequestContext context, Guid id, Guid? parent, string name, string itemType, DataRow source)
