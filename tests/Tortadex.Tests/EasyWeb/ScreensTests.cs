@@ -199,5 +199,43 @@ namespace Tortadex.Tests.EasyWeb
 			Assert.Equal("The name of the MIME type must be filled in.", message);
 			Assert.DoesNotContain(Mimes().Rows.Cast<DataRow>(), r => (string) r["Extension"] == "webp");
 		}
+
+		[Fact]
+		public void ClonedVersionOpensWithTheSourceContent()
+		{
+			// As the version list's Clone starts the version editor for the seeded page's English version.
+			Guid welcome = new Guid("a1f0c6d2-7e41-4b8e-9a0e-000000000002"), english = new Guid("b2e0d7e3-8f52-4c9f-8b1f-000000000003");
+			WhenShown<DetailEwSysItemVersion>(form => UsersManagerTests.Find<Button>(form, "btnOk").PerformClick());
+			Assert.True(TortadexApplication.DetailEditors["ew_system:EwSysItemVersion"].Execute(DetailEditorAction.Insert, DetailEditorFormExecuteType.Dialog,
+				new NamedParams { { "Version", "1.1" }, { "CloneFrom", english }, { "EwSysItemId", welcome }, { "lang_contextual", true } }));
+
+			DataRow clone = ModuleIndex.GetQxModule().ExecuteQxQueryTable("EwSysItemVersion_base_view", new Params { { "GuidItem", welcome } })
+				.Rows.Cast<DataRow>().Single(r => (string) r["Version"] == "1.1");
+			Func<object, string> content = version => global::EasyWeb.Client.EwObjects.EwObjectsManager.ObjectDownloadData(
+				global::EasyWeb.Interfaces.EwObjectIdentifier.GetEwVersionObjectIdentifier((Guid) version), "").DataAsString;
+			Assert.Equal(content(english), content(clone["Id"]));
+		}
+
+		[Fact]
+		public void EmptySubViewPlacementIsRefusedByItsField()
+		{
+			string message = null;
+			WhenShown<global::EasyWeb.Client.Forms.SubViews.DetailSubViewDefinition>(form =>
+			{
+				UsersManagerTests.Find<Button>(form, "btnOk").PerformClick();
+				message = ((global::EasyWeb.Client.Forms.SubViews.DetailSubViewDefinition) form).ValidationProvider.ValidationGetMessage("SubViewIdentifier");
+				UsersManagerTests.Find<Button>(form, "btnCancel").PerformClick();
+			});
+			Assert.False(TortadexApplication.DetailEditors["ew_system:EwSysSubViewPlacement"].Execute(DetailEditorAction.New, DetailEditorFormExecuteType.Dialog, new NamedParams()));
+			Assert.Equal("Choose the sub view provider.", message);
+
+			// A placement naming its providers is taken, and is active.
+			var placement = new QxDataRecord { QxModuleProvider = ModuleIndex.GetQxModule(), RecordType = "EwSysSubViewPlacement" };
+			placement.InitNew();
+			placement["SubViewIdentifier"] = "relations";
+			placement["SubViewPlacementIdentifier"] = "item";
+			Assert.True(placement.Insert());
+			Assert.True((bool) placement["IsActive"]);
+		}
 	}
 }
