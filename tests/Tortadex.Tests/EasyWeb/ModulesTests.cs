@@ -270,5 +270,23 @@ namespace Tortadex.Tests.EasyWeb
 				Project.Instance.ItemDelete(partition);
 			}
 		}
+
+		[Fact]
+		public void YearFilterIsClearedByItsButton()
+		{
+			using (var form = new Form())
+			{
+				WorkTabNewsBrowser browser = OpenNewsList(form);
+				var view = Field<DevExpress.XtraGrid.Views.Grid.GridView>(browser, "gridViewMain");
+				Func<bool> shows2025 = () => Enumerable.Range(0, view.RowCount).Any(h => Equals(view.GetDataRow(h)["Year"], 2025));
+				// The year picked in the toolbar's editor, then its clear button pressed.
+				var year = UsersManagerTests.AllControls(form).OfType<ToolStrip>().SelectMany(t => t.Items.OfType<ToolStripControlHost>())
+					.Select(h => h.Control).OfType<DevExpress.XtraEditors.ComboBoxEdit>().Single();
+				year.EditValue = 2026;
+				Assert.False(shows2025());
+				year.PerformClick(year.Properties.Buttons.Cast<DevExpress.XtraEditors.Controls.EditorButton>().Single(b => b.Kind == DevExpress.XtraEditors.Controls.ButtonPredefines.Delete));
+				Assert.True(shows2025());
+			}
+		}
 	}
 }

@@ -3,6 +3,8 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraBars
 {
@@ -111,6 +113,12 @@ namespace DevExpress.XtraBars
                 finally { syncing = false; }
             };
             item.EditValueChanged += itemValueChanged;
+            // The editor's settings are a copy: the item's own subscribers hear its value and button clicks.
+            RepositoryItem source = item.Edit;
+            editor.EditValueChanged += delegate(object sender, EventArgs e) { source.RaiseEditValueChanged(sender, e); };
+            ButtonEdit buttons = editor as ButtonEdit;
+            RepositoryItemButtonEdit buttonsSource = source as RepositoryItemButtonEdit;
+            if (buttons != null && buttonsSource != null) buttons.ButtonClick += delegate(object sender, ButtonPressedEventArgs e) { buttonsSource.RaiseButtonClick(sender, e); };
             ToolStripControlHost host = new EditorHost(control);
             host.Disposed += delegate { item.EditValueChanged -= itemValueChanged; };
             if (item.AutoFillWidth) FillWidth(host, control.Width);
