@@ -19,5 +19,12 @@ namespace DevExpress.XtraEditors
                     || value == DevExpress.XtraEditors.Controls.BorderStyles.UltraFlat ? FlatStyle.Flat : FlatStyle.Standard;
             }
         }
+
+        /// <summary>A Windows Forms button raises no double-click: this one raises MouseDoubleClick on the second press of one.</summary>
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            base.OnMouseDown(e);
+            if (e.Clicks == 2) OnMouseDoubleClick(e);
+        }
     }
 }
