@@ -27,6 +27,30 @@ namespace DevExpress.XtraEditors
             get { return "LookUpEditBase"; }
         }
 
+        IBindingList _List;
+
+        /// <summary>Follows the rows of the data source, so that a list filled after the value was set shows the value's text.</summary>
+        protected override void FireChanged()
+        {
+            base.FireChanged();
+            IBindingList list = Properties.GetRows() as IBindingList;
+            if (list == _List) return;
+            if (_List != null) _List.ListChanged -= List_ListChanged;
+            _List = list;
+            if (_List != null) _List.ListChanged += List_ListChanged;
+        }
+
+        void List_ListChanged(object sender, ListChangedEventArgs e)
+        {
+            RefreshEditValue();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && _List != null) _List.ListChanged -= List_ListChanged;
+            base.Dispose(disposing);
+        }
+
         /// <summary>The data source row of the value, or null.</summary>
         public object GetSelectedDataRow()
         {
