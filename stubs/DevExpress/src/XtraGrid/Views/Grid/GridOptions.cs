@@ -36,6 +36,14 @@ namespace DevExpress.XtraGrid.Views.Grid
     /// </summary>
     public class GridOptionsView
     {
+        readonly GridView _View;
+        bool _ShowPreview;
+
+        public GridOptionsView(GridView view)
+        {
+            _View = view;
+        }
+
         public bool EnableAppearanceEvenRow { get; set; }
 
         public bool EnableAppearanceOddRow { get; set; }
@@ -44,8 +52,16 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public bool ShowIndicator { get; set; }
 
-        /// <summary>A preview text (the view's PreviewFieldName) under each row (the stand-in shows none; kept only).</summary>
-        public bool ShowPreview { get; set; }
+        /// <summary>A preview text (the view's PreviewFieldName) under each row.</summary>
+        public bool ShowPreview
+        {
+            get { return _ShowPreview; }
+            set
+            {
+                _ShowPreview = value;
+                _View.ApplyPreview();
+            }
+        }
 
         /// <summary>Whether the columns are stretched to the grid's width (kept only).</summary>
         public bool ColumnAutoWidth { get; set; }

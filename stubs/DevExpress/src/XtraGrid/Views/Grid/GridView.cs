@@ -34,7 +34,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         GridControl _HookedControl;
         GridOptionsSelection _OptionsSelection;
-        readonly GridOptionsView _OptionsView = new GridOptionsView();
+        GridOptionsView _OptionsView;
         int _LastFocusedRowHandle = GridControl.InvalidRowHandle;
         int _UpdateLock;
         int _SelectionLock;
@@ -48,7 +48,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public GridOptionsView OptionsView
         {
-            get { return _OptionsView; }
+            get { return _OptionsView ?? (_OptionsView = new GridOptionsView(this)); }
         }
 
         GridOptionsBehavior _OptionsBehavior;
@@ -121,9 +121,29 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
         }
 
-        /// <summary>The field shown as a preview text under each row (the stand-in shows no preview; kept only).</summary>
+        /// <summary>The field shown as a preview text under each row (OptionsView.ShowPreview).</summary>
         [DefaultValue("")]
         public string PreviewFieldName { get; set; }
+
+        /// <summary>With OptionsView.ShowPreview the rows are a line taller, the cells keep above that line and the preview text is written in it.</summary>
+        internal void ApplyPreview()
+        {
+            if (GridControl == null) return;
+            int preview = OptionsView.ShowPreview ? GridControl.Font.Height + 4 : 0;
+            GridControl.RowTemplate.Height += preview - GridControl.RowsDefaultCellStyle.Padding.Bottom;
+            GridControl.RowsDefaultCellStyle.Padding = new Padding(0, 0, 0, preview);
+            foreach (DataGridViewRow row in GridControl.Rows) row.Height = GridControl.RowTemplate.Height;
+        }
+
+        void GridControl_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
+        {
+            if (!OptionsView.ShowPreview) return;
+            int preview = GridControl.RowsDefaultCellStyle.Padding.Bottom;
+            Rectangle bounds = new Rectangle(e.RowBounds.X, e.RowBounds.Bottom - preview, e.RowBounds.Width, preview);
+            DataGridViewCellStyle style = GridControl.DefaultCellStyle;
+            TextRenderer.DrawText(e.Graphics, GetRowCellDisplayText(e.RowIndex, PreviewFieldName), GridControl.Font, bounds,
+                (e.State & DataGridViewElementStates.Selected) != 0 ? style.SelectionForeColor : style.ForeColor, TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+        }
 
         /// <summary>Whether the view's filter applies (the stand-in has no filter; kept only).</summary>
         public bool ActiveFilterEnabled { get; set; } = true;
@@ -255,6 +275,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 _HookedControl.CurrentCellChanged -= GridControl_CurrentCellChanged;
                 _HookedControl.SelectionChanged -= GridControl_SelectionChanged;
                 _HookedControl.CellFormatting -= GridControl_CellFormatting;
+                _HookedControl.RowPostPaint -= GridControl_RowPostPaint;
             }
             _HookedControl = GridControl;
             if (_HookedControl != null)
@@ -273,6 +294,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 _HookedControl.CurrentCellChanged += GridControl_CurrentCellChanged;
                 _HookedControl.SelectionChanged += GridControl_SelectionChanged;
                 _HookedControl.CellFormatting += GridControl_CellFormatting;
+                _HookedControl.RowPostPaint += GridControl_RowPostPaint;
                 if (_BorderStyle != BorderStyles.Default || _VertScrollVisibility != ScrollVisibility.Auto) ApplyBorderAndScrollBars();
             }
         }
