@@ -136,7 +136,7 @@ namespace Tortadex.Tests.EasyWeb
 				caret.collapse(false);
 				caret.select();
 
-				Modal(() => Click(explorer, "Table create"), dialog =>
+				Modal(() => Click(explorer, "Insert table"), dialog =>
 				{
 					var counts = UsersManagerTests.AllControls(dialog).OfType<NumericUpDown>().ToArray();
 					counts[0].Value = 2;
@@ -175,7 +175,7 @@ namespace Tortadex.Tests.EasyWeb
 				var editor = Editor(explorer);
 
 				editor.SelectElementContents(editor.HtmlDocument2.body);
-				Modal(() => Click(explorer, "Html clean"), dialog => UsersManagerTests.AllControls(dialog).OfType<DevExpress.XtraEditors.ComboBoxEdit>().Single().SelectedIndex = 0);
+				Modal(() => Click(explorer, "Clean HTML"), dialog => UsersManagerTests.AllControls(dialog).OfType<DevExpress.XtraEditors.ComboBoxEdit>().Single().SelectedIndex = 0);
 				// The full clean: styles dropped, the div made a paragraph, format tags taken off.
 				Assert.Equal("<p><span>Red</span> <span>bold</span></p>", Regex.Replace(explorer.Content, @"\s*\n\s*", ""));
 			}
