@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Xml.Linq;
 using Centaur.Data;
 using Centaur.TransportProtocol;
 using EasyWeb.Interfaces;
@@ -14,7 +15,7 @@ namespace CentaurServer.Handlers
     /// <summary>
     /// Tables: EwSysItem (Id, ParentId, Name, ItemType, Created, Modified, EwSysSectionId, Lang),
     /// EwSysItemVersion (Id, EwSysItemId, Lang, Version, TsCreated, TsModified, IsActive, Note),
-    /// EwSysSection (Id, SectionIdentifier, Description), ew_object_types (the item types the server knows) and ew_project_files
+    /// EwSysSection (Id, SectionIdentifier, Description), ew_object_types (the item types the server knows, with their InterfaceTypes "a;b") and ew_project_files
     /// (DataName, Mime, Data: the project's data files; "properties" is the project's main XML).
     /// </summary>
     public class EasyWebProjectHandler
@@ -25,6 +26,11 @@ namespace CentaurServer.Handlers
         {
             actions[cModule + "project_get_info"] = GetInfo;
             actions[cModule + "project_list_items"] = ListItems;
+            actions[cModule + "project_list_items_to_link"] = ListItemsToLink;
+            actions[cModule + "get_ew_link_user_info_array"] = LinkUserInfoArray;
+            // The item pickers' query is answered here (ItemSelect); the other queries go on to qx_system.
+            Action<RequestContext> querySelect = actions["qx_system:qx_query_select"];
+            actions["qx_system:qx_query_select"] = context => ItemSelect(context, querySelect);
             actions[cModule + "project_item_path"] = ItemPath;
             actions[cModule + "project_item_path_array"] = ItemPathArray;
             actions[cModule + "project_item_create"] = ItemCreate;
@@ -109,29 +115,79 @@ namespace CentaurServer.Handlers
         private static void ListItems(RequestContext context)
         {
             Guid? parent = context.ReadBlock().Params.GetNullable<Guid>("Parent");
-            var items = new DataTable("items");
-            items.Columns.Add("Id", typeof(Guid));
-            items.Columns.Add("ItemType", typeof(string));
-            items.Columns.Add("Name", typeof(string));
-            items.Columns.Add("Created", typeof(DateTime));
-            items.Columns.Add("Modified", typeof(DateTime));
-            items.Columns.Add("SubItemsCount", typeof(int));
-            items.Columns.Add("EwSysSectionId", typeof(Guid));
-            items.Columns.Add("SectionIdentifier", typeof(string));
-            items.Columns.Add("Lang", typeof(string));
-            items.Columns.Add("InterfaceTypes", typeof(string[]));
-            foreach (DataRow row in Children(context, parent).OrderBy(r => (string)r["Name"], StringComparer.CurrentCultureIgnoreCase))
-            {
-                DataRow section = row["EwSysSectionId"] is Guid sectionId ? context.Store.Table("EwSysSection").Rows.Find(sectionId) : null;
-                items.Rows.Add(row["Id"], row["ItemType"], row["Name"], row["Created"], row["Modified"],
-                    Children(context, (Guid)row["Id"]).Count(), row["EwSysSectionId"],
-                    section == null ? null : section["SectionIdentifier"], row["Lang"], new string[0]);
-            }
             var data = new DataSet("data");
-            data.Tables.Add(items);
+            data.Tables.Add(ItemsTable(context, Children(context, parent).OrderBy(r => (string)r["Name"], StringComparer.CurrentCultureIgnoreCase)));
             var response = new BlockParamsObjects();
             response.Params["data"] = data;
             context.WriteBlock(response);
+        }
+
+        /// <summary>
+        /// Params InterfaceType. Answer: Data, a DataSet with the table "items" of the project's items
+        /// whose item type has that interface type, by name.
+        /// </summary>
+        private static void ListItemsToLink(RequestContext context)
+        {
+            string interfaceType = Convert.ToString(context.ReadBlock().Params["InterfaceType"]);
+            var data = new DataSet("data");
+            data.Tables.Add(ItemsTable(context, Below(context, null)
+                .Where(row => InterfaceTypes(context, (string)row["ItemType"]).Contains(interfaceType, StringComparer.OrdinalIgnoreCase))
+                .OrderBy(r => (string)r["Name"], StringComparer.CurrentCultureIgnoreCase)));
+            var response = new BlockParamsObjects();
+            response.Params["Data"] = data;
+            context.WriteBlock(response);
+        }
+
+        /// <summary>
+        /// The query ew_system:EwSysItemSelect of the item pickers, read as qx_system reads a query
+        /// (the block, then the optional conditions). Params Root (null = the whole project): the
+        /// items below it, each with its ParentId and the InterfaceTypes of its item type. ItemType
+        /// names the types the picker enables, which the client matches against ItemType and
+        /// InterfaceTypes itself (the other items show greyed), so it leaves out no item. Any
+        /// other query goes to querySelect.
+        /// </summary>
+        private static void ItemSelect(RequestContext context, Action<RequestContext> querySelect)
+        {
+            long start = context.Reader.BaseStream.Position;
+            BlockParamsObjects request = context.ReadBlock();
+            if (request.Lines.Count == 0 || !string.Equals(request.Lines[0], cModule + "EwSysItemSelect", StringComparison.OrdinalIgnoreCase))
+            {
+                context.Reader.BaseStream.Position = start;
+                querySelect(context);
+                return;
+            }
+            QueryConditions conditions = null;
+            if (context.Reader.ReadBoolean())
+            {
+                string conditionsXml = context.Reader.ReadString();
+                conditions = new QueryConditions();
+                conditions.LoadFromXml(XElement.Parse(conditionsXml), new Params(context.Reader));
+            }
+            DataTable items = ItemsTable(context, Below(context, request.Params.GetNullable<Guid>("Root")));
+            DataTransportUtils.WriteDataTable(context.Writer, QueryEvaluator.Select(items, items.Rows.Cast<DataRow>(), conditions, "Name"));
+        }
+
+        /// <summary>
+        /// Params EwLinkArray (the links of a menu). Answer: Data, for each link the EwLinkUserInfo of
+        /// the item an ew link names (its type and path as the description); null for any other link
+        /// and for an item that does not exist, which the client shows as the link itself.
+        /// </summary>
+        private static void LinkUserInfoArray(RequestContext context)
+        {
+            var links = (string[])context.ReadBlock().Params["EwLinkArray"];
+            var response = new BlockParamsObjects();
+            response.Params.Add("Data", DataType.Object, links.Select(link => LinkUserInfo(context, link)).ToArray());
+            context.WriteBlock(response);
+        }
+
+        private static EwLinkUserInfo LinkUserInfo(RequestContext context, string link)
+        {
+            EwUrlIdentifier identifier = EwUrlUtils.GetEwIdentifier(link);
+            DataRow item = identifier != null && identifier.Type == EwUrlIdentifierType.Item ? context.Store.Table("EwSysItem").Rows.Find(identifier.Guid) : null;
+            if (item == null)
+                return null;
+            DataRow type = context.Store.Table("ew_object_types").Rows.Find(item["ItemType"]);
+            return new EwLinkUserInfo { EwLink = link, EwLinkDesc = (type != null ? type["Description"] : item["ItemType"]) + ": " + PathInfo(context, identifier.Guid).Path };
         }
 
         private static void ItemPath(RequestContext context)
@@ -342,6 +398,53 @@ namespace CentaurServer.Handlers
         {
             return context.Store.Table("EwSysItem").Select()
                 .Where(row => parent.HasValue ? row["ParentId"].Equals(parent.Value) : row["ParentId"] == DBNull.Value);
+        }
+
+        /// <summary>The items below the parent (the whole project when null), each after its parent.</summary>
+        private static IEnumerable<DataRow> Below(RequestContext context, Guid? parent)
+        {
+            foreach (DataRow child in Children(context, parent).ToArray())
+            {
+                yield return child;
+                foreach (DataRow row in Below(context, (Guid)child["Id"]))
+                    yield return row;
+            }
+        }
+
+        /// <summary>
+        /// The table "items" of the rows: Id, ParentId, ItemType, Name, Created, Modified,
+        /// SubItemsCount, EwSysSectionId, SectionIdentifier, Lang, InterfaceTypes (string[]).
+        /// </summary>
+        private static DataTable ItemsTable(RequestContext context, IEnumerable<DataRow> rows)
+        {
+            var items = new DataTable("items");
+            items.Columns.Add("Id", typeof(Guid));
+            items.Columns.Add("ParentId", typeof(Guid));
+            items.Columns.Add("ItemType", typeof(string));
+            items.Columns.Add("Name", typeof(string));
+            items.Columns.Add("Created", typeof(DateTime));
+            items.Columns.Add("Modified", typeof(DateTime));
+            items.Columns.Add("SubItemsCount", typeof(int));
+            items.Columns.Add("EwSysSectionId", typeof(Guid));
+            items.Columns.Add("SectionIdentifier", typeof(string));
+            items.Columns.Add("Lang", typeof(string));
+            items.Columns.Add("InterfaceTypes", typeof(string[]));
+            foreach (DataRow row in rows)
+            {
+                DataRow section = row["EwSysSectionId"] is Guid sectionId ? context.Store.Table("EwSysSection").Rows.Find(sectionId) : null;
+                items.Rows.Add(row["Id"], row["ParentId"], row["ItemType"], row["Name"], row["Created"], row["Modified"],
+                    Children(context, (Guid)row["Id"]).Count(), row["EwSysSectionId"],
+                    section == null ? null : section["SectionIdentifier"], row["Lang"], InterfaceTypes(context, (string)row["ItemType"]));
+            }
+            return items;
+        }
+
+        /// <summary>The interface types of the item type (ew_object_types, "a;b"); none for an unknown type.</summary>
+        private static string[] InterfaceTypes(RequestContext context, string itemType)
+        {
+            DataRow type = context.Store.Table("ew_object_types").Rows.Find(itemType);
+            return Convert.ToString(type != null && type.Table.Columns.Contains("InterfaceTypes") ? type["InterfaceTypes"] : null)
+                .Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
         }
 
         private static bool NameFree(RequestContext context, Guid? parent, string name, Guid? current)
