@@ -14,9 +14,9 @@ namespace EasyWeb.Client
         {
             /// <summary>
             /// The item has an EasyWeb link ("ew/&lt;guid&gt;-&lt;lang&gt;") that shows it in the browser,
-            /// so a menu item may point to it.
+            /// so a menu item may point to it: a page, as the links' older name says.
             /// </summary>
-            public const ItemTypeFlags ImplementsEwLink = ItemTypeFlags.SupportPreviewInBrowser;
+            public const ItemTypeFlags ImplementsEwLink = ItemEditorFlags.PageInputForm;
         }
     }
 }

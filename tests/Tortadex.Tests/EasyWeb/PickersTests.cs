@@ -84,8 +84,24 @@ namespace Tortadex.Tests.EasyWeb
 				"<MenuItem Title='Home page' Description='' Enabled='true' Target='' Url='ew://" + Welcome + "'/>" +
 				"<MenuItem Title='Elsewhere' Description='' Enabled='true' Target='' Url='http://example.com/'/>" +
 				"</menu>"));
-			var links = UsersManagerTests.Find<TreeList>(menu, "treeListMenu").Nodes.Cast<TreeListNode>().Select(n => n.GetValue("Url"));
+			var treeListMenu = UsersManagerTests.Find<TreeList>(menu, "treeListMenu");
+			var links = treeListMenu.Nodes.Cast<TreeListNode>().Select(n => n.GetValue("Url"));
 			Assert.Equal(new object[] { "HTML page: /Home/Welcome", "http://example.com/" }, links);
+
+			// A page dragged from the project tree to the menu's free space becomes its last link; a style is refused.
+			Project.Instance.GetOrLoadItemTreeNode(Home);
+			Func<Guid, DragDropEffects> drop = id =>
+			{
+				var data = new DataObject();
+				data.SetData(typeof(DataObjectProjectTreeNode), new DataObjectProjectTreeNode(Project.Instance[id]));
+				var free = treeListMenu.PointToScreen(new System.Drawing.Point(5, treeListMenu.Height - 5));
+				var args = new DragEventArgs(data, 0, free.X, free.Y, DragDropEffects.All, DragDropEffects.None);
+				menu.GetType().GetMethod("treeListMenu_DragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(menu, new object[] { treeListMenu, args });
+				return args.Effect;
+			};
+			Assert.Equal(DragDropEffects.None, drop(MainStyle));
+			Assert.Equal(DragDropEffects.Copy, drop(Welcome));
+			Assert.Equal(new object[] { "HTML page: /Home/Welcome", "http://example.com/", "HTML page: /Home/Welcome" }, links);
 		}
 	}
 }
