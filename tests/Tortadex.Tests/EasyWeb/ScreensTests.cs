@@ -264,5 +264,24 @@ namespace Tortadex.Tests.EasyWeb
 			Assert.True(placement.Insert());
 			Assert.True((bool) placement["IsActive"]);
 		}
+
+		[Fact]
+		public void TextsModulesBoxListsTheModulesToTick()
+		{
+			using (var form = new Form { Size = new System.Drawing.Size(900, 700) })
+			{
+				OpenWebText(form, "project_title");
+				Func<CheckedComboBoxEdit> modules = () => UsersManagerTests.AllControls(form).OfType<ToolStrip>()
+					.SelectMany(t => t.Items.OfType<ToolStripControlHost>()).Select(h => h.Control).OfType<CheckedComboBoxEdit>().Single();
+				// The toolbar's box lists the modules the texts were loaded with; one ticked in its drop-down stays ticked.
+				CheckedComboBoxEdit box = modules();
+				box.ShowPopup();
+				var list = (CheckedListBoxControl) box.Properties.PopupControl.Controls[0];
+				Assert.Equal(new[] { "(Select All)", "Core" }, Enumerable.Range(0, list.Items.Count).Select(list.GetItemText));
+				list.SetItemChecked(1, true);
+				box.ClosePopup();
+				Assert.Equal("Core", modules().Text);
+			}
+		}
 	}
 }

@@ -72,18 +72,21 @@ namespace DevExpress.XtraBars
             EventHandler changed = delegate { Apply(result, link, inMenu); };
             if (edit != null)
             {
-                // An item given another editor after it was shown gets a new host for it.
+                // An item given another editor after it was shown, or whose editor's settings (its
+                // list) change, gets a new host for it: the shown editor holds a copy of the settings.
                 DevExpress.XtraEditors.Repository.RepositoryItem shown = edit.Edit;
-                changed = delegate
+                changed = delegate(object sender, EventArgs e)
                 {
                     ToolStrip owner = result.Owner;
-                    if (edit.Edit == shown || owner == null) { Apply(result, link, inMenu); return; }
+                    if ((edit.Edit == shown && sender != shown) || owner == null) { Apply(result, link, inMenu); return; }
                     int index = owner.Items.IndexOf(result);
                     item.ItemChanged -= changed;
                     owner.Items.Remove(result);
                     result.Dispose();
                     owner.Items.Insert(index, CreateItem(link, inMenu));
                 };
+                if (shown != null) shown.PropertiesChanged += changed;
+                result.Disposed += delegate { if (shown != null) shown.PropertiesChanged -= changed; };
             }
             item.ItemChanged += changed;
             result.Disposed += delegate { item.ItemChanged -= changed; };
@@ -113,9 +116,15 @@ namespace DevExpress.XtraBars
                 finally { syncing = false; }
             };
             item.EditValueChanged += itemValueChanged;
-            // The editor's settings are a copy: the item's own subscribers hear its value and button clicks.
+            // The editor's settings are a copy: the item's own subscribers hear its value and button clicks
+            // (and find a checked list's items checked as the value names them).
             RepositoryItem source = item.Edit;
-            editor.EditValueChanged += delegate(object sender, EventArgs e) { source.RaiseEditValueChanged(sender, e); };
+            RepositoryItemCheckedComboBoxEdit checkedSource = source as RepositoryItemCheckedComboBoxEdit;
+            editor.EditValueChanged += delegate(object sender, EventArgs e)
+            {
+                if (checkedSource != null) checkedSource.SetItemsCheckedByValue(editor.EditValue);
+                source.RaiseEditValueChanged(sender, e);
+            };
             ButtonEdit buttons = editor as ButtonEdit;
             RepositoryItemButtonEdit buttonsSource = source as RepositoryItemButtonEdit;
             if (buttons != null && buttonsSource != null) buttons.ButtonClick += delegate(object sender, ButtonPressedEventArgs e) { buttonsSource.RaiseButtonClick(sender, e); };

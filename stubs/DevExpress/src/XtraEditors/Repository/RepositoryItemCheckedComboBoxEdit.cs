@@ -29,6 +29,7 @@ namespace DevExpress.XtraEditors.Repository
             SelectAllItemVisible = true;
             SelectAllItemCaption = "(Select All)";
             DropDownRows = 7;
+            _Items.ListChanged += delegate { OnPropertiesChanged(); };
         }
 
         public override string EditorTypeName
@@ -139,7 +140,10 @@ namespace DevExpress.XtraEditors.Repository
             BeginUpdate();
             try
             {
+                // The drop-down stays this editor's own checked list (the copied item's is none or another editor's).
+                PopupContainerControl popup = PopupControl;
                 base.Assign(item);
+                PopupControl = popup;
                 RepositoryItemCheckedComboBoxEdit source = item as RepositoryItemCheckedComboBoxEdit;
                 if (source == null) return;
                 SeparatorChar = source.SeparatorChar;
