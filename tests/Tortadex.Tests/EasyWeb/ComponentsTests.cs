@@ -7,6 +7,7 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using EasyWeb.Client.Components.Edits;
 using EasyWeb.Client.Components.HtmlEditor;
+using EasyWeb.Client.Components.MenuEditor;
 using EasyWeb.Interfaces;
 using Tortadex.Tests.Server;
 using Tortadex.Tests.Tortadex;
@@ -119,8 +120,13 @@ namespace Tortadex.Tests.EasyWeb
 				Assert.Equal("<p>Start <em><strong>here</strong></em> end</p>", explorer.Content);
 
 				editor.SelectElementContents(Element(editor, "strong"));
-				Modal(() => Click(explorer, "Anchor"), dialog => UsersManagerTests.Find<EditLink>(dialog, "editLink").UrlValue = "http://example.com/");
-				Assert.Equal("<p>Start <em><strong><a href=\"http://example.com/\">here</a></strong></em> end</p>", explorer.Content);
+				Modal(() => Click(explorer, "Anchor"), dialog =>
+				{
+					var link = UsersManagerTests.Find<EditLink>(dialog, "editLink");
+					link.UrlValue = "http://example.com/";
+					link.Controls.OfType<CheckBox>().Single().Checked = true;
+				});
+				Assert.Equal("<p>Start <em><strong><a href=\"http://example.com/\" rel=\"nofollow\">here</a></strong></em> end</p>", explorer.Content);
 			}
 		}
 
@@ -207,6 +213,33 @@ namespace Tortadex.Tests.EasyWeb
 			controller.Lang = "cs";
 			Assert.Equal("Ahoj", loaded.EditValue);
 			Assert.Equal("Hello", loaded.GetTextForLanguage("en"));
+		}
+
+		/// <summary>
+		/// A control the user sees whole: within the client area of each of its parents, and under
+		/// no visible control placed above it.
+		/// </summary>
+		internal static void AssertShown(Control control)
+		{
+			for (var c = control; !(c is Form); c = c.Parent)
+			{
+				Assert.True(c.Parent.ClientRectangle.Contains(c.Bounds), c.Name + " " + c.Text + " lies outside " + c.Parent.Name);
+				Assert.DoesNotContain(c.Parent.Controls.Cast<Control>().TakeWhile(s => s != c), s => s.Visible && s.Bounds.IntersectsWith(c.Bounds));
+			}
+		}
+
+		[Fact]
+		public void MenuLinkDialogShowsEachRowWithItsCaption()
+		{
+			// Address, target, name, enabled and description; the link's own title row gives way to the name.
+			using (var dialog = new DialogMenuEditorLink())
+			{
+				dialog.Show();
+				var link = UsersManagerTests.Find<EditLink>(dialog, "editLink");
+				foreach (Control field in link.Controls.Cast<Control>().Concat(dialog.Controls.Cast<Control>()).Where(c => c.Visible))
+					AssertShown(field);
+				Assert.Equal(2, link.Controls.OfType<Label>().Count(l => l.Visible));
+			}
 		}
 	}
 }

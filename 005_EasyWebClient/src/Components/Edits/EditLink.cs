@@ -27,6 +27,7 @@ namespace EasyWeb.Client.Components.Edits
         private readonly Button btnSelectItem;
         private readonly ComboBox editTarget;
         private readonly TextBox editTitle;
+        private readonly Label labelTitle;
         private readonly CheckBox editNoFollow;
 
         public EditLink()
@@ -42,7 +43,7 @@ namespace EasyWeb.Client.Components.Edits
             AddRow("Address", editUrl, 0, 36);
             btnSelectItem.Location = new System.Drawing.Point(Width - 30, 0);
             AddRow("Target", editTarget, 28, 0);
-            AddRow("Title", editTitle, 56, 0);
+            labelTitle = AddRow("Title", editTitle, 56, 0);
             editNoFollow.Location = new System.Drawing.Point(80, 84);
             Controls.Add(btnSelectItem);
             Controls.Add(editNoFollow);
@@ -50,12 +51,14 @@ namespace EasyWeb.Client.Components.Edits
             btnSelectItem.Click += (s, e) => SelectProjectItem();
         }
 
-        private void AddRow(string aCaption, Control aEdit, int y, int aRightSpace)
+        private Label AddRow(string aCaption, Control aEdit, int y, int aRightSpace)
         {
-            Controls.Add(new Label { Text = aCaption, AutoSize = true, Location = new System.Drawing.Point(0, y + 3) });
+            var label = new Label { Text = aCaption, AutoSize = true, Location = new System.Drawing.Point(0, y + 3) };
+            Controls.Add(label);
             aEdit.Location = new System.Drawing.Point(80, y);
             aEdit.Width = Width - 80 - aRightSpace;
             Controls.Add(aEdit);
+            return label;
         }
 
         /// <summary>
@@ -84,9 +87,23 @@ namespace EasyWeb.Client.Components.Edits
         [Category("EasyWeb"), DefaultValue(false)]
         public bool NoFollowEnabled
         {
-            get { return editNoFollow.Visible; }
-            set { editNoFollow.Visible = value; }
+            get { return _NoFollowEnabled; }
+            set { _NoFollowEnabled = editNoFollow.Visible = value; }
         }
+        // Kept apart from the box's Visible, which reads false once the dialog is closed.
+        private bool _NoFollowEnabled;
+
+        /// <summary>
+        /// Whether the title row is shown; a dialog whose entry has a title of its own (the menu
+        /// link's name) hides it.
+        /// </summary>
+        [Category("EasyWeb"), DefaultValue(true)]
+        public bool TitleEnabled
+        {
+            get { return _TitleEnabled; }
+            set { _TitleEnabled = labelTitle.Visible = editTitle.Visible = value; }
+        }
+        private bool _TitleEnabled = true;
 
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public string UrlValue
