@@ -7,6 +7,7 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using EasyWeb.Client;
 using EasyWeb.Client.Components.Edits;
+using EasyWeb.Client.Components.FieldEditors;
 using EasyWeb.Client.Components.MenuEditor;
 using Tortadex.Tests.Server;
 using Tortadex.Tests.Tortadex;
@@ -102,6 +103,19 @@ namespace Tortadex.Tests.EasyWeb
 			Assert.Equal(DragDropEffects.None, drop(MainStyle));
 			Assert.Equal(DragDropEffects.Copy, drop(Welcome));
 			Assert.Equal(new object[] { "HTML page: /Home/Welcome", "http://example.com/", "HTML page: /Home/Welcome" }, links);
+		}
+
+		[Fact]
+		public void RouteTemplateFieldShowsItsCaptionBesideThePicker()
+		{
+			using (var form = new Form { Width = 600 })
+			{
+				var field = new FieldEditEwTemplate { Caption = "ASPX template", Dock = DockStyle.Top };
+				form.Controls.Add(field);
+				form.Show();
+				ComponentsTests.AssertShown(field.CaptionControl);
+				ComponentsTests.AssertShown(UsersManagerTests.Find<EditSelectItemOfTypeTree>(field, "edit_AspxTemplate"));
+			}
 		}
 	}
 }
