@@ -139,6 +139,10 @@ namespace EasyWeb.Client
                 wEditor.InitEditor(this, aEditorContext);
 
                 //  Create TabPage with container and editor.
+                //  The editor's layout stays suspended until InitDone: as the page shows (the first one
+                //  as it is added, before it has its size), Mono measures the anchored fields' distances
+                //  to the edges again, at the size the held-back editor has then.
+                wEditor.SuspendLayout();
                 var wContainer = new EditorControlContainer();
                 wContainer.Editor = wEditor;
 
@@ -152,6 +156,7 @@ namespace EasyWeb.Client
                 _ActiveEditors.Add(wEditor);
 
                 wEditor.InitDone();
+                wEditor.ResumeLayout();
                 return wEditor;
             }
             finally

@@ -65,14 +65,20 @@ namespace Tortadex.Tests.EasyWeb
 			aOwner.GetType().GetMethod(aName, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(aOwner, aArgs);
 		}
 
-		/// <summary>The news list loaded in a form, as its work tab opens (its state kept in a profile).</summary>
-		private static WorkTabNewsBrowser OpenNewsList(Form aForm)
+		/// <summary>The screens keep their state in the user's profile, which the program opens at login.</summary>
+		private static void UseProfile()
 		{
 			if (!global::Tortadex.Application.TortadexApplication.SetActiveProfile("news"))
 			{
 				global::Tortadex.Application.TortadexApplication.Profiles.CreateProfile("news");
 				global::Tortadex.Application.TortadexApplication.SetActiveProfile("news");
 			}
+		}
+
+		/// <summary>The news list loaded in a form, as its work tab opens (its state kept in a profile).</summary>
+		private static WorkTabNewsBrowser OpenNewsList(Form aForm)
+		{
+			UseProfile();
 			var browser = new WorkTabNewsBrowser { Dock = DockStyle.Fill };
 			aForm.Controls.Add(browser);
 			aForm.Show();
@@ -218,10 +224,13 @@ namespace Tortadex.Tests.EasyWeb
 			Assert.Equal(texts.GetString("SiteMap_LoadFull_Exception"), refused.Message);
 		}
 
-		[Fact]
-		public void PhotoPictureVersionIsSavedAndReadBack()
+		/// <summary>
+		/// A photo picture with a version in a new partition of Home, which the caller deletes (the
+		/// project's tree is shared with the other tests); the project's default language set first,
+		/// as its properties page sets it.
+		/// </summary>
+		private static IProjectTreeNode NewPhoto(out Guid aPartition)
 		{
-			// The project's default language, as its properties page sets it.
 			Project.Instance.XmlPropertiesReload();
 			XmlProperties properties = Project.Instance.XmlProperties;
 			properties["defaults/@lang"] = "cs";
@@ -229,19 +238,24 @@ namespace Tortadex.Tests.EasyWeb
 			Project.Instance.XmlPropertiesReload();
 
 			Project.Instance.GetOrLoadItemTreeNode(Home);
-			Guid partition = Project.Instance.ItemCreate(Home, Project.Instance.GetItemEditorType("std.partition"), "Photos");
-			// The partition is deleted at the end: the project's tree is shared with the other tests.
+			aPartition = Project.Instance.ItemCreate(Home, Project.Instance.GetItemEditorType("std.partition"), "Photos");
+			Guid photo = Project.Instance.ItemCreate(aPartition, Project.Instance.GetItemEditorType("std.fotopicture"), "Sunset");
+			var version = new QxDataRecord { QxModuleProvider = global::EasyWeb.Client.ModuleIndex.GetQxModule(), RecordType = "EwSysItemVersion" };
+			version.InitNew();
+			version["EwSysItemId"] = photo;
+			version["Lang"] = "*";
+			version["Version"] = "1.0";
+			Assert.True(version.Insert());
+			return Project.Instance.GetOrLoadItemTreeNode(photo);
+		}
+
+		[Fact]
+		public void PhotoPictureVersionIsSavedAndReadBack()
+		{
+			Guid partition;
+			IProjectTreeNode node = NewPhoto(out partition);
 			try
 			{
-				Guid photo = Project.Instance.ItemCreate(partition, Project.Instance.GetItemEditorType("std.fotopicture"), "Sunset");
-				var version = new QxDataRecord { QxModuleProvider = global::EasyWeb.Client.ModuleIndex.GetQxModule(), RecordType = "EwSysItemVersion" };
-				version.InitNew();
-				version["EwSysItemId"] = photo;
-				version["Lang"] = "*";
-				version["Version"] = "1.0";
-				Assert.True(version.Insert());
-
-				IProjectTreeNode node = Project.Instance.GetOrLoadItemTreeNode(photo);
 				Func<global::EasyWeb.Client.Graphics.Editors.PhotoPictureItem.EditorControl.Editor_PhotoPicture> open = () =>
 				{
 					IItemEditor itemEditor = node.ItemEditorType.CreateItemEditor(node);
@@ -264,6 +278,40 @@ namespace Tortadex.Tests.EasyWeb
 				var second = open();
 				Assert.Equal("Evening sun", Field<global::EasyWeb.Client.Components.Edits.EditLangContext>(second, "edit_Title").EditValue);
 				Assert.Equal(new DateTime(2026, 3, 15), Field<DevExpress.XtraEditors.DateEdit>(second, "edit_Date").EditValue);
+			}
+			finally
+			{
+				Project.Instance.ItemDelete(partition);
+			}
+		}
+
+		[Fact]
+		public void VersionEditorOpenedFirstInTheEditorsTabKeepsItsFieldsInside()
+		{
+			Guid partition;
+			IProjectTreeNode node = NewPhoto(out partition);
+			try
+			{
+				var context = new VersionEditContext(node.ItemEditorType.CreateItemEditor(node), typeof(global::EasyWeb.Client.Graphics.Editors.PhotoPictureItem.EditorControl.Editor_PhotoPicture),
+					Project.Instance.GetVersionInfo(node.GetVersionGuidList().Single()), EditorExecuteType.GlobalWorkTab);
+				UseProfile();
+				using (var form = new Form { Size = new System.Drawing.Size(1000, 700) })
+				{
+					var editors = new EditorWorkTabEditors { Dock = DockStyle.Fill };
+					form.Controls.Add(editors);
+					form.Show();
+					// The first editor of the tab: its page shows as it is added, before it has its size.
+					editors.ExecuteEditor(context);
+					System.Windows.Forms.Application.DoEvents();
+					Control editor = context.EditorControl;
+					var style = Field<global::EasyWeb.Client.Components.Edits.EditSelectItemOfTypeTree>(editor, "depItem_Style");
+					// The style picker ends 8 px before the editor's right edge, as designed, and keeps to
+					// it when the window grows.
+					Assert.Equal(editor.ClientSize.Width - 8, style.Right);
+					form.Width += 200;
+					System.Windows.Forms.Application.DoEvents();
+					Assert.Equal(editor.ClientSize.Width - 8, style.Right);
+				}
 			}
 			finally
 			{
