@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using System.Xml.Linq;
 using Centaur.Data;
 using Centaur.TransportProtocol;
 using EasyWeb.Interfaces;
@@ -38,8 +37,7 @@ namespace CentaurServer.Handlers
             actions[cModule + "project_list_items_to_link"] = ListItemsToLink;
             actions[cModule + "get_ew_link_user_info_array"] = LinkUserInfoArray;
             // The item pickers' query is answered here (ItemSelect); the other queries go on to qx_system.
-            Action<RequestContext> querySelect = actions["qx_system:qx_query_select"];
-            actions["qx_system:qx_query_select"] = context => ItemSelect(context, querySelect);
+            RequestContext.Intercept(actions, "qx_system:qx_query_select", ItemSelect);
             actions[cModule + "project_item_path"] = ItemPath;
             actions[cModule + "project_item_path_array"] = ItemPathArray;
             actions[cModule + "project_item_create"] = ItemCreate;
@@ -153,27 +151,16 @@ namespace CentaurServer.Handlers
         /// items below it, each with its ParentId and the InterfaceTypes of its item type. ItemType
         /// names the types the picker enables, which the client matches against ItemType and
         /// InterfaceTypes itself (the other items show greyed), so it leaves out no item. Any
-        /// other query goes to querySelect.
+        /// other query goes to the handler before.
         /// </summary>
-        private static void ItemSelect(RequestContext context, Action<RequestContext> querySelect)
+        private static bool ItemSelect(RequestContext context, BlockParamsObjects request, Action<RequestContext> previous)
         {
-            long start = context.Reader.BaseStream.Position;
-            BlockParamsObjects request = context.ReadBlock();
             if (request.Lines.Count == 0 || !string.Equals(request.Lines[0], cModule + "EwSysItemSelect", StringComparison.OrdinalIgnoreCase))
-            {
-                context.Reader.BaseStream.Position = start;
-                querySelect(context);
-                return;
-            }
-            QueryConditions conditions = null;
-            if (context.Reader.ReadBoolean())
-            {
-                string conditionsXml = context.Reader.ReadString();
-                conditions = new QueryConditions();
-                conditions.LoadFromXml(XElement.Parse(conditionsXml), new Params(context.Reader));
-            }
+                return false;
+            QueryConditions conditions = context.ReadConditions();
             DataTable items = ItemsTable(context, Below(context, request.Params.GetNullable<Guid>("Root")));
             DataTransportUtils.WriteDataTable(context.Writer, QueryEvaluator.Select(items, items.Rows.Cast<DataRow>(), conditions, "Name"));
+            return true;
         }
 
         /// <summary>

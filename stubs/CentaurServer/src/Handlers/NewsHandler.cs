@@ -7,7 +7,6 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Text;
-using System.Xml.Linq;
 using Centaur;
 using Centaur.Data;
 using Centaur.TransportProtocol;
@@ -40,11 +39,11 @@ namespace CentaurServer.Handlers
         {
             actions[cModule + "news_item_enable_detail"] = EnableDetail;
             actions[cModule + "news_item_set_status"] = SetStatus;
-            Intercept(actions, "qx_system:qx_query_select", BrowseSelect);
-            Intercept(actions, "qx_system:qx_query_refresh_row", BrowseRefreshRow);
-            Intercept(actions, "qx_system:qx_datarecord_insert", (context, request, previous) => NewsRecordSave(context, request, previous, true));
-            Intercept(actions, "qx_system:qx_datarecord_update", (context, request, previous) => NewsRecordSave(context, request, previous, false));
-            Intercept(actions, "qx_system:qx_datarecord_delete", NewsRecordDelete);
+            RequestContext.Intercept(actions, "qx_system:qx_query_select", BrowseSelect);
+            RequestContext.Intercept(actions, "qx_system:qx_query_refresh_row", BrowseRefreshRow);
+            RequestContext.Intercept(actions, "qx_system:qx_datarecord_insert", (context, request, previous) => NewsRecordSave(context, request, previous, true));
+            RequestContext.Intercept(actions, "qx_system:qx_datarecord_update", (context, request, previous) => NewsRecordSave(context, request, previous, false));
+            RequestContext.Intercept(actions, "qx_system:qx_datarecord_delete", NewsRecordDelete);
         }
 
         #region Actions
@@ -122,14 +121,7 @@ namespace CentaurServer.Handlers
         {
             if (!IsObject(request, cBrowseQuery))
                 return false;
-            QueryConditions conditions = null;
-            if (context.Reader.ReadBoolean())
-            {
-                string conditionsXml = context.Reader.ReadString();
-                var values = new Params(context.Reader);
-                conditions = new QueryConditions();
-                conditions.LoadFromXml(XElement.Parse(conditionsXml), values);
-            }
+            QueryConditions conditions = context.ReadConditions();
 
             DataTable browse = BrowseTable(context);
             IEnumerable<DataRow> rows = browse.Rows.Cast<DataRow>();
@@ -260,30 +252,6 @@ namespace CentaurServer.Handlers
         #endregion
 
         #region Helpers
-
-        private delegate bool Interceptor(RequestContext context, BlockParamsObjects request, Action<RequestContext> previous);
-
-        /// <summary>
-        /// Puts the interceptor before the registered handler of the action: it reads the request
-        /// block and answers requests of this module; any other request is read again from its start
-        /// by the handler before.
-        /// </summary>
-        private static void Intercept(IDictionary<string, Action<RequestContext>> actions, string action, Interceptor interceptor)
-        {
-            Action<RequestContext> previous;
-            if (!actions.TryGetValue(action, out previous))
-                throw new InvalidOperationException("The news module must be registered after the handler of " + action + ".");
-            actions[action] = context =>
-            {
-                long start = context.Reader.BaseStream.Position;
-                BlockParamsObjects request = context.ReadBlock();
-                if (!interceptor(context, request, previous))
-                {
-                    context.Reader.BaseStream.Position = start;
-                    previous(context);
-                }
-            };
-        }
 
         /// <summary>Runs the handler before on the (changed) request block; its answer is this request's.</summary>
         private static void RunWith(RequestContext context, BlockParamsObjects request, Action<RequestContext> previous)

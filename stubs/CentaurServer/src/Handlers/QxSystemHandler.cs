@@ -46,14 +46,7 @@ namespace CentaurServer.Handlers
         private static void QuerySelect(RequestContext context)
         {
             BlockParamsObjects request = context.ReadBlock();
-            QueryConditions conditions = null;
-            if (context.Reader.ReadBoolean())
-            {
-                string conditionsXml = context.Reader.ReadString();
-                var values = new Params(context.Reader);
-                conditions = new QueryConditions();
-                conditions.LoadFromXml(XElement.Parse(conditionsXml), values);
-            }
+            QueryConditions conditions = context.ReadConditions();
 
             DataRow query = FindDefinition(context, "qx_queries", request);
             DataTable table = context.Store.Table((string)query["TABLE_NAME"]);
