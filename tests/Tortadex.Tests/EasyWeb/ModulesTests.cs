@@ -55,6 +55,13 @@ namespace Tortadex.Tests.EasyWeb
 			global::Tortadex.Application.TortadexApplication.EndCompositionCatalogueRecompose();
 		}
 
+		/// <summary>The editor of type T hosted on a toolbar of the form (under Mono not among its child controls).</summary>
+		internal static T ToolbarEditor<T>(Control aForm) where T : Control
+		{
+			return UsersManagerTests.AllControls(aForm).OfType<ToolStrip>().SelectMany(t => t.Items.OfType<ToolStripControlHost>())
+				.Select(h => h.Control).OfType<T>().Single();
+		}
+
 		internal static T Field<T>(object aOwner, string aName)
 		{
 			return (T)aOwner.GetType().GetField(aName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(aOwner);
@@ -328,8 +335,7 @@ namespace Tortadex.Tests.EasyWeb
 				var view = Field<DevExpress.XtraGrid.Views.Grid.GridView>(browser, "gridViewMain");
 				Func<bool> shows2025 = () => Enumerable.Range(0, view.RowCount).Any(h => Equals(view.GetDataRow(h)["Year"], 2025));
 				// The year picked in the toolbar's editor, then its clear button pressed.
-				var year = UsersManagerTests.AllControls(form).OfType<ToolStrip>().SelectMany(t => t.Items.OfType<ToolStripControlHost>())
-					.Select(h => h.Control).OfType<DevExpress.XtraEditors.ComboBoxEdit>().Single();
+				var year = ToolbarEditor<DevExpress.XtraEditors.ComboBoxEdit>(form);
 				year.EditValue = 2026;
 				Assert.False(shows2025());
 				year.PerformClick(year.Properties.Buttons.Cast<DevExpress.XtraEditors.Controls.EditorButton>().Single(b => b.Kind == DevExpress.XtraEditors.Controls.ButtonPredefines.Delete));

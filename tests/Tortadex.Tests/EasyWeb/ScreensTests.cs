@@ -271,8 +271,7 @@ namespace Tortadex.Tests.EasyWeb
 			using (var form = new Form { Size = new System.Drawing.Size(900, 700) })
 			{
 				OpenWebText(form, "project_title");
-				Func<CheckedComboBoxEdit> modules = () => UsersManagerTests.AllControls(form).OfType<ToolStrip>()
-					.SelectMany(t => t.Items.OfType<ToolStripControlHost>()).Select(h => h.Control).OfType<CheckedComboBoxEdit>().Single();
+				Func<CheckedComboBoxEdit> modules = () => ModulesTests.ToolbarEditor<CheckedComboBoxEdit>(form);
 				// The toolbar's box lists the modules the texts were loaded with; one ticked in its drop-down stays ticked.
 				CheckedComboBoxEdit box = modules();
 				box.ShowPopup();
