@@ -215,6 +215,32 @@ namespace Tortadex.Tests.EasyWeb
 			Assert.Equal("Hello", loaded.GetTextForLanguage("en"));
 		}
 
+		[Fact]
+		public void SpaceDefinesAGreyLanguageAndWhatIsTypedAfterItIsKept()
+		{
+			var controller = new LangContextController { Lang = "en" };
+			using (var form = new Form())
+			{
+				var edit = new EditLangContext { LangController = controller, PropertyPath = "title", Size = new Size(300, 20) };
+				edit.EndInit();
+				form.Controls.Add(edit);
+				form.Show();
+				var box = UsersManagerTests.Find<TextBox>(edit, "edit_TextEdit");
+				// The language has no text of its own yet: the field is grey and takes no typing.
+				Assert.Equal(Color.LightGray, box.BackColor);
+				box.Focus();
+				// Each key as the window system hands it over: its key-down, then its character.
+				MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
+				foreach (char c in " Team outing 2025")
+				{
+					wndProc.Invoke(box, new object[] { Message.Create(box.Handle, 0x100, (IntPtr)(c == ' ' ? Keys.Space : (Keys)char.ToUpper(c)), IntPtr.Zero) });
+					wndProc.Invoke(box, new object[] { Message.Create(box.Handle, 0x102, (IntPtr)c, IntPtr.Zero) });
+				}
+				Assert.NotEqual(Color.LightGray, box.BackColor);
+				Assert.Equal("Team outing 2025", edit.EditValue);
+			}
+		}
+
 		/// <summary>
 		/// A control the user sees whole: within the client area of each of its parents, and under
 		/// no visible control placed above it.

@@ -404,10 +404,10 @@ namespace EasyWeb.Client.Components.Edits
       switch (e.KeyCode)
         {
         case Keys.Space:
+          // The Space that enables the language is marked handled so that it does not also insert
+          // a space; any other Space is typed.
+          e.Handled = !LangContext.IsLangAny() && !_LangContextData.IsDefined(LangContext);
           EnableIfDisabled();
-          // Space is marked handled so the key that enables the language does not also insert a
-          // space.
-          e.Handled = true;
           break;
 
         case Keys.T:

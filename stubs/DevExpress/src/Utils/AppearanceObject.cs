@@ -10,13 +10,24 @@ namespace DevExpress.Utils
     /// </summary>
     public class AppearanceObject : ICloneable
     {
+        Color _ForeColor, _BackColor;
+
         public AppearanceObject()
         {
+            _Options.Changed += delegate { OnChanged(); };
         }
 
-        public Color ForeColor { get; set; }
+        public Color ForeColor
+        {
+            get { return _ForeColor; }
+            set { _ForeColor = value; OnChanged(); }
+        }
 
-        public Color BackColor { get; set; }
+        public Color BackColor
+        {
+            get { return _BackColor; }
+            set { _BackColor = value; OnChanged(); }
+        }
 
         /// <summary>The second colour of a gradient background (kept only).</summary>
         public Color BackColor2 { get; set; }
@@ -104,10 +115,31 @@ namespace DevExpress.Utils
     /// <summary>Which settings of an appearance are used over the defaults.</summary>
     public class AppearanceOptions
     {
-        public bool UseBackColor { get; set; }
+        bool _UseBackColor, _UseForeColor;
+
+        /// <summary>Raised when UseBackColor or UseForeColor changes.</summary>
+        internal event EventHandler Changed;
+
+        public bool UseBackColor
+        {
+            get { return _UseBackColor; }
+            set { _UseBackColor = value; OnChanged(); }
+        }
+
         public bool UseBorderColor { get; set; }
         public bool UseFont { get; set; }
-        public bool UseForeColor { get; set; }
+
+        public bool UseForeColor
+        {
+            get { return _UseForeColor; }
+            set { _UseForeColor = value; OnChanged(); }
+        }
+
+        void OnChanged()
+        {
+            if (Changed != null) Changed(this, EventArgs.Empty);
+        }
+
         public bool UseImage { get; set; }
         public bool UseTextOptions { get; set; }
     }

@@ -30,12 +30,14 @@ namespace DevExpress.XtraEditors
         BaseEditViewInfo _ViewInfo;
         int _TextLock;
         bool _ParsingText;
+        bool _AppearanceBackColor, _AppearanceForeColor;
 
         public TextEdit()
         {
             _Properties = CreateRepositoryItem();
             _Properties.SetOwnerEdit(this);
             _Properties.PropertiesChanged += OnRepositoryItemChanged;
+            _Properties.Appearance.Changed += delegate { ApplyProperties(); };
             _ViewInfo = _Properties.CreateViewInfo();
             ApplyProperties();
         }
@@ -301,7 +303,8 @@ namespace DevExpress.XtraEditors
         {
             base.OnKeyDown(e);
             _Properties.RaiseKeyDown(this, e);
-            if (!e.Handled && e.Control && e.KeyCode == Keys.V && Clipboard.ContainsText() && InsertThroughMask(Clipboard.GetText()))
+            if (e.Handled) e.SuppressKeyPress = true;
+            else if (e.Control && e.KeyCode == Keys.V && Clipboard.ContainsText() && InsertThroughMask(Clipboard.GetText()))
             {
                 e.Handled = true;
                 e.SuppressKeyPress = true;
@@ -360,6 +363,13 @@ namespace DevExpress.XtraEditors
         {
             RepositoryItemTextEdit p = Properties;
             base.ReadOnly = _Properties.ReadOnly;
+            AppearanceObject appearance = _Properties.Appearance;
+            if (appearance.Options.UseBackColor && !appearance.BackColor.IsEmpty) BackColor = appearance.BackColor;
+            else if (_AppearanceBackColor) ResetBackColor();
+            if (appearance.Options.UseForeColor && !appearance.ForeColor.IsEmpty) ForeColor = appearance.ForeColor;
+            else if (_AppearanceForeColor) ResetForeColor();
+            _AppearanceBackColor = appearance.Options.UseBackColor && !appearance.BackColor.IsEmpty;
+            _AppearanceForeColor = appearance.Options.UseForeColor && !appearance.ForeColor.IsEmpty;
             if (p == null) return;
             CharacterCasing = p.CharacterCasing;
             MaxLength = p.MaxLength > 0 ? p.MaxLength : 32767;
