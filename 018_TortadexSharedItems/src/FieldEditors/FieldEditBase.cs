@@ -538,6 +538,18 @@ namespace Tortadex.SharedItems.FieldEditors
     }
 
     /// <summary>
+    /// The binding context of the form the editor is on; none until it is on one. A form's
+    /// designer binds its editors before their panel is on the form, and Mono attaches a binding
+    /// at once, to a binding context that a user control would make of its own: the editor's
+    /// binding would stay out of the form's (where the form's validation finds its errors).
+    /// </summary>
+    public override BindingContext BindingContext
+    {
+      get { return FindForm() == null ? null : base.BindingContext; }
+      set { base.BindingContext = value; }
+    }
+
+    /// <summary>
     /// Shows the commands popup of the editor; the container fills it
     /// (FieldEditCommandsPopupBeforeShow). An empty menu is not shown.
     /// </summary>

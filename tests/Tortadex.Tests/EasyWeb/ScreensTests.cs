@@ -266,6 +266,27 @@ namespace Tortadex.Tests.EasyWeb
 		}
 
 		[Fact]
+		public void EmptySubViewPlacementIsRefusedByTheProviderFieldsIcons()
+		{
+			bool open = false;
+			string subView = null, placement = null;
+			WhenShown<global::EasyWeb.Client.Forms.SubViews.DetailSubViewDefinition>(form =>
+			{
+				UsersManagerTests.Find<Button>(form, "btnOk").PerformClick();
+				// The form stays open with each provider's message by its own field's error icon.
+				open = form.Visible;
+				ErrorProvider icons = ((global::EasyWeb.Client.Forms.SubViews.DetailSubViewDefinition) form).ValidationProvider.ErrorProvider;
+				subView = icons.GetError(UsersManagerTests.Find<Control>(form, "edit_SubViewProvider"));
+				placement = icons.GetError(UsersManagerTests.Find<Control>(form, "edit_SubViewPlacementProvider"));
+				UsersManagerTests.Find<Button>(form, "btnCancel").PerformClick();
+			});
+			Assert.False(TortadexApplication.DetailEditors["ew_system:EwSysSubViewPlacement"].Execute(DetailEditorAction.New, DetailEditorFormExecuteType.Dialog, new NamedParams()));
+			Assert.True(open);
+			Assert.Equal("Choose the sub view provider.", subView);
+			Assert.Equal("Choose the sub view placement provider.", placement);
+		}
+
+		[Fact]
 		public void TextsModulesBoxListsTheModulesToTick()
 		{
 			using (var form = new Form { Size = new System.Drawing.Size(900, 700) })

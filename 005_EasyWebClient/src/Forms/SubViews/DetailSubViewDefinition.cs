@@ -229,11 +229,11 @@ namespace EasyWeb.Client.Forms.SubViews
       {
          string identifier = edit_SubViewPlacementProvider.EditValueAsString;
 
-         if (!string.IsNullOrEmpty(identifier))
+         ISubViewPlacementProvider placementProvider;
+         // An identifier with no exported provider leaves the master object list as it is.
+         if (!string.IsNullOrEmpty(identifier) && _SubViewPlacementProviders.TryGetValue(identifier, out placementProvider))
          {
-            // The indexer throws KeyNotFoundException if the stored identifier has no provider,
-            // unlike the TryGetValue lookups in the Update methods.
-            var source = _SubViewPlacementProviders[identifier].LoadRootObjects()
+            var source = placementProvider.LoadRootObjects()
                .Select(it => new ValueOptionItem { Text = it.Summary, Value = it.EwObjectIdentifier }).ToArray();
 
             string mo = edit_MasterObject.EditValueAsString;
