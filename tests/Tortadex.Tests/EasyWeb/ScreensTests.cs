@@ -244,29 +244,7 @@ namespace Tortadex.Tests.EasyWeb
 		}
 
 		[Fact]
-		public void EmptySubViewPlacementIsRefusedByItsField()
-		{
-			string message = null;
-			WhenShown<global::EasyWeb.Client.Forms.SubViews.DetailSubViewDefinition>(form =>
-			{
-				UsersManagerTests.Find<Button>(form, "btnOk").PerformClick();
-				message = ((global::EasyWeb.Client.Forms.SubViews.DetailSubViewDefinition) form).ValidationProvider.ValidationGetMessage("SubViewIdentifier");
-				UsersManagerTests.Find<Button>(form, "btnCancel").PerformClick();
-			});
-			Assert.False(TortadexApplication.DetailEditors["ew_system:EwSysSubViewPlacement"].Execute(DetailEditorAction.New, DetailEditorFormExecuteType.Dialog, new NamedParams()));
-			Assert.Equal("Choose the sub view provider.", message);
-
-			// A placement naming its providers is taken, and is active.
-			var placement = new QxDataRecord { QxModuleProvider = ModuleIndex.GetQxModule(), RecordType = "EwSysSubViewPlacement" };
-			placement.InitNew();
-			placement["SubViewIdentifier"] = "relations";
-			placement["SubViewPlacementIdentifier"] = "item";
-			Assert.True(placement.Insert());
-			Assert.True((bool) placement["IsActive"]);
-		}
-
-		[Fact]
-		public void EmptySubViewPlacementIsRefusedByTheProviderFieldsIcons()
+		public void EmptySubViewPlacementIsRefusedByItsProviderFields()
 		{
 			bool open = false;
 			string subView = null, placement = null;
@@ -284,6 +262,14 @@ namespace Tortadex.Tests.EasyWeb
 			Assert.True(open);
 			Assert.Equal("Choose the sub view provider.", subView);
 			Assert.Equal("Choose the sub view placement provider.", placement);
+
+			// A placement naming its providers is taken, and is active.
+			var named = new QxDataRecord { QxModuleProvider = ModuleIndex.GetQxModule(), RecordType = "EwSysSubViewPlacement" };
+			named.InitNew();
+			named["SubViewIdentifier"] = "relations";
+			named["SubViewPlacementIdentifier"] = "item";
+			Assert.True(named.Insert());
+			Assert.True((bool) named["IsActive"]);
 		}
 
 		[Fact]
