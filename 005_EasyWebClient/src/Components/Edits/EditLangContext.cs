@@ -379,19 +379,21 @@ namespace EasyWeb.Client.Components.Edits
 
     /// <summary>
     /// A double-click or Space on a greyed editor defines the language in place, so the user can
-    /// start typing without pressing the button.
+    /// start typing without pressing the button. Returns whether it defined the language.
     /// </summary>
-    private void EnableIfDisabled()
+    private bool EnableIfDisabled()
       {
       if (LangContext.IsLangAny())
-        return;
+        return false;
 
       if (!_LangContextData.IsDefined(LangContext))
         {
         _LangContextData.SetDefined(LangContext, true);
         LoadEditValue();
         DoMemberDataChanged();
+        return true;
         }
+      return false;
       }
 
     private void InnerEdit_Properties_DoubleClick(object sender, EventArgs e)
@@ -406,8 +408,7 @@ namespace EasyWeb.Client.Components.Edits
         case Keys.Space:
           // The Space that enables the language is marked handled so that it does not also insert
           // a space; any other Space is typed.
-          e.Handled = !LangContext.IsLangAny() && !_LangContextData.IsDefined(LangContext);
-          EnableIfDisabled();
+          e.Handled = EnableIfDisabled();
           break;
 
         case Keys.T:

@@ -364,12 +364,13 @@ namespace DevExpress.XtraEditors
             RepositoryItemTextEdit p = Properties;
             base.ReadOnly = _Properties.ReadOnly;
             AppearanceObject appearance = _Properties.Appearance;
-            if (appearance.Options.UseBackColor && !appearance.BackColor.IsEmpty) BackColor = appearance.BackColor;
-            else if (_AppearanceBackColor) ResetBackColor();
-            if (appearance.Options.UseForeColor && !appearance.ForeColor.IsEmpty) ForeColor = appearance.ForeColor;
-            else if (_AppearanceForeColor) ResetForeColor();
-            _AppearanceBackColor = appearance.Options.UseBackColor && !appearance.BackColor.IsEmpty;
-            _AppearanceForeColor = appearance.Options.UseForeColor && !appearance.ForeColor.IsEmpty;
+            bool back = appearance.Options.UseBackColor && !appearance.BackColor.IsEmpty;
+            bool fore = appearance.Options.UseForeColor && !appearance.ForeColor.IsEmpty;
+            // A colour the appearance no longer gives is taken back; one set on the text box itself stays.
+            if (back) BackColor = appearance.BackColor; else if (_AppearanceBackColor) ResetBackColor();
+            if (fore) ForeColor = appearance.ForeColor; else if (_AppearanceForeColor) ResetForeColor();
+            _AppearanceBackColor = back;
+            _AppearanceForeColor = fore;
             if (p == null) return;
             CharacterCasing = p.CharacterCasing;
             MaxLength = p.MaxLength > 0 ? p.MaxLength : 32767;
