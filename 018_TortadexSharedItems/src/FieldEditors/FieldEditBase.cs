@@ -542,10 +542,16 @@ namespace Tortadex.SharedItems.FieldEditors
     /// designer binds its editors before their panel is on the form, and Mono attaches a binding
     /// at once, to a binding context that a user control would make of its own: the editor's
     /// binding would stay out of the form's (where the form's validation finds its errors).
+    /// The form's own context is taken: Mono's getter would store it in every control between,
+    /// and those would then miss the form's later announcement of its context.
     /// </summary>
     public override BindingContext BindingContext
     {
-      get { return FindForm() == null ? null : base.BindingContext; }
+      get
+      {
+        Form form = FindForm();
+        return form == null ? null : form.BindingContext;
+      }
       set { base.BindingContext = value; }
     }
 

@@ -270,6 +270,34 @@ namespace Tortadex.Tests.EasyWeb
 			named["SubViewPlacementIdentifier"] = "item";
 			Assert.True(named.Insert());
 			Assert.True((bool) named["IsActive"]);
+
+			// As in the program, the seeded placement's editors open one after the other in the main
+			// form: a note entered in one is kept and shown by the next, with the caption's text
+			// beside the caption's label.
+			if (!FormMain.Instance.IsMdiContainer)
+				typeof(FormMain).GetMethod("BeforeFormShow", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(FormMain.Instance, null);
+			FormMain.Instance.Show();
+			try
+			{
+				Func<Form> edit = () =>
+				{
+					Assert.True(TortadexApplication.DetailEditors["ew_system:EwSysSubViewPlacement"].Execute(DetailEditorAction.Edit, DetailEditorFormExecuteType.MdiForm, new NamedParams { { "Id", 1 } }));
+					return System.Windows.Forms.Application.OpenForms.OfType<global::EasyWeb.Client.Forms.SubViews.DetailSubViewDefinition>().Single(f => f.Visible);
+				};
+				Form first = edit();
+				Enter(first, "edit_Note", "edited by use");
+				UsersManagerTests.Find<Button>(first, "btnOk").PerformClick();
+				Form second = edit();
+				Assert.Equal("edited by use", UsersManagerTests.Find<Control>(second, "edit_Note").Text);
+				var caption = UsersManagerTests.Find<global::EasyWeb.Client.Components.FieldEditors.FieldEditLangContext>(second, "edit_Caption");
+				Assert.Equal("Relations", caption.EditValue);
+				Assert.True(UsersManagerTests.Find<Control>(caption, "edit_LangContext").Left >= caption.CaptionControl.Right);
+				UsersManagerTests.Find<Button>(second, "btnCancel").PerformClick();
+			}
+			finally
+			{
+				FormMain.Instance.Hide();
+			}
 		}
 
 		[Fact]
