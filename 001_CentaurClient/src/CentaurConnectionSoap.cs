@@ -84,8 +84,7 @@ namespace Centaur.Client
                         var response = _CentaurService.CentaurRequest(SessionId, aAction, string64, true);
                         aResponseCode = response.RetCode;
                         aResponseMessage = response.Message;
-                        if (response.Data != null)
-                            encoded = Convert.FromBase64String(response.Data);
+                        encoded = response.Data != null ? Convert.FromBase64String(response.Data) : null;
                         if (encoded != null && encoded.Length > 0)
                             aResponse = filter.BlockDecode(encoded);
                         else
