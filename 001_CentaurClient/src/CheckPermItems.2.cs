@@ -12,7 +12,7 @@ namespace Centaur.Client
   }
 
   public int Add(CheckPermItem value) { return (List.Add(value)); }
-  public void AddRange(CheckPermItem[] ci) { InnerList.AddRange(ci); }
+  public void AddRange(CheckPermItem[] ci) { foreach (CheckPermItem c in ci) { Add(c); } }
   public int IndexOf(CheckPermItem value) { return (List.IndexOf(value)); }
   public void Insert(int index, CheckPermItem value) { List.Insert(index, value); }
   public void Remove(CheckPermItem value) { List.Remove(value); }
