@@ -118,6 +118,8 @@ namespace Centaur.Client.Connections.centaur_rpc
 
                     if (response.Data != null)
                         reqByte = response.Data;
+                    else
+                        reqByte = null;
 
                     // The reply goes through the zip filter only when the request was sent
                     // compressed. A null or empty buffer gives an empty array.
