@@ -33,9 +33,10 @@ namespace Centaur.Client.Rpc
    WriteRequest(request, writeRequest);
    // GetResponse throws WebException on most non-2xx codes itself; the check below also rejects
    // other 2xx codes.
-   var response = (HttpWebResponse) request.GetResponse();
-   EnsureOkStatusCode(response);
-   response.Close();
+   using (var response = (HttpWebResponse) request.GetResponse())
+   {
+    EnsureOkStatusCode(response);
+   }
   }
 
   /// <exception cref="WebException">Exception is thrown if an invalid response is received from HTTP server.</exception>
