@@ -169,8 +169,12 @@ namespace Centaur.Client.Qx
     {
       if (_OutDataTable != null)
       {
-        // When ExecuteReader returns null, that null is passed straight to the fill routine.
-        DataUtils.TableFillFromDataReader(ExecuteReader(), _OutDataTable);
+        // When ExecuteReader returns null, the table is left unfilled and the response code reports the error.
+        IDataReader reader = ExecuteReader();
+        if (reader != null)
+        {
+          DataUtils.TableFillFromDataReader(reader, _OutDataTable);
+        }
       }
       else
       {
