@@ -15,8 +15,7 @@ namespace Centaur.Client.Qx
         public QxDataRecordField()
 			: base(string.Empty, DataType.String)
 		{
-			// FieldsList stays null until the field is added to a list, and the Value setter needs
-			// it set.
+			// FieldsList stays null until the field is added to a list.
 			FieldsList = null;
 		    KeyField = false;
 		}
@@ -79,7 +78,7 @@ namespace Centaur.Client.Qx
                 // notification run, so they read the new value.
                 base.Value = value;
                 PropertyDescriptor.DoValueChanged();
-                FieldsList.NotifyPropertyChanged(FieldName);
+                if (FieldsList != null) FieldsList.NotifyPropertyChanged(FieldName);
             }
         }
 
