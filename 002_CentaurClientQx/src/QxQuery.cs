@@ -287,9 +287,13 @@ public class QxQuery : QxRequestComponentBase, ICentaurDataReaderProvider, IQxQu
     {
         if (_OutDataTable != null)
         {
-            // ExecuteReader may return null when the server reports an error; this passes it to
-            // the fill unchanged.
-            DataUtils.TableFillFromDataReader(ExecuteReader(), _OutDataTable);
+            // ExecuteReader may return null when the server reports an error; the table is then
+            // left unfilled and the response code reports the error.
+            IDataReader reader = ExecuteReader();
+            if (reader != null)
+            {
+                DataUtils.TableFillFromDataReader(reader, _OutDataTable);
+            }
             return;
         }
         throw new CentaurClientException("Output DataTable not specified!");
@@ -355,9 +359,9 @@ public class QxQuery : QxRequestComponentBase, ICentaurDataReaderProvider, IQxQu
             {
                 aDataRow.EndEdit();
                 // AcceptChanges makes the refreshed values the row's original values, so the
-                // refresh does not show as a pending edit; detached rows are skipped as they
-                // cannot accept changes.
-                if (aDataRow.RowState != DataRowState.Detached)
+                // refresh does not show as a pending edit; it runs only after a successful refresh,
+                // and detached rows are skipped as they cannot accept changes.
+                if (flag && aDataRow.RowState != DataRowState.Detached)
                 {
                     aDataRow.AcceptChanges();
                 }
@@ -389,9 +393,9 @@ public class QxQuery : QxRequestComponentBase, ICentaurDataReaderProvider, IQxQu
             string[] keyFields = GetKeyFields();
             foreach (string text in keyFields)
             {
-                // Current values are sent, so a key edited locally but not accepted is the one the
-                // server deletes by.
-                object value = aDataRow[text, DataRowVersion.Current];
+                // Original values are sent when the row has them, so a key edited locally but not
+                // accepted does not change which row the server deletes.
+                object value = aDataRow[text, aDataRow.HasVersion(DataRowVersion.Original) ? DataRowVersion.Original : DataRowVersion.Current];
                 DataColumn dataColumn = _OutDataTable.Columns[text];
                 centaurParamsService.Params.Add(text, DataTypeUtils.SystemDataTypeToDataType(dataColumn.DataType), value);
             }
