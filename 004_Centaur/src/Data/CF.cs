@@ -113,6 +113,15 @@ namespace Centaur.Data
             Fields = aFields ?? "*";
         }
 
+        /// <summary>
+        /// Used by FilterConditions.LoadFromXml; only the field name is saved for this condition.
+        /// </summary>
+        public FilterConditionItemFulltext(XElement definitionXml, Params valueParams) : base(definitionXml, valueParams)
+        {
+            DataType = DataType.String;
+            Fields = "*";
+        }
+
         public string Fields { get; set; }
     }
     #endregion
