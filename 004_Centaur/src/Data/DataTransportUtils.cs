@@ -155,9 +155,9 @@ namespace Centaur.Data {
 
             aWriter.WriteInt32(count);
 
-            // Read() runs before the limit check, so when the limit stops the loop one further row
-            // has already been consumed from the reader.
-            while (aDataReader.Read() && (count < aReqCount || aReqCount == 0)) {
+            // The limit is checked before Read(), so when the limit stops the loop no further row
+            // has been consumed from the reader.
+            while ((count < aReqCount || aReqCount == 0) && aDataReader.Read()) {
                 for (int i = 0; i < columnCount; i++) {
                     DataObject.WriteFieldData(aWriter, columnTypes[i], aDataReader.GetValue(i));
                 }
