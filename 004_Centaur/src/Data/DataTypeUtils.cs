@@ -532,7 +532,7 @@ namespace Centaur.Data
           lResult = DbType.String;
           break;
         case DataType.Short:
-          lResult = DbType.Int64;
+          lResult = DbType.Int16;
           break;
         case DataType.Int:
           lResult = DbType.Int32;
@@ -640,9 +640,15 @@ namespace Centaur.Data
           }
           else
               if ((aValue is decimal) || (aValue is float) || (aValue is Int16) || (aValue is Int32) ||
-                (aValue is Int64) || (aValue is UInt64) || (aValue is UInt32) || (aValue is UInt16))
+                (aValue is Int64) || (aValue is UInt64) || (aValue is UInt32) || (aValue is UInt16) ||
+                (aValue is byte))
           {
             lResultObject = Convert.ToDouble(aValue);
+          }
+          else
+              if (aValue is string)
+          {
+            lResultObject = double.Parse((string)aValue, System.Globalization.CultureInfo.InvariantCulture);
           }
           break;
         case DataType.Decimal:
@@ -655,7 +661,7 @@ namespace Centaur.Data
               if ((aValue is Double) || (aValue is float) ||
                 (aValue is Int16) || (aValue is Int32) ||
                 (aValue is Int64) || (aValue is UInt64) ||
-                (aValue is UInt32) || (aValue is UInt16))
+                (aValue is UInt32) || (aValue is UInt16) || (aValue is byte))
           {
             lResultObject = Convert.ToDecimal(aValue);
           }
@@ -695,7 +701,7 @@ namespace Centaur.Data
           }
           else
               if ((aValue is Int16) || (aValue is Int64) || (aValue is UInt64)
-                || (aValue is UInt32) || (aValue is UInt16))
+                || (aValue is UInt32) || (aValue is UInt16) || (aValue is byte))
           {
             lResultObject = Convert.ToInt32(aValue);
           }
@@ -712,7 +718,7 @@ namespace Centaur.Data
           }
           else
               if ((aValue is int) || (aValue is Int64) || (aValue is UInt64)
-              || (aValue is UInt32) || (aValue is UInt16))
+              || (aValue is UInt32) || (aValue is UInt16) || (aValue is byte))
           {
             lResultObject = Convert.ToInt16(aValue);
           }
@@ -730,7 +736,7 @@ namespace Centaur.Data
           }
           else
               if ((aValue is int) || (aValue is Int16) || (aValue is UInt64)
-              || (aValue is UInt32) || (aValue is UInt16))
+              || (aValue is UInt32) || (aValue is UInt16) || (aValue is byte))
           {
             lResultObject = Convert.ToInt64(aValue);
           }
