@@ -390,9 +390,15 @@ namespace Centaur.Data
       }
       set
       {
-        // Replaces the item directly, with no event wiring and no cache invalidation, unlike
-        // Insert and InternalAdd.
+        // Replaces the item, moves the rename event to the new param and marks the cache for
+        // rebuild, like Insert.
+        var oldParam = (Param)_ParamsList[parameterIndex];
         _ParamsList[parameterIndex] = value;
+        if (oldParam != null)
+          oldParam.ObjectNameChanged -= ParamObjectNameChanged;
+        if (value != null)
+          value.ObjectNameChanged += ParamObjectNameChanged;
+        RebuildDictionary();
       }
     }
 
@@ -819,7 +825,9 @@ namespace Centaur.Data
       }
       set
       {
-        _ParamsList[parameterIndex] = value;
+        if (!(value is Param))
+          throw new InvalidCastException("The parameter passed was not typeof Param.");
+        this[parameterIndex] = (Param)value;
       }
     }
 
