@@ -53,19 +53,28 @@ namespace Centaur.Data {
             // absent attribute back as that default.
             if (Take != null) {
                 definitionXml.SetAttributeInt32(cTakeName, Take.Value);
+            } else {
+                definitionXml.SetAttributeValue(cTakeName, null);
             }
             if (Skip != 0) {
                 definitionXml.SetAttributeInt32(cSkipName, Skip);
+            } else {
+                definitionXml.SetAttributeValue(cSkipName, null);
             }
             if (Distinct) {
                 definitionXml.SetAttributeBoolean(cDistinctName, true);
+            } else {
+                definitionXml.SetAttributeValue(cDistinctName, null);
             }
             if (SelectCount) {
                 definitionXml.SetAttributeBoolean(cSelectCountName, true);
+            } else {
+                definitionXml.SetAttributeValue(cSelectCountName, null);
             }
 
-            // The Fields element is appended rather than reused, so saving repeatedly into the
-            // same element adds another Fields block each time.
+            // Any earlier Fields elements are removed before a new one is appended, so saving
+            // repeatedly into the same element keeps only the current field list.
+            definitionXml.Elements(cFieldsName).Remove();
             if (_Fields.Count > 0) {
                 XElement fieldsXml = new XElement(cFieldsName);
                 definitionXml.Add(fieldsXml);
