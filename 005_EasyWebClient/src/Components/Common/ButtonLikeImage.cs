@@ -349,8 +349,9 @@ namespace EasyWeb.Client.Components.Common
 		private Bitmap ConvertImageSomeWay(Bitmap aBitmap, Func<Bitmap, Rectangle, Bitmap> aMethodIn, Func<Bitmap, Rectangle, Bitmap> aMethodAfter, Point? aOrigin = null)
 		{
 			// Draws the background colour over a clone from the origin on, runs the optional
-			// callbacks, then paints the result offset by the origin onto itself.
+			// callbacks on a second clone of the source, then paints that offset by the origin.
 			Bitmap bmp = (Bitmap)aBitmap.Clone();
+			Bitmap src = (Bitmap)aBitmap.Clone();
 			Color bColor = GetBackColor(this);
 
 			using (Graphics graph = Graphics.FromImage(bmp))
@@ -366,12 +367,13 @@ namespace EasyWeb.Client.Components.Common
 
 				//zde se provedou možné metody, které mohou ovlivnit změnu obrázku od základu
 				if (aMethodIn != null)
-					bmp = aMethodIn(bmp, rec);
+					src = aMethodIn(src, rec);
 				if (aMethodAfter != null)
-					bmp = aMethodAfter(bmp, rec);
+					src = aMethodAfter(src, rec);
 
 				//Nakreslím obrázek na celou plochu roozměry, který je posunut od počátku zvolenou hodnotou
-				graph.DrawImage(bmp, point);
+				graph.DrawImage(src, point);
+				src.Dispose();
 			}
 			return bmp;
 		}
