@@ -426,7 +426,7 @@ namespace EasyWeb.Client.Components.CustomFields {
 				if (rowHanler != -1) {
 					GridRowInfo rowInfo = viewInfo.GetGridRowInfo(rowHanler);
 
-					if (Math.Abs(rowInfo.Bounds.Bottom - gridHitInfo.HitPoint.Y) < Math.Abs(rowInfo.Bounds.Top - gridHitInfo.HitPoint.Y))
+					if (rowInfo != null && Math.Abs(rowInfo.Bounds.Bottom - gridHitInfo.HitPoint.Y) < Math.Abs(rowInfo.Bounds.Top - gridHitInfo.HitPoint.Y))
 						rowHanler++;
 				}
 			}
