@@ -74,10 +74,9 @@ namespace EasyWeb.Client.Components.CustomFields
                if (FieldConfig.Enabled && FieldConfig.ShowInSelectorGrid && FieldConfig.Changeability != FieldConfigItemChangeability.Hidden)
                {
                   GridColumn col = gridView.Columns.ColumnByFieldName(FieldConfig.FieldName);
-                  // && binds tighter than ||, so a column is added when none exists or when the
-                  // existing one matches both caption and field name case-insensitively; a column
-                  // with the same field name but another caption is left alone.
-                  if (col == null || StringComparer.OrdinalIgnoreCase.Compare(col.Caption, FieldConfig.Caption) == 0 && StringComparer.OrdinalIgnoreCase.Compare(col.FieldName, FieldConfig.FieldName) == 0)
+                  // A column is added when none exists or when the existing one differs in caption
+                  // or field name case-insensitively; a column matching both is left alone.
+                  if (col == null || StringComparer.OrdinalIgnoreCase.Compare(col.Caption, FieldConfig.Caption) != 0 || StringComparer.OrdinalIgnoreCase.Compare(col.FieldName, FieldConfig.FieldName) != 0)
                   {
                      GridColumn newcol = gridView.Columns.Add();
                      FieldConfig.ConfigureGridViewColumn(newcol);
