@@ -278,6 +278,7 @@ namespace EasyWeb.Client.Components.CustomFields
 						_Result = Convert.ToString(aValue);
 					}
 					return _Result;
+				case FieldConfigTextType.Select:
 				case FieldConfigTextType.SelectProposeNew:
 					string _Str2 = Convert.ToString(aValue);
 					string _Result2 = string.Empty;
