@@ -111,6 +111,7 @@ namespace EasyWeb.Client.Components.CustomFields
          // get source for selecting
          var source = GetSource();
 
+         _NonExistingItem = null;
          string defaultStr = string.Empty;
          if (defaultValue != null)
          {
