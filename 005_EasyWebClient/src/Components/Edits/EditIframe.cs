@@ -311,8 +311,8 @@ namespace EasyWeb.Client.Components.Edits
                 : this(youTube)
             {
                 this._Url = url;
-                this._Width = Math.Max(width, IframeWidthDefault);
-                this._Height = Math.Max(height, IframeHeightDefault);
+                this._Width = Math.Max(width, IframeWidthMin);
+                this._Height = Math.Max(height, IframeHeightMin);
             }
 
             #endregion
