@@ -247,11 +247,11 @@ namespace EasyWeb.Client.Components.Edits
 
         /// <summary>
         /// Double-click or Space on an undefined language turns it into a defined one, seeding it
-        /// with the value it was showing.
+        /// with the value it was showing; a read-only control is left as it is.
         /// </summary>
         private void EnableIfDisabled()
         {
-            if (!EwUtils.IsLangAny(LangContext))
+            if (!EwUtils.IsLangAny(LangContext) && !_ReadOnly)
             {
                 if (!_LangContextData.IsDefined(LangContext))
                 {
@@ -271,9 +271,11 @@ namespace EasyWeb.Client.Components.Edits
         {
             if (e.KeyCode == Keys.Space)
             {
+                bool wasDisabled = !EwUtils.IsLangAny(LangContext) && !_LangContextData.IsDefined(LangContext);
                 EnableIfDisabled();
-                // Space is swallowed here, so it is never inserted as text in this control.
-                e.Handled = true;
+                // Space that turns on an undefined language is swallowed, so it is not inserted as text.
+                if (wasDisabled)
+                    e.Handled = true;
             }
         }
 
