@@ -115,9 +115,8 @@ namespace EasyWeb.Client.Components.Edits
     }
 
     /// <summary>
-    /// aLevel is passed by ref and shared by the whole walk, so it drops once for every call that
-    /// expands nodes, not once per depth. With aLevel 1 the first top node and its first child
-    /// branch use up the count, and later siblings may not be expanded below the top level.
+    /// aLevel is passed by ref, but each child branch gets its own copy of the decremented level,
+    /// so the count drops once per depth and every sibling is expanded to the same depth.
     /// </summary>
     private void Expand(TreeListNodes aNodes, ref int aLevel)
     {
@@ -127,7 +126,8 @@ namespace EasyWeb.Client.Components.Edits
         foreach (var node in aNodes.OfType<TreeListNode>())
         {
           node.Expanded = true;
-          Expand(node.Nodes, ref aLevel);
+          var childLevel = aLevel;
+          Expand(node.Nodes, ref childLevel);
         }
       }
     }
@@ -199,9 +199,9 @@ namespace EasyWeb.Client.Components.Edits
         var enabledItemTypesList = StringUtils.SafeToString(ItemTypes).Trim();
         if (enabledItemTypesList.Length > 0)
         {
-          // Entries that are blank are dropped, but the kept entries are not trimmed, so spaces
-          // around a name stop it from matching.
-          var itemTypes = enabledItemTypesList.Split(',', ';').Where(s => s.Trim().Length > 0).ToArray();
+          // Entries are trimmed and blank ones are dropped, so spaces around a name do not stop it
+          // from matching.
+          var itemTypes = enabledItemTypesList.Split(',', ';').Select(s => s.Trim()).Where(s => s.Length > 0).ToArray();
           if (itemTypes.Length > 0)
           {
             if ((itemType != null) && itemTypes.Contains(itemType, StringComparer.InvariantCultureIgnoreCase)
