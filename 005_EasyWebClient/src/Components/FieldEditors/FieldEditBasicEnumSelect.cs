@@ -106,9 +106,9 @@ namespace EasyWeb.Client.Components.FieldEditors
                         item => (int) item.Value).ToArray();
                 if (!lResultValues.Any())
                     return null;
-                // Duplicate item values are counted once so the sum stays a valid combination; an
-                // empty selection returns null, not zero.
-                var val = lResultValues.Distinct().Sum();
+                // Item values are OR-ed so shared bits are counted once and the result stays a
+                // valid combination; an empty selection returns null, not zero.
+                var val = lResultValues.Aggregate(0, (acc, v) => acc | v);
                 return Enum.ToObject(_EnumType, val);
             }
             set
