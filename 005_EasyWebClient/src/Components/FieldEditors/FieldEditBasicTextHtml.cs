@@ -59,7 +59,7 @@ namespace EasyWeb.Client.Components.FieldEditors
         #endregion
         #region EditorKind
         [Category("Icarus Edit")]
-        [DefaultValue(HtmlEditorKind.Complex)]
+        [DefaultValue(HtmlEditorKind.LongText)]
         public HtmlEditorKind EditorKind
         {
             get { return htmlEditorDetail.EditorKind;}
