@@ -241,7 +241,7 @@ namespace EasyWeb.Client.Components.FieldEditors
 
 
     [Category("Visual")]
-    [DefaultValue(true)]
+    [DefaultValue(false)]
     public bool RefreshButtonVisible
     {
       get { return _RefreshButtonVisible; }
@@ -351,6 +351,7 @@ namespace EasyWeb.Client.Components.FieldEditors
       aContextParams = PrepareContextParams(aContextParams);
 
       var dataSource = String.IsNullOrEmpty(_DataSourceName) ? null : GetData(_DataSourceName, aContextParams, aForceReload);
+      _EditValue = GetItemsCheckedState() ?? _EditValue;
       SetListBoxData(dataSource);
       // The current value is reapplied after every reload, so ticks survive a refresh for keys
       // that still exist.
@@ -430,9 +431,9 @@ namespace EasyWeb.Client.Components.FieldEditors
       var currentItems = listBox.Items.OfType<CheckedListBoxItem>().ToList();
       var handler = ItemsEquals;
       bool handlerUndefined = handler == null;
-      // Without an ItemsEquals handler, keys compare by object reference, so two boxed values only
-      // match when they are the same instance.
-      Func<object, object, bool> compareItems = (a, b) => handlerUndefined ? a == b : handler(a, b);
+      // Without an ItemsEquals handler, keys compare with Equals, so two boxed values match when
+      // their values are equal.
+      Func<object, object, bool> compareItems = (a, b) => handlerUndefined ? object.Equals(a, b) : handler(a, b);
       IDictionary<object, CheckedListBoxItem> toBeAddedItems = new Dictionary<object, CheckedListBoxItem>(
         new KeyEqualityComparer<object>((a, b) => compareItems(a, b)));
       foreach (var value in values)
