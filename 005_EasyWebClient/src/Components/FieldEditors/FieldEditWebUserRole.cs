@@ -175,7 +175,7 @@ namespace EasyWeb.Client.Components.FieldEditors
 			{
 				return aTable.AsEnumerable().Select
 				(
-                    rw => GetParsedItem(rw.Field<string>(cRole), rw.Field<string>(cName).Trim())
+                    rw => GetParsedItem(rw.Field<string>(cRole), rw.Field<string>(cName).NotNull().Trim())
 				);
 			}
 
