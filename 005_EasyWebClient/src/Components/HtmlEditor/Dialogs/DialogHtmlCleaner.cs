@@ -152,14 +152,14 @@ namespace EasyWeb.Client.Components.HtmlEditor.Dialogs
 				btnLeaveUnchanged.Enabled = false;
 				btnLeaveUnchanged.Visible = false;
 				// The cancel button is moved into the space left by the hidden leave-unchanged
-				// button. Both branches hide that button and differ only in this position.
+				// button. Only this branch hides that button.
 				btnCancel.Location = new System.Drawing.Point(304, 264);
 			}
 			else
 			{
 				//选择性清除
-				btnLeaveUnchanged.Enabled = false;
-				btnLeaveUnchanged.Visible = false;
+				btnLeaveUnchanged.Enabled = true;
+				btnLeaveUnchanged.Visible = true;
 				btnCancel.Location = new System.Drawing.Point(164, 264);
 			}
 
