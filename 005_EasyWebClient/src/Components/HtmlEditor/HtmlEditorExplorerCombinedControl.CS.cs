@@ -136,9 +136,13 @@ namespace EasyWeb.Client.Components.HtmlEditor
 			set
 			{
 				_ReadOnly = value;
-				if (_ActiveEditor != null)
+				if (_HtmlEditor != null)
 				{
-					_ActiveEditor.ReadOnly = _ReadOnly;
+					_HtmlEditor.ReadOnly = _ReadOnly;
+				}
+				if (_TextEditor != null)
+				{
+					_TextEditor.ReadOnly = _ReadOnly;
 				}
 			}
 		}
@@ -506,6 +510,7 @@ namespace EasyWeb.Client.Components.HtmlEditor
 		{
 			get
 			{
+				InitHtmlEditor();
 				return _HtmlEditor.EditLinksTranslator;
 			}
 		}
