@@ -169,6 +169,17 @@ namespace Tortadex.Tests.EasyWeb
 				Assert.Equal(6, editor.HtmlDocument2.GetElementsByTagName("td").length);
 				Assert.Equal(1, ((IHTMLTableCell) Element(editor, "td", 0)).colSpan);
 				Assert.Contains("<tr><td>A B</td><td></td><td></td></tr>", Regex.Replace(explorer.Content, @"\s*\n\s*", ""));
+
+				// Removing the columns of a merged cell takes a merged cell below it whole and leaves
+				// the cell beside it.
+				Element(editor, "td", 5).innerHTML = "E";
+				editor.SelectElementContents(Element(editor, "td", 0));
+				TableMenuCommand(explorer, "table_cells_merge_right");
+				editor.SelectElementContents(Element(editor, "td", 2));
+				TableMenuCommand(explorer, "table_cells_merge_right");
+				editor.SelectElementContents(Element(editor, "td", 0));
+				TableMenuCommand(explorer, "table_col_remove");
+				Assert.Contains("<tr><td></td></tr><tr><td>E</td></tr>", Regex.Replace(explorer.Content, @"\s*\n\s*", ""));
 			}
 		}
 

@@ -714,10 +714,9 @@ And a cell on the beginning of the next row
 							xCellRemoveMaxColSpan = xCellRemove.colSpan - xRowspanBefore - xRowspanAfter;
 							if(xCellRemoveMaxColSpan == xCellRemove.colSpan) {
 								((IHTMLTableRow)aTable.rows.item(xTableMapRowIndex)).deleteCell(xCellRemove.cellIndex);
-								// The cell was deleted whole, so only one slot is cleared per
-								// step, and the loop revisits its remaining slots, now null, which
-								// ends the row.
-								xCellRemoveMaxColSpan = 1;
+								// The cell was deleted whole, so all of its slots are cleared and
+								// the loop moves past it.
+								xCellRemoveMaxColSpan = xCellRemove.colSpan;
 							} else {
 								xCellRemove.colSpan = xCellRemove.colSpan - xCellRemoveMaxColSpan;
 							}
