@@ -180,7 +180,7 @@ namespace EasyWeb.Client.Components.HtmlEditor
 			{
 				return htmlFormat;
 			}
-			htmlFormat = Clipboard.GetText();
+			htmlFormat = System.Net.WebUtility.HtmlEncode(Clipboard.GetText());
 			// Line endings are normalized to \n first so that a \r\n pair becomes one <br /> and
 			// not two. For example, "a\r\nb\rc" becomes "a<br />b<br />c".
 			htmlFormat = htmlFormat.Replace("\r\n", "\n").Replace("\r", "\n").Replace("\n", "<br />");
