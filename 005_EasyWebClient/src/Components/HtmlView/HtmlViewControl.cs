@@ -93,7 +93,18 @@ namespace EasyWeb.Client.Components.HtmlView
         public void SetContent(string aHtmlDocument)
         {
             CreateBrowserView();
-            _WebBrowser.DocumentText = aHtmlDocument;
+            bool old_AllowNavigation = _WebBrowser.AllowNavigation;
+            _WebBrowser.AllowNavigation = true;
+            _ForceDoNavigate++;
+            try
+            {
+                _WebBrowser.DocumentText = aHtmlDocument;
+            }
+            finally
+            {
+                _ForceDoNavigate--;
+                _WebBrowser.AllowNavigation = old_AllowNavigation;
+            }
         }
 
         public void SetContentWithDefaultFormatting(string htmlContent)
