@@ -174,7 +174,7 @@ public partial class MenuEditorControl : Zenrilin.Windows.Forms.RefsUserControl,
   }
 
   /// <summary>
-  /// Unlike ExecuteDialogEdit, the row is not redrawn and link info is not reloaded after saving.
+  /// Like ExecuteDialogEdit, the row is redrawn and link info is reloaded after saving.
   /// </summary>
   private void ExecuteDialogEditUrl() {
     MenuItemNode selectMenuItem = this.GetSelectedNode();
@@ -185,7 +185,9 @@ public partial class MenuEditorControl : Zenrilin.Windows.Forms.RefsUserControl,
           // Aggiorna i dati...
           dialog.SaveToData(selectMenuItem);
           // Aggiorna il nodo...
+          selectMenuItem.UpdateListNode();
           DoMemberDataChanged();
+          this.LoadItemsEwLinkInfo(new MenuItemNode[] { selectMenuItem });
         }
       }
     }
