@@ -103,6 +103,13 @@ namespace EasyWeb.Client.Components
 			try
 			{
 				base.Assign(item);				
+				RepositoryItemGridLookUpEditCustom source = item as RepositoryItemGridLookUpEditCustom;
+				if (source != null)
+				{
+					ShowDropDownWindowCloseButton = source.ShowDropDownWindowCloseButton;
+					ShowDropDownWindowOkButton = source.ShowDropDownWindowOkButton;
+					PopupRowsCount = source.PopupRowsCount;
+				}
 			}
 			finally
 			{
