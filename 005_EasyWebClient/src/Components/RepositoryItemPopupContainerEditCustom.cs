@@ -57,6 +57,8 @@ namespace EasyWeb.Client.Components
                 // The base copy runs between BeginUpdate and EndUpdate, so change notifications
                 // are batched until the copy finishes.
                 base.Assign(item);
+                RepositoryItemPopupContainerEditCustom source = item as RepositoryItemPopupContainerEditCustom;
+                if (source != null) this.ShowPopupOkButton = source.ShowPopupOkButton;
             }
             finally
             {
