@@ -130,7 +130,7 @@ namespace EasyWeb.Client.Components.SubViews
       {
         // The current index is saved before hiding so that clearing the filter later restores the
         // column where the user last had it; -1 hides the column.
-        columnVisibleIndexOriginal = gridColumn.VisibleIndex;
+        if (gridColumn.VisibleIndex >= 0) { columnVisibleIndexOriginal = gridColumn.VisibleIndex; }
         gridColumn.VisibleIndex = -1;
 
         // Only MasterObjectId is ever removed from the query parameters, so this adds it back on
