@@ -179,7 +179,10 @@ namespace EasyWeb.Client.Dialogs
             var dr = MessageBox.Show(string.Format( Lang_ConfirmChange, _IdList.Length), Lang_Query,
                 MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button3);
             if (dr != DialogResult.Yes)
+            {
+                DialogResult = DialogResult.None;
                 return;
+            }
             // The new parameters start from the caller's remaining ones, which are the ids and
             // language, so the server sees them alongside the field values.
             var @params = new Params(_Params);
