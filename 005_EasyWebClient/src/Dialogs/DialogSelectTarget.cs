@@ -123,6 +123,11 @@ namespace EasyWeb.Client.Dialogs
             // column.
             Controls.OfType<FieldEditBase>().ForEach(it => it.CaptionWidth = captionWidth);
 
+            // Values preset before the editors were added are reflected in the OK button once the
+            // dialog shows, since the editors count as visible only then.
+            if(!singleSelect)
+                this.Shown += this.editComboX_EditValueChanged;
+
             this.Height = _dialogOriginalHeight + controlsHeightSums;
 
             return true;
@@ -242,7 +247,7 @@ namespace EasyWeb.Client.Dialogs
 
                 ob2 = System.Activator.CreateInstance(ob1.GetType(), lengths);
 
-                for ( long count = 0; count <= ob2.Length; count++ )
+                for ( long count = 0; count < ob2.Length; count++ )
                 {
                     ob2.SetValue(this.DeepClone(ob1.GetValue(indices)), indices);
                     for ( int i = 0; i <= indices.GetUpperBound(0); i++ )
