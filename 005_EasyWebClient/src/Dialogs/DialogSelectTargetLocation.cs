@@ -114,12 +114,12 @@ namespace EasyWeb.Client.Dialogs
             if (match.Success)
             {
                 var matchLength = match.Groups[0].Value.Length;
-                var di = new DirectoryInfo(SelectedPath);
+                var di = string.IsNullOrWhiteSpace(SelectedPath) ? null : new DirectoryInfo(SelectedPath);
                 // A file must have a non-digit after the digits to count. So "img0015" is not read
                 // as number 001.
                 pattern += "[\\D]";
                 var num = int.Parse(match.Groups[1].Value);
-                if (di.Exists)
+                if (di != null && di.Exists)
                 {
                     var loaded = 1;
                     // Collects the distinct used numbers in ascending order and stops at the first
@@ -154,7 +154,7 @@ namespace EasyWeb.Client.Dialogs
             {
                 if (DialogResult.No == MessageBox.Show(this, string.Format(Lang_InvalidPathQuestion, _defaultPath), Lang_Notice, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation))
                     return -1;
-                path = _defaultPath;
+                txtFolder.Text = path = _defaultPath;
             }
             if (path.Length > 0)
             {

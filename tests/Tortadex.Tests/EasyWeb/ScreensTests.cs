@@ -181,6 +181,19 @@ namespace Tortadex.Tests.EasyWeb
 		}
 
 		[Fact]
+		public void TargetFolderClearedKeepsTheNumberedPrefix()
+		{
+			using (var dialog = new DialogSelectTargetLocation { DefaultPrefix = "img" })
+			{
+				dialog.Show();
+				System.Windows.Forms.Application.DoEvents();
+				// The user empties the folder box: the prefix is worked out without a folder.
+				UsersManagerTests.Find<ButtonEdit>(dialog, "txtFolder").Text = "";
+				Assert.Equal("img001", UsersManagerTests.Find<TextEdit>(dialog, "txtPrefix").Text);
+			}
+		}
+
+		[Fact]
 		public void DetailEditorInsertsUpdatesAndDeletesAMime()
 		{
 			DetailEditorInfo editor = TortadexApplication.DetailEditors["ew_system:EwSysImportMime"];
