@@ -83,6 +83,8 @@ namespace EasyWeb.Client
           // Only called with an editor present, since it reads Editor without a null check.
           UpdateToolPanel();
         }
+        else
+          comboLanguageContext.Visibility = BarItemVisibility.Never;
         EditorChanged();
       }
     }
@@ -182,7 +184,7 @@ namespace EasyWeb.Client
 
     void comboLanguageContext_EditValueChanged( object sender, EventArgs e )
     {
-      if( _DisableLanguageContextChangeTrigger == 0 )
+      if( _DisableLanguageContextChangeTrigger == 0 && Editor != null )
       {
         Editor.EditorContext.LangContext = Convert.ToString(comboLanguageContext.EditValue);
       }
@@ -190,9 +192,9 @@ namespace EasyWeb.Client
 
     protected override void Dispose( bool disposing )
     {
-      // The handler is removed before disposal. The current editor is disposed whatever the value
-      // of disposing.
-      if( _Editor != null )
+      // The handler is removed before disposal. The current editor is disposed only when
+      // disposing explicitly, not on the finalizer path where disposing is false.
+      if( disposing && _Editor != null )
       {
         _Editor.IsModifiedChanged -= EditorIsModifiedChanged;
         _Editor.Dispose();
