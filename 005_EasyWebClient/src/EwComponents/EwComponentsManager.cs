@@ -87,6 +87,7 @@ namespace EasyWeb.Client.EwComponents
         public void DataLoadFromNamedFile(NamedDataFiles aDataFiles, string aDataName)
         {
             this._ComponentsData.Clear();
+            this._ComponentsInfo.Clear();
             NamedDataFile namedDataFile = aDataFiles[aDataName];
             if (namedDataFile != null)
             {
@@ -184,7 +185,7 @@ namespace EasyWeb.Client.EwComponents
             string format2 = string.Empty;
             if (ewComponentInplaceStyle == EwComponentInplaceStyle.Block)
             {
-                format1 = string.Format("display: block; position: relative; min-width: 24px; min-height: 24px; overflow: hidden; width: {0}; height: {1}", (object)aComponentData.InplaceWidth, (object)aComponentData.InplaceHeight);
+                format1 = string.Format("display: block; position: relative; min-width: 24px; min-height: 24px; overflow: hidden; width: {0}; height: {1};", (object)aComponentData.InplaceWidth, (object)aComponentData.InplaceHeight);
                 format2 = string.Format("width: 100%; height: 100%; color: {1}; background-color: {0};", (object)backgroundColor, (object)color, (object)borderColor);
                 str1 = "div";
                 if (aComponentElementToUpdate != null)
