@@ -116,9 +116,9 @@ namespace EasyWeb.Client.EwImages
             bool isInFirstHalf = EwImagesHelper.IsInFirstHalf(_AdornerInfo.Item, _AdornerInfo.ActualPosition, _AdornerInfo.PanelOrientation);
             if (anItem == null && _AdornerInfo.ItemsContainerControl.Items.Count > 0)
             {
-                // The last data item is passed to FindAncestor; if no ListBoxItem is found the
+                // The container of the last item is taken from the generator; if none is found the
                 // method returns false and the marker is hidden.
-                anItem = EwImagesHelper.FindAncestor<ListBoxItem>(_AdornerInfo.ItemsContainerControl.Items[_AdornerInfo.ItemsContainerControl.Items.Count - 1]);
+                anItem = _AdornerInfo.ItemsContainerControl.ItemContainerGenerator.ContainerFromIndex(_AdornerInfo.ItemsContainerControl.Items.Count - 1) as ContentControl;
                 isInFirstHalf = false;
             }
 
