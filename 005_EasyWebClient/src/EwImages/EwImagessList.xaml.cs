@@ -76,9 +76,9 @@ namespace EasyWeb.Client.EwImages
             List<EwImagesItem> lImages = new List<EwImagesItem>();
             foreach (EwImagesItem lItem in ImagesList.Items)
             {
-                // Only items still in the loading state are queued; failed ones (false) are not
-                // reloaded here.
-                if (lItem.IsImageLoaded == null)
+                // Items still in the loading state are queued; failed ones (false) are queued
+                // again on retry passes.
+                if (lItem.IsImageLoaded == null || (_LoadsCount > 0 && lItem.IsImageLoaded == false))
                 {
                     lImages.Add(lItem);
                 }
