@@ -60,10 +60,18 @@ namespace EasyWeb.Client.EwImages
         var req = (HttpWebRequest)WebRequest.Create(aUri);
         // Default cache level lets the standard HTTP cache serve repeated previews.
         req.CachePolicy = new System.Net.Cache.RequestCachePolicy(System.Net.Cache.RequestCacheLevel.Default);
-        var stream = req.GetResponse().GetResponseStream();
-        if (stream != null)
-          return new BufferedStream(stream, 8192);
-        return null;
+        using (var response = req.GetResponse())
+        {
+          var stream = response.GetResponseStream();
+          if (stream != null)
+          {
+            var memory = new MemoryStream();
+            FileUtils.CopyStream(new BufferedStream(stream, 8192), memory, false);
+            memory.Position = 0;
+            return memory;
+          }
+          return null;
+        }
       }
       catch
       {
