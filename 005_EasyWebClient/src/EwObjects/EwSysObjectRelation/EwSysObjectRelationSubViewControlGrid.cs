@@ -683,7 +683,8 @@ namespace EasyWeb.Client.EwObjects.EwSysObjectRelation
                                 // After a reload the newly added rows are selected, and the first
                                 // of them becomes the focused row.
                                 var filtered = tableViewManager.Table.AsEnumerable().Where(r => added.Contains(r.Field<int>("Id"))).ToArray();
-                                tableViewManager.SelectRows(new TableViewManagerSelectionDataRows(filtered, new string[] { "Id" }, filtered[0]));
+                                if (filtered.Length > 0)
+                                    tableViewManager.SelectRows(new TableViewManagerSelectionDataRows(filtered, new string[] { "Id" }, filtered[0]));
                             }
                         }
                         else if (EwObjectsRelationHelper.RemoveRelatedItems(Parents.Select(it => it.Identifier).ToArray(), idents, this._configuration.Identifier, action == RelatedListAction.Clear, this.RelatedObjectTypeName))
