@@ -214,15 +214,16 @@ namespace EasyWeb.Client
             //get current state
             var aCursorPosition = ea.CurrentState.CursorPosition;
             var aSelectionAnchor = ea.CurrentState.SelectionAnchor;
-            var aText = StringUtils.SafeToString(ea.CurrentState.EditText).Trim();
+            var aText = StringUtils.SafeToString(ea.CurrentState.EditText);
 
             string aTextWithNewInsertion;
             if (aText.Length > 0)
             {
-                // The current text is trimmed before it is sliced, so a cursor or anchor counted
-                // on untrimmed text can point past its end.
-                var aPrefixStr = aText.Substring(0, aCursorPosition);
-                var aRightStr = aText.Substring(aSelectionAnchor);
+                // The current text is sliced as shown in the editor, so the cursor and anchor
+                // index it directly.
+                var aPrefixStr = aText.Substring(0, Math.Min(aCursorPosition, aSelectionAnchor));
+                var aRightStr = aText.Substring(Math.Max(aCursorPosition, aSelectionAnchor));
+                aCursorPosition = aPrefixStr.Length;
                 // From here on the selection anchor holds the length of the text right of the
                 // selection, which the insertion rebuild below depends on.
                 aSelectionAnchor = aRightStr.Length;
