@@ -251,7 +251,10 @@ namespace EasyWeb.Client.Forms.EwTexts
 				// no selected tab page left to save from.
 				TextPreviewWriteState();
 
+				var oldPages = tabTexts.TabPages.Cast<DevExpress.XtraTab.XtraTabPage>().ToList();
 				tabTexts.TabPages.Clear();
+				foreach (var oldPage in oldPages)
+					oldPage.Dispose();
 				ParamsCallResponse presponse = GetTextValues(aTextNode);
 
 				labelTextTitle.Text = aTextNode.DisplayTitle;
