@@ -32,8 +32,7 @@ namespace EasyWeb.Client.Forms.Languages
             base.editor_AfterStart();
 
             //Nastaví editaci key fieldu.
-            if (Action == DetailEditorAction.Edit) 
-                this.edit_Lang.Properties.ReadOnly = true;
+            this.edit_Lang.Properties.ReadOnly = (Action == DetailEditorAction.Edit);
         }
 
         /// <summary>
