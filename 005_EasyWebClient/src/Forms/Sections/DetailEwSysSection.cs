@@ -145,8 +145,8 @@ namespace EasyWeb.Client.Forms.Sections
             // 
             this.record.Fields.AddRange(new Centaur.Client.Qx.QxDataRecordField[] {
             new Centaur.Client.Qx.QxDataRecordField("Id", Centaur.Data.DataType.data_type_guid, true),
-            new Centaur.Client.Qx.QxDataRecordField("SectionIdentifier", Centaur.Data.DataType.data_type_integer, false),
-            new Centaur.Client.Qx.QxDataRecordField("Description", Centaur.Data.DataType.data_type_integer, false)});
+            new Centaur.Client.Qx.QxDataRecordField("SectionIdentifier", Centaur.Data.DataType.String, false),
+            new Centaur.Client.Qx.QxDataRecordField("Description", Centaur.Data.DataType.String, false)});
             this.record.QxModuleProvider = this.moduleIndex.QxModule;
             this.record.RecordType = "EwSysSection";
             // 
