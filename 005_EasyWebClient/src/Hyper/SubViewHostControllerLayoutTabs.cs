@@ -18,8 +18,7 @@ namespace EasyWeb.Client.Hyper
 		public SubViewHostControllerLayoutTabs( LayoutTabs tabControl )
 		{
 			_TabControl = tabControl;
-			// Only this constructor subscribes to tab changes. With the other one,
-			// SelectedPageChanged is never raised.
+			// Subscribes to tab changes so that SelectedPageChanged is raised.
 			_TabControl.SelectedTabChanged += TabControlOnSelectedTabChanged;
 		}
 
@@ -29,6 +28,7 @@ namespace EasyWeb.Client.Hyper
 			_TabControl = tabControl;
 			SubViewPlacementIdentifier = subViewPlacementIdentifier;
 			MasterObject = masterObject;
+			_TabControl.SelectedTabChanged += TabControlOnSelectedTabChanged;
 		}
 
 
@@ -72,7 +72,7 @@ namespace EasyWeb.Client.Hyper
 			{
 				var lControl = subViewControlInfo.SubViewControl?.Control;
 				if( lControl == null )
-					return;
+					continue;
 
                 lControl.Dock = System.Windows.Forms.DockStyle.Fill;
 
