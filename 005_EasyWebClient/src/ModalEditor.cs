@@ -10,6 +10,7 @@ namespace EasyWeb.Client
 public partial class ModalEditor : ExecuteFormBase, IEditorsContainer
   {    
   private EditorControlCustomBase _ActiveEditor;    
+  private EditorControlContainer _EditorContainer;
 
   public ModalEditor()
     {
@@ -61,6 +62,7 @@ public partial class ModalEditor : ExecuteFormBase, IEditorsContainer
     lEditorControlContainer.Editor = _ActiveEditor;
 
     this.Controls.Add(lEditorControlContainer);
+    _EditorContainer = lEditorControlContainer;
 
     // The dialog sizes itself to the editor container that has just been added.
     this.AutoSizeMode = AutoSizeMode.GrowAndShrink;
@@ -76,6 +78,12 @@ public partial class ModalEditor : ExecuteFormBase, IEditorsContainer
     if (_ActiveEditor != null)
       {
       _ActiveEditor.Dispose();
+      }
+    if (_EditorContainer != null)
+      {
+      this.Controls.Remove(_EditorContainer);
+      _EditorContainer.Dispose();
+      _EditorContainer = null;
       }
     }
 
@@ -124,7 +132,9 @@ public partial class ModalEditor : ExecuteFormBase, IEditorsContainer
   
   protected override void Dispose(bool disposing)
     {
-    DisposeEditors();
+    // The editors are released only when disposing explicitly, not on the finalizer path.
+    if (disposing)
+      DisposeEditors();
 
     if (disposing && (components != null))
       {
