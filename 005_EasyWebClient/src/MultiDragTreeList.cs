@@ -271,7 +271,7 @@ namespace EasyWeb.Client
       Cancelled
       }
 
-    private bool _AllowDrag = true;
+    private bool _AllowDrag = false;
     private Rectangle _DragBox;
     private TreeListNode _DropTarget;
     private DragState _DragState;
