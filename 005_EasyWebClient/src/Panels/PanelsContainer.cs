@@ -45,9 +45,12 @@ namespace EasyWeb.Client.Panels
 
         protected override void Dispose(bool disposing)
         {
-            // Pages are cleared on every call, including the finalizer path where disposing is
-            // false.
-            ClearPanels();
+            // Pages are cleared only when disposing explicitly, not on the finalizer path where
+            // disposing is false.
+            if (disposing)
+            {
+                ClearPanels();
+            }
 
             if (disposing && (components != null))
             {
