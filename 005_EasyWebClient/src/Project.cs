@@ -392,9 +392,8 @@ namespace EasyWeb.Client
         }
 
         /// <summary>
-        /// The parent must already be loaded in the tree, but the refresh is done on the clone
-        /// source's own parent, with a full reload. The new item is visible only if that is the
-        /// parent it was placed under.
+        /// The parent must already be loaded in the tree. That parent is merged afterwards, so the
+        /// new item shows up without rebuilding its siblings.
         /// </summary>
         public Guid ItemClone(Guid aGuidParent, Guid aGuidItem, String aItemName)
         {
@@ -430,7 +429,7 @@ namespace EasyWeb.Client
             Guid newItemGuid = (Guid)centaurSvc.Response.Params["NewItemGuid"];
             DataClassHelper.InvokeUpdateById("ew_system:EwSysItem", DataClassItemUpdateType.ItemAdd, newItemGuid);
 
-            this.LoadNodeSubNodes(cloneNode.Parent, true);
+            this.LoadNodeSubNodes(this[aGuidParent], false);
 
             return newItemGuid;
         }
