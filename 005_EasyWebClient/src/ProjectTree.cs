@@ -335,7 +335,7 @@ namespace EasyWeb.Client
                         SelectNode(guid);
                     // Falls back to the first node when the old item is gone or filtered out by
                     // the new LangContext or ViewType.
-                    if (guid != SelectedNodeGuid)
+                    else if (guid != Guid.Empty)
                         SelectFirstNode();
                 }
                 else
