@@ -102,11 +102,16 @@ namespace EasyWeb.Client
 			}
 
 			// A count of zero marks the children as loaded and empty, so SubNodes won't query the
-			// project. A nonzero count leaves the loaded state as it was.
+			// project. A nonzero count leaves a loaded, non-empty list as it was, but marks an
+			// empty list as not loaded so SubNodes queries the project again.
 			if (Convert.ToInt32(dr["SubItemsCount"]) == 0)
 			{
 				_SubNodesLoaded = true;
 				_SubNodes.Clear();
+			}
+			else if (_SubNodes.Count == 0)
+			{
+				_SubNodesLoaded = false;
 			}
 
 			// Section columns may be absent from the row; both section fields then reset together.
