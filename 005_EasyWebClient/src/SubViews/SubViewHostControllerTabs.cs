@@ -23,12 +23,13 @@ namespace EasyWeb.Client.SubViews
     }
 
     /// <summary>
-    /// This constructor does not subscribe to SelectedPageChanged, so SetVisible and the
-    /// SelectedPageChanged event are not raised for hosts built this way.
+    /// This constructor subscribes to SelectedPageChanged, so SetVisible and the
+    /// SelectedPageChanged event are raised for hosts built this way.
     /// </summary>
     public SubViewHostControllerTabs(XtraTabControl tabControl, string subViewPlacementIdentifier, string masterObject = null)
     {
       _TabControl = tabControl;
+      _TabControl.SelectedPageChanged += TabControlOnSelectedPageChanged;
       SubViewPlacementIdentifier = subViewPlacementIdentifier;
       MasterObject = masterObject;
     }
@@ -67,10 +68,9 @@ namespace EasyWeb.Client.SubViews
       foreach (var info in SubViewControlInfosList)
       {
         var ctrl = info.SubViewControl?.Control;
-        // This returns rather than continues, so the first placement without a control stops
-        // creation of all later tabs.
+        // A placement without a control is skipped; later tabs are still created.
         if (ctrl == null)
-          return;
+          continue;
 
         ctrl.Dock = System.Windows.Forms.DockStyle.Fill;
         var tabPage = new XtraTabPage();
