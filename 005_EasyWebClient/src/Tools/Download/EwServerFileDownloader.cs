@@ -87,7 +87,7 @@ namespace EasyWeb.Client.Tools.Download {
 						// Resolving the full path and checking its prefix rejects names such as
 						// "..\x" that would land outside the chosen folder.
 						if (!IsInsideDirectory(targetDir.FullName, filePath)) { errorRows.Add(new KeyValuePair<string, string>(fileName, "Invalid file name.")); continue; }
-						var fileMeta = new DownloadProgressFileInfo() { FileName = fileName, FilePath = filePath, Size = (int)fileInfo.Size };
+						var fileMeta = new DownloadProgressFileInfo() { FileName = fileInfo.FileName, FilePath = filePath, Size = (int)fileInfo.Size };
 						progressItems.Add(fileMeta);
 						if (_downloadCanceled) { break; }
 					}
@@ -134,7 +134,7 @@ namespace EasyWeb.Client.Tools.Download {
 
 										if (position == 0) {
 											filePath = it.FilePath;
-											fileName = it.FileName;
+											fileName = Path.GetFileName(it.FilePath);
 											if (File.Exists(filePath)) {
 												switch (lastResult) {
 													case DialogFileExistsResult.OverwriteAll:
@@ -228,7 +228,8 @@ namespace EasyWeb.Client.Tools.Download {
 										File.Delete(filePath); File.Move(filePath + ".tmp", filePath);
 									}
 									downloadedFiles.Add(fileName);
-								} catch {
+								} catch (Exception ex) {
+									errorRows.Add(new KeyValuePair<string, string>(it.FileName, ex.Message));
 									if (destStream != null) { destStream.Flush(); destStream.Close(); }
 									if (!string.IsNullOrWhiteSpace(filePath)) { File.Delete(writeToTempFirst ? filePath + ".tmp" : filePath); }
 								}
