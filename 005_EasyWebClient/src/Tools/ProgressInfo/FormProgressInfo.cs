@@ -77,8 +77,8 @@ namespace EasyWeb.Client.Tools.ProgressInfo
 
         public FormProgressInfo()
         {
-            // Null means no allowed controls; IsInAllowedControls accepts a null list.
-            AllowedControlsInMessageFilter = null;
+            // Starts empty so callers can add allowed controls; IsInAllowedControls also accepts a null list.
+            AllowedControlsInMessageFilter = new List<Control>();
             InitializeComponent();
             RefreshPositionInfo();
         }
