@@ -190,8 +190,7 @@ namespace EasyWeb.Client.User.Configuration
             {
                 _XmlProperties = new XmlProperties();
             }
-            if (XmlPropertiesConfigurationChanged != null)
-                XmlPropertiesConfigurationChanged();
+            ResetXmlPropertiesCachedItems();
         }
 
         private NamedDataFile UserConfigurationDownloadData(string nameOfNamedDataFile)
