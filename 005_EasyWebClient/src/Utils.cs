@@ -290,7 +290,7 @@ namespace EasyWeb.Client
                 }
                 setLocalizedDataIntoRecord(langTextData.Serialize());
             }
-            catch { }
+            catch { throw; }
         }
 
         public static readonly string YouTubeEmbedLinkPrefix = @"https://www.youtube.com/embed/";
