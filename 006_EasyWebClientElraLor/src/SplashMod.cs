@@ -43,7 +43,7 @@ namespace EasyWeb.Client.ElraLor
 					{
 						g.FillRectangle(brush, new Rectangle(rect.Location, rect.Size));
 					}
-					g.DrawImage(bmp, 0, 0, new RectangleF(0, 0, bmp.Width, bmp.Height), GraphicsUnit.Pixel);
+					g.DrawImage(bmp, rect.X, rect.Y, new RectangleF(0, 0, bmp.Width, bmp.Height), GraphicsUnit.Pixel);
 				}
 				return source;
 			});
