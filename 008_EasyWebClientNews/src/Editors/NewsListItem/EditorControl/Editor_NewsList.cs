@@ -80,7 +80,7 @@ namespace EasyWeb.Client.News.Editors.NewsListItem.EditorControl
             }
 
             string category = base.ItemData.Properties["info/@category_guid"];
-            if (category == String.Empty)
+            if (String.IsNullOrEmpty(category))
             {
                 this.edit_EwNwsCategory.EditValue = DBNull.Value;
             }
