@@ -163,6 +163,7 @@ namespace EasyWeb.Client.News.Editors.NewsPageItem.EditorControl
       this.edit_HtmlTitle.Size = new System.Drawing.Size(556, 20);
       this.edit_HtmlTitle.StyleController = this.moduleIndex.SharedResources.StyleControllerEdits;
       this.edit_HtmlTitle.TabIndex = 4;
+      this.edit_HtmlTitle.EditValueChanged += new System.EventHandler(this.edit_ValueChanged);
       // 
       // edit_PageDescription
       // 
