@@ -105,6 +105,7 @@ namespace EasyWeb.Client.News
                 // view through this handler.
                 _Editor.EditValueChanged += new EventHandler(Editor_EditValueChanged);
                 _ComboBoxEdit.ButtonClick += new ButtonPressedEventHandler(ComboBoxEdit_ButtonClick);
+                _ComboBoxEdit.EditValueChanging += new ChangingEventHandler(ComboBoxEdit_EditValueChanging);
             }
         }
 
