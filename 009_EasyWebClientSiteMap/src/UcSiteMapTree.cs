@@ -975,9 +975,9 @@ namespace EasyWeb.Client.SiteMap
 					if (SelectedNode != null && SelectedNode.EwItemId != null)
 						{
 							IProjectTreeNode ewi = Project.Instance[SelectedNode.EwItemId.Value];
-							// ewi comes from EwProject without the null check done in the popup,
-							// so the F6 path depends on the item existing.
-							if (ewi.ItemEditorType != null)
+							// ewi comes from EwProject and is checked for null as in the popup,
+							// so the F6 path does nothing when the item no longer exists.
+							if (ewi != null && ewi.ItemEditorType != null)
 								if ((ewi.ItemEditorType.ItemFlags & ItemFlags.SupportUrlMaps) == ItemFlags.SupportUrlMaps)
 								{
 									FormItemUrlMapsEditorDialog.ExecuteUrlMapDialog(ewi, this._Lang);
