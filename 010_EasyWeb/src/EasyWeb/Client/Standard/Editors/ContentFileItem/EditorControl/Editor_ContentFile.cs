@@ -17,7 +17,7 @@ namespace EasyWeb.Client.Standard.Editors.ContentFileItem.EditorControl
 		private DevExpress.XtraEditors.TextEdit			edit_Mime;
 		private Standard.ModuleIndex				moduleIndex;
 		/// <summary>
-		/// This check box has no EditValueChanged handler, so toggling it alone does not mark the
+		/// This check box shares the EditValueChanged handler, so toggling it marks the
 		/// editor as modified.
 		/// </summary>
 		private DevExpress.XtraEditors.CheckEdit		edit_DirectDownload;
@@ -183,6 +183,7 @@ namespace EasyWeb.Client.Standard.Editors.ContentFileItem.EditorControl
             this.edit_DirectDownload.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.Default;
             this.edit_DirectDownload.Properties.Caption = resources.GetString("edit_DirectDownload.Properties.Caption");
             this.edit_DirectDownload.StyleController = this.moduleIndex.SharedResources.StyleControllerCheckBoxes;
+            this.edit_DirectDownload.EditValueChanged += new System.EventHandler(this.edit_ValueChanged);
             // 
             // Editor_ContentFile
             // 
