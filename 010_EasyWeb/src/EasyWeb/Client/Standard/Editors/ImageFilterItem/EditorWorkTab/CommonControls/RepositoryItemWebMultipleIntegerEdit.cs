@@ -317,6 +317,7 @@ namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.CommonCo
                 }
 
                 _MaxDigitsOfNumber = value;
+                CreateAndSetEditMask();
                 OnPropertiesChanged();
             }
         }
@@ -551,6 +552,20 @@ namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.CommonCo
             try
             {
                 base.Assign(item);
+                _ValuesDelimiter = rEdit._ValuesDelimiter;
+                _AllowNegativeValues = rEdit._AllowNegativeValues;
+                _TextBoxWidth = rEdit._TextBoxWidth;
+                _LabelPosition = rEdit._LabelPosition;
+                _ValueNames = rEdit._ValueNames == null ? null : (string[]) rEdit._ValueNames.Clone();
+                _MaxDigitsOfNumber = rEdit._MaxDigitsOfNumber;
+                _CompressDisplayText = rEdit._CompressDisplayText;
+                _ExpandEditValueToPopupValues = rEdit._ExpandEditValueToPopupValues;
+                if (rEdit._NameValuePairs != null)
+                {
+                    HandleSetValueNamesRepository();
+                }
+
+                CreateAndSetEditMask();
             }
             finally
             {
