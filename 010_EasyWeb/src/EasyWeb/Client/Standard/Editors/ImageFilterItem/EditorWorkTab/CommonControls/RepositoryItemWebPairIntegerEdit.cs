@@ -115,13 +115,13 @@ namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.CommonCo
             }
             if (aValue is Point point)
             {
-                // Point and Size values are joined with a space here, not with ValuesDelimiter.
-                var value = $"{point.X} {point.Y}";
+                // Point and Size values are joined with ValuesDelimiter.
+                var value = $"{point.X}{ValuesDelimiter}{point.Y}";
                 return value;
             }
             if (aValue is Size size)
             {
-                var value = $"{size.Width} {size.Height}";
+                var value = $"{size.Width}{ValuesDelimiter}{size.Height}";
                 return value;
             }
             // Any other type, including null reaching this point, ends in an exception.
