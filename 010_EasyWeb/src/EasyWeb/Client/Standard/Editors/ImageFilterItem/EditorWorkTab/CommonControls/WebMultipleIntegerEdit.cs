@@ -94,17 +94,17 @@ namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.CommonCo
 
         object GetValueFromPopup()
         {
-            // The popup always holds one TableLayoutPanel built by FillPopup, and each row keeps
-            // its number box in column 1.
-            TableLayoutPanel tlp = (TableLayoutPanel)_PanelContent.Controls[0];
+            // The popup holds at most one TableLayoutPanel built by FillPopup, and each row keeps
+            // its number box in column 0 or 1.
+            TableLayoutPanel tlp = _PanelContent.Controls.Count > 0 ? (TableLayoutPanel)_PanelContent.Controls[0] : null;
             if (tlp != null)
             {
                 var newValues = new List<string>();
                 for (int iRow = 0; iRow < tlp.RowCount; iRow++)
                 {
-                    // Rows whose column 1 is empty or holds another control are skipped, so the
+                    // Rows without a number box are skipped, so the
                     // list can be shorter than RowCount.
-                    if (((TextEdit)tlp.GetControlFromPosition(1, iRow)) is XtraNumberTextBox txt)
+                    if (GetNumberBox(tlp, iRow) is XtraNumberTextBox txt)
                         newValues.Add(txt.Text);
                 }
                 // The repository item turns the box texts into the single edit value, so typed
@@ -391,15 +391,21 @@ namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.CommonCo
                 pnlTransformations.Controls[1].Focus(); // focus attempted control
         }
 
+        XtraNumberTextBox GetNumberBox(TableLayoutPanel aPanel, int aRow)
+        {
+            return aPanel.GetControlFromPosition(1, aRow) as XtraNumberTextBox
+                ?? aPanel.GetControlFromPosition(0, aRow) as XtraNumberTextBox;
+        }
+
         void UpdatePopup()
         {
-            TableLayoutPanel pnlItems = (TableLayoutPanel)_PanelContent.Controls[0];
+            TableLayoutPanel pnlItems = _PanelContent.Controls.Count > 0 ? (TableLayoutPanel)_PanelContent.Controls[0] : null;
             if (pnlItems != null)
             {
                 int i = 0; // count of TextEdits
                 for (int iRow = 0; iRow < pnlItems.RowCount; iRow++)
                 {
-                    if (((TextEdit)pnlItems.GetControlFromPosition(1, iRow)) is XtraNumberTextBox txt)
+                    if (GetNumberBox(pnlItems, iRow) is XtraNumberTextBox txt)
                     {
                         // Values are written in the invariant culture so they read back through
                         // parsing the same way. The index i counts boxes only, not rows.
@@ -422,8 +428,7 @@ namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.CommonCo
                     for (int iRow = 0; iRow < pnlItems.RowCount; iRow++)
                     {
                         // Only existing boxes are changed. The rows are not rebuilt.
-                        if (((TextEdit) pnlItems.GetControlFromPosition(1, iRow)) is XtraNumberTextBox txt
-                            && Properties.AllowNegativeValues)
+                        if (GetNumberBox(pnlItems, iRow) is XtraNumberTextBox txt)
                         {
                             txt.MinimumValue = !Properties.AllowNegativeValues ? 0 : (int?) null;
                             txt.ValueFormat = "";
@@ -435,12 +440,12 @@ namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.CommonCo
 
         void ClearPopupEventHandlers()
         {
-            TableLayoutPanel pnlItems = (TableLayoutPanel)_PanelContent.Controls[0];
+            TableLayoutPanel pnlItems = _PanelContent.Controls.Count > 0 ? (TableLayoutPanel)_PanelContent.Controls[0] : null;
             if (pnlItems != null)
             {
                 for (int iRow = 0; iRow < pnlItems.RowCount; iRow++)
                 {
-                    if (((TextEdit)pnlItems.GetControlFromPosition(1, iRow)) is XtraNumberTextBox txt)
+                    if (GetNumberBox(pnlItems, iRow) is XtraNumberTextBox txt)
                         txt.EditValueChanged -= TxtValueEditValueChanged;
                 }
             }
