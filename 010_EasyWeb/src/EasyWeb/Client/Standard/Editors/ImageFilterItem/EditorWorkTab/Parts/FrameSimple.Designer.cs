@@ -569,6 +569,7 @@ namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts
             this.dxsColor_BottomLeft_AlphaChannel.Value = 0D;
             this.dxsColor_BottomLeft_AlphaChannel.ValueBoxSize = new System.Drawing.Size(40, 14);
             this.dxsColor_BottomLeft_AlphaChannel.ValueFormat = "0";
+            this.dxsColor_BottomLeft_AlphaChannel.ValueChanged += new ValueChangedDelegate(this.XtraSlider_ValueChanged);
             // lblColor_BottomRight
             resources.ApplyResources(this.lblColor_BottomRight, "lblColor_BottomRight");
             this.lblColor_BottomRight.Name = "lblColor_BottomRight";
