@@ -373,7 +373,7 @@ namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts
             this.dxsColor_CenterAndLGBCenter_AlphaChannel.Value = 0D;
             this.dxsColor_CenterAndLGBCenter_AlphaChannel.ValueBoxSize = new System.Drawing.Size(40, 14);
             this.dxsColor_CenterAndLGBCenter_AlphaChannel.ValueFormat = "0";
-            this.dxsColor_CenterAndLGBCenter_AlphaChannel.ValueChanged += new ValueChangedDelegate(this.XtraSlider_ValueChanged);
+            this.dxsColor_CenterAndLGBCenter_AlphaChannel.ValueChanged += new ValueChangedDelegate(this.dxsCommons_AlphaChanged);
             // clrColor_CenterAndLGBCenter
             this.clrColor_CenterAndLGBCenter.AllowDrop = true;
             resources.ApplyResources(this.clrColor_CenterAndLGBCenter, "clrColor_CenterAndLGBCenter");

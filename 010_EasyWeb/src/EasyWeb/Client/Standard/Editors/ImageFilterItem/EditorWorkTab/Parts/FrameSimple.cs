@@ -497,10 +497,18 @@ namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts
         private void dxsCommons_AlphaChanged(Control obj)
         {
             this.OnContentChanged();
-            // Only the two shared sliders have per-kind memory. The other sliders just raise the
+            // Only the three shared sliders have per-kind memory. The other sliders just raise the
             // change notification.
-            if (!(obj.Equals((object) this.dxsColor_BeginAndTopLeft_AlphaChannel) || obj.Equals((object) this.dxsColor_EndAndTopRight_AlphaChannel)))
+            if (!(obj.Equals((object) this.dxsColor_BeginAndTopLeft_AlphaChannel) || obj.Equals((object) this.dxsColor_EndAndTopRight_AlphaChannel) || obj.Equals((object) this.dxsColor_CenterAndLGBCenter_AlphaChannel)))
                 return;
+            if (obj.Equals((object) this.dxsColor_CenterAndLGBCenter_AlphaChannel))
+            {
+                if (this._SelectedFrameKind == Types.FrameKinds.GradientGlobal)
+                    this._AlphaColor_CenterAndLGBCenter_ColorLGBCenterValue = this.GetAlpha(this.dxsColor_CenterAndLGBCenter_AlphaChannel);
+                else if (this._SelectedFrameKind == Types.FrameKinds.GradientFromCorners)
+                    this._AlphaColor_CenterAndLGBCenter_ColorCenterValue = this.GetAlpha(this.dxsColor_CenterAndLGBCenter_AlphaChannel);
+                return;
+            }
             byte alpha1 = this.GetAlpha(this.dxsColor_BeginAndTopLeft_AlphaChannel);
             byte alpha2 = this.GetAlpha(this.dxsColor_EndAndTopRight_AlphaChannel);
             // The value is stored in the memory slot for the current kind. For the Solid kind,
