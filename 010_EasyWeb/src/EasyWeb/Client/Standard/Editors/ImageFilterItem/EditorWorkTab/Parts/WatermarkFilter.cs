@@ -98,10 +98,9 @@ namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts
             if (_SelectedWatermarkAdjustType == ImageAdjustTypes.Original) {
                 var shiftValues = wpieWatermarkShift.Values.ToArray();
                 string shift = (string)Lang_NoMove;
-                // Only the first slot is tested for null; the second is read unchecked, so a
-                // half-filled shift pair with X set but Y null would throw here instead of showing
-                // the caption.
-                if (shiftValues[0] != null) {
+                // Both slots are tested for null; a half-filled shift pair shows as no move in the
+                // caption.
+                if (shiftValues[0] != null && shiftValues[1] != null) {
                     shift = string.Format((string)Lang_Move, shiftValues[0].Value, shiftValues[1].Value);
                 }
 
