@@ -163,7 +163,7 @@ namespace EasyWeb.Client.Standard.EwComponents.ExternalAscx
         /// Names that received an editor in the current build. It is cleared at the start of every
         /// AddProperties.
         /// </summary>
-        private readonly HashSet<string> _ParamsToAdd = new HashSet<string>(StringComparer.Ordinal);
+        private readonly HashSet<string> _ParamsToAdd = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
         /// <summary>
         /// Every control suspended through SuspendLayout(Control) is pushed here. AddProperties
         /// pops them in its finally, so layout resumes in reverse order: the last-added editors
@@ -288,7 +288,7 @@ namespace EasyWeb.Client.Standard.EwComponents.ExternalAscx
             try
             {
                 // store local params to cache
-                foreach (var paramEdit in paramEditorsContainer.EditsEnum)
+                foreach (var paramEdit in paramEditorsContainer.EditsEnum.Union(this.paramEditorsContainer.Controls.OfType<GroupPanel>().SelectMany(panel => panel.Editors)))
                 {
                     ParamCacheSetItem(paramEdit.FieldName, paramEdit.EditValueAsString);
                 }
