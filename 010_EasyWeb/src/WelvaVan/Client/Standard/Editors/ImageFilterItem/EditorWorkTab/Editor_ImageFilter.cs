@@ -54,7 +54,7 @@ namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab
             // This thread waits forever on the countdown signal and runs the test from there. It
             // is the thread that starts tests after a countdown, so the timer tick itself never
             // starts one.
-            new Thread(TestMainTimerElapsedWaitMethod).Start();
+            new Thread(TestMainTimerElapsedWaitMethod) {IsBackground = true}.Start();
         }
 
         #endregion
@@ -270,9 +270,9 @@ namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab
         {
             lock (_TestFilterLocker)
             {
-                // Only one test thread may exist at a time; the reference is cleared in the
-                // thread's own finally block.
-                if (_TestFilterThread != null)
+                // Only one test thread may exist at a time, though a finishing test may start its
+                // successor; the reference is cleared in the thread's own finally block.
+                if (_TestFilterThread != null && _TestFilterThread != Thread.CurrentThread)
                     return false;
                 // This moment is the base for the next countdown length in StartTestTimer.
                 _TimerRestartDateTimeRequest = DateTime.Now;
@@ -281,7 +281,8 @@ namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab
                 {
                     // The countdown after the next edit is reset to the full maximum.
                     _RefreshTimerCountActual = cMainTimer_MaximumInterval;
-                    barButtonTest.Enabled = false;
+                    SetTestButtonEnabled(false);
+                    _TestFilterThreadFinished.Reset();
                     _TestFilterThread = new Thread(TestFilterThreadMethod);
                     _TestFilterThread.Start();
                 }
@@ -298,7 +299,8 @@ namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab
                 if (!_TestFilterThreadCancelled)
                 {
                     DisplayTimerValue();
-                    StartTestFilter();
+                    if (!StartTestFilter())
+                        _TestRequested = true;
                 }
             }
             // ReSharper disable once FunctionNeverReturns
@@ -361,7 +363,8 @@ namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab
                     var thumbnailInfo = testResult["thumbnail"];
                     if (thumbnailInfo != null)
                         using (var stream = thumbnailInfo.CreateDataStream())
-                            thumb = Image.FromStream(stream);
+                        using (var image = Image.FromStream(stream))
+                            thumb = new Bitmap(image);
                 }
                 catch (Exception ex)
                 {
@@ -375,7 +378,7 @@ namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab
                 var newEnabled = true;
                 if (_TestRequested)
                     newEnabled = _TestRequested = !StartTestFilter();
-                barButtonTest.Enabled = newEnabled;
+                SetTestButtonEnabled(newEnabled);
             }
             catch (ThreadAbortException)
             {
@@ -398,10 +401,14 @@ namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab
                 }
                 finally
                 {
-                    // Completion is signalled and the reference cleared even when writing the
-                    // result throws, so teardown and later tests are never blocked.
-                    _TestFilterThreadFinished.Set();
-                    _TestFilterThread = null;
+                    // Unless a successor test was started, completion is signalled and the
+                    // reference cleared even when writing the result throws, so teardown and
+                    // later tests are never blocked.
+                    if (_TestFilterThread == Thread.CurrentThread)
+                    {
+                        _TestFilterThreadFinished.Set();
+                        _TestFilterThread = null;
+                    }
                 }
             }
         }
@@ -422,7 +429,22 @@ namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab
 
         private void DisplayTimerValue(string aValue = null)
         {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new Action<string>(DisplayTimerValue), aValue);
+                return;
+            }
             barInfoValue.Caption = string.IsNullOrEmpty(aValue) ? string.Empty : string.Format(Lang_RefreshTime, aValue);
+        }
+
+        private void SetTestButtonEnabled(bool aEnabled)
+        {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new Action<bool>(SetTestButtonEnabled), aEnabled);
+                return;
+            }
+            barButtonTest.Enabled = aEnabled;
         }
 
         private void DisplaySizesValue(string aValue = null)
