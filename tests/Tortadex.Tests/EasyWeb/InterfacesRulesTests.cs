@@ -1,5 +1,6 @@
 using System;
 using EasyWeb.Interfaces;
+using EasyWeb.Interfaces.HtmlFormatting;
 using Xunit;
 using Zenrilin.Data.Transport;
 
@@ -40,6 +41,16 @@ namespace Tortadex.Tests.EasyWeb
 			var read = new EwObjectIdentifier();
 			read.Deserialize(new TransportReader(ms));
 			Assert.Equal(parsed, read);
+		}
+
+		[Fact]
+		public void CleanerKeepsTheTextOfListsAndNestedTags()
+		{
+			string list = HtmlCleaner.Clean("<ul><li>One</li><li>Two</li></ul>", HtmlCleanerOptions.ConvertLists, HtmlCleanerFormat.Nothing);
+			Assert.Matches("One\\s*<br />\\s*Two", list);
+			string nested = HtmlCleaner.Clean("<p><b>Hello <b>world</b></b></p>", HtmlCleanerOptions.KeepTextFormat, HtmlCleanerFormat.Bold);
+			Assert.Contains("Hello", nested);
+			Assert.Contains("world", nested);
 		}
 
 		[Fact]

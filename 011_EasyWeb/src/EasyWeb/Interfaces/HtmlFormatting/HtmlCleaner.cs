@@ -308,11 +308,6 @@ namespace EasyWeb.Interfaces.HtmlFormatting
         {
             aNode.Name = aNestIndex > 0 ? "span" : "p";
 
-            foreach (var listTag in aNode.ChildNodes.Where(aChild => aChild.Name == "li").ToList())
-            {
-                listTag.PromoteChildren();
-            }
-
             string tabString = null;
 
             if (aNestIndex > 0)
@@ -320,7 +315,7 @@ namespace EasyWeb.Interfaces.HtmlFormatting
                 tabString = new string(' ', aNestIndex * 4).Replace(" ", "&nbsp;");
             }
 
-            foreach (var listTag in aNode.ChildNodes.Where(aChild => aChild.Name != "#text").ToList())
+            foreach (var listTag in aNode.ChildNodes.Where(aChild => aChild.Name == "li").ToList())
             {
                     if (tabString != null)
                     {
@@ -329,6 +324,11 @@ namespace EasyWeb.Interfaces.HtmlFormatting
 
                     aNode.ChildNodes.Insert(listTag.IndexInParent() + 1, HtmlNode.CreateNode("<br />"));
                 }
+
+            foreach (var listTag in aNode.ChildNodes.Where(aChild => aChild.Name == "li").ToList())
+            {
+                listTag.PromoteChildren();
+            }
         }
         #endregion
         #region Method: private static void HandleStyleTags(this HtmlDocument aDocument, bool aKeepFormat, HtmlCleanerFormat aFormat)
@@ -366,9 +366,7 @@ namespace EasyWeb.Interfaces.HtmlFormatting
         {
             aNode.MergeAttributes(aChild, aFormat);
             
-            aChild.Remove();
-            
-            aNode.InnerHtml = aChild.InnerHtml;
+            aChild.PromoteChildren();
         }
         #endregion
 
