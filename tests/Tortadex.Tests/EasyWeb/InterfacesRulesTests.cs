@@ -54,6 +54,15 @@ namespace Tortadex.Tests.EasyWeb
 		}
 
 		[Fact]
+		public void UrlIdentifierKeepsItsSuffix()
+		{
+			var identifier = new EwUrlIdentifier("0a1b2c3d-4e5f-4061-8273-94a5b6c7d8e9-cs/images/logo.png");
+			Assert.Equal("cs", identifier.Lang);
+			Assert.Equal("images/logo.png", identifier.Sufix);
+			Assert.Equal("0a1b2c3d-4e5f-4061-8273-94a5b6c7d8e9-cs/images/logo.png", identifier.IdentifierString);
+		}
+
+		[Fact]
 		public void LangTextFallsBackToDefaultAndDropsItWhenAsked()
 		{
 			var texts = new LangTextData();

@@ -166,6 +166,8 @@ namespace EasyWeb.Interfaces
 			}
 			set
 			{
+				Reset();
+
 				// ReSharper disable once UseIndexedProperty
 				var partSlash = value.IndexOf("/", StringComparison.Ordinal);
 				// ReSharper disable once RedundantAssignment
@@ -186,9 +188,6 @@ namespace EasyWeb.Interfaces
 
 				var parts = partMain.Split('_');
 				var partsIndex = 0;
-
-				// Reset runs after the suffix is read and clears it, so a parsed suffix is lost.
-				Reset();
 
 				do
 				{
