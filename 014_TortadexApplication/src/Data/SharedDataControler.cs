@@ -26,6 +26,7 @@ namespace Tortadex.Application.Data
 
 		public SharedDataControler(System.ComponentModel.IContainer components)
 		{
+			components.Add(this);
 		}
 
 		protected override void Dispose(bool disposing)
