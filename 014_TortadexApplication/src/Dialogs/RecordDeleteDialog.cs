@@ -90,7 +90,7 @@ public class RecordDeleteDialog : System.Windows.Forms.Form
 
 	public static bool Ask(string recordTypeName, int? recordsCount, bool removeStyle = false)
 	{
-		return AskPrivate(recordTypeName, "", canPredefineAutoAnswer: false, null, removeStyle);
+		return AskPrivate(recordTypeName, "", canPredefineAutoAnswer: false, recordsCount, removeStyle);
 	}
 
 	protected override void Dispose(bool disposing)
