@@ -613,8 +613,8 @@ namespace Tortadex.CentaurClient
         private void LoadApplicationBasicInfo()
         {
             // This runs from the AfterConnect handler of every instance, including temporary ones
-            // made by TestConnection, but always queries through the shared Instance.
-            ParamsCallResponse basicInfo = Instance.CentaurMod_icarus.ExecuteParams("get_application_basic_info");
+            // made by TestConnection, and queries through this instance's own connection.
+            ParamsCallResponse basicInfo = this.CentaurMod_icarus.ExecuteParams("get_application_basic_info");
             TortadexApplication.EmailSupport = (string)basicInfo.Params.GetNullable("EmailSupport");
             TortadexApplication.EmailSupportSubject = (string)basicInfo.Params.GetNullable("EmailSupportSubject");
             // The "Params" entry may be absent or not a Params value. In that case null is passed
