@@ -79,9 +79,10 @@ namespace Tortadex.CentaurClient
         System.Reflection.BindingFlags.Instance |
         System.Reflection.BindingFlags.GetField
         );
-      // Declared type must be QxDataRecord or a base of it; a field typed as a subclass is
-      // rejected and null is returned.
-      if (fi != null && fi.FieldType.IsAssignableFrom(typeof(QxDataRecord)))
+      // Declared type must be QxDataRecord, a base of it or a subclass of it; any other type
+      // is rejected and null is returned.
+      if (fi != null && (fi.FieldType.IsAssignableFrom(typeof(QxDataRecord)) ||
+        typeof(QxDataRecord).IsAssignableFrom(fi.FieldType)))
       {
         return (QxDataRecord)fi.GetValue(this);
       }
