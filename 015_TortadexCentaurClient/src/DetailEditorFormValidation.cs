@@ -34,7 +34,8 @@ namespace Tortadex.CentaurClient
         return;
 
       // Bind information provider to a form
-      _ValidationProvider.NotBoundErrorsControl = this;
+      if (_ValidationProvider.NotBoundErrorsControl == null)
+        _ValidationProvider.NotBoundErrorsControl = this;
       // The form itself is the fallback for errors that cannot be matched to a field control.
       _ValidationProvider.Form = this;
 
