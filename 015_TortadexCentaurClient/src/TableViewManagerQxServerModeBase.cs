@@ -87,9 +87,9 @@ namespace Tortadex.CentaurClient
             int j = 0;
             foreach (var key in rowKeys)
             {
-                // Keys missing from the reloaded result give -1 and are skipped, but j still
+                // Keys missing from the reloaded result give no valid row handle and are skipped, but j still
                 // counts them so FocusedRowIndex stays aligned with the key order.
-                var i = queryDataSource.GetRowIndexByKey(key);
+                var i = GridView.GetRowHandle(queryDataSource.GetRowIndexByKey(key));
                 if (i > -1)
                 {
                     GridView.SelectRow(i);
