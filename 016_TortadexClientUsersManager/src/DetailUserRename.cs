@@ -48,9 +48,9 @@ namespace Tortadex.Client.UsersManager
 
         private void btnOk_Click(object sender, EventArgs e)
         {
-            // EditValue.ToString() throws if EditValue is null. An empty login is caught here
+            // Convert.ToString treats a null EditValue as empty. An empty login is caught here
             // before the length check.
-            if (edit_LOGIN_NAME.EditValue.ToString().Length == 0)
+            if (Convert.ToString(edit_LOGIN_NAME.EditValue).Length == 0)
             {
                 MessageBox.Show(Lang_NameRequired);
                 return;
