@@ -125,9 +125,9 @@ namespace Tortadex.Client.UsersManager
         private void DblClick()
         {
             CurrencyManager cm = (CurrencyManager) BindingContext[tableGroups];
-            // Current throws when the table is empty and has no position, so the null check below
-            // does not cover that case.
-            DataRowView drv = ((DataRowView) ((CurrencyManager) BindingContext[tableGroups]).Current);
+            // Current throws when the table is empty and has no position, so it is read only when
+            // a position exists; otherwise drv stays null.
+            DataRowView drv = cm.Position >= 0 ? (DataRowView) cm.Current : null;
 
             if (drv != null)
             {

@@ -10,6 +10,7 @@ using Tortadex.Client.UsersManager;
 using Tortadex.SysMain;
 using Tortadex.Tests.Server;
 using Xunit;
+using Zenrilin;
 
 namespace Tortadex.Tests.Tortadex
 {
@@ -108,6 +109,13 @@ namespace Tortadex.Tests.Tortadex
 					Find<Button>(create, "btnOk").PerformClick();
 					Assert.Equal(DialogResult.OK, create.DialogResult);
 					Assert.StartsWith("u:", create.UID);
+
+					// A user class with no accounts or groups gives an empty group list; a double-click there does nothing.
+					using (var groups = new FormUserGroups())
+					{
+						groups.ExecuteFocus(new NamedParams { { "UID", create.UID }, { "UserClass", "web" } });
+						groups.GetType().GetMethod("gridControl_DoubleClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(groups, new object[] { null, EventArgs.Empty });
+					}
 				}
 				Assert.True(_Server.Connect("eva.novak", "jaro2026").Connected);
 
