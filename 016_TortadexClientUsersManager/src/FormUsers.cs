@@ -240,7 +240,8 @@ namespace Tortadex.Client.UsersManager
             }
             if (e.Control && (e.KeyCode == Keys.C))
             {
-                Clipboard.SetText(gridViewMain.GetFocusedDisplayText());
+                string focusedText = gridViewMain.GetFocusedDisplayText();
+                if (!String.IsNullOrEmpty(focusedText)) Clipboard.SetText(focusedText);
                 e.Handled = true;
             }
         }
@@ -346,7 +347,7 @@ namespace Tortadex.Client.UsersManager
         private void btnBlockAccount_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             CurrencyManager cManager = (CurrencyManager)this.BindingContext[tableGrid];
-            DataRowView mView = (DataRowView)((CurrencyManager)this.BindingContext[tableGrid]).Current;
+            DataRowView mView = cManager.Position > -1 ? (DataRowView)cManager.Current : null;
             if (mView == null) return;
             // set
             accountSetBlocked.Params.Clear();
@@ -365,7 +366,7 @@ namespace Tortadex.Client.UsersManager
         private void btn_DeleteAccount_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             CurrencyManager cManager = (CurrencyManager)this.BindingContext[tableGrid];
-            DataRowView mView = (DataRowView)((CurrencyManager)this.BindingContext[tableGrid]).Current;
+            DataRowView mView = cManager.Position > -1 ? (DataRowView)cManager.Current : null;
             if (mView == null) return;
             if (MessageBox.Show(Lang_ConfirmAccountDelete, Lang_Query, MessageBoxButtons.YesNo) != DialogResult.Yes) return;
             // delete
@@ -386,7 +387,7 @@ namespace Tortadex.Client.UsersManager
         private void btnEditPerms_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             CurrencyManager cManager = (CurrencyManager)this.BindingContext[tableGrid];
-            DataRowView mView = (DataRowView)((CurrencyManager)this.BindingContext[tableGrid]).Current;
+            DataRowView mView = cManager.Position > -1 ? (DataRowView)cManager.Current : null;
             if (mView == null) return;
             string UID = (string)mView["UID"];
             NamedParams parms = new NamedParams();
@@ -425,7 +426,7 @@ namespace Tortadex.Client.UsersManager
         private void barPassToClipboard_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             CurrencyManager cManager = (CurrencyManager)this.BindingContext[tableGrid];
-            DataRowView mView = (DataRowView)((CurrencyManager)this.BindingContext[tableGrid]).Current;
+            DataRowView mView = cManager.Position > -1 ? (DataRowView)cManager.Current : null;
             if (mView == null) return;
             // get info
             getAccountPass.Params.Clear();

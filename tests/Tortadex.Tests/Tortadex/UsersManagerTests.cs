@@ -110,11 +110,16 @@ namespace Tortadex.Tests.Tortadex
 					Assert.Equal(DialogResult.OK, create.DialogResult);
 					Assert.StartsWith("u:", create.UID);
 
-					// A user class with no accounts or groups gives an empty group list; a double-click there does nothing.
+					// A user class with no accounts or groups gives empty lists; a double-click there does nothing.
 					using (var groups = new FormUserGroups())
 					{
 						groups.ExecuteFocus(new NamedParams { { "UID", create.UID }, { "UserClass", "web" } });
 						groups.GetType().GetMethod("gridControl_DoubleClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(groups, new object[] { null, EventArgs.Empty });
+					}
+					using (var webUsers = new FormUsers())
+					{
+						webUsers.ExecuteFocus(new NamedParams { { "UserClass", "web" } });
+						webUsers.GetType().GetMethod("gridControl_DoubleClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(webUsers, new object[] { null, EventArgs.Empty });
 					}
 				}
 				Assert.True(_Server.Connect("eva.novak", "jaro2026").Connected);
