@@ -303,9 +303,8 @@ namespace Tortadex.Client.UsersManager
       {
         SelectByActiveRow();
       }
-      // Delete and Backspace clear the selection even when CanSelectNothing is false; only the
-      // toolbar button is hidden.
-      if (e.KeyCode == Keys.Delete || e.KeyCode == Keys.Back)
+      // Delete and Backspace clear the selection only when CanSelectNothing is true.
+      if (_CanSelectNothing && (e.KeyCode == Keys.Delete || e.KeyCode == Keys.Back))
       {
         SelectNull();
       }
