@@ -64,7 +64,7 @@ namespace Tortadex.SharedItems.Components
     [Category("Icarus")]
     public event DatePeriodDatesHandler GetDatePeriodBeforeCostruct;
     /// <summary>
-    /// Returns null when no handler is attached; ConstructPopupMenu reads it without a null check.
+    /// Returns null when no handler is attached; ConstructPopupMenu then captures no dates.
     /// </summary>
     protected DatePeriodDatesArgs DoGetDatePeriodBeforeCostruct()
     {
@@ -185,8 +185,8 @@ namespace Tortadex.SharedItems.Components
           else
           {
             // Example: tag 102023 with captured date 15 Mar gives 15 Mar 2023 to 14 Mar 2024; a
-            // captured 29 Feb throws for non-leap years.
-            dtFrom = new DateTime(intTag - 100000, adateFrom.Month, adateFrom.Day);
+            // captured 29 Feb falls back to 28 Feb for non-leap years.
+            dtFrom = new DateTime(intTag - 100000, adateFrom.Month, Math.Min(adateFrom.Day, DateTime.DaysInMonth(intTag - 100000, adateFrom.Month)));
             dtTo = dtFrom.Value.AddYears(1).AddDays(-1);
           }
         }
@@ -210,8 +210,8 @@ namespace Tortadex.SharedItems.Components
       // The captured dates are used later by item clicks, so they must be stored before items are
       // created.
       DatePeriodDatesArgs argsBeforeConstruct =  DoGetDatePeriodBeforeCostruct();
-      _DateTimeFrom = argsBeforeConstruct.DateTimeFrom;
-      _DateTimeTo = argsBeforeConstruct.DateTimeTo;
+      _DateTimeFrom = argsBeforeConstruct != null ? argsBeforeConstruct.DateTimeFrom : null;
+      _DateTimeTo = argsBeforeConstruct != null ? argsBeforeConstruct.DateTimeTo : null;
 
       DatePeriodDatesArgs args = DoGetDefaultDatePeriod();
       if (args != null)
