@@ -104,9 +104,9 @@ namespace Tortadex.SharedItems.Controls {
 
                 try {
                     // A null value only becomes DBNull when the control is nullable; otherwise it
-                    // falls through and ends up as the default value.
-                    if (value.IsNull() && Nullable) {
-                        edit_Field.EditValue = DBNull.Value;
+                    // is replaced by the default value.
+                    if (value.IsNull()) {
+                        edit_Field.EditValue = Nullable ? DBNull.Value : (object)GetDefaultValue();
                         return;
                     }
 
@@ -114,7 +114,10 @@ namespace Tortadex.SharedItems.Controls {
                         // Invariant parsing comes first so a string like "1234.5" reads the same
                         // under any culture; the current culture is the fallback, and an
                         // unparsable value becomes DBNull or the default.
-                        edit_Field.EditValue = Convert.ToDecimal(value, CultureInfo.InvariantCulture);
+                        string text = value as string;
+                        edit_Field.EditValue = text != null
+                            ? decimal.Parse(text, NumberStyles.Float, CultureInfo.InvariantCulture)
+                            : Convert.ToDecimal(value, CultureInfo.InvariantCulture);
                     } catch {
                         try {
                             edit_Field.EditValue = Convert.ToDecimal(value);
