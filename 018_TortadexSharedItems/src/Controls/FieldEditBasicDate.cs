@@ -115,11 +115,11 @@ namespace Tortadex.SharedItems.Controls
             }
             set
             {
-				// Null is kept only when Nullable is true. Otherwise it falls through to the
-				// conversions and ends up as DateTimeDefaultValue.
-				if (Zenrilin.Data.DataUtils.IsNull(value) && this.Nullable)
+				// Null is kept only when Nullable is true. Otherwise it is replaced by
+				// DateTimeDefaultValue.
+				if (Zenrilin.Data.DataUtils.IsNull(value))
 				{
-					this.edit_Date.EditValue = System.DBNull.Value;
+					this.edit_Date.EditValue = (this.Nullable) ? System.DBNull.Value : (object) DateTimeDefaultValue;
 					return;
 				}
 				
