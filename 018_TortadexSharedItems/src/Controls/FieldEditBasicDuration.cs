@@ -139,7 +139,7 @@ namespace Tortadex.SharedItems.Controls
         }
 
         [System.ComponentModel.Category("Tortadex Edit")]
-        [System.ComponentModel.DefaultValue(false)]
+        [System.ComponentModel.DefaultValue(true)]
         public override bool Nullable
         {
             get { return _Nullable; }
