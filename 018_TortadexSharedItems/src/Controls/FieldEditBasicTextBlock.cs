@@ -119,11 +119,12 @@ namespace Tortadex.SharedItems.Controls
         private string CheckLinkUnderCursor(int cursorPosition, bool select, bool changeCursor)
         {
             string allText = Convert.ToString(edit_TextBlock.EditValue);
-            // Positions 0 and the last index are rejected so the scan below can step one left and
-            // read allText[linkEnd] without going out of range. An empty value becomes "" via
+            // Positions 0 and the text length are moved inward so the scan below can step one left
+            // and read allText[linkEnd] without going out of range. An empty value becomes "" via
             // Convert.ToString and is rejected here.
-            if (cursorPosition < 1 || cursorPosition > allText.Length - 1)
+            if (allText.Length < 2 || cursorPosition < 0 || cursorPosition > allText.Length)
                 return null;
+            cursorPosition = Math.Max(1, Math.Min(cursorPosition, allText.Length - 1));
 
             // Scans outward from the caret to the nearest whitespace on each side; the result is
             // an inclusive range [linkBegin, linkEnd].
