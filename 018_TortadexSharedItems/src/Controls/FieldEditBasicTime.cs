@@ -142,7 +142,7 @@ namespace Tortadex.SharedItems.Controls
             }
         }
 
-        [DefaultValue(false)]
+        [DefaultValue(true)]
         [Category("Icarus Edit")]
         public override bool Nullable
         {
