@@ -23,6 +23,23 @@ namespace Tortadex.SharedItems.FieldEditors
             // Detaching here stops a removed control from resizing this panel.
             e.Control.Resize -= ControlResize;
             e.Control.VisibleChanged -= ControlVisibleChanged;
+            var fieldEdit = e.Control as FieldEditBase;
+            if (fieldEdit != null)
+            {
+                fieldEdit.EditValueChanged -= OnFieldEditValueChanged;
+                fieldEdit.EditEnter -= FieldEditEnter;
+                fieldEdit.EditLeave -= FieldEditLeave;
+            }
+        }
+
+        private void FieldEditEnter(object sender, EventArgs e)
+        {
+            OnFieldEnter(new FieldEditNotifyEventArgs((FieldEditBase)sender));
+        }
+
+        private void FieldEditLeave(object sender, EventArgs e)
+        {
+            OnFieldLeave(new FieldEditNotifyEventArgs((FieldEditBase)sender));
         }
 
         private void ContainerControlControlAdded(object sender, ControlEventArgs e)
@@ -137,8 +154,8 @@ namespace Tortadex.SharedItems.FieldEditors
             aFieldEdit.EditValueChanged += OnFieldEditValueChanged;
             // The sender is cast to FieldEditBase, so these events must be raised by the field
             // edit itself.
-            aFieldEdit.EditEnter += (sender, args) => OnFieldEnter(new FieldEditNotifyEventArgs((FieldEditBase)sender));
-            aFieldEdit.EditLeave += (sender, args) => OnFieldLeave(new FieldEditNotifyEventArgs((FieldEditBase)sender));
+            aFieldEdit.EditEnter += FieldEditEnter;
+            aFieldEdit.EditLeave += FieldEditLeave;
 
             OnFieldEditAdded(aFieldEdit);
             return true;
