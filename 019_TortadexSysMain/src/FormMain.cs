@@ -649,9 +649,9 @@ namespace Tortadex.SysMain
 
             if (canClose)
 			{
-				// The next target is the last entry left in the history after the active tab is
+				// The next target is the last entry left in the history after the closing tab is
 				// removed. The right or left neighbour is used only when the history is empty.
-				_LastlyFocusedTabs.Remove(_ActiveWorkTab);
+				_LastlyFocusedTabs.Remove(aTab);
 				IWorkTab nextTabToFocus = null;
 				if (_LastlyFocusedTabs.Count > 0)
 				{
@@ -978,16 +978,16 @@ namespace Tortadex.SysMain
 				}
 			}
 
-			// When maximized, the normal-state bounds are saved. On the next load Width, Height
-			// and position restore that normal rectangle, and the window state is applied
-			// afterwards.
+			// When maximized or minimized, the normal-state bounds are saved. On the next load
+			// Width, Height and position restore that normal rectangle, and the window state is
+			// applied afterwards. A minimized window is saved as normal.
 			Rectangle b = Bounds;
-			if (WindowState == FormWindowState.Maximized)
+			if (WindowState != FormWindowState.Normal)
 			{
 				b = RestoreBounds;
 			}
 
-		    UserProfile.ActiveProfile.State.Write("/forms/main/position", "winstate", (int)WindowState);
+		    UserProfile.ActiveProfile.State.Write("/forms/main/position", "winstate", (int)(WindowState == FormWindowState.Minimized ? FormWindowState.Normal : WindowState));
 		    UserProfile.ActiveProfile.State.Write("/forms/main/position", "left", b.Left);
 		    UserProfile.ActiveProfile.State.Write("/forms/main/position", "top", b.Top);
 		    UserProfile.ActiveProfile.State.Write("/forms/main/position", "width", b.Width);
