@@ -189,7 +189,7 @@ namespace Zenrilin.Data
         {
             if (aValue == null)
             {
-                if (aRequestedType.IsValueType)
+                if (aRequestedType.IsValueType && (Nullable.GetUnderlyingType(aRequestedType) == null))
                     throw new ZenrilinException(string.Format("Can't convert null to '{0}' type !",
                         aRequestedType.FullName));
                 return null;
