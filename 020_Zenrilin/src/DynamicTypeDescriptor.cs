@@ -12,7 +12,7 @@ namespace Zenrilin
     {
         /// <summary>
         /// Cached wrapper set. The parameterless GetProperties fills it once and reuses it. The
-        /// filtered overload rebuilds and overwrites it on every call.
+        /// filtered overload builds a separate collection on every call and leaves it untouched.
         /// </summary>
         PropertyDescriptorCollection _DynamicProps = null;
         /// <summary>
@@ -81,12 +81,12 @@ namespace Zenrilin
         public PropertyDescriptorCollection GetProperties(Attribute[] attributes)
         {
             PropertyDescriptorCollection pds = TypeDescriptor.GetProperties(this, attributes, true);
-            _DynamicProps = new PropertyDescriptorCollection(null);
+            PropertyDescriptorCollection filteredProps = new PropertyDescriptorCollection(null);
             foreach (PropertyDescriptor pd in pds)
             {
-                _DynamicProps.Add(new DynamicPropertyDescriptor(this, pd));
+                filteredProps.Add(new DynamicPropertyDescriptor(this, pd));
             }
-            return _DynamicProps;
+            return filteredProps;
         }
 
         public PropertyDescriptorCollection GetProperties()
@@ -137,10 +137,10 @@ namespace Zenrilin
         }
 
         /// <summary>
-        /// The hook receives Name, not the DescriptionAttribute text, so by default the grid shows
-        /// the property name as its description.
+        /// The hook receives the DescriptionAttribute text, so by default the grid shows the
+        /// property's own description.
         /// </summary>
-        public override string Description => _Instance.GetPropertyDescription(Name);
+        public override string Description => _Instance.GetPropertyDescription(base.Description);
 
         public override string Category => _Instance.GetPropertyCategory(base.Category);
 
