@@ -145,13 +145,13 @@ namespace Zenrilin.ExpEvaluate
 
         public ExpressionEvaluator(String exp)
         {
-            // Lower numbers bind tighter. Every operator has its own level, so "-" sits below "+";
-            // "a - b + c" therefore pops "-" only when a looser operator arrives. "(" has the
+            // Lower numbers bind tighter. "*" and "/" share a level, as do "+" and "-", so
+            // "a - b + c" pops "-" when "+" arrives. "(" has the
             // highest number so that no operator pops it.
             precedence.Add("*", 0);
-            precedence.Add("/", 1);
+            precedence.Add("/", 0);
             precedence.Add("+", 2);
-            precedence.Add("-", 3);
+            precedence.Add("-", 2);
             precedence.Add("!=", 4);
             precedence.Add("=", 5);
             precedence.Add("==", 6);
@@ -344,6 +344,9 @@ namespace Zenrilin.ExpEvaluate
             if (!IsValidTypeConversion(Type.GetTypeCode(t1), Type.GetTypeCode(t2)))
                 throw new InvalidTypeConversionException(operand1, operand2);
 
+            if (opr == "=" && symbol_table != null && GetTypedOperand(operand2) == null)
+                symbol_table[operand2] = obj1;
+
             return GetResult(opr, obj1, obj2);
         }
 
@@ -364,7 +367,7 @@ namespace Zenrilin.ExpEvaluate
             {
                 case "+":
                     if (type == TypeCode.String)
-                        return Op2 + Op1;
+                        return "\"" + Op2 + Op1 + "\"";
                     if (type == TypeCode.Int64)
                     {
                         nTemp = long.Parse(Op2) + long.Parse(Op1);
@@ -442,6 +445,8 @@ namespace Zenrilin.ExpEvaluate
                     throw new InvalidOperationOnType(opr, type.ToString());
 
                 case "=":
+                    if (type == TypeCode.String)
+                        return "\"" + Op1 + "\"";
                     return Op2 = Op1;
 
                 // Compares the ToString texts, so the result is a "True"/"False" string.
