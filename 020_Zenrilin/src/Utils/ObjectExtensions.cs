@@ -62,7 +62,7 @@ namespace Zenrilin.Utils
         /// Returns true as soon as t contains any one of items, using the collection's own
         /// Contains. No items gives false.
         /// </summary>
-        public static bool ContainsAny<T>(this T t, params T[] items) where T : ICollection<T>
+        public static bool ContainsAny<T>(this ICollection<T> t, params T[] items)
         {
             foreach (var item in items)
             {
