@@ -122,11 +122,12 @@ namespace Zenrilin.Utils
             // when the root or any link is null. A Convert or ConvertChecked node is unwrapped
             // first, so results boxed to object still reach the chain.
             MemberExpression exprMember;
+            UnaryExpression exprUnary = null;
             switch (exprBody.NodeType)
             {
                 case ExpressionType.Convert:
                 case ExpressionType.ConvertChecked:
-                    UnaryExpression exprUnary = exprBody as UnaryExpression;
+                    exprUnary = exprBody as UnaryExpression;
                     exprMember = exprUnary?.Operand as MemberExpression;
                     break;
 
@@ -181,6 +182,9 @@ namespace Zenrilin.Utils
 
                 throw new Exception("GetValueSafe has to use only Property or Field members in lambda expression!");
             }
+
+            if (exprUnary != null && !(valueObject is TRet))
+                return Expression.Lambda<Func<TRet>>(exprUnary.Update(Expression.Constant(valueObject, exprUnary.Operand.Type))).Compile()();
 
             return (TRet)valueObject;
         }
@@ -347,7 +351,7 @@ namespace Zenrilin.Utils
         /// <returns></returns>
         public static Expression<Func<T, object>> BuildGetterExpression<T>(PropertyInfo propertyInfo)
         {
-            var param = Expression.Parameter(typeof(object), "target");
+            var param = Expression.Parameter(typeof(T), "target");
 
             var getterLambda = Expression.Lambda<Func<T, object>>(
                 Expression.Convert(
