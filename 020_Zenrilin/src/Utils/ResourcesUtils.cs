@@ -268,16 +268,19 @@ namespace Zenrilin.Utils
             // The binding flags follow the type's visibility. A public type must expose a public
             // static ResourceManager, and a non-public type a non-public static one, typed
             // ResourceManager and with no index parameters.
-            if (!_Managers.TryGetValue(resourceType, out resMgr))
+            lock (_Managers)
             {
-                resMgr = (System.Resources.ResourceManager)resourceType.GetProperty("ResourceManager",
-                    resourceType.IsPublic ?
-                         BindingFlags.Public | BindingFlags.Static
-                        : BindingFlags.NonPublic | BindingFlags.Static,
-                    null, typeof(ResourceManager), Type.EmptyTypes, null)
-                    .GetValue(null, null);
+                if (!_Managers.TryGetValue(resourceType, out resMgr))
+                {
+                    resMgr = (System.Resources.ResourceManager)resourceType.GetProperty("ResourceManager",
+                        resourceType.IsPublic ?
+                             BindingFlags.Public | BindingFlags.Static
+                            : BindingFlags.NonPublic | BindingFlags.Static,
+                        null, typeof(ResourceManager), Type.EmptyTypes, null)
+                        .GetValue(null, null);
 
-                _Managers.Add(resourceType, resMgr);
+                    _Managers.Add(resourceType, resMgr);
+                }
             }
 
             if (resMgr == null)
