@@ -176,7 +176,13 @@ namespace Zenrilin.Xml
         /// </summary>
         public static string XPathEvaluateToString(this XContainer aContainer, string expression, string defaultValue = null)
         {
-            var enumer = ((IEnumerable)aContainer.XPathEvaluate(expression)).GetEnumerator();
+            var evaluated = aContainer.XPathEvaluate(expression);
+            var evaluatedString = evaluated as string;
+            if (evaluatedString != null)
+            {
+                return evaluatedString;
+            }
+            var enumer = ((IEnumerable)evaluated).GetEnumerator();
             if (enumer.MoveNext())
             {
                 var result = enumer.Current;
@@ -1591,6 +1597,10 @@ namespace Zenrilin.Xml
             {
                 foreach (var attribute in element.Attributes())
                 {
+                    if (attribute.IsNamespaceDeclaration && attribute.Name.Namespace == XNamespace.None)
+                    {
+                        continue;
+                    }
                     result.Add(new XAttribute(attribute.Name.LocalName, attribute.Value));
                 }
             }
