@@ -34,7 +34,8 @@ namespace Zenrilin.Xml
         {
             // Fixed data is checked when it is registered, so a bad type throws here rather than
             // during resolution. A second call with the same name replaces the first.
-            _XmlFiles[aFileName] = CheckXmlSourceObject(aXmlData);
+            CheckXmlSourceObject(aXmlData);
+            _XmlFiles[aFileName] = aXmlData;
         }
 
         public void SetXmlSourceMethod(string aFileName, XmlResolverCustomGetXmlDataHandler aDelegate)
@@ -53,7 +54,7 @@ namespace Zenrilin.Xml
         {
             if (aAbsoluteUri.Scheme == "ref")
             {
-                var _Path = aAbsoluteUri.PathAndQuery.TrimStart('/');
+                var _Path = Uri.UnescapeDataString(aAbsoluteUri.PathAndQuery.TrimStart('/'));
                 object _XmlSource;
                 _XmlFiles.TryGetValue(_Path, out _XmlSource);
                 // An unknown name falls through to the event and then to normal resolution.
@@ -74,7 +75,9 @@ namespace Zenrilin.Xml
                         return CheckXmlSourceObject(_XmlSource);
                     }
 
-                    return _XmlSource;
+                    if (_XmlSource is Stream && ((Stream) _XmlSource).CanSeek)
+                        ((Stream) _XmlSource).Position = 0;
+                    return CheckXmlSourceObject(_XmlSource);
                 }
             }
 
@@ -97,7 +100,7 @@ namespace Zenrilin.Xml
             // name matches.
             if (_XmlFiles.ContainsKey(_Path))
             {
-                return new Uri("ref://local/" + _Path);
+                return new Uri("ref://local/" + Uri.EscapeDataString(_Path));
             }
 
             return base.ResolveUri(aBaseUri, aRelativeUri);
