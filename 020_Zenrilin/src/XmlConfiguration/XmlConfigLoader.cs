@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Xml;
@@ -127,10 +128,12 @@ namespace Zenrilin.XmlConfiguration
                         var arrayElementType = pi.PropertyType.GetElementType();
                         foreach (var xelItem in xelArrayItems)
                         {
-                           // Each item is loaded recursively as a full object; a string element
-                           // type gets an empty string, since nothing is read from the item for
-                           // it.
-                           vInstanceList.Add(LoadObject(arrayElementType, xelItem));
+                           // Scalar items are converted from their text; other items are loaded
+                           // recursively as full objects.
+                           if (IsValueType(arrayElementType))
+                              vInstanceList.Add(ConvertValueToBasicType(xelItem.Value, arrayElementType));
+                           else
+                              vInstanceList.Add(LoadObject(arrayElementType, xelItem));
                         }
                         if (xmlAttribute.Required && vInstanceList.Count==0)
                            _BatchLog.Write(BatchLogLevel.Error, string.Format("XmlConfigLoader: Load object of type '{0}' - At least one item of array elements '{1}' is required!", instanceType.FullName, xmlName), null);
@@ -247,7 +250,9 @@ namespace Zenrilin.XmlConfiguration
          // A DefaultValue of another type, such as an int on a long property, is ignored.
          if ((attr != null) && (attr.Value != null) && attr.Value.GetType() == propertyInfo.PropertyType)
          {
-            return attr.Value.ToString();
+            if (attr.Value is DateTime)
+               return XmlConvert.ToString((DateTime)attr.Value, XmlDateTimeSerializationMode.Unspecified);
+            return Convert.ToString(attr.Value, CultureInfo.InvariantCulture);
          }
          return null;
       }
