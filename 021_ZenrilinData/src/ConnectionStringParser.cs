@@ -43,7 +43,7 @@ namespace Zenrilin.Data
 				PropName = PropName.Trim().ToLower();
 
 				// A name at the very end with no value is dropped.
-				if (str_pos == aConnectionString.Length) break;
+				if (str_pos >= aConnectionString.Length) break;
 					
 				if ((aConnectionString[str_pos] == '\"') || (aConnectionString[str_pos] == '\''))
 				{

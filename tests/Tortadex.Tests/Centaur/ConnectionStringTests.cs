@@ -37,6 +37,7 @@ namespace Tortadex.Tests.Centaur
 			Assert.Equal("http://127.0.0.1:1/a;b", parser["url"]);
 			Assert.Equal("y", parser["x"]);
 			Assert.False(parser.Contains("password"));
+			Assert.Equal("rpc", new ConnectionStringParser("connection_type=rpc; ")["connection_type"]);
 			Assert.Throws<ArgumentException>(() => new ConnectionStringParser("url=a;URL=b"));
 		}
 
