@@ -20,8 +20,8 @@ namespace Zenrilin.Windows.Forms
         {
             // BitConverter puts the low byte first on little-endian Windows.
             byte[] stateKey = BitConverter.GetBytes(GetKeyState((int)key));
-            bool isProcessed = stateKey[0] == 1;
-            bool isToggled = stateKey[1] == 1;
+            bool isProcessed = (stateKey[1] & 0x80) != 0;
+            bool isToggled = (stateKey[0] & 0x01) != 0;
             return new KeyStateInfo(key, isToggled, isProcessed);
         }
 
