@@ -103,7 +103,7 @@ namespace Zenrilin.Windows.Forms
 
                     if (n != -1)
                     {
-                        var s = value.Substring(n);
+                        var s = value.Substring(n + 2);
                         int m = s.IndexOf("}", StringComparison.Ordinal);
 
                         if (m != -1)
@@ -161,7 +161,7 @@ namespace Zenrilin.Windows.Forms
             set { Text = value; }
         }
 
-        int IMenuTreeNode<PopupMenuItem>.Priority { get; set; }
+        int IMenuTreeNode<PopupMenuItem>.Priority { get { return Priority; } set { Priority = value; } }
 
         public int Priority
         {
