@@ -113,6 +113,7 @@ namespace Zenrilin.Windows.Forms.TextOutput
 			if (_Info == null)
 			{
 				TextOutputConsole _NewOutput = new TextOutputConsole();
+				_NewOutput.SetName(aOutputName);
 				_Info = new TextOutputInfo(aOutputName, _NewOutput);
 
 				cbOutputs.Items.Add(_Info);
