@@ -136,7 +136,8 @@ namespace Zenrilin.Windows.Forms.DevExpress
 				// Math.Round, which rounds midpoints to even.
 				if (aFormatProperties.FractionRoundType == DurationFractionRoundTypes.Truncate)
 				{
-					aDoubleValue = Math.Floor(aDoubleValue);
+					decimal aFactor = (decimal)Math.Pow(10, aFractionRoundPrecision);
+					aDoubleValue = (double)(Math.Floor((decimal)aDoubleValue * aFactor) / aFactor);
 				}
 				else
 				{

@@ -35,6 +35,8 @@ namespace Tortadex.Tests.Zenrilin
 			Assert.StartsWith("-", DurationHelper.GetFormattedValue(properties, new TimeSpan(-2, 0, 0)));
 			Assert.Equal(formatted, DurationHelper.GetFormattedValue(properties, 5400));
 			Assert.Null(DurationHelper.GetFormattedValue(properties, DBNull.Value));
+			var truncating = new RepositoryItemDurationEdit { DisplayPattern = DurationDisplayPatterns.h, FractionRoundType = DurationFractionRoundTypes.Truncate, FractionRoundPrecision = 2 };
+			Assert.Equal(new TimeSpan(2, 33, 36), DurationHelper.Parse(DurationDisplayPatterns.h, DurationHelper.GetFormattedValue(truncating, new TimeSpan(2, 33, 36))));
 		}
 	}
 }
