@@ -125,7 +125,7 @@ namespace Zenrilin.Windows.Forms.DevExpress {
             }
         }
 
-        [Category("Appearance"), DefaultValue(false)]
+        [Category("Appearance"), DefaultValue(true)]
         public bool AllowTransparentColor {
             get {
                 return _AllowTransparentColor;
@@ -242,9 +242,12 @@ namespace Zenrilin.Windows.Forms.DevExpress {
             try {
                 base.Assign(item);
                 if(source == null) return;
-                // Copies the array reference, not its contents, so both items share one array. Any
-                // other property that is not handled by base.Assign is not copied.
+                // Copies the array reference, not its contents, so both items share one array.
                 _ThemeColors = source.ThemeColors;
+                _ColorTextFormat = source._ColorTextFormat;
+                _AllowTransparentColor = source._AllowTransparentColor;
+                _ShowThemeColors = source._ShowThemeColors;
+                _BackColorWhenNearestColorSelected = source._BackColorWhenNearestColorSelected;
             }
             finally {
                 EndUpdate();
