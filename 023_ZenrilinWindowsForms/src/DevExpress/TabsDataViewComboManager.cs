@@ -161,7 +161,8 @@ namespace Zenrilin.Windows.Forms.DevExpress
 			try
 			{
 				base.ShowPage(aPageIndex);
-				_Editor.EditValue = aPageIndex;
+				if (_Editor != null)
+					_Editor.EditValue = aPageIndex;
 			}
 			finally
 			{
