@@ -246,11 +246,12 @@ namespace Zenrilin.Windows.Forms.DevExpress {
                         return true;
                     }
                 }
-            if (Properties.ShowThemeColors)
-                for (int i = 0; i < WebColorListBoxViewInfo.ThemeColors.Length; i++) {
+            if (Properties.ShowThemeColors) {
+                Object[] themeColors = GetThemeColors();
+                for (int i = 0; i < themeColors.Length; i++) {
                     // Theme colours compare RGB only, because the mask drops alpha. For example,
                     // 0x80FF0000 and 0xFFFF0000 both become 0xFF0000.
-                    int first = ((Color)WebColorListBoxViewInfo.ThemeColors[i]).ToArgb() & 0xffffff;
+                    int first = ((Color)themeColors[i]).ToArgb() & 0xffffff;
                     int second = clr.ToArgb() & 0xffffff;
                     if (first == second) {
                         this.tabControl.SelectPageByCaption(cTheme);
@@ -258,6 +259,7 @@ namespace Zenrilin.Windows.Forms.DevExpress {
                         return true;
                     }
                 }
+            }
 
             if (Properties.ShowCustomColors) {
                 this.tabControl.SelectPageByCaption(Localizer.Active.GetLocalizedString(StringId.ColorTabCustom));
