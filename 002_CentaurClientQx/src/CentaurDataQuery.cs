@@ -194,14 +194,18 @@ namespace Centaur.Client.Qx
         }
 
         /// <summary>
-        /// ExecuteReader can return null on a nonzero response code, and that null value is passed
-        /// straight to the fill helper.
+        /// ExecuteReader can return null on a nonzero response code; the table is then left
+        /// unfilled and the response code reports the error.
         /// </summary>
         public void ExecuteFillDataTable()
         {
             if (_OutDataTable != null)
             {
-                DataUtils.TableFillFromDataReader(ExecuteReader(), _OutDataTable);
+                IDataReader reader = ExecuteReader();
+                if (reader != null)
+                {
+                    DataUtils.TableFillFromDataReader(reader, _OutDataTable);
+                }
             }
             else
                 throw new CentaurClientException("Output DataTable not specified!");
