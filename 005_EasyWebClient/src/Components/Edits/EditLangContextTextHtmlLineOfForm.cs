@@ -302,7 +302,7 @@ namespace EasyWeb.Client.Components.Edits
       // nothing is typed.
       if ((e.KeyCode == Keys.Space) || (e.KeyCode == Keys.Add))
       {
-        if (!LangEnabled)
+        if (!LangEnabled && !_ReadOnly)
         {
           ThisLanguageEnable();
           e.Handled = true;
