@@ -379,11 +379,12 @@ namespace EasyWeb.Client.Components.Edits
 
     /// <summary>
     /// A double-click or Space on a greyed editor defines the language in place, so the user can
-    /// start typing without pressing the button. Returns whether it defined the language.
+    /// start typing without pressing the button; a read-only control is left as it is. Returns
+    /// whether it defined the language.
     /// </summary>
     private bool EnableIfDisabled()
       {
-      if (LangContext.IsLangAny())
+      if (LangContext.IsLangAny() || _ReadOnly)
         return false;
 
       if (!_LangContextData.IsDefined(LangContext))
