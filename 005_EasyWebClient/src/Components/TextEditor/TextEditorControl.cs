@@ -452,11 +452,15 @@ namespace EasyWeb.Client.Components.TextEditor
             using (var dialog = new DialogHtmlCleaner())
             {
                 var dr = dialog.Execute(false);
-                // Only a result of 0 applies the cleaner. Any other result leaves the document as
-                // it is.
+                // A result of 0 applies the cleaner and the leave-unchanged button pastes the text
+                // as it is. Cancel leaves the document as it is.
                 if (dr == 0)
                 {
                     _TextEdit.PasteText(HtmlCleaner.Clean(text, dialog.Options, dialog.Format));
+                }
+                else if (dr == DialogHtmlCleanerResult.PasteOriginal)
+                {
+                    _TextEdit.PasteText(text);
                 }
             }
         }
