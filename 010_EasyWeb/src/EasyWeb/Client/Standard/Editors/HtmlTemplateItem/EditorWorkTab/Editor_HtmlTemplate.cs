@@ -107,7 +107,13 @@ namespace EasyWeb.Client.Standard.Editors.HtmlTemplateItem.EditorWorkTab
 			{
 				this.htmlEditor.ContentChanged += new EasyWeb.Client.Components.TextContentEditorNotifyHandler(this.htmlEditor_ContentChanged);
 				this.EwComponentsManager.Changed += EwComponentsManager_Changed;
+				this.edit_ContentType.EditValueChanged += edit_ContentType_EditValueChanged;
 			}
+		}
+
+		private void edit_ContentType_EditValueChanged(object sender, EventArgs e)
+		{
+			this.IsModifiedSet();
 		}
 
 		/// <summary>
