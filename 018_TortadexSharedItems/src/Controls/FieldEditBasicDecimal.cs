@@ -137,7 +137,10 @@ namespace Tortadex.SharedItems.Controls
 					{
 						// Same fallback order as the date editor: invariant culture, then current
 						// culture, then empty or the default value.
-						this.edit_Field.EditValue = Convert.ToDecimal(value, System.Globalization.CultureInfo.InvariantCulture);
+						string text = value as string;
+						this.edit_Field.EditValue = (text != null)
+							? decimal.Parse(text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture)
+							: Convert.ToDecimal(value, System.Globalization.CultureInfo.InvariantCulture);
 					}
 					catch
 					{
