@@ -127,9 +127,9 @@ namespace Tortadex.SharedItems.Controls
 				this._DisableCorrectEditValueTrigger++;
 				try
 				{
-					if (Zenrilin.Data.DataUtils.IsNull(value) && this.Nullable)
+					if (Zenrilin.Data.DataUtils.IsNull(value))
 					{
-						this.edit_Field.EditValue = System.DBNull.Value;
+						this.edit_Field.EditValue = (this.Nullable) ? System.DBNull.Value : (object) GetDefaultValue();
 						return;
 					}
 
