@@ -108,9 +108,9 @@ namespace Tortadex.SharedItems.Controls
 
             set
             {
-                if (DataUtils.IsNull(value) && Nullable)
+                if (DataUtils.IsNull(value))
                 {
-                    edit_Field.EditValue = DBNull.Value;
+                    edit_Field.EditValue = Nullable ? DBNull.Value : (object)GetDefaultValue();
                     return;
                 }
 
