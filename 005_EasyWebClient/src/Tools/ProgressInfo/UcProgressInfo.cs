@@ -296,7 +296,7 @@ namespace EasyWeb.Client.Tools.ProgressInfo {
     }
 
     public UcProgressInfo() {
-      AllowedControlsInMessageFilter = null;
+      AllowedControlsInMessageFilter = new List<Control>();
 
       InitializeComponent();
 
