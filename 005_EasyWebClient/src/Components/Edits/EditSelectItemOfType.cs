@@ -326,8 +326,9 @@ namespace EasyWeb.Client.Components.Edits
             {
                 this.SelectByActiveRow();
             }
-            // Backspace and Delete clear the selection whatever row is focused.
-            if ((e.KeyCode == Keys.Back) || (e.KeyCode == Keys.Delete))
+            // Backspace and Delete clear the selection, whatever row is focused, only when
+            // CanSelectNothing is true.
+            if (_CanSelectNothing && ((e.KeyCode == Keys.Back) || (e.KeyCode == Keys.Delete)))
             {
                 this.SelectNull();
             }
