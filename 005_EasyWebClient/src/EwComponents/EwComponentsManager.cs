@@ -134,14 +134,14 @@ namespace EasyWeb.Client.EwComponents
             {
                 // startIndex marks where the previous match ended. For example, with a match at
                 // index 10 of length 30, the next gap copy starts at 40.
-                string str1 = aTextContent.Substring(startIndex, match.Index - startIndex);
-                stringBuilder.Append(str1);
-                string str2 = this.GetEwComponentWysiwygContent(this._ComponentsData.AddInplaceComponent(match.ToString()), (IHTMLElement)null);
-                stringBuilder.Append(str2);
+                string textBefore = aTextContent.Substring(startIndex, match.Index - startIndex);
+                stringBuilder.Append(textBefore);
+                string componentHtml = this.GetEwComponentWysiwygContent(this._ComponentsData.AddInplaceComponent(match.ToString()), (IHTMLElement)null);
+                stringBuilder.Append(componentHtml);
                 startIndex = match.Index + match.Length;
             }
-            string str = aTextContent.Substring(startIndex);
-            stringBuilder.Append(str);
+            string textAfter = aTextContent.Substring(startIndex);
+            stringBuilder.Append(textAfter);
             return stringBuilder.ToString();
         }
 
@@ -180,14 +180,14 @@ namespace EasyWeb.Client.EwComponents
             if (!aComponentData.LoadedSucessfully || componentInfo == null)
                 borderColor = "#F00";
 
-            string str1 = "div";
-            string format1 = string.Empty;
-            string format2 = string.Empty;
+            string tagName = "div";
+            string outerStyle = string.Empty;
+            string innerStyle = string.Empty;
             if (ewComponentInplaceStyle == EwComponentInplaceStyle.Block)
             {
-                format1 = string.Format("display: block; position: relative; min-width: 24px; min-height: 24px; overflow: hidden; width: {0}; height: {1};", (object)aComponentData.InplaceWidth, (object)aComponentData.InplaceHeight);
-                format2 = string.Format("width: 100%; height: 100%; color: {1}; background-color: {0};", (object)backgroundColor, (object)color, (object)borderColor);
-                str1 = "div";
+                outerStyle = string.Format("display: block; position: relative; min-width: 24px; min-height: 24px; overflow: hidden; width: {0}; height: {1};", (object)aComponentData.InplaceWidth, (object)aComponentData.InplaceHeight);
+                innerStyle = string.Format("width: 100%; height: 100%; color: {1}; background-color: {0};", (object)backgroundColor, (object)color, (object)borderColor);
+                tagName = "div";
                 if (aComponentElementToUpdate != null)
                 {
                     aComponentElementToUpdate.style.SetDisplay("block");
@@ -196,14 +196,14 @@ namespace EasyWeb.Client.EwComponents
                     aComponentElementToUpdate.style.SetHeight((object)aComponentData.InplaceHeight);
                     // When an existing element is updated, its own tag is kept, so the closing tag
                     // in the returned string matches it.
-                    str1 = aComponentElementToUpdate.tagName.ToLower();
+                    tagName = aComponentElementToUpdate.tagName.ToLower();
                 }
             }
             else if (ewComponentInplaceStyle == EwComponentInplaceStyle.Inline)
             {
-                format1 = string.Format("display: inline; position: relative; min-width: 24px; min-height: 24px;", new object[0]);
-                format2 = string.Format("display: inline;", new object[0]);
-                str1 = "span";
+                outerStyle = string.Format("display: inline; position: relative; min-width: 24px; min-height: 24px;", new object[0]);
+                innerStyle = string.Format("display: inline;", new object[0]);
+                tagName = "span";
                 if (aComponentElementToUpdate != null)
                 {
                     aComponentElementToUpdate.style.SetDisplay("inline");
@@ -212,13 +212,13 @@ namespace EasyWeb.Client.EwComponents
                     aComponentElementToUpdate.style.SetOverflow((string)null);
                     aComponentElementToUpdate.style.SetWidth((object)"auto");
                     aComponentElementToUpdate.style.SetHeight((object)"auto");
-                    str1 = aComponentElementToUpdate.tagName.ToLower();
+                    tagName = aComponentElementToUpdate.tagName.ToLower();
                 }
             }
             switch (aComponentData.Float)
             {
                 case EwComponentFloat.Left:
-                    format1 = format1 + " float: left;";
+                    outerStyle = outerStyle + " float: left;";
                     if (aComponentElementToUpdate != null)
                     {
                         aComponentElementToUpdate.style.SetStyleFloat("left");
@@ -226,7 +226,7 @@ namespace EasyWeb.Client.EwComponents
                     }
                     break;
                 case EwComponentFloat.Right:
-                    format1 = format1 + " float: right;";
+                    outerStyle = outerStyle + " float: right;";
                     if (aComponentElementToUpdate != null)
                     {
                         aComponentElementToUpdate.style.SetStyleFloat("right");
@@ -241,88 +241,88 @@ namespace EasyWeb.Client.EwComponents
                     }
                     break;
             }
-            StringBuilder stringBuilder1 = new StringBuilder();
+            StringBuilder innerHtml = new StringBuilder();
             // The outer element carries the Guid and ContentEditable='false', so the editor treats
             // the preview as one unit. Both the parse-back pattern and IsEwComponentElement rely
             // on this attribute.
-            string str2 = string.Format("<{0} EwComponentGuid='{1}' ContentEditable='false' Style='" + format1 + "'>", (object)str1, (object)aComponentData.Guid);
-            stringBuilder1.Append(string.Format("<{0} Style='" + format2 + "' >", (object)str1));
-            string str3;
+            string openingTag = string.Format("<{0} EwComponentGuid='{1}' ContentEditable='false' Style='" + outerStyle + "'>", (object)tagName, (object)aComponentData.Guid);
+            innerHtml.Append(string.Format("<{0} Style='" + innerStyle + "' >", (object)tagName));
+            string closingTag;
             if (aComponentData.LoadedSucessfully)
             {
-                string str4 = componentInfo == null ? aComponentData.Name + " ( " + aComponentData.ComponentType + " )<br />" : aComponentData.Name + " ( " + componentInfo.Name + " )<br />";
+                string captionHtml = componentInfo == null ? aComponentData.Name + " ( " + aComponentData.ComponentType + " )<br />" : aComponentData.Name + " ( " + componentInfo.Name + " )<br />";
                 switch (ewComponentPreviewData.PreviewInfo)
                 {
                     default:
-                        stringBuilder1.Append("<span style='display: block; padding: 5px; font-size: 9px; font-family: Arial; color: #F00;'>");
-                        stringBuilder1.Append(ewComponentPreviewData.ErrorText);
-                        stringBuilder1.Append("</span>");
+                        innerHtml.Append("<span style='display: block; padding: 5px; font-size: 9px; font-family: Arial; color: #F00;'>");
+                        innerHtml.Append(ewComponentPreviewData.ErrorText);
+                        innerHtml.Append("</span>");
                         break;
                     case EwComponentPreviewInfo.Before:
-                        stringBuilder1.Append("<span style='display: block; padding: 5px; font-size: 9px; font-family: Arial; background-color: #666; color: #FFF; height: 18px;'>");
-                        stringBuilder1.Append(str4);
-                        stringBuilder1.Append("</span>");
+                        innerHtml.Append("<span style='display: block; padding: 5px; font-size: 9px; font-family: Arial; background-color: #666; color: #FFF; height: 18px;'>");
+                        innerHtml.Append(captionHtml);
+                        innerHtml.Append("</span>");
                         if (!string.IsNullOrEmpty(ewComponentPreviewData.ErrorText))
                         {
-                            stringBuilder1.Append("<span style='display: block; padding: 5px; font-size: 9px; font-family: Arial; color: #F00;'>");
-                            stringBuilder1.Append(ewComponentPreviewData.ErrorText);
-                            stringBuilder1.Append("</span>");
+                            innerHtml.Append("<span style='display: block; padding: 5px; font-size: 9px; font-family: Arial; color: #F00;'>");
+                            innerHtml.Append(ewComponentPreviewData.ErrorText);
+                            innerHtml.Append("</span>");
                         }
                         break;
                     case EwComponentPreviewInfo.OverlayFullWidth:
-                        stringBuilder1.Append("<span style='display: block; padding: 5px; font-size: 9px; font-family: Arial; z-index: 10; position: absolute; top: 0px; left: 0px; background-color: #666; color: #FFF; width: 100%;'>");
-                        stringBuilder1.Append(str4);
+                        innerHtml.Append("<span style='display: block; padding: 5px; font-size: 9px; font-family: Arial; z-index: 10; position: absolute; top: 0px; left: 0px; background-color: #666; color: #FFF; width: 100%;'>");
+                        innerHtml.Append(captionHtml);
                         if (!string.IsNullOrEmpty(ewComponentPreviewData.ErrorText))
                         {
-                            stringBuilder1.Append("<span display: block; padding: 5px; style='font-size: 9px; font-family: Arial; color: #F00;'>");
-                            stringBuilder1.Append(ewComponentPreviewData.ErrorText);
-                            stringBuilder1.Append("</span>");
+                            innerHtml.Append("<span display: block; padding: 5px; style='font-size: 9px; font-family: Arial; color: #F00;'>");
+                            innerHtml.Append(ewComponentPreviewData.ErrorText);
+                            innerHtml.Append("</span>");
                         }
-                        stringBuilder1.Append("</span>");
+                        innerHtml.Append("</span>");
                         break;
                     case EwComponentPreviewInfo.Overlay:
-                        stringBuilder1.Append("<span style='display: block; padding: 5px; font-size: 9px; font-family: Arial; z-index: 10; position: absolute; top: 0px; left: 0px; background-color: #666; color: #FFF;'>");
-                        stringBuilder1.Append(str4);
+                        innerHtml.Append("<span style='display: block; padding: 5px; font-size: 9px; font-family: Arial; z-index: 10; position: absolute; top: 0px; left: 0px; background-color: #666; color: #FFF;'>");
+                        innerHtml.Append(captionHtml);
                         if (!string.IsNullOrEmpty(ewComponentPreviewData.ErrorText))
                         {
-                            stringBuilder1.Append("<span display: block; padding: 5px; style='font-size: 9px; font-family: Arial; color: #F00;'>");
-                            stringBuilder1.Append(ewComponentPreviewData.ErrorText);
-                            stringBuilder1.Append("</span>");
+                            innerHtml.Append("<span display: block; padding: 5px; style='font-size: 9px; font-family: Arial; color: #F00;'>");
+                            innerHtml.Append(ewComponentPreviewData.ErrorText);
+                            innerHtml.Append("</span>");
                         }
-                        stringBuilder1.Append("</span>");
+                        innerHtml.Append("</span>");
                         break;
                 }
                 if (ewComponentPreviewData.ContentType == EwComponentPreviewContentType.InfoText)
                 {
-                    stringBuilder1.Append("<span style='display: block; padding: 5px; font-size: 11px; font-family: Arial; color: #000;'>");
-                    stringBuilder1.Append(ewComponentPreviewData.Content);
-                    stringBuilder1.Append("</span>");
+                    innerHtml.Append("<span style='display: block; padding: 5px; font-size: 11px; font-family: Arial; color: #000;'>");
+                    innerHtml.Append(ewComponentPreviewData.Content);
+                    innerHtml.Append("</span>");
                 }
                 else
-                    stringBuilder1.Append(ewComponentPreviewData.Content);
+                    innerHtml.Append(ewComponentPreviewData.Content);
             }
             else
             {
-                stringBuilder1.Append("<div style='font-size: 9px; color: #F00;'>");
-                stringBuilder1.Append(aComponentData.LoadError);
-                stringBuilder1.Append("</div>");
+                innerHtml.Append("<div style='font-size: 9px; color: #F00;'>");
+                innerHtml.Append(aComponentData.LoadError);
+                innerHtml.Append("</div>");
             }
             // The raw component data is embedded in an HTML comment inside the inner element.
             // ConvertTextToTextEditWithInjectComponentsInternal extracts it from there, so this
             // wrapper's exact text must stay in step with that pattern.
-            stringBuilder1.Append("<!--EwComponent ");
-            stringBuilder1.Append(aComponentData.DataAsString);
-            stringBuilder1.Append(" EwComponent-->");
-            stringBuilder1.Append(string.Format("</{0}>", (object)str1));
-            str3 = string.Format("</{0}>", (object)str1);
+            innerHtml.Append("<!--EwComponent ");
+            innerHtml.Append(aComponentData.DataAsString);
+            innerHtml.Append(" EwComponent-->");
+            innerHtml.Append(string.Format("</{0}>", (object)tagName));
+            closingTag = string.Format("</{0}>", (object)tagName);
             if (aComponentElementToUpdate != null)
             {
-                aComponentElementToUpdate.innerHTML = stringBuilder1.ToString();
+                aComponentElementToUpdate.innerHTML = innerHtml.ToString();
                 aComponentElementToUpdate.SetAttribute("EwComponentGuid", (object)aComponentData.Guid.ToString(), 0);
             }
             // Returns the outer opening tag, the inner content and the outer closing tag. Only the
             // inner part was written into an element being updated.
-            return str2 + (object)stringBuilder1 + str3;
+            return openingTag + (object)innerHtml + closingTag;
         }
 
         public string ConvertTextToTextEditWithInjectComponents(string aTextContent)
@@ -346,8 +346,8 @@ namespace EasyWeb.Client.EwComponents
             // plain HTML.
             foreach (System.Text.RegularExpressions.Match match in new System.Text.RegularExpressions.Regex("<(div|span)\\s(?<div1att1>[^>]*?)EwComponentGuid=([\"'])(?<guid>.*?)\\2(?<div1att2>.*?)>\\s*?<\\1(?<div2att>[^>]*?)>.*?<!--\\s*?EwComponent\\s*?(?<componentData><EwComponent.*?</EwComponent>)\\s*?EwComponent\\s*?-->\\s*?</\\1>\\s*?</\\1>", System.Text.RegularExpressions.RegexOptions.Singleline | System.Text.RegularExpressions.RegexOptions.IgnoreCase).Matches(aTextContent))
             {
-                string str1 = aTextContent.Substring(startIndex, match.Index - startIndex);
-                stringBuilder.Append(str1);
+                string textBefore = aTextContent.Substring(startIndex, match.Index - startIndex);
+                stringBuilder.Append(textBefore);
                 try
                 {
                     EwComponentData ewComponentData = (EwComponentData)null;
@@ -421,8 +421,8 @@ namespace EasyWeb.Client.EwComponents
                 }
                 startIndex = match.Index + match.Length;
             }
-            string str2 = aTextContent.Substring(startIndex);
-            stringBuilder.Append(str2);
+            string textAfter = aTextContent.Substring(startIndex);
+            stringBuilder.Append(textAfter);
             return stringBuilder.ToString();
         }
 
