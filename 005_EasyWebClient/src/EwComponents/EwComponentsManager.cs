@@ -111,7 +111,7 @@ namespace EasyWeb.Client.EwComponents
         {
             XDocument xdocument = new XDocument();
             XElement xelement = new XElement((XName)"Components");
-            xdocument.Add((object)xelement);
+            xdocument.Add(xelement);
             this._ComponentsData.SaveComponentsToXml(xelement, false);
             aDataFiles.SetFile(aDataName, xdocument.ToString(), "text/xml");
         }
@@ -136,7 +136,7 @@ namespace EasyWeb.Client.EwComponents
                 // index 10 of length 30, the next gap copy starts at 40.
                 string textBefore = aTextContent.Substring(startIndex, match.Index - startIndex);
                 stringBuilder.Append(textBefore);
-                string componentHtml = this.GetEwComponentWysiwygContent(this._ComponentsData.AddInplaceComponent(match.ToString()), (IHTMLElement)null);
+                string componentHtml = this.GetEwComponentWysiwygContent(this._ComponentsData.AddInplaceComponent(match.ToString()), null);
                 stringBuilder.Append(componentHtml);
                 startIndex = match.Index + match.Length;
             }
@@ -154,8 +154,8 @@ namespace EasyWeb.Client.EwComponents
         {
             if (this.EditLinksTranslator == null)
                 throw new Exception(Properties.Resources.Exception_EwComponentsManager_ConvertTextToWysiwygEditWithParseComponents);
-            EwComponentTypeInfo componentInfo = (EwComponentTypeInfo)null;
-            EwComponentPreviewData ewComponentPreviewData = (EwComponentPreviewData)null;
+            EwComponentTypeInfo componentInfo = null;
+            EwComponentPreviewData ewComponentPreviewData = null;
             // Block is the default, so data that failed to load, an unknown type or a type without
             // an editor is still shown as a block.
             EwComponentInplaceStyle ewComponentInplaceStyle = EwComponentInplaceStyle.Block;
@@ -185,15 +185,15 @@ namespace EasyWeb.Client.EwComponents
             string innerStyle = string.Empty;
             if (ewComponentInplaceStyle == EwComponentInplaceStyle.Block)
             {
-                outerStyle = string.Format("display: block; position: relative; min-width: 24px; min-height: 24px; overflow: hidden; width: {0}; height: {1};", (object)aComponentData.InplaceWidth, (object)aComponentData.InplaceHeight);
-                innerStyle = string.Format("width: 100%; height: 100%; color: {1}; background-color: {0};", (object)backgroundColor, (object)color, (object)borderColor);
+                outerStyle = string.Format("display: block; position: relative; min-width: 24px; min-height: 24px; overflow: hidden; width: {0}; height: {1};", aComponentData.InplaceWidth, aComponentData.InplaceHeight);
+                innerStyle = string.Format("width: 100%; height: 100%; color: {1}; background-color: {0};", backgroundColor, color, borderColor);
                 tagName = "div";
                 if (aComponentElementToUpdate != null)
                 {
                     aComponentElementToUpdate.style.SetDisplay("block");
                     aComponentElementToUpdate.style.SetOverflow("hidden");
-                    aComponentElementToUpdate.style.SetWidth((object)aComponentData.InplaceWidth);
-                    aComponentElementToUpdate.style.SetHeight((object)aComponentData.InplaceHeight);
+                    aComponentElementToUpdate.style.SetWidth(aComponentData.InplaceWidth);
+                    aComponentElementToUpdate.style.SetHeight(aComponentData.InplaceHeight);
                     // When an existing element is updated, its own tag is kept, so the closing tag
                     // in the returned string matches it.
                     tagName = aComponentElementToUpdate.tagName.ToLower();
@@ -201,17 +201,17 @@ namespace EasyWeb.Client.EwComponents
             }
             else if (ewComponentInplaceStyle == EwComponentInplaceStyle.Inline)
             {
-                outerStyle = string.Format("display: inline; position: relative; min-width: 24px; min-height: 24px;", new object[0]);
-                innerStyle = string.Format("display: inline;", new object[0]);
+                outerStyle = "display: inline; position: relative; min-width: 24px; min-height: 24px;";
+                innerStyle = "display: inline;";
                 tagName = "span";
                 if (aComponentElementToUpdate != null)
                 {
                     aComponentElementToUpdate.style.SetDisplay("inline");
                     // Inline previews clear overflow and reset the size to auto, so no size left
                     // over from an earlier block style remains.
-                    aComponentElementToUpdate.style.SetOverflow((string)null);
-                    aComponentElementToUpdate.style.SetWidth((object)"auto");
-                    aComponentElementToUpdate.style.SetHeight((object)"auto");
+                    aComponentElementToUpdate.style.SetOverflow(null);
+                    aComponentElementToUpdate.style.SetWidth("auto");
+                    aComponentElementToUpdate.style.SetHeight("auto");
                     tagName = aComponentElementToUpdate.tagName.ToLower();
                 }
             }
@@ -236,7 +236,7 @@ namespace EasyWeb.Client.EwComponents
                 case EwComponentFloat.None:
                     if (aComponentElementToUpdate != null)
                     {
-                        aComponentElementToUpdate.style.SetStyleFloat((string)null);
+                        aComponentElementToUpdate.style.SetStyleFloat(null);
                         break;
                     }
                     break;
@@ -245,9 +245,8 @@ namespace EasyWeb.Client.EwComponents
             // The outer element carries the Guid and ContentEditable='false', so the editor treats
             // the preview as one unit. Both the parse-back pattern and IsEwComponentElement rely
             // on this attribute.
-            string openingTag = string.Format("<{0} EwComponentGuid='{1}' ContentEditable='false' Style='" + outerStyle + "'>", (object)tagName, (object)aComponentData.Guid);
-            innerHtml.Append(string.Format("<{0} Style='" + innerStyle + "' >", (object)tagName));
-            string closingTag;
+            string openingTag = string.Format("<{0} EwComponentGuid='{1}' ContentEditable='false' Style='" + outerStyle + "'>", tagName, aComponentData.Guid);
+            innerHtml.Append(string.Format("<{0} Style='" + innerStyle + "' >", tagName));
             if (aComponentData.LoadedSucessfully)
             {
                 string captionHtml = componentInfo == null ? aComponentData.Name + " ( " + aComponentData.ComponentType + " )<br />" : aComponentData.Name + " ( " + componentInfo.Name + " )<br />";
@@ -313,21 +312,21 @@ namespace EasyWeb.Client.EwComponents
             innerHtml.Append("<!--EwComponent ");
             innerHtml.Append(aComponentData.DataAsString);
             innerHtml.Append(" EwComponent-->");
-            innerHtml.Append(string.Format("</{0}>", (object)tagName));
-            closingTag = string.Format("</{0}>", (object)tagName);
+            string closingTag = string.Format("</{0}>", tagName);
+            innerHtml.Append(closingTag);
             if (aComponentElementToUpdate != null)
             {
                 aComponentElementToUpdate.innerHTML = innerHtml.ToString();
-                aComponentElementToUpdate.SetAttribute("EwComponentGuid", (object)aComponentData.Guid.ToString(), 0);
+                aComponentElementToUpdate.SetAttribute("EwComponentGuid", aComponentData.Guid.ToString(), 0);
             }
             // Returns the outer opening tag, the inner content and the outer closing tag. Only the
             // inner part was written into an element being updated.
-            return openingTag + (object)innerHtml + closingTag;
+            return openingTag + innerHtml + closingTag;
         }
 
         public string ConvertTextToTextEditWithInjectComponents(string aTextContent)
         {
-            return this.ConvertTextToTextEditWithInjectComponentsInternal(aTextContent, (EwComponentData)null);
+            return this.ConvertTextToTextEditWithInjectComponentsInternal(aTextContent, null);
         }
 
         /// <summary>
@@ -350,7 +349,7 @@ namespace EasyWeb.Client.EwComponents
                 stringBuilder.Append(textBefore);
                 try
                 {
-                    EwComponentData ewComponentData = (EwComponentData)null;
+                    EwComponentData ewComponentData = null;
                     if (aComponentDataToUpdate == null)
                     {
                         ewComponentData = new EwComponentData();
@@ -433,7 +432,7 @@ namespace EasyWeb.Client.EwComponents
                 if (EwComponentsManager.IsEwComponentElement(aHtmlElement))
                     return aHtmlElement;
             }
-            return (IHTMLElement)null;
+            return null;
         }
 
         private static bool IsEwComponentElement(IHTMLElement aHtmlElement)
@@ -482,7 +481,7 @@ namespace EasyWeb.Client.EwComponents
                 pathItemInfo.Element = aElement;
                 return pathItemInfo;
             }
-            return (HtmlElementPathItemInfo)null;
+            return null;
         }
 
         public int GetDoubleClickPriority(HtmlSelectionInfo aSelectionInfo)
@@ -538,7 +537,7 @@ namespace EasyWeb.Client.EwComponents
         internal void DoChanged()
         {
             if (this.Changed != null)
-                this.Changed((object)this, new EventArgs());
+                this.Changed(this, new EventArgs());
         }
 
         /// <summary>
@@ -564,7 +563,7 @@ namespace EasyWeb.Client.EwComponents
                     EwComponentTypeInfo componentInfo = EwComponentsTypesRegister.FindComponentInfo(this.ComponentData.ComponentType);
                     if (componentInfo != null)
                         return componentInfo.Editor;
-                    return (IEwComponentEditor)null;
+                    return null;
                 }
             }
 
@@ -576,7 +575,7 @@ namespace EasyWeb.Client.EwComponents
 
             internal void PopupCreateEditComponent(Zenrilin.Windows.Forms.PopupMenuItems aMenuItems)
             {
-                this.InplaceHtmlElement = (IHTMLElement)null;
+                this.InplaceHtmlElement = null;
                 this.PopupCreateEditComponentInternal(aMenuItems);
             }
 
@@ -591,11 +590,11 @@ namespace EasyWeb.Client.EwComponents
                 if (this.Editor == null)
                     return;
                 if (this.Editor.CanEditByEditorControl)
-                    aMenuItems.CreateItem(Properties.Resources.InstanceInfo_PopupCreateEditComponentInternal_Edit, new Zenrilin.Windows.Forms.OnPopupItemActionHandler(this.pi_OnEditComponentExecute), (object)"edit_component", (System.Drawing.Image)Icons.ActionImages.Edit).DividerAfter = true;
+                    aMenuItems.CreateItem(Properties.Resources.InstanceInfo_PopupCreateEditComponentInternal_Edit, new Zenrilin.Windows.Forms.OnPopupItemActionHandler(this.pi_OnEditComponentExecute), "edit_component", (System.Drawing.Image)Icons.ActionImages.Edit).DividerAfter = true;
                 this.Editor.PopupBuildMenu(this.ComponentData, aMenuItems, new Zenrilin.Windows.Forms.OnPopupItemActionHandler(this.pi_OnEditComponentExecute));
                 if (!this.Editor.CanDeleteByUser)
                     return;
-                aMenuItems.CreateItem(Properties.Resources.InstanceInfo_PopupCreateEditComponentInternal_Delete, new Zenrilin.Windows.Forms.OnPopupItemActionHandler(this.pi_OnEditComponentExecute), (object)"delete", (System.Drawing.Image)Icons.ActionImages.Delete).DividerBefore = true;
+                aMenuItems.CreateItem(Properties.Resources.InstanceInfo_PopupCreateEditComponentInternal_Delete, new Zenrilin.Windows.Forms.OnPopupItemActionHandler(this.pi_OnEditComponentExecute), "delete", (System.Drawing.Image)Icons.ActionImages.Delete).DividerBefore = true;
             }
 
             protected void pi_OnEditComponentExecute(Zenrilin.Windows.Forms.IPopupMenuItem aPopupMenuItem)
