@@ -46,13 +46,13 @@ namespace EasyWeb.Client.EwComponents
         {
             get
             {
-                Type typeOk = (Type)null;
+                Type typeOk = null;
                 if (!string.IsNullOrEmpty(this.EditorClass))
                 {
                     // The type is resolved without throwing when it is not found. A type that is
                     // found but does not implement IEwComponentEditor throws.
                     Type type = Type.GetType(this.EditorClass, false, false);
-                    if (type != (Type)null && !typeof(IEwComponentEditor).IsAssignableFrom(type))
+                    if (type != null && !typeof(IEwComponentEditor).IsAssignableFrom(type))
                         throw new Exception(Properties.Resources.Exception_EwComponentTypeInfo_EditorType);
                     typeOk = type;
                 }
@@ -70,7 +70,7 @@ namespace EasyWeb.Client.EwComponents
             {
                 try
                 {
-                    return this.EditorType != (Type)null;
+                    return this.EditorType != null;
                 }
                 catch
                 {
@@ -100,7 +100,7 @@ namespace EasyWeb.Client.EwComponents
                 IEwComponentEditor editor = this.Editor;
                 if (editor != null)
                     return editor.Icon;
-                return (Image)null;
+                return null;
             }
         }
 
