@@ -46,7 +46,7 @@ namespace EasyWeb.Client.EwComponents
             EwComponentTypeInfo ewComponentTypeInfo;
             _ComponentTypes.TryGetValue(aComponentType, out ewComponentTypeInfo);
             if (ewComponentTypeInfo == null)
-                throw new Exception(string.Format(Properties.Resources.Exception_EwComponentsTypesRegister_GetComponentInfo, (object)aComponentType));
+                throw new Exception(string.Format(Properties.Resources.Exception_EwComponentsTypesRegister_GetComponentInfo, aComponentType));
             return ewComponentTypeInfo;
         }
 
@@ -59,7 +59,7 @@ namespace EasyWeb.Client.EwComponents
 
         public static IEwComponentEditor FindComponentEditor(string aComponentType)
         {
-            IEwComponentEditor ewComponentEditor = (IEwComponentEditor)null;
+            IEwComponentEditor ewComponentEditor = null;
             EwComponentTypeInfo componentTypeInfo = EwComponentsTypesRegister.FindComponentInfo(aComponentType);
             if (componentTypeInfo != null)
                 ewComponentEditor = componentTypeInfo.Editor;
