@@ -159,9 +159,9 @@ public class QxQuery : QxRequestComponentBase, ICentaurDataReaderProvider, IQxQu
 
                 // The server reads a boolean first, then the XML conditions and their params only
                 // when it is true; the order must match.
-                bool flag = queryConditions != null;
-                _CentaurService.Request.Writer.WriteBoolean(flag);
-                if (flag)
+                bool hasConditions = queryConditions != null;
+                _CentaurService.Request.Writer.WriteBoolean(hasConditions);
+                if (hasConditions)
                 {
                     Params aParams = new Params();
                     XElement xElement = new XElement("QueryConditions");
@@ -312,7 +312,7 @@ public class QxQuery : QxRequestComponentBase, ICentaurDataReaderProvider, IQxQu
 
     public bool ExecuteRefreshTableRow(DataRow aDataRow, string[] aKeyFields)
     {
-        bool flag = false;
+        bool refreshed = false;
         DataTable outDataTable = _OutDataTable;
         // True only when OutDataTable is set and the row belongs to it; both null and a different
         // table throw below.
@@ -325,14 +325,13 @@ public class QxQuery : QxRequestComponentBase, ICentaurDataReaderProvider, IQxQu
             centaurParamsService.ErrorHandling = CentaurErrorHandling.Exceptions;
             centaurParamsService.Action = "qx_system:qx_query_refresh_row";
             centaurParamsService.LinesCollection.Add(QxObjectIdentifierFull);
-            string[] array = aKeyFields;
-            foreach (string text in array)
+            foreach (string keyField in aKeyFields)
             {
-                object value = aDataRow[text];
-                DataColumn dataColumn = _OutDataTable.Columns[text];
+                object value = aDataRow[keyField];
+                DataColumn dataColumn = _OutDataTable.Columns[keyField];
                 // Each key value is sent with the server type mapped from its column's .NET type;
                 // a key missing from the table throws here.
-                centaurParamsService.Params.Add(text, DataTypeUtils.SystemDataTypeToDataType(dataColumn.DataType), value);
+                centaurParamsService.Params.Add(keyField, DataTypeUtils.SystemDataTypeToDataType(dataColumn.DataType), value);
             }
 
             centaurParamsService.ExecuteRequest();
@@ -352,7 +351,7 @@ public class QxQuery : QxRequestComponentBase, ICentaurDataReaderProvider, IQxQu
                         }
                     }
 
-                    flag = true;
+                    refreshed = true;
                 }
             }
             finally
@@ -361,7 +360,7 @@ public class QxQuery : QxRequestComponentBase, ICentaurDataReaderProvider, IQxQu
                 // AcceptChanges makes the refreshed values the row's original values, so the
                 // refresh does not show as a pending edit; it runs only after a successful refresh,
                 // and detached rows are skipped as they cannot accept changes.
-                if (flag && aDataRow.RowState != DataRowState.Detached)
+                if (refreshed && aDataRow.RowState != DataRowState.Detached)
                 {
                     aDataRow.AcceptChanges();
                 }
@@ -372,7 +371,7 @@ public class QxQuery : QxRequestComponentBase, ICentaurDataReaderProvider, IQxQu
             throw new CentaurClientException("DataRow must be member of DataTable assigned as OutDataTable to QxQuery!");
         }
 
-        return flag;
+        return refreshed;
     }
 
     public void ExecuteDeleteTableRow(int rowIndex)
