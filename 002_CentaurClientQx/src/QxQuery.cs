@@ -313,10 +313,9 @@ public class QxQuery : QxRequestComponentBase, ICentaurDataReaderProvider, IQxQu
     public bool ExecuteRefreshTableRow(DataRow aDataRow, string[] aKeyFields)
     {
         bool refreshed = false;
-        DataTable outDataTable = _OutDataTable;
         // True only when OutDataTable is set and the row belongs to it; both null and a different
         // table throw below.
-        if (((outDataTable != null) ? new bool?(outDataTable == aDataRow.Table) : ((bool?)null)) == true)
+        if (_OutDataTable != null && _OutDataTable == aDataRow.Table)
         {
             CheckQxModule();
             CentaurParamsService centaurParamsService = PrecreateParamServiceInternal();
