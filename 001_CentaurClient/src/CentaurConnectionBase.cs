@@ -250,7 +250,7 @@ public class CentaurConnectionBase : Component, ICentaurConnectionType, ICentaur
 		{
 			return false;
 		}
-		bool flag = true;
+		bool pingOk = true;
 		try
 		{
 			Guid guid = Guid.NewGuid();
@@ -263,17 +263,17 @@ public class CentaurConnectionBase : Component, ICentaurConnectionType, ICentaur
 			{
 				return false;
 			}
-			Guid guid2 = centaurService.Response.Reader.ReadGuid();
-			if (guid != guid2)
+			Guid echoedGuid = centaurService.Response.Reader.ReadGuid();
+			if (guid != echoedGuid)
 			{
 				return false;
 			}
 		}
 		catch
 		{
-			flag = false;
+			pingOk = false;
 		}
-		return flag;
+		return pingOk;
 	}
 
 	[DefaultValue(false)]
