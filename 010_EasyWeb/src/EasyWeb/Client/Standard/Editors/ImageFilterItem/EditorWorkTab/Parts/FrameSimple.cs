@@ -532,10 +532,10 @@ namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts
         private void clrCommons_ValueChanged(object sender, EventArgs e)
         {
             this.OnContentChanged();
-            bool c1 = sender.Equals((object) this.clrColor_BeginAndTopLeft);
-            bool c2 = sender.Equals((object) this.clrColor_EndAndTopRight);
-            bool c3 = sender.Equals((object) this.clrColor_CenterAndLGBCenter);
-            if (!(c1 | c2 | c3))
+            bool isBeginEditor = sender.Equals((object) this.clrColor_BeginAndTopLeft);
+            bool isEndEditor = sender.Equals((object) this.clrColor_EndAndTopRight);
+            bool isCenterEditor = sender.Equals((object) this.clrColor_CenterAndLGBCenter);
+            if (!(isBeginEditor | isEndEditor | isCenterEditor))
                 return;
             // These lines assume that all three shared editors hold a non-null EditValue. A null
             // would throw at this point.
@@ -544,14 +544,14 @@ namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts
             string andLgbCenter = this.clrColor_CenterAndLGBCenter.EditValue.ToString();
             if (this._SelectedFrameKind == Types.FrameKinds.GradientGlobal || this._SelectedFrameKind == Types.FrameKinds.GradientLateral)
             {
-                if (c1)
+                if (isBeginEditor)
                     this._ClrColor_BeginAndTopLeft_ColorBeginValue = colorBeginAndTopLeft;
-                else if (c2)
+                else if (isEndEditor)
                     this._ClrColor_EndAndTopRight_ColorEndValue = endAndTopRight;
                 else
                 {
                     // For the lateral gradient, the centre colour is not used, so it is not kept.
-                    if (!(c3 && this._SelectedFrameKind == Types.FrameKinds.GradientGlobal))
+                    if (!(isCenterEditor && this._SelectedFrameKind == Types.FrameKinds.GradientGlobal))
                         return;
                     this._ClrColor_CenterAndLGBCenter_ColorLGBCenterValue = andLgbCenter;
                 }
@@ -560,13 +560,13 @@ namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts
             {
                 if (this._SelectedFrameKind != Types.FrameKinds.GradientFromCorners)
                     return;
-                if (c1)
+                if (isBeginEditor)
                     this._ClrColor_BeginAndTopLeft_ColorTopLeftValue = colorBeginAndTopLeft;
-                else if (c2)
+                else if (isEndEditor)
                     this._ClrColor_EndAndTopRight_ColorTopRightValue = endAndTopRight;
                 else
                 {
-                    if (!c3)
+                    if (!isCenterEditor)
                         return;
                     this._ClrColor_CenterAndLGBCenter_ColorCenterValue = andLgbCenter;
                 }
