@@ -81,7 +81,7 @@ namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts
         /// </summary>
         protected override void SetDefaultValues()
         {
-            this.wfieDimensions.EditValue = (object) 1;
+            this.wfieDimensions.EditValue = 1;
             this.clrColor_Main.Color = ImageFilterConstants.rDefaultValue_ColorMain;
             // The slider's trackbar range is 0–100, while 255.0 here is the full byte value. How
             // this maps is left to the slider.
@@ -94,14 +94,14 @@ namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts
             this._ClrColor_BeginAndTopLeft_ColorTopLeftValue = ImageFilterConstants.rDefaultValue_ColorTopLeft.Name;
             this._ClrColor_EndAndTopRight_ColorEndValue = ImageFilterConstants.rDefaultValue_ColorEnd.Name;
             this._ClrColor_EndAndTopRight_ColorTopRightValue = ImageFilterConstants.rDefaultValue_ColorTopRight.Name;
-            this._AlphaColor_BeginAndTopLeft_ColorBeginValue = (byte) byte.MaxValue;
-            this._AlphaColor_BeginAndTopLeft_ColorTopLeftValue = (byte) byte.MaxValue;
-            this._AlphaColor_EndAndTopRight_ColorEndValue = (byte) byte.MaxValue;
-            this._AlphaColor_EndAndTopRight_ColorTopRightValue = (byte) byte.MaxValue;
+            this._AlphaColor_BeginAndTopLeft_ColorBeginValue = byte.MaxValue;
+            this._AlphaColor_BeginAndTopLeft_ColorTopLeftValue = byte.MaxValue;
+            this._AlphaColor_EndAndTopRight_ColorEndValue = byte.MaxValue;
+            this._AlphaColor_EndAndTopRight_ColorTopRightValue = byte.MaxValue;
             this._ClrColor_CenterAndLGBCenter_ColorCenterValue = ImageFilterConstants.rDefaultValue_ColorCenter.Name;
             this._ClrColor_CenterAndLGBCenter_ColorLGBCenterValue = ImageFilterConstants.rDefaultValue_ColorLGBCenter.Name;
-            this._AlphaColor_CenterAndLGBCenter_ColorCenterValue = (byte) byte.MaxValue;
-            this._AlphaColor_CenterAndLGBCenter_ColorLGBCenterValue = (byte) byte.MaxValue;
+            this._AlphaColor_CenterAndLGBCenter_ColorCenterValue = byte.MaxValue;
+            this._AlphaColor_CenterAndLGBCenter_ColorLGBCenterValue = byte.MaxValue;
             this.cbxFrameType.SelectedIndex = 0;
             this.cbxFrameKind.SelectedIndex = 0;
             this.cbxGradientType.SelectedIndex = 0;
@@ -114,7 +114,7 @@ namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts
             // missing attributes.
             this.ntbShadowSize.Text = 8.ToString();
             this.chbAddShadowSizeToFrameSize.Checked = true;
-            this.wpieShadowOffset.EditValue = (object) 8;
+            this.wpieShadowOffset.EditValue = 8;
         }
 
         /// <summary>
@@ -146,7 +146,7 @@ namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts
             // The offset is stored as separate ShadowY and ShadowX attributes. They are joined as
             // "Y X" because wpieShadowOffset lists its values vertical first, and GetShadow writes
             // them back in that order.
-            this.wpieShadowOffset.EditValue = string.Format("{0} {1}", (object) xe.GetAttribute("ShadowY"), (object) xe.GetAttribute("ShadowX"));
+            this.wpieShadowOffset.EditValue = string.Format("{0} {1}", xe.GetAttribute("ShadowY"), xe.GetAttribute("ShadowX"));
             Color color = this.wceShadowColor.Color = this.GetColorFromAttribute(xe, ImageFilterConstants.rDefaultValue_ColorShadow, "Shadow");
             this.SetAlpha(this.dxsShadowColor_Alpha, color.A);
             this.ntbShadowSize.Text = xe.GetAttributeInt32("ShadowSize", 8).ToString();
@@ -164,7 +164,7 @@ namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts
             // The four sides are joined as "Top Right Bottom Left", which is the order of
             // wfieDimensions.ValueNames. GetControlValues reads Values by index 0 to 3 in the same
             // order.
-            this.wfieDimensions.EditValue = string.Format("{0} {1} {2} {3}", (object) xe.GetAttribute("Top"), (object) xe.GetAttribute("Right"), (object) xe.GetAttribute("Bottom"), (object) xe.GetAttribute("Left"));
+            this.wfieDimensions.EditValue = string.Format("{0} {1} {2} {3}", xe.GetAttribute("Top"), xe.GetAttribute("Right"), xe.GetAttribute("Bottom"), xe.GetAttribute("Left"));
         }
 
         private void SetFrameType(XElement xe)
@@ -172,8 +172,8 @@ namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts
             string str = xe.GetAttribute("FrameType", string.Empty);
             // An empty or missing FrameType attribute falls back to the field default, which is
             // the first FrameTypes value.
-            Types.FrameTypes frameTypes = !string.IsNullOrEmpty(str) ? EnumHelper.Parse<Types.FrameTypes>((object) str, true) : this.rDefaultValue_FrameType;
-            this.cbxFrameType.SelectedItem = (object) frameTypes;
+            Types.FrameTypes frameTypes = !string.IsNullOrEmpty(str) ? EnumHelper.Parse<Types.FrameTypes>(str, true) : this.rDefaultValue_FrameType;
+            this.cbxFrameType.SelectedItem = frameTypes;
         }
 
         /// <summary>
@@ -193,7 +193,7 @@ namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts
                 case Types.FrameKinds.GradientFromCorners:
                     this.chbGradientInFrameBounds.Checked = xe.GetAttributeBoolean("GradientInFrameBounds", false);
                     Color t;
-                    this.clrColor_CenterAndLGBCenter.Color = t = this.GetColorFromAttribute(xe, ImageFilterConstants.rDefaultValue_ColorCenter, (string) null, "Center");
+                    this.clrColor_CenterAndLGBCenter.Color = t = this.GetColorFromAttribute(xe, ImageFilterConstants.rDefaultValue_ColorCenter, null, "Center");
                     byte alpha;
                     this.SetAlpha(this.dxsColor_CenterAndLGBCenter_AlphaChannel, alpha = t.A);
                     // Spaces are removed before the split, so "Red, Blue" and "Red,Blue" give the
@@ -202,25 +202,25 @@ namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts
                     string str = xe.GetAttribute("Colors", string.Empty).Replace(" ", string.Empty);
                     if (str.Length > 0)
                     {
-                        Color[] array = ((IEnumerable<string>) str.Split(new string[1]
+                        Color[] array = str.Split(new string[1]
                         {
                             ","
-                        }, StringSplitOptions.None)).Select<string, Color>((Func<string, Color>) (cos => (Color) ColorConvert.ConvertFromString(cos))).ToArray<Color>();
+                        }, StringSplitOptions.None).Select(cos => (Color) ColorConvert.ConvertFromString(cos)).ToArray();
                         // Resizing to four lets a shorter list such as "Red,Blue" fill only the
                         // first corners. The missing entries become default(Color), which is
                         // Color.Empty. A longer list is cut to the first four.
-                        Array.Resize<Color>(ref array, 4);
+                        Array.Resize(ref array, 4);
                         // This check never returns, because after the resize the array always has
                         // four entries.
                         if (array.Length == 0)
                             break;
-                        this.clrColor_BeginAndTopLeft.EditValue = (object) array[0];
+                        this.clrColor_BeginAndTopLeft.EditValue = array[0];
                         this.SetAlpha(this.dxsColor_BeginAndTopLeft_AlphaChannel, array[0].A);
-                        this.clrColor_EndAndTopRight.EditValue = (object) array[1];
+                        this.clrColor_EndAndTopRight.EditValue = array[1];
                         this.SetAlpha(this.dxsColor_EndAndTopRight_AlphaChannel, array[1].A);
-                        this.clrColor_BottomRight.EditValue = (object) array[2];
+                        this.clrColor_BottomRight.EditValue = array[2];
                         this.SetAlpha(this.dxsColor_BottomRight_AlphaChannel, array[2].A);
-                        this.clrColor_BottomLeft.EditValue = (object) array[3];
+                        this.clrColor_BottomLeft.EditValue = array[3];
                         this.SetAlpha(this.dxsColor_BottomLeft_AlphaChannel, array[3].A);
                         break;
                     }
@@ -270,7 +270,7 @@ namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts
             this.SetXElementXAttributeEnumValueFromCombo<Types.FrameTypes>(this.cbxFrameType, xe, "FrameType");
             // This assumes Values yields exactly four entries in the ValueNames order. Indexing a
             // shorter list would throw.
-            List<int?> list = this.wfieDimensions.Values.ToList<int?>();
+            List<int?> list = this.wfieDimensions.Values.ToList();
             xe.SetAttributeInt32("Top", list[0]);
             xe.SetAttributeInt32("Right", list[1]);
             xe.SetAttributeInt32("Bottom", list[2]);
@@ -334,7 +334,7 @@ namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts
                 return;
             // Index 0 is vertical (ShadowY) and index 1 is horizontal (ShadowX), matching the
             // ValueNames order.
-            List<int?> list = this.wpieShadowOffset.Values.ToList<int?>();
+            List<int?> list = this.wpieShadowOffset.Values.ToList();
             xe.SetAttributeInt32("ShadowY", list[0]);
             xe.SetAttributeInt32("ShadowX", list[1]);
             this.SetColorToAttribute(xe, this.wceShadowColor.Color, this.GetAlpha(this.dxsShadowColor_Alpha), "Shadow", null);
@@ -395,8 +395,8 @@ namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts
                     // The begin and end values are restored from the stored linear-gradient
                     // values. This replaces whatever the same editors showed for the corner
                     // gradient.
-                    this.clrColor_BeginAndTopLeft.EditValue = (object) this._ClrColor_BeginAndTopLeft_ColorBeginValue;
-                    this.clrColor_EndAndTopRight.EditValue = (object) this._ClrColor_EndAndTopRight_ColorEndValue;
+                    this.clrColor_BeginAndTopLeft.EditValue = this._ClrColor_BeginAndTopLeft_ColorBeginValue;
+                    this.clrColor_EndAndTopRight.EditValue = this._ClrColor_EndAndTopRight_ColorEndValue;
                     this.SetAlpha(this.dxsColor_BeginAndTopLeft_AlphaChannel, this._AlphaColor_BeginAndTopLeft_ColorBeginValue);
                     this.SetAlpha(this.dxsColor_EndAndTopRight_AlphaChannel, this._AlphaColor_EndAndTopRight_ColorEndValue);
                     break;
@@ -413,11 +413,11 @@ namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts
                     // The top-right panel lines up horizontally with the bottom-right editor, so
                     // the right-hand corners form a column.
                     this.pnlBrushEndAndTopRightProperties.Location = new Point(this.clrColor_BottomRight.Location.X, this.pnlBrushEndAndTopRightProperties.Location.Y);
-                    this.clrColor_CenterAndLGBCenter.EditValue = (object) this._ClrColor_CenterAndLGBCenter_ColorCenterValue;
+                    this.clrColor_CenterAndLGBCenter.EditValue = this._ClrColor_CenterAndLGBCenter_ColorCenterValue;
                     this.SetAlpha(this.dxsColor_CenterAndLGBCenter_AlphaChannel, this._AlphaColor_CenterAndLGBCenter_ColorCenterValue);
                     this.pnlBrushBottomProperties.Visible = true;
-                    this.clrColor_BeginAndTopLeft.EditValue = (object) this._ClrColor_BeginAndTopLeft_ColorTopLeftValue;
-                    this.clrColor_EndAndTopRight.EditValue = (object) this._ClrColor_EndAndTopRight_ColorTopRightValue;
+                    this.clrColor_BeginAndTopLeft.EditValue = this._ClrColor_BeginAndTopLeft_ColorTopLeftValue;
+                    this.clrColor_EndAndTopRight.EditValue = this._ClrColor_EndAndTopRight_ColorTopRightValue;
                     this.SetAlpha(this.dxsColor_BeginAndTopLeft_AlphaChannel, this._AlphaColor_BeginAndTopLeft_ColorTopLeftValue);
                     this.SetAlpha(this.dxsColor_EndAndTopRight_AlphaChannel, this._AlphaColor_EndAndTopRight_ColorTopRightValue);
                     break;
@@ -470,7 +470,7 @@ namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts
             this.pnlBrushCenterProperties.Visible = this.chbThreeColours.Checked;
             if (this.chbThreeColours.Checked)
             {
-                this.clrColor_CenterAndLGBCenter.EditValue = (object) this._ClrColor_CenterAndLGBCenter_ColorLGBCenterValue;
+                this.clrColor_CenterAndLGBCenter.EditValue = this._ClrColor_CenterAndLGBCenter_ColorLGBCenterValue;
                 this.SetAlpha(this.dxsColor_CenterAndLGBCenter_AlphaChannel, this._AlphaColor_CenterAndLGBCenter_ColorLGBCenterValue);
                 // With a middle colour, the end panel moves to the far column to make room for the
                 // centre panel. Without one, it takes the centre panel's slot.
@@ -488,10 +488,10 @@ namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts
         private string GetFilterCaptionInfo()
         {
             if (this._SelectedFrameKind != Types.FrameKinds.GradientGlobal)
-                return string.Format("{0}, {1}", (object) this._SelectedFrameType, (object) this._SelectedFrameKind.ToString().ToLower());
+                return string.Format("{0}, {1}", this._SelectedFrameType, this._SelectedFrameKind.ToString().ToLower());
             // Only the global gradient adds a gradient direction to the caption. The localised
             // format string receives the frame type, the kind and the mode.
-            return this.chbThreeColours.Checked ? string.Format((string) this.Lang_ThreeColors, (object) this._SelectedFrameType, (object) this._SelectedFrameKind.ToString().ToLower(), (object) this._SelectedLinearGradientType.ToString().ToLower()) : string.Format((string) this.Lang_TwoColors, (object) this._SelectedFrameType, (object) this._SelectedFrameKind.ToString().ToLower(), (object) this._SelectedLinearGradientType.ToString().ToLower());
+            return this.chbThreeColours.Checked ? string.Format((string) this.Lang_ThreeColors, this._SelectedFrameType, this._SelectedFrameKind.ToString().ToLower(), this._SelectedLinearGradientType.ToString().ToLower()) : string.Format((string) this.Lang_TwoColors, this._SelectedFrameType, this._SelectedFrameKind.ToString().ToLower(), this._SelectedLinearGradientType.ToString().ToLower());
         }
 
         private void dxsCommons_AlphaChanged(Control obj)
@@ -499,9 +499,9 @@ namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts
             this.OnContentChanged();
             // Only the three shared sliders have per-kind memory. The other sliders just raise the
             // change notification.
-            if (!(obj.Equals((object) this.dxsColor_BeginAndTopLeft_AlphaChannel) || obj.Equals((object) this.dxsColor_EndAndTopRight_AlphaChannel) || obj.Equals((object) this.dxsColor_CenterAndLGBCenter_AlphaChannel)))
+            if (!(obj.Equals(this.dxsColor_BeginAndTopLeft_AlphaChannel) || obj.Equals(this.dxsColor_EndAndTopRight_AlphaChannel) || obj.Equals(this.dxsColor_CenterAndLGBCenter_AlphaChannel)))
                 return;
-            if (obj.Equals((object) this.dxsColor_CenterAndLGBCenter_AlphaChannel))
+            if (obj.Equals(this.dxsColor_CenterAndLGBCenter_AlphaChannel))
             {
                 if (this._SelectedFrameKind == Types.FrameKinds.GradientGlobal)
                     this._AlphaColor_CenterAndLGBCenter_ColorLGBCenterValue = this.GetAlpha(this.dxsColor_CenterAndLGBCenter_AlphaChannel);
@@ -515,14 +515,14 @@ namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts
             // nothing is kept.
             if (this._SelectedFrameKind == Types.FrameKinds.GradientGlobal || this._SelectedFrameKind == Types.FrameKinds.GradientLateral)
             {
-                if (obj.Equals((object) this.dxsColor_BeginAndTopLeft_AlphaChannel))
+                if (obj.Equals(this.dxsColor_BeginAndTopLeft_AlphaChannel))
                     this._AlphaColor_BeginAndTopLeft_ColorBeginValue = alpha1;
                 else
                     this._AlphaColor_EndAndTopRight_ColorEndValue = alpha2;
             }
             else if (this._SelectedFrameKind == Types.FrameKinds.GradientFromCorners)
             {
-                if (obj.Equals((object) this.dxsColor_BeginAndTopLeft_AlphaChannel))
+                if (obj.Equals(this.dxsColor_BeginAndTopLeft_AlphaChannel))
                     this._AlphaColor_BeginAndTopLeft_ColorTopLeftValue = alpha1;
                 else
                     this._AlphaColor_EndAndTopRight_ColorTopRightValue = alpha2;
@@ -532,9 +532,9 @@ namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts
         private void clrCommons_ValueChanged(object sender, EventArgs e)
         {
             this.OnContentChanged();
-            bool isBeginEditor = sender.Equals((object) this.clrColor_BeginAndTopLeft);
-            bool isEndEditor = sender.Equals((object) this.clrColor_EndAndTopRight);
-            bool isCenterEditor = sender.Equals((object) this.clrColor_CenterAndLGBCenter);
+            bool isBeginEditor = sender.Equals(this.clrColor_BeginAndTopLeft);
+            bool isEndEditor = sender.Equals(this.clrColor_EndAndTopRight);
+            bool isCenterEditor = sender.Equals(this.clrColor_CenterAndLGBCenter);
             if (!(isBeginEditor | isEndEditor | isCenterEditor))
                 return;
             // These lines assume that all three shared editors hold a non-null EditValue. A null
@@ -589,7 +589,7 @@ namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts
             // on the text or the button still work normally.
             if ((e.Button & MouseButtons.Left) != MouseButtons.Left || !ctl.ColorBoxRect.Contains(e.Location))
                 return;
-            ctl.DoDragDrop((object) ctl, DragDropEffects.Copy | DragDropEffects.Move | DragDropEffects.Link);
+            ctl.DoDragDrop(ctl, DragDropEffects.Copy | DragDropEffects.Move | DragDropEffects.Link);
         }
 
         private void SetDragDropEffect(object sender, DragEventArgs e)
@@ -598,7 +598,7 @@ namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts
             WebColorEdit ctl = (WebColorEdit) sender;
             // Dropping an editor onto itself, or dropping data that is not an editor, leaves
             // Effect at its default, so the drop is refused.
-            if (data == null || data.Equals((object) ctl))
+            if (data == null || data.Equals(ctl))
                 return;
             // Holding Shift moves the colour and clears the source. Holding Ctrl copies it. With
             // no modifier the two colours are swapped, which is the Link effect handled in
@@ -614,17 +614,17 @@ namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts
         {
             WebColorEdit data = (WebColorEdit) e.Data.GetData(typeof (WebColorEdit));
             WebColorEdit webColorEdit = (WebColorEdit) sender;
-            if (data == null || data.Equals((object) webColorEdit))
+            if (data == null || data.Equals(webColorEdit))
                 return;
             // The target's old value is saved first so that a Link drop can give it to the source,
             // which swaps the two colours.
             string editValue = webColorEdit.EditValue.ToString();
-            webColorEdit.EditValue = (object) data.EditValue.ToString();
+            webColorEdit.EditValue = data.EditValue.ToString();
             if ((e.Effect & DragDropEffects.Move) == DragDropEffects.Move)
-                data.EditValue = (object) string.Empty;
+                data.EditValue = string.Empty;
             if ((e.Effect & DragDropEffects.Link) != DragDropEffects.Link)
                 return;
-            data.EditValue = (object) editValue;
+            data.EditValue = editValue;
         }
 
         private void XtraSlider_ValueChanged(Control aControl) => this.OnContentChanged();
