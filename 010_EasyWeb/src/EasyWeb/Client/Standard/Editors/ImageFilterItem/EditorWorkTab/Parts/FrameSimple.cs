@@ -81,7 +81,7 @@ namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts
         /// </summary>
         protected override void SetDefaultValues()
         {
-            this.wfieDimensions.EditValue = 1;
+            this.wfieDimensions.EditValue = ImageFilterConstants.cDefaultValue_FrameSize;
             this.clrColor_Main.Color = ImageFilterConstants.rDefaultValue_ColorMain;
             // The slider's trackbar range is 0–100, while 255.0 here is the full byte value. How
             // this maps is left to the slider.
@@ -112,9 +112,9 @@ namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts
             this.dxsShadowColor_Alpha.Value = 255.0;
             // A shadow size of 8 and an offset of 8 are the same fallbacks that SetShadow uses for
             // missing attributes.
-            this.ntbShadowSize.Text = 8.ToString();
-            this.chbAddShadowSizeToFrameSize.Checked = true;
-            this.wpieShadowOffset.EditValue = 8;
+            this.ntbShadowSize.Text = ImageFilterConstants.cDefaultValue_ShadowSize.ToString();
+            this.chbAddShadowSizeToFrameSize.Checked = ImageFilterConstants.cDefaultValue_AddShadowSizeToFrameSize;
+            this.wpieShadowOffset.EditValue = ImageFilterConstants.cDefaultValue_ShadowOffset;
         }
 
         /// <summary>
@@ -149,8 +149,8 @@ namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts
             this.wpieShadowOffset.EditValue = string.Format("{0} {1}", xe.GetAttribute("ShadowY"), xe.GetAttribute("ShadowX"));
             Color color = this.wceShadowColor.Color = this.GetColorFromAttribute(xe, ImageFilterConstants.rDefaultValue_ColorShadow, "Shadow");
             this.SetAlpha(this.dxsShadowColor_Alpha, color.A);
-            this.ntbShadowSize.Text = xe.GetAttributeInt32("ShadowSize", 8).ToString();
-            this.chbAddShadowSizeToFrameSize.Checked = xe.GetAttributeBoolean("AddShadowSizeToFrameSize", true);
+            this.ntbShadowSize.Text = xe.GetAttributeInt32("ShadowSize", ImageFilterConstants.cDefaultValue_ShadowSize).ToString();
+            this.chbAddShadowSizeToFrameSize.Checked = xe.GetAttributeBoolean("AddShadowSizeToFrameSize", ImageFilterConstants.cDefaultValue_AddShadowSizeToFrameSize);
         }
 
         /// <summary>
