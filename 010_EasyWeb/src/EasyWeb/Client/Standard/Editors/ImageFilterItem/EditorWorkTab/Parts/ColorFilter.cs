@@ -110,9 +110,9 @@ namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts
             clrColor.Color = ImageFilterConstants.rDefaultValue_Color;
             tbcGreen.Value = clrColor.Color.G;
             tbcBlue.Value = clrColor.Color.B;
-            _Brightness = 0f;
-            _Contrast = 1f;
-            _Saturation = 0f;
+            _Brightness = ImageFilterConstants.cDefaultValue_BrightnessAndSaturation;
+            _Contrast = ImageFilterConstants.cDefaultValue_ContrastAndGamma;
+            _Saturation = ImageFilterConstants.cDefaultValue_BrightnessAndSaturation;
             chbColorComponents.Checked = false;
         }
 
@@ -133,17 +133,17 @@ namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.Parts
                 // depends on FilterType, so the field is chosen by the filter type read just
                 // above. The fallback matches the value SetDefaultValues uses for that filter.
                 case ColorFilterTypes.Brightness:
-                    _Brightness = xe.GetAttributeSingle("Value", 0f);
+                    _Brightness = xe.GetAttributeSingle("Value", ImageFilterConstants.cDefaultValue_BrightnessAndSaturation);
                     SetBrightnessControls(true);
                     break;
                 case ColorFilterTypes.Contrast:
                     // Contrast falls back to 1, not 0, because SetContrastControls gives this
                     // slider a range of 0 to 3.
-                    _Contrast = xe.GetAttributeSingle("Value", 1f);
+                    _Contrast = xe.GetAttributeSingle("Value", ImageFilterConstants.cDefaultValue_ContrastAndGamma);
                     SetContrastControls(true);
                     break;
                 case ColorFilterTypes.Saturation:
-                    _Saturation = xe.GetAttributeSingle("Value", 0f);
+                    _Saturation = xe.GetAttributeSingle("Value", ImageFilterConstants.cDefaultValue_BrightnessAndSaturation);
                     SetSaturationControls(true);
                     break;
                 case ColorFilterTypes.Colorize:
