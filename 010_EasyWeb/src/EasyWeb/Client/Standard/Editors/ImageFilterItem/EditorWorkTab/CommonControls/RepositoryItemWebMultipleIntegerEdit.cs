@@ -210,7 +210,7 @@ namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.CommonCo
         }
 
         [
-            DefaultValue(50),
+            DefaultValue(cTextBoxWidthDefault),
             Category("Appearance")
         ]
         public int TextBoxWidth
