@@ -15,7 +15,6 @@ using System.Collections.Generic;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using System.Linq;
 using Zenrilin.Windows.Forms.DevExpress;
-using ApplicationException=Tortadex.Application.TortadexException;
 using Centaur.Data;
 using Tortadex.Application.DetailEditors;
 using DetailEditorAction=Tortadex.Application.DetailEditors.DetailEditorAction;
@@ -1702,7 +1701,7 @@ namespace Tortadex.CentaurClient
          }
          else
          {
-            throw new ApplicationException("TableViewManager: Form property is null!");
+            throw new TortadexException("TableViewManager: Form property is null!");
          }
 
          // Prepare custom property
