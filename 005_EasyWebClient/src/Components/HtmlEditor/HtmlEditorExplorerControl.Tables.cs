@@ -200,7 +200,7 @@ namespace EasyWeb.Client.Components.HtmlEditor
             string sep = Environment.NewLine;
             if (aRows < 1 || aRows > _TableRowsOneStepLimit)
             { errors.AppendFormat(Lang_InvalidRowCount, sep, aRows); }
-            if (aColumns < 1 || aColumns > _TableColumnssOneStepLimit)
+            if (aColumns < 1 || aColumns > _TableColumnsOneStepLimit)
             { errors.AppendFormat(Lang_InvalidColumnCount, sep, aColumns); }
 
             if (errors.Length > 0)

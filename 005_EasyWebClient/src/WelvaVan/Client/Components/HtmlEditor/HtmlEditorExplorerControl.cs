@@ -56,7 +56,7 @@ namespace EasyWeb.Client.Components.HtmlEditor
 		/// These limits cap how many rows and columns one table operation may create.
 		/// </summary>
 		private int _TableRowsOneStepLimit = 1000;
-		private int _TableColumnssOneStepLimit = 20;
+		private int _TableColumnsOneStepLimit = 20;
 
 		private bool _ShowBordersOnTables;
 
