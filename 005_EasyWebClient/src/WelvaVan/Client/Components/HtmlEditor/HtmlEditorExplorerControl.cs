@@ -7,7 +7,6 @@ using DevExpress.XtraBars;
 using Zenrilin;
 using Zenrilin.Windows.Forms;
 using Zenrilin.Windows.Forms.Html.HtmlEditor;
-using Ig = Tortadex.SharedItems;
 using Tortadex.Application;
 
 using EasyWeb.Client.EwComponents;
@@ -207,7 +206,7 @@ namespace EasyWeb.Client.Components.HtmlEditor
 		{
 			if (!TortadexApplication.DesignMode)
 			{
-				barManager.Controller = Ig.SharedResources.Instance.BarAndDockingControllerMain;
+				barManager.Controller = Tortadex.SharedItems.SharedResources.Instance.BarAndDockingControllerMain;
 				
 				InitHtmlEditor();
 			}
