@@ -83,7 +83,7 @@ namespace EasyWeb.Client.News
             this.check_ShowOnlyOwn = new DevExpress.XtraBars.BarCheckItem();
             this.filter_Year = new DevExpress.XtraBars.BarEditItem();
             this.editYear = new DevExpress.XtraEditors.Repository.RepositoryItemTextEdit();
-            this.filterYear = new EasyWeb.Client.News.hsel_Year(this.components);
+            this.filterYear = new EasyWeb.Client.News.FilterControlYear(this.components);
             this.standaloneBarDockControl = new DevExpress.XtraBars.StandaloneBarDockControl();
             this.barDockControlTop = new DevExpress.XtraBars.BarDockControl();
             this.barDockControlBottom = new DevExpress.XtraBars.BarDockControl();

@@ -77,7 +77,7 @@ namespace EasyWeb.Client.News
         private BarButtonItem btn_StatusInactive;
         private BarSubItem smenu_Statuses;
         private BarCheckItem check_ShowOnlyOwn;
-        private hsel_Year filterYear;
+        private FilterControlYear filterYear;
         private BarEditItem filter_Year;
         private DevExpress.XtraEditors.Repository.RepositoryItemTextEdit editYear;
         private DataColumn tableGrid_Id;

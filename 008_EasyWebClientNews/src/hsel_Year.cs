@@ -16,7 +16,7 @@ namespace EasyWeb.Client.News
     /// <summary>
     /// Component for choosing of news year.
     /// </summary>
-    public class hsel_Year : RefsComponent, ISupportInitialize, IFilterControl, Tortadex.Application.StateStorage.IStateStorageItem
+    public class FilterControlYear : RefsComponent, ISupportInitialize, IFilterControl, Tortadex.Application.StateStorage.IStateStorageItem
     {
 
         /// <summary>
@@ -369,7 +369,7 @@ namespace EasyWeb.Client.News
         }
 
         //Required by the Designer
-        public hsel_Year(System.ComponentModel.IContainer container)
+        public FilterControlYear(System.ComponentModel.IContainer container)
         {
             //Required for Windows.Forms Class Composition Designer support
             container.Add(this);
@@ -380,7 +380,7 @@ namespace EasyWeb.Client.News
         /// <summary>
         /// Used when the component is made in code rather than added to a designer container.
         /// </summary>
-        public hsel_Year()
+        public FilterControlYear()
         {
             InitializeComponent();
         }
