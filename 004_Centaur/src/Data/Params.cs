@@ -153,7 +153,7 @@ namespace Centaur.Data
     [SecurityPermission(SecurityAction.Demand, SerializationFormatter=true)]
     public virtual void GetObjectData( [NotNull] SerializationInfo info, StreamingContext context )
     {
-      info.AddValue("_ParamsList", (object)_ParamsList);
+      info.AddValue("_ParamsList", _ParamsList);
     }
 
     #endregion //ISerializable
