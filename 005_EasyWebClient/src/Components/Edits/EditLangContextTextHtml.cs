@@ -247,9 +247,10 @@ namespace EasyWeb.Client.Components.Edits
 
         /// <summary>
         /// Double-click or Space on an undefined language turns it into a defined one, seeding it
-        /// with the value it was showing; a read-only control is left as it is.
+        /// with the value it was showing; a read-only control is left as it is. Returns whether it
+        /// defined the language.
         /// </summary>
-        private void EnableIfDisabled()
+        private bool EnableIfDisabled()
         {
             if (!EwUtils.IsLangAny(LangContext) && !_ReadOnly)
             {
@@ -258,8 +259,10 @@ namespace EasyWeb.Client.Components.Edits
                     _LangContextData.SetDefined(LangContext, true);
                     LoadEditValue();
                     DoMemberDataChanged();
+                    return true;
                 }
             }
+            return false;
         }
 
         private void htmlEditorDetail_DoubleClick(object sender, EventArgs e)
@@ -271,10 +274,8 @@ namespace EasyWeb.Client.Components.Edits
         {
             if (e.KeyCode == Keys.Space)
             {
-                bool wasDisabled = !EwUtils.IsLangAny(LangContext) && !_LangContextData.IsDefined(LangContext);
-                EnableIfDisabled();
                 // Space that turns on an undefined language is swallowed, so it is not inserted as text.
-                if (wasDisabled)
+                if (EnableIfDisabled())
                     e.Handled = true;
             }
         }
