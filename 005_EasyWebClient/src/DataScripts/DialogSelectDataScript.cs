@@ -73,8 +73,9 @@ namespace EasyWeb.Client.DataScripts
                     {
                         // The table index goes through GetRowHandle because the view sorts by
                         // Name, so a table index is not a row handle.
-                        gridViewMain.FocusedRowHandle = gridViewMain.GetRowHandle(lRowHandle);
-                        gridViewMain.SelectRow(gridViewMain.GetRowHandle(lRowHandle));
+                        int lViewRowHandle = gridViewMain.GetRowHandle(lRowHandle);
+                        gridViewMain.FocusedRowHandle = lViewRowHandle;
+                        gridViewMain.SelectRow(lViewRowHandle);
                         lPreselected = true;
                     }
                 }
