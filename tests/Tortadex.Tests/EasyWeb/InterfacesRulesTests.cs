@@ -80,6 +80,11 @@ namespace Tortadex.Tests.EasyWeb
 			copy = new LangTextData(source.Serialize());
 			Assert.Equal("Titel", copy.GetText("title", "de"));
 			Assert.Null(copy.GetText("title", "fr"));
+
+			var context = new XmlPropertiesLangContextData("de");
+			context.LoadTexts(new global::Zenrilin.NamedParams { { "Title_default", "Default" }, { "Title_de", "Titel" }, { "Width", 640 } }, "Title");
+			Assert.Equal("Titel", context.GetTextForLanguage("de"));
+			Assert.Equal("Default", context.GetTextForLanguage("fr"));
 		}
 	}
 }

@@ -323,11 +323,11 @@ namespace EasyWeb.Interfaces
 			foreach (KeyValuePair<string, object> pair in aParams)
 			{
 				string key = pair.Key.ToLowerInvariant();
-				// The cast throws if a parameter under this prefix holds a value that is not a
-				// string.
-				string value = (string)pair.Value;
 				if (key.StartsWith(prefix) && key != prefix + "default")
 				{
+					// The cast throws if a parameter under this prefix holds a value that is not a
+					// string.
+					string value = (string)pair.Value;
 					string lang = key.Substring(prefix.Length);
 					// The default text, read above, is no language; a key that LangCorrection turns
 					// into an empty string is skipped. A null
