@@ -90,9 +90,8 @@ namespace Zenrilin.Windows.Forms.DevExpress {
                 DurationHelper.Parse(Properties.DisplayPattern, Text);
             }
             catch {
-                // Validation is cancelled and the parse exception is rethrown from the handler.
+                // Text that does not parse cancels validation.
                 e.Cancel = true;
-                throw;
             }
         }
     }

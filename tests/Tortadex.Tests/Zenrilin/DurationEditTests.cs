@@ -24,6 +24,16 @@ namespace Tortadex.Tests.Zenrilin
 		{
 			Assert.Throws<ArgumentException>(() => DurationHelper.Parse(DurationDisplayPatterns.dhms, "1h 2h"));
 			Assert.Throws<ArgumentException>(() => DurationHelper.Parse(DurationDisplayPatterns.hm, "an hour"));
+
+			// Leaving the editor with such text cancels validation, without an exception.
+			using (var edit = new XtraDurationEdit())
+			{
+				edit.Properties.DisplayPattern = DurationDisplayPatterns.hm;
+				edit.Text = "an hour";
+				var leaving = new System.ComponentModel.CancelEventArgs();
+				typeof(System.Windows.Forms.Control).GetMethod("OnValidating", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(edit, new object[] { leaving });
+				Assert.True(leaving.Cancel);
+			}
 		}
 
 		[Fact]
