@@ -224,14 +224,12 @@ namespace EasyWeb.Client.EwImages
 			// paints a hatch over the whole panel.
 			if (_pattern.HasValue && _pattern.Value >= 0)
 			{
-				using (Graphics g = e.Graphics)
+				Graphics g = e.Graphics;
+				// The fore colour falls back to black; the back colour is the chosen
+				// background so the hatch sits on it.
+				using (var hatchBrush = new HatchBrush((HatchStyle)(_pattern.Value), _colorFore ?? Color.Black, _colorBack))
 				{
-					// The fore colour falls back to black; the back colour is the chosen
-					// background so the hatch sits on it.
-					using (var hatchBrush = new HatchBrush((HatchStyle)(_pattern.Value), _colorFore ?? Color.Black, _colorBack))
-					{
-						g.FillRectangle(hatchBrush, panel.ClientRectangle);
-					}
+					g.FillRectangle(hatchBrush, panel.ClientRectangle);
 				}
 			}
 		}

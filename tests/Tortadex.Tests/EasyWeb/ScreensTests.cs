@@ -330,5 +330,32 @@ namespace Tortadex.Tests.EasyWeb
 				Assert.Equal("Core", modules().Text);
 			}
 		}
+
+		[Fact]
+		public void FullSizeViewPaintsTheChosenHatchBehindThePicture()
+		{
+			using (var dialog = new global::EasyWeb.Client.EwImages.DialogEwImageFullSizeViewEx())
+			{
+				dialog.Show();
+				// The background menu's Pattern opens the picker; a double click on its first sample
+				// (horizontal lines) chooses it.
+				WhenShown<HatchBrushPicker>(picker =>
+				{
+					Cursor.Position = picker.PointToScreen(new System.Drawing.Point(17, 14));
+					typeof(Control).GetMethod("OnDoubleClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(picker, new object[] { EventArgs.Empty });
+				});
+				ModulesTests.Field<DevExpress.XtraBars.BarListItem>(dialog, "barBackground").ItemLinks.Cast<DevExpress.XtraBars.BarItemLink>()
+					.Single(l => l.Item.Caption == "Pattern").Item.PerformClick();
+
+				// The picture's transparent background shows the panel's hatch, each time it is painted.
+				var picture = UsersManagerTests.Find<PictureBox>(dialog, "pictureBox");
+				for (int paint = 0; paint < 2; paint++)
+					using (var shot = new System.Drawing.Bitmap(picture.Width, picture.Height))
+					{
+						picture.DrawToBitmap(shot, new System.Drawing.Rectangle(System.Drawing.Point.Empty, picture.Size));
+						Assert.Contains(System.Drawing.Color.Black.ToArgb(), Enumerable.Range(0, picture.Height).Select(y => shot.GetPixel(1, y).ToArgb()));
+					}
+			}
+		}
 	}
 }
