@@ -592,6 +592,7 @@ namespace EasyWeb.Client.EwImages
 									// An oversized PNG is shrunk and saved again as PNG into a
 									// temp file, which becomes the upload stream.
 									resized = ImageUtils.ResizeImage(image, maxSize, SizeImageRecalcType.SizeClipping, false);
+									imageData.Dispose();
 									tempFile = Path.GetTempFileName();
 									imageData = new FileStream(tempFile, FileMode.Create, FileAccess.ReadWrite, FileShare.None);
 									ImageUtils.SaveImageAsPngToStream(resized, imageData, 100, false);
