@@ -824,6 +824,7 @@ namespace EasyWeb.Client.EwImages
 							if ((image.Width > maxSize.Width) || (image.Height > maxSize.Height))
 							{
 								resized = ImageUtils.ResizeImage(image, maxSize, SizeImageRecalcType.SizeClipping, false);
+								imageData.Dispose();
 								tempFile = Path.GetTempFileName();
 								imageData = new FileStream(tempFile, FileMode.Create, FileAccess.ReadWrite, FileShare.None);
 								ImageUtils.SaveImageAsPngToStream(resized, imageData, 100, false);
