@@ -445,8 +445,8 @@ namespace Centaur.Client.Qx
 
 
         /// <summary>
-        /// Runs at most once per RecordType value. Without a live connection it still marks itself
-        /// initialized, so the fields stay as they were until RecordType is set again.
+        /// Fetches the field layout at most once per RecordType value. Without a live connection it
+        /// leaves the fields as they are and tries again on the next call.
         /// </summary>
         private void InitializeRecordType()
         {
@@ -462,9 +462,8 @@ namespace Centaur.Client.Qx
                 // This merges into the existing fields instead of rebuilding them, so fields
                 // declared in the designer keep their bindings.
                 CreateFieldsFromDataRecordMetadata(recDef, false);
+                _RecordTypeInitialized = true;
             }
-
-            _RecordTypeInitialized = true;
         }
 
 
