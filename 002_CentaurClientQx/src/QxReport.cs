@@ -163,9 +163,13 @@ public class QxReport : QxRequestComponentBase
             _ParamService.Params.Add("postprocess", DataType.String, value);
             _ParamService.Params.Add("xml_data", DataType.String, _XmlData);
             _ParamService.ExecuteRequest();
-            // Reached only when ExecuteRequest returns; with ErrorHandling set to exceptions a
-            // failed request throws before the event.
-            DoReportGeneratedSuccessfully();
+            SetResponse(_ParamService.ResponseCode, _ParamService.ResponseMessage);
+            // With ErrorHandling set to exceptions a failed request throws before this; otherwise
+            // the failure is left in ResponseCode/ResponseMessage and the event is not raised.
+            if (ResponseCode == 0)
+            {
+                DoReportGeneratedSuccessfully();
+            }
         }
     }
 

@@ -1,3 +1,4 @@
+using Centaur.Client;
 using Centaur.Client.Qx;
 using Tortadex.Tests.Server;
 using Xunit;
@@ -28,6 +29,21 @@ namespace Tortadex.Tests.Centaur
 			module.Connection = _Server.Connect("admin", "tortadex");
 			record.InitNew();
 			Assert.NotNull(record.FindFieldByName("Mime"));
+		}
+
+		[Fact]
+		public void ReportThatFailsIsNotReportedAsGenerated()
+		{
+			var module = new QxModuleProvider("ew_system") { Connection = _Server.Connect("admin", "tortadex") };
+			var report = new QxReport(module, "NoSuchReport") { ErrorHandling = CentaurErrorHandling.None };
+			bool generated = false;
+			report.ReportGeneratedSuccessfully += r => generated = true;
+
+			report.ExecuteGenerateReport();
+
+			Assert.False(generated);
+			Assert.Equal(404, report.ResponseCode);
+			Assert.Contains("qx_report_generate", report.ResponseMessage);
 		}
 	}
 }
