@@ -1161,6 +1161,7 @@ namespace EasyWeb.Client.EwImages
 								stream.Flush();
 								stream.Close();
 							}
+							throw;
 						}
 					}
 				}
