@@ -327,6 +327,22 @@ namespace Tortadex.Tests.EasyWeb
 		}
 
 		[Fact]
+		public void FilterSliderShowsItsTextBoxWhenSetSoBeforeTheFormShows()
+		{
+			using (var form = new Form())
+			{
+				// The image filter editors' slider, on a form not shown yet, set to show its value in a text box.
+				var slider = new global::EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.CommonControls.XtraSlider();
+				form.Controls.Add(slider);
+				slider.TextAsLabel = false;
+				form.Show();
+				System.Windows.Forms.Application.DoEvents();
+				Assert.True(Field<global::EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.CommonControls.XtraNumberTextBox>(slider, "_TextBox").Visible);
+				Assert.False(Field<DevExpress.XtraEditors.LabelControl>(slider, "_Label").Visible);
+			}
+		}
+
+		[Fact]
 		public void YearFilterIsClearedByItsButton()
 		{
 			using (var form = new Form())

@@ -252,8 +252,8 @@ namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.CommonCo
 		private void HandleTextAsLabel()
 		{
 			// The label/text box switch is applied only while the panel's visibility matches
-			// ShowValue. While the two disagree, the switch is skipped, and the TextAsLabel value
-			// is used by the next full refresh.
+			// ShowValue. While the two disagree, as when a parent form is not shown yet, the switch
+			// is skipped, and OnCreateControl applies the TextAsLabel value once the control is shown.
 			if (_ValuePanel.Visible == ShowValue)
 			{
 				if (TextAsLabel)
@@ -922,6 +922,7 @@ namespace EasyWeb.Client.Standard.Editors.ImageFilterItem.EditorWorkTab.CommonCo
 			// construction and by the designer are final only once the handle is created.
 			TrackBarSettings.RecalcTrackBar();
 			SetControlsLayout();
+			HandleTextAsLabel();
 			// Assigning the property to itself runs the setter. This copies the format to the text
 			// box and refreshes the shown text once the control exists.
 			ValueFormat = ValueFormat; // actually force the updating of its value to the XtraNumberTextBox instance
