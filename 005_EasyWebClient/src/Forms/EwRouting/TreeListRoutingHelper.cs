@@ -93,8 +93,8 @@ namespace EasyWeb.Client.Forms.EwRouting
 				if (aShowUnusedRoutes || moduleData.IsUsed)
 				{
 					this.AddModuleNode(moduleData).LoadSubNodes(aShowUnusedRoutes);
-					// Modules skipped as unused are not recorded here, so the schema pass below
-					// adds them again as empty default modules.
+					// Modules skipped as unused are not recorded here; the schema does not know
+					// them, so the schema pass below does not add them either.
 					loadedModules[moduleData.ModuleIdentifier] = true;
 				}
 			}
