@@ -336,11 +336,19 @@ namespace Zenrilin.ExpEvaluate
                     throw new InvalidIdentifierException(operand2);
             }
 
+            // GetTypedOperand reads a whole-number literal as double; next to a long operand it is
+            // taken as long, so "x + 5" with a long x uses integer arithmetic.
+            long whole;
+            if (obj1 is double && obj2 is long && long.TryParse(operand1, out whole))
+                obj1 = whole;
+            if (obj2 is double && obj1 is long && long.TryParse(operand2, out whole))
+                obj2 = whole;
+
             Type t1 = obj1.GetType();
             Type t2 = obj2.GetType();
 
-            // Both sides must have exactly the same TypeCode; 1 + 2.5 fails because long and
-            // double differ.
+            // Both sides must have exactly the same TypeCode; x + 2.5 with a long x fails because
+            // long and double differ.
             if (!IsValidTypeConversion(Type.GetTypeCode(t1), Type.GetTypeCode(t2)))
                 throw new InvalidTypeConversionException(operand1, operand2);
 
