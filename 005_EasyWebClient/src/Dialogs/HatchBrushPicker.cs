@@ -108,18 +108,16 @@ namespace EasyWeb.Client.Dialogs
 
 		protected override void OnPaint(PaintEventArgs e)
 		{
-			using (var graphics=e.Graphics)
+			var graphics=e.Graphics;
+			foreach (var it in _rectsAndHatches)
 			{
-				foreach (var it in _rectsAndHatches)
+				if (it.Key!=null)
 				{
-					if (it.Key!=null)
+					// ReSharper disable PossibleInvalidOperationException
+                    using (var hatchBrush=new HatchBrush(it.Key.Value,_colorFore ?? Color.Black,_colorBack ??Color.White))
+					// ReSharper restore PossibleInvalidOperationException
 					{
-						// ReSharper disable PossibleInvalidOperationException
-                        using (var hatchBrush=new HatchBrush(it.Key.Value,_colorFore ?? Color.Black,_colorBack ??Color.White))
-						// ReSharper restore PossibleInvalidOperationException
-						{
-						    graphics.FillRectangle(hatchBrush,it.Value);
-						}
+					    graphics.FillRectangle(hatchBrush,it.Value);
 					}
 				}
 			}
