@@ -252,6 +252,29 @@ namespace Tortadex.Tests.EasyWeb
 			}
 		}
 
+		[Fact]
+		public void HtmlLanguageFieldReportsAnEditOfItsText()
+		{
+			using (var form = new Form { Size = new Size(900, 600) })
+			{
+				var field = new global::EasyWeb.Client.Components.FieldEditors.FieldEditHtmlLangContext { LangController = new LangContextControllerCode(), Dock = DockStyle.Fill };
+				field.Init();
+				form.Controls.Add(field);
+				form.Show();
+				field.EditValue = "<p>Text</p>";
+				var explorer = UsersManagerTests.AllControls(field).OfType<HtmlEditorExplorerControl>().Single();
+				explorer.WaitForLoad(5);
+				int changes = 0;
+				field.EditValueChanged += (s, e) => changes++;
+
+				var editor = Editor(explorer);
+				editor.SelectElementContents(Element(editor, "p"));
+				Click(explorer, "Bold");
+				Assert.Equal("<p><strong>Text</strong></p>", field.EditValue);
+				Assert.NotEqual(0, changes);
+			}
+		}
+
 		/// <summary>
 		/// A control the user sees whole: within the client area of each of its parents, and under
 		/// no visible control placed above it.

@@ -38,6 +38,7 @@ namespace EasyWeb.Client.Components.FieldEditors
         public FieldEditHtmlLangContext()
         {
             InitializeComponent();
+            edit_LangContextHtmlText.MemberDataChanged += EditLangContextHtmlTextOnMemberDataChanged;
 
             CaptionControlAutoCreate = true;
         }
