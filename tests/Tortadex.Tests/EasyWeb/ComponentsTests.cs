@@ -107,6 +107,17 @@ namespace Tortadex.Tests.EasyWeb
 				.Invoke(explorer, new object[] { new PopupMenuItem(command) { Tag = command } });
 		}
 
+		/// <summary>
+		/// The commands of the table part of the editor's context menu, as a right click builds it.
+		/// </summary>
+		private static string[] TableMenu(HtmlEditorExplorerControl explorer)
+		{
+			var items = new PopupMenuDevExpress();
+			object selection = typeof(HtmlEditorExplorerControl).GetMethod("CreateSelectionInfo", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(explorer, null);
+			typeof(HtmlEditorExplorerControl).GetMethod("CreateTablePopupItems", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(explorer, new[] { items, selection });
+			return items.Cast<PopupMenuItem>().Select(i => Convert.ToString(i.Tag)).ToArray();
+		}
+
 		[Fact]
 		public void BoldAndLinkAreAppliedToTheSelection()
 		{
@@ -180,6 +191,11 @@ namespace Tortadex.Tests.EasyWeb
 				editor.SelectElementContents(Element(editor, "td", 0));
 				TableMenuCommand(explorer, "table_col_remove");
 				Assert.Contains("<tr><td></td></tr><tr><td>E</td></tr>", Regex.Replace(explorer.Content, @"\s*\n\s*", ""));
+
+				// Text formatted inside a cell gets the cell's commands too.
+				Element(editor, "td", 1).innerHTML = "<em>E</em>";
+				editor.SelectElementContents(Element(editor, "em"));
+				Assert.Contains("table_row_insert_after", TableMenu(explorer));
 			}
 		}
 

@@ -383,7 +383,7 @@ namespace EasyWeb.Client.Components.HtmlEditor
 
         /// <summary>
         /// Builds the table context menu, and only in design mode. Which items appear depends on
-        /// the innermost ancestor of the selection: the table itself, a row, or a cell.
+        /// the nearest table element enclosing the selection: the table itself, a row, or a cell.
         /// </summary>
         private void CreateTablePopupItems(PopupMenuItems aMenuItems, HtmlSelectionInfo selectionInfo)
         {
@@ -393,9 +393,9 @@ namespace EasyWeb.Client.Components.HtmlEditor
             IHTMLTable tableT;
             IHTMLTableRow rowTR;
             IHTMLElement tableFamilyElement = GetTableFamilyElement(selectionInfo.Ancestors, out tableT, out rowTR);
-            // The last ancestor is treated as the innermost element of the selection, and it alone
-            // decides which branch runs.
-            IHTMLElement anchor = selectionInfo.Ancestors[selectionInfo.Ancestors.Length - 1];
+            // The table-family element nearest the selection (a text element inside a cell gives
+            // its cell) alone decides which branch runs.
+            IHTMLElement anchor = tableFamilyElement;
 
             IList<IHTMLTableCell> cellstToMerge = GetRowCellsToMerge(selectionInfo.Ancestors);
 
