@@ -305,6 +305,27 @@ namespace Tortadex.Tests.EasyWeb
 		}
 
 		[Fact]
+		public void WorkTabHeaderCaptionLeavesRoomForTheInfoRows()
+		{
+			using (var form = new Form { Size = new Size(800, 200) })
+			{
+				var header = new global::EasyWeb.Client.Components.Shared.WorkTabHeader { Dock = DockStyle.Top, Caption = "Projects" };
+				form.Controls.Add(header);
+				form.Show();
+				var caption = UsersManagerTests.Find<Label>(header, "labelCaption");
+				// Without info rows the caption runs to 5 px before the right edge.
+				Assert.Equal(header.Width - 5, caption.Right);
+
+				header.InfoText1Label = "Items";
+				header.SetInfoText1Value("12");
+				header.InfoText2Label = "Pages";
+				header.SetInfoText2Value("3");
+				foreach (string name in new[] { "infoText1Label", "infoText1", "infoText2Label", "infoText2" })
+					AssertShown(UsersManagerTests.Find<Label>(header, name));
+			}
+		}
+
+		[Fact]
 		public void MenuLinkDialogShowsEachRowWithItsCaption()
 		{
 			// Address, target, name, enabled and description; the link's own title row gives way to the name.

@@ -344,17 +344,17 @@ namespace EasyWeb.Client.Components.Shared
       infoText2Label.Width = infoText1Label.Width;
       infoText2Label.Left = infoText1Label.Left;
 
-      // With info values visible, the caption gets the header width minus its left offset minus 5;
-      // otherwise it ends 5 px before the value column.
+      // With info values visible, the caption ends 5 px before the label column; otherwise it
+      // gets the header width minus its left offset minus 5.
       if ((_InfoValuesCountVisible >= 1) || TortadexApplication.DesignMode)
       {
-        labelCaption.Width = panelHeader.Width - labelCaption.Location.X - 5;
+        labelCaption.Width = infoText1Label.Location.X - labelCaption.Location.X - 5;
         infoText1Label.Visible = infoText1.Visible = true;
       }
       else
       {
         infoText1Label.Visible = infoText1.Visible = false;
-        labelCaption.Width = infoText1.Location.X - labelCaption.Location.X - 5;
+        labelCaption.Width = panelHeader.Width - labelCaption.Location.X - 5;
       }
       infoText2Label.Visible = (_InfoValuesCountVisible >= 2) || TortadexApplication.DesignMode;
       infoText2.Visible = (_InfoValuesCountVisible >= 2) || TortadexApplication.DesignMode;
