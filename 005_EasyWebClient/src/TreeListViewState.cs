@@ -92,13 +92,14 @@ namespace EasyWeb.Client
           if (node != null)
             node.Expanded = true;
         }
+        // Focusing a node resets the selection to it, so the saved selection is added after.
+        TreeList.FocusedNode = TreeList.FindNodeByKeyID(_Focused);
         foreach (object val in _Selected)
         {
           node = TreeList.FindNodeByKeyID(val);
           if (node != null)
             TreeList.Selection.Add(node);
         }
-        TreeList.FocusedNode = TreeList.FindNodeByKeyID(_Focused);
       }
       finally
       {
