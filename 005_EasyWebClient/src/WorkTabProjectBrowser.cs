@@ -411,7 +411,8 @@ namespace EasyWeb.Client
           if (projectTree.SelectedNode != null && projectTree.SelectedNode.ItemEditorType != null && projectTree.SelectedNode.ItemEditorType.ItemTypeIsCloneable)
           {
             string lNameToClone = string.Format(Lang_Copy, projectTree.SelectedNode.Name);
-            string lName = PromptNewItemName(lNameToClone, projectTree.SelectedNode.Parent, projectTree.SelectedNode);
+            // The copy is a new item, so the source's own name counts as taken.
+            string lName = PromptNewItemName(lNameToClone, projectTree.SelectedNode.Parent);
             if (lName != null)
             {
               // The clone is created under the same parent as the source, so the name check above

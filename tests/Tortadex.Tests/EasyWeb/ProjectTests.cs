@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using System.Xml.Linq;
 using Centaur;
 using Centaur.Client;
@@ -132,6 +135,57 @@ namespace Tortadex.Tests.EasyWeb
 			Assert.NotEqual(page, copy);
 			// An empty name is refused by the server.
 			Assert.ThrowsAny<CentaurException>(() => Project.Instance.ItemCreate(partition, Project.Instance.GetItemEditorType("std.htmlpage"), ""));
+
+			// The project browser's copy refuses the source's own name: it warns and asks again.
+			global::Tortadex.SysMain.FormMain.InstanceInit();
+			global::Tortadex.Application.TortadexApplication.SetWorkbench(global::Tortadex.SysMain.FormMain.Instance);
+			if (!global::Tortadex.Application.TortadexApplication.SetActiveProfile("admin"))
+			{
+				global::Tortadex.Application.TortadexApplication.Profiles.CreateProfile("admin");
+				global::Tortadex.Application.TortadexApplication.SetActiveProfile("admin");
+			}
+			global::Tortadex.Application.TortadexApplication.BeginCompositionCatalogueRecompose();
+			global::Tortadex.Application.TortadexApplication.RegisterPluginAssembly(typeof(ModuleIndex).Assembly);
+			global::Tortadex.Application.TortadexApplication.EndCompositionCatalogueRecompose();
+			using (var form = new Form())
+			{
+				var browser = new WorkTabProjectBrowser { Dock = DockStyle.Fill };
+				form.Controls.Add(browser);
+				form.Show();
+				UsersManagerTests.Find<UcProjectTree>(browser, "projectTree").SelectedNodeGuid = page;
+				// The name prompt gets the source's name and OK, the warning is closed, and the
+				// prompt shown again is cancelled.
+				var windows = new List<Form>();
+				var timer = new Timer { Interval = 50 };
+				timer.Tick += (s, e) =>
+				{
+					Form window = System.Windows.Forms.Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+					if (window == null || window == windows.LastOrDefault())
+						return;
+					windows.Add(window);
+					if (windows.Count == 1)
+					{
+						((global::EasyWeb.Client.Dialogs.DialogItemName) window).NameValue = "First";
+						window.AcceptButton.PerformClick();
+					}
+					else if (window.CancelButton != null)
+						window.CancelButton.PerformClick();
+					else
+						window.Close();
+				};
+				timer.Start();
+				try
+				{
+					typeof(WorkTabProjectBrowser).GetMethod("DoAction", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(browser, new object[] { "clone_object" });
+				}
+				finally
+				{
+					timer.Dispose();
+				}
+				Assert.Equal(3, windows.Count);
+				Assert.IsType<global::EasyWeb.Client.Dialogs.DialogItemName>(windows[2]);
+				Assert.Equal(new[] { "First", "Second" }, Names(Project.Instance[partition]));
+			}
 		}
 
 		[Fact]
