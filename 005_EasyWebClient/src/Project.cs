@@ -397,7 +397,9 @@ namespace EasyWeb.Client
         /// </summary>
         public Guid ItemClone(Guid aGuidParent, Guid aGuidItem, String aItemName)
         {
-            if (this[aGuidParent] == null)
+            // A top-level item's parent is the root node, whose Guid is empty.
+            EasyWeb.Client.IProjectTreeNode parentNode = aGuidParent == Guid.Empty ? this.RootNode : this[aGuidParent];
+            if (parentNode == null)
                 throw new EasyWebClientException(string.Format(Properties.Resources.ExceptionProject_ItemClone_Parent, aGuidParent));
 
             EasyWeb.Client.IProjectTreeNode cloneNode = this[aGuidItem];
@@ -429,7 +431,7 @@ namespace EasyWeb.Client
             Guid newItemGuid = (Guid)centaurSvc.Response.Params["NewItemGuid"];
             DataClassHelper.InvokeUpdateById("ew_system:EwSysItem", DataClassItemUpdateType.ItemAdd, newItemGuid);
 
-            this.LoadNodeSubNodes(this[aGuidParent], false);
+            this.LoadNodeSubNodes(parentNode, false);
 
             return newItemGuid;
         }

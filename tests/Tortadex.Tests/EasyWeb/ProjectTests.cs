@@ -133,6 +133,10 @@ namespace Tortadex.Tests.EasyWeb
 			Guid copy = Project.Instance.ItemClone(partition, page, "Second");
 			Assert.Equal(new[] { "First", "Second" }, Names(Project.Instance[partition]));
 			Assert.NotEqual(page, copy);
+			// A top-level item, whose parent is the root node of empty Guid, is copied beside it.
+			Guid styleCopy = Project.Instance.ItemClone(Guid.Empty, Project.Instance.RootNode.SubNodes.Single(n => n.Name == "Main style").GuidItem, "Second style");
+			Assert.Contains("Second style", Names(Project.Instance.RootNode));
+			Project.Instance.ItemDelete(styleCopy);
 			// An empty name is refused by the server.
 			Assert.ThrowsAny<CentaurException>(() => Project.Instance.ItemCreate(partition, Project.Instance.GetItemEditorType("std.htmlpage"), ""));
 
