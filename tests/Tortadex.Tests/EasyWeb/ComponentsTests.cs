@@ -28,9 +28,17 @@ namespace Tortadex.Tests.EasyWeb
 		{
 			server.ConnectApplication("admin", "tortadex");
 			ModulesTests.RegisterModules();
+			UseWorkbenchAndProfile();
+		}
+
+		/// <summary>
+		/// The main form as the workbench, and the admin's profile, in which the screens keep their
+		/// state, opened as at login.
+		/// </summary>
+		internal static void UseWorkbenchAndProfile()
+		{
 			global::Tortadex.SysMain.FormMain.InstanceInit();
 			global::Tortadex.Application.TortadexApplication.SetWorkbench(global::Tortadex.SysMain.FormMain.Instance);
-			// The screens keep their state in the user's profile, which the program opens at login.
 			if (!global::Tortadex.Application.TortadexApplication.SetActiveProfile("admin"))
 			{
 				global::Tortadex.Application.TortadexApplication.Profiles.CreateProfile("admin");

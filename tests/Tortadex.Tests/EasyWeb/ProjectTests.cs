@@ -141,13 +141,7 @@ namespace Tortadex.Tests.EasyWeb
 			Assert.ThrowsAny<CentaurException>(() => Project.Instance.ItemCreate(partition, Project.Instance.GetItemEditorType("std.htmlpage"), ""));
 
 			// The project browser's copy refuses the source's own name: it warns and asks again.
-			global::Tortadex.SysMain.FormMain.InstanceInit();
-			global::Tortadex.Application.TortadexApplication.SetWorkbench(global::Tortadex.SysMain.FormMain.Instance);
-			if (!global::Tortadex.Application.TortadexApplication.SetActiveProfile("admin"))
-			{
-				global::Tortadex.Application.TortadexApplication.Profiles.CreateProfile("admin");
-				global::Tortadex.Application.TortadexApplication.SetActiveProfile("admin");
-			}
+			ComponentsTests.UseWorkbenchAndProfile();
 			global::Tortadex.Application.TortadexApplication.BeginCompositionCatalogueRecompose();
 			global::Tortadex.Application.TortadexApplication.RegisterPluginAssembly(typeof(ModuleIndex).Assembly);
 			global::Tortadex.Application.TortadexApplication.EndCompositionCatalogueRecompose();
